@@ -1,0 +1,13 @@
+using PrivoVan.PSI.Loops;
+
+namespace PrivoVan.PSI.Boards
+{
+	public enum ActuatorModes
+	{
+		/// <summary>
+		/// Explicit values keep Manual and Automatic stable for stored or sent settings.
+		/// </summary>
+		Manual = 0,
+		Automatic = 1
+	}
+}

@@ -1,6 +1,5 @@
 using System;
 using PrivoVan.PSI.Boards;
-using PrivoVan.PSI.Channels;
 using PrivoVan.PSI.Loops;
 using System.Runtime.InteropServices;
 

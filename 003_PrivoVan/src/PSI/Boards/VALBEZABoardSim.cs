@@ -2,7 +2,6 @@ using System.Collections;
 using System.Runtime.InteropServices;
 using System.Threading;
 using PrivoVan.PSI.Loops;
-using PrivoVan.PSI.Channels;
 using System.ComponentModel;
 using System.Xml;
 

@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using PrivoVan.PSI.Loops;
 using System.Runtime.InteropServices;
-using PrivoVan.PSI.Channels;
 using System.Xml;
 using PrivoVan.PSI;
 

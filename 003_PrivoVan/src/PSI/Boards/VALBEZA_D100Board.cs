@@ -3,8 +3,6 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Xml;
 
-using PrivoVan.PSI.Elements;
-using PrivoVan.PSI.Helpers;
 using PrivoVan.PSI.Loops;
 
 namespace PrivoVan.PSI.Boards

@@ -5,7 +5,6 @@ using System.IO.Ports;
 using PrivoVan.PSI.Loops;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using PrivoVan.Utility;
 using System.Runtime.InteropServices;
 
 namespace PrivoVan.PSI.Boards

@@ -1,13 +1,13 @@
 using System;
 using System.Xml;
-using PrivoVan.SOLRENEX.Loops;
+using PrivoVan.PSI.Loops;
 using System.Runtime.InteropServices;
 using System.Xml.Schema;
 using System.Timers;
 using System.Xml.Serialization;
 using System.ComponentModel;
 
-namespace PrivoVan.SOLRENEX.Boards
+namespace PrivoVan.PSI.Boards
 {
     /// <summary>
     /// Base class for current measurement boards
@@ -146,14 +146,14 @@ namespace PrivoVan.SOLRENEX.Boards
         [ComVisible(false)]
         public delegate void GetConfigurationDelegate(DeviceConfiguration configuration);
         private GetConfigurationDelegate GetConfigurationEvent;
-        private SOLRENEXElement.DataIn ExternalBiasInEvent;
-        private SOLRENEXElement.CommandReceived SetExternalBiasInEvent;
-        private SOLRENEXElement.CommandReceived SetExternalBiasMaxInEvent;
-        private SOLRENEXElement.CommandReceived CalibrateInEvent;
-        private SOLRENEXElement.CommandReceived CalibrationRclEvent;
-        private SOLRENEXElement.CommandReceived SetPeriodInEvent;
-        private SOLRENEXElement.CommandReceived SetRangeInEvent;
-        private SOLRENEXElement.CommandReceived ActuateRelayInEvent;
+        private PSIElement.DataIn ExternalBiasInEvent;
+        private PSIElement.CommandReceived SetExternalBiasInEvent;
+        private PSIElement.CommandReceived SetExternalBiasMaxInEvent;
+        private PSIElement.CommandReceived CalibrateInEvent;
+        private PSIElement.CommandReceived CalibrationRclEvent;
+        private PSIElement.CommandReceived SetPeriodInEvent;
+        private PSIElement.CommandReceived SetRangeInEvent;
+        private PSIElement.CommandReceived ActuateRelayInEvent;
         private DeviceConfiguration _configuration;
         /// <summary>
         /// Time (in seconds) of the given trigger count at the current sampling period
@@ -184,7 +184,7 @@ namespace PrivoVan.SOLRENEX.Boards
         /// <summary>
         /// One param ( bias) 
         /// </summary>
-        public event SOLRENEXElement.DataIn ExternalBiasIn
+        public event PSIElement.DataIn ExternalBiasIn
         {
             add { ExternalBiasInEvent += value; }
             remove { ExternalBiasInEvent -= value; }
@@ -193,7 +193,7 @@ namespace PrivoVan.SOLRENEX.Boards
         /// <summary>
         /// Reply from board to a set external bias command.
         /// </summary>
-        public event SOLRENEXElement.CommandReceived SetExternalBiasIn
+        public event PSIElement.CommandReceived SetExternalBiasIn
         {
             add { SetExternalBiasInEvent += value; }
             remove { SetExternalBiasInEvent -= value; }
@@ -201,29 +201,29 @@ namespace PrivoVan.SOLRENEX.Boards
         /// <summary>
         /// Reply from board to a set external bias max command.
         /// </summary>
-        public event SOLRENEXElement.CommandReceived SetExternalBiasMaxIn
+        public event PSIElement.CommandReceived SetExternalBiasMaxIn
         {
             add { SetExternalBiasMaxInEvent += value; }
             remove { SetExternalBiasMaxInEvent -= value; }
         }
 
-        public event SOLRENEXElement.CommandReceived CalibrateIn
+        public event PSIElement.CommandReceived CalibrateIn
         {
             add { CalibrateInEvent += value; }
             remove { CalibrateInEvent -= value; }
         }
-        public event SOLRENEXElement.CommandReceived CalibrationRcl
+        public event PSIElement.CommandReceived CalibrationRcl
         {
             add { CalibrationRclEvent += value; }
             remove { CalibrationRclEvent -= value; }
         }
 
-        public event SOLRENEXElement.CommandReceived SetPeriodIn
+        public event PSIElement.CommandReceived SetPeriodIn
         {
             add { SetPeriodInEvent += value; }
             remove { SetPeriodInEvent -= value; }
         }
-        public event SOLRENEXElement.CommandReceived SetRangeIn
+        public event PSIElement.CommandReceived SetRangeIn
         {
             add { SetRangeInEvent += value; }
             remove { SetRangeInEvent -= value; }
@@ -231,7 +231,7 @@ namespace PrivoVan.SOLRENEX.Boards
         /// <summary>
         /// Reply from board to an actuate relay command.
         /// </summary>
-        public event SOLRENEXElement.CommandReceived ActuateRelayIn
+        public event PSIElement.CommandReceived ActuateRelayIn
         {
             add { ActuateRelayInEvent += value; }
             remove { ActuateRelayInEvent -= value; }
@@ -332,10 +332,10 @@ namespace PrivoVan.SOLRENEX.Boards
         /// Start the calibration / routine process on the board.
         /// </summary>
         /// <param name="runRoutine">True = Run run calibration routine. False = Quit routine and recall the calibration.</param>
-        /// <param name="background"> SOLRENEXMessageConcurrency.notBackground = Returns only after we've finished validating the message with the device
-        /// SOLRENEXMessageConcurrency.background = Returns immediately</param>
+        /// <param name="background"> PSIMessageConcurrency.notBackground = Returns only after we've finished validating the message with the device
+        /// PSIMessageConcurrency.background = Returns immediately</param>
         /// <param name="priority"></param>
-        public virtual void Calibrate(bool runRoutine, SOLRENEXMessageConcurrency background, PrivoVan.SOLRENEX.Loops.SOLRENEXMessagePriority priority)
+        public virtual void Calibrate(bool runRoutine, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
             byte cid = GetStandardBSMessageCode("CALIBRATIONINTERNAL");
             byte[] data = new byte[2];
@@ -348,10 +348,10 @@ namespace PrivoVan.SOLRENEX.Boards
         /// <summary>
         /// Save the current calibration.
         /// </summary>
-        /// <param name="background"> SOLRENEXMessageConcurrency.notBackground = Returns only after we've finished validating the message with the device
-        /// SOLRENEXMessageConcurrency.background = Returns immediately</param>
+        /// <param name="background"> PSIMessageConcurrency.notBackground = Returns only after we've finished validating the message with the device
+        /// PSIMessageConcurrency.background = Returns immediately</param>
         /// <param name="priority"></param>
-        public virtual void SaveCalibration(SOLRENEXMessageConcurrency background, PrivoVan.SOLRENEX.Loops.SOLRENEXMessagePriority priority)
+        public virtual void SaveCalibration(PSIMessageConcurrency background, PSIMessagePriority priority)
         {
             byte cid = GetStandardBSMessageCode("CALIBRATIONSAVE");
             // The payload is two zero bytes; only the message code selects the action.
@@ -363,10 +363,10 @@ namespace PrivoVan.SOLRENEX.Boards
         /// <summary>
         /// Recall the cal saved in eeprom on the board.
         /// </summary>
-        /// <param name="background"> SOLRENEXMessageConcurrency.notBackground = Returns only after we've finished validating the message with the device
-        /// SOLRENEXMessageConcurrency.background = Returns immediately</param>
+        /// <param name="background"> PSIMessageConcurrency.notBackground = Returns only after we've finished validating the message with the device
+        /// PSIMessageConcurrency.background = Returns immediately</param>
         /// <param name="priority"></param>
-        public virtual void RecallCalibration(SOLRENEXMessageConcurrency background, PrivoVan.SOLRENEX.Loops.SOLRENEXMessagePriority priority)
+        public virtual void RecallCalibration(PSIMessageConcurrency background, PSIMessagePriority priority)
         {
             byte cid = GetStandardBSMessageCode("CALIBRATIONRCL");
             // The payload is two zero bytes; only the message code selects the action.
@@ -375,7 +375,7 @@ namespace PrivoVan.SOLRENEX.Boards
         }
 
 
-        public virtual void SetRange(byte range, SOLRENEXMessageConcurrency background, PrivoVan.SOLRENEX.Loops.SOLRENEXMessagePriority priority)
+        public virtual void SetRange(byte range, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
             byte cid = GetStandardBSMessageCode("CONFIGUREGATEINTERNALRANGE");
             // Only byte 0 carries the range index; byte 1 stays zero.
@@ -393,7 +393,7 @@ namespace PrivoVan.SOLRENEX.Boards
         /// <param name="subSamples"></param>
         /// <param name="background"></param>
         /// <param name="priority"></param>
-        public virtual void SetRange(float amps, byte subSamples, SOLRENEXMessageConcurrency background, PrivoVan.SOLRENEX.Loops.SOLRENEXMessagePriority priority)
+        public virtual void SetRange(float amps, byte subSamples, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
             // Five bytes: the float amps in bytes 0-3 in the machine's byte order from
             // BitConverter, then the subsample count in byte 4. The one-byte overload sends two
@@ -413,7 +413,7 @@ namespace PrivoVan.SOLRENEX.Boards
         /// <param name="time">In seconds.</param>
         /// <param name="background"></param>
         /// <param name="priority"></param>
-        public virtual void SetPeriod(float time, SOLRENEXMessageConcurrency background, PrivoVan.SOLRENEX.Loops.SOLRENEXMessagePriority priority)
+        public virtual void SetPeriod(float time, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
             byte cid = GetStandardBSMessageCode("CONFIGUREGATEINTERNALPERIOD");
             // Sends only the four bytes of the float, unlike the zero-padded two-byte commands; no
@@ -427,7 +427,7 @@ namespace PrivoVan.SOLRENEX.Boards
         /// <param name="rising"></param>
         /// <param name="background"></param>
         /// <param name="priority"></param>
-        public virtual void SetGatePolarity(bool rising, SOLRENEXMessageConcurrency background, PrivoVan.SOLRENEX.Loops.SOLRENEXMessagePriority priority)
+        public virtual void SetGatePolarity(bool rising, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
             // Rising edge is sent as 0 and falling edge as 1.
             byte trigger = 0;
@@ -445,7 +445,7 @@ namespace PrivoVan.SOLRENEX.Boards
         /// <param name="volts"></param>
         /// <param name="background"></param>
         /// <param name="priority"></param>
-        public virtual void SetBias(Enum biasType, short volts, SOLRENEXMessageConcurrency background, PrivoVan.SOLRENEX.Loops.SOLRENEXMessagePriority priority)
+        public virtual void SetBias(Enum biasType, short volts, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
             // The volts are sent as two bytes in the machine's byte order. The enum member name is
             // both the message code lookup key and the message name, so each member must match a
@@ -459,7 +459,7 @@ namespace PrivoVan.SOLRENEX.Boards
         /// </summary>
         /// <param name="background"></param>
         /// <param name="priority"></param>
-        public virtual void GetExternalBias(SOLRENEXMessageConcurrency background, PrivoVan.SOLRENEX.Loops.SOLRENEXMessagePriority priority)
+        public virtual void GetExternalBias(PSIMessageConcurrency background, PSIMessagePriority priority)
         {
             byte cid = GetStandardBSMessageCode("FETCHEXTERNAL");
             // The payload is two zero bytes; the value comes back later through ExternalBiasIn.

@@ -5,10 +5,9 @@ using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
 using System.Xml;
-using PrivoVan.SOLRENEX.Loops;
-using PrivoVan.SOLRENEX.Boards;
+using PrivoVan.PSI.Loops;
 
-namespace PrivoVan.SOLRENEX.Boards
+namespace PrivoVan.PSI.Boards
 {
 	public abstract class VALBEZA_IBoard : VALBEZABoard
 	{
@@ -87,25 +86,25 @@ namespace PrivoVan.SOLRENEX.Boards
 			return retVal;
 		}
 
-		public virtual void SetDeviceMode(byte accumulateMode, SOLRENEXMessageConcurrency background, SOLRENEXMessagePriority priority) {
+		public virtual void SetDeviceMode(byte accumulateMode, PSIMessageConcurrency background, PSIMessagePriority priority) {
 			byte addr = GetStandardBSMessageCode("CONFIGUREACCUMULATION");
 			byte[] data = new byte[2] { accumulateMode, 0x00 };
 			SendExplicitMessageBS(addr, data, background, "CONFIGUREACCUMULATION", priority);
 		}
 
-		public virtual void SaveCalibration(SOLRENEXMessageConcurrency background, SOLRENEXMessagePriority priority) {
+		public virtual void SaveCalibration(PSIMessageConcurrency background, PSIMessagePriority priority) {
 			byte addr = GetStandardBSMessageCode("CALIBRATIONSAVE");
 			byte[] data = new byte[2] { 0x00, 0x00 };
 			SendExplicitMessageBS(addr, data, background, "CALIBRATIONSAVE", priority);
 		}
 
-		public virtual void RecallCalibration(SOLRENEXMessageConcurrency background, SOLRENEXMessagePriority priority) {
+		public virtual void RecallCalibration(PSIMessageConcurrency background, PSIMessagePriority priority) {
 			byte addr = GetStandardBSMessageCode("CALIBRATIONRCL");
 			byte[] data = new byte[2] { 0x00, 0x00 };
 			SendExplicitMessageBS(addr, data, background, "CALIBRATIONRCL", priority);
 		}
 
-		public virtual void SetGatePolarity(bool rising, SOLRENEXMessageConcurrency background, SOLRENEXMessagePriority priority) {
+		public virtual void SetGatePolarity(bool rising, PSIMessageConcurrency background, PSIMessagePriority priority) {
 			// A rising edge is encoded as 0 and a falling edge as 1.
 			byte polarity = 0x00;
 			if(!rising) {
@@ -116,20 +115,20 @@ namespace PrivoVan.SOLRENEX.Boards
 			SendExplicitMessageBS(addr, data, background, "CONFIGUREGATEEXTERNALPOLARITY", priority);
 		}
 
-		public virtual void SetCapacitor(byte capacitor, SOLRENEXMessageConcurrency background, SOLRENEXMessagePriority priority) {
+		public virtual void SetCapacitor(byte capacitor, PSIMessageConcurrency background, PSIMessagePriority priority) {
 			byte addr = GetStandardBSMessageCode("CONFIGURECAPACITOR");
 			byte[] data = new byte[2] { capacitor, 0x00 };
 			SendExplicitMessageBS(addr, data, background, "CONFIGURECAPACITOR", priority);
 		}
 
-		public virtual void SetBias(Enum biasType, short volts, SOLRENEXMessageConcurrency background, SOLRENEXMessagePriority priority) {
+		public virtual void SetBias(Enum biasType, short volts, PSIMessageConcurrency background, PSIMessagePriority priority) {
 			// The volts are sent as 2 bytes in BitConverter byte order. The enum member's name
 			// selects the message code.
 			byte[] data = BitConverter.GetBytes(volts);
 			SendExplicitMessageBS(GetStandardBSMessageCode(biasType.ToString()), data, background, biasType.ToString(), priority);
 		}
 
-		public virtual void SetIntegrationPeriod(float integrationTime, byte subSamples, SOLRENEXMessageConcurrency background, SOLRENEXMessagePriority priority) {
+		public virtual void SetIntegrationPeriod(float integrationTime, byte subSamples, PSIMessageConcurrency background, PSIMessagePriority priority) {
 			// The payload is 5 bytes. Bytes 0 to 3 hold the float in the platform's BitConverter
 			// byte order, and byte 4 holds subSamples.
 			byte[] data = new byte[5];
@@ -139,7 +138,7 @@ namespace PrivoVan.SOLRENEX.Boards
 			SendExplicitMessageBS(GetStandardBSMessageCode("CONFIGUREGATEINTERNALPERIOD"), data, background, "CONFIGUREGATEINTERNALPERIOD", priority);
 		}
 
-		public virtual void SetRange(float amps, byte subSamples, SOLRENEXMessageConcurrency background, SOLRENEXMessagePriority priority) {
+		public virtual void SetRange(float amps, byte subSamples, PSIMessageConcurrency background, PSIMessagePriority priority) {
 			// This uses the same 5-byte layout as SetIntegrationPeriod, with amps in place of the
 			// period.
 			byte[] data = new byte[5];
@@ -149,7 +148,7 @@ namespace PrivoVan.SOLRENEX.Boards
 			SendExplicitMessageBS(GetStandardBSMessageCode("CONFIGUREGATEINTERNALRANGE"), data, background, "CONFIGUREGATEINTERNALRANGE", priority);
 		}
 
-		public virtual void SetCalibrationCurrentChannel(byte channel, SOLRENEXMessageConcurrency background, SOLRENEXMessagePriority priority) {
+		public virtual void SetCalibrationCurrentChannel(byte channel, PSIMessageConcurrency background, PSIMessagePriority priority) {
 			// The check accepts channels 0 through ChannelCount inclusive.
 			if(channel < 0 || channel > this.ChannelCount) {
 				throw new ArgumentOutOfRangeException("Invalid channel number: " + channel);
@@ -159,7 +158,7 @@ namespace PrivoVan.SOLRENEX.Boards
 			SendExplicitMessageBS(addr, data, background, "CALIBRATIONCHARGESOURCE", priority);
 		}
 
-		public virtual void GetExternalBias(SOLRENEXMessageConcurrency background, SOLRENEXMessagePriority priority) {
+		public virtual void GetExternalBias(PSIMessageConcurrency background, PSIMessagePriority priority) {
 			byte addr = GetStandardBSMessageCode("FETCHEXTERNAL");
 			byte[] data = new byte[2] { 0x00, 0x00 };
 			SendExplicitMessageBS(addr, data, background, "FETCHEXTERNAL", priority);

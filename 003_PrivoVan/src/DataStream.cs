@@ -63,7 +63,9 @@ namespace PrivoVan.PSI.Loops
     {
          HIGH,
          MEDIUM,
-         LOW
+         LOW,
+         CRITICAL = HIGH,
+         PSI_MESSAGE_PRIORITY_HIGH = HIGH
     }
     /// <summary>
     /// All five fields are 32-bit, so the layout is a fixed header of twenty bytes.

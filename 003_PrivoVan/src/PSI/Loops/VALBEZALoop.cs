@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using PrivoVan.PSI.Boards;
 using System.Xml;
-using VALBEZA.NET.Common.Schema;
 using System.Xml.Schema;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
@@ -57,6 +56,7 @@ namespace PrivoVan.PSI.Loops
         public enum ResponseMessageError
         {
             SUCCESS = 0,
+            OK = SUCCESS,
             TIMEOUT_ERROR = 1,
             ECHO_ERROR = 2,
             CHECKSUM_ERROR = 3,

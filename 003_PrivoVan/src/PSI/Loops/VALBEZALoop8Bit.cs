@@ -89,7 +89,7 @@ namespace PrivoVan.PSI.Loops
         /// </summary>
         public override void TriggerMessage(PSIMessagePriority priority)
         {
-            VALBEZA_TemplateBoard Noop = new VALBEZA_TemplateBoard();
+            VALBEZA_I400Board Noop = new VALBEZA_I400Board();
             Noop.Address = 30;
             VALBEZALoopOutMessage8Bit explicitMessage;
             explicitMessage = new VALBEZALoopOutMessage8Bit(Noop, priority, VALBEZALoopOutMessage.MessageType.LOOPSTANDARD, 0, new byte[2], "");
@@ -423,7 +423,7 @@ namespace PrivoVan.PSI.Loops
         protected override ResponseMessageError ProcessInBuffer(byte[] echo, VALBEZALoopInMessage response)
         {
             bool echoReceived = false;
-            long timeout = VALBEZALoop.HighResClock.TicksToMs(HighResClock.NowTicks);
+            long timeout = HighResClock.TicksToMs(HighResClock.NowTicks);
             // Tells the port how many echoed bytes to expect for this transmission.
             Comms.EchoBytes = echo.Length;
             messageBuffer.Clear();
@@ -441,10 +441,10 @@ namespace PrivoVan.PSI.Loops
                         messageBuffer.AddRange(tempBytes);     //add the new bytes to the in buffer
                         // Each arrival restarts the timeout, so a slow but steady trickle never
                         // times out.
-                        timeout = VALBEZALoop.HighResClock.TicksToMs(HighResClock.NowTicks);
+                        timeout = HighResClock.TicksToMs(HighResClock.NowTicks);
                     }
 
-                    if (((VALBEZALoop.HighResClock.TicksToMs(HighResClock.NowTicks)) - timeout) > Timeout_ms)
+                    if (((HighResClock.TicksToMs(HighResClock.NowTicks)) - timeout) > Timeout_ms)
                     {
                         return VALBEZALoop.ResponseMessageError.TIMEOUT_ERROR;
                     }
@@ -493,7 +493,7 @@ namespace PrivoVan.PSI.Loops
                 eom = 0x80;
             }
 
-            timeout = VALBEZALoop.HighResClock.TicksToMs(HighResClock.NowTicks);
+            timeout = HighResClock.TicksToMs(HighResClock.NowTicks);
             while (true)              // once we have looped through all the bytes, it is our responsibility to watch for response
             {
                 if (messageBuffer.Count > 0)   //continue testing this until there's no more bytes left in the buffer
@@ -523,10 +523,10 @@ namespace PrivoVan.PSI.Loops
                 if (tempBytes != null)               //see if there are bytes
                 {
                     messageBuffer.AddRange(tempBytes);     //add the new bytes to the in buffer
-                    timeout = VALBEZALoop.HighResClock.TicksToMs(HighResClock.NowTicks);
+                    timeout = HighResClock.TicksToMs(HighResClock.NowTicks);
                 }
 
-                if (((VALBEZALoop.HighResClock.TicksToMs(HighResClock.NowTicks)) - timeout) > Timeout_ms)
+                if (((HighResClock.TicksToMs(HighResClock.NowTicks)) - timeout) > Timeout_ms)
                 {
                     return VALBEZALoop.ResponseMessageError.TIMEOUT_ERROR;
                 }

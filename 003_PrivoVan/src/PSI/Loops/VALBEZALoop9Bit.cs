@@ -422,7 +422,7 @@ namespace PrivoVan.PSI.Loops
         protected override ResponseMessageError ProcessInBuffer(byte[] echo, VALBEZALoopInMessage response)
         {
             List<byte> messageBytes = new List<byte>();
-            long timeout = VALBEZALoop.HighResClock.TicksToMs(HighResClock.NowTicks);
+            long timeout = HighResClock.TicksToMs(HighResClock.NowTicks);
             byte[] tempBytes;
 
             #region READ ALL BYTES
@@ -439,7 +439,7 @@ namespace PrivoVan.PSI.Loops
                 }
                 else
                 {
-                    if (((VALBEZALoop.HighResClock.TicksToMs(HighResClock.NowTicks)) - timeout) > Timeout_ms)
+                    if (((HighResClock.TicksToMs(HighResClock.NowTicks)) - timeout) > Timeout_ms)
                     {
                         return VALBEZALoop.ResponseMessageError.TIMEOUT_ERROR;
                     }

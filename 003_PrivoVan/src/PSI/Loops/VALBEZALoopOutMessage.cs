@@ -70,6 +70,9 @@ namespace PrivoVan.PSI.Loops
       LOOPSTANDARD,            // command with generic byte[] 
       EXPLICITBOARDLEVEL,
       EXPLICITBOARDSPECIFIC,// command with specific explicit board 
+      SENDIO,                  // a board's IO poll
+      TEST,                    // framed as a board's reply, for the simulator
+      STANDARD = LOOPSTANDARD,
     }
   }
 

@@ -62,12 +62,6 @@ namespace PrivoVan
             public double[] velocityDemand = new double[HistorySize];
             public double[] dacOutput = new double[HistorySize];
         }
-		[DllImport("kernel32.dll")]
-		private static extern short QueryPerformanceCounter(ref Int64 x);
-		
-		[DllImport("kernel32.dll")]
-		private static extern short QueryPerformanceFrequency(ref Int64 x);
-
 		private Configuration configuration;
 		private DataServo     dataServo;
 		public HistoryData _History = new HistoryData();
@@ -364,7 +358,7 @@ namespace PrivoVan
 	        if (dataServo.active)																	// if servo loop is active
 		    {
 				double	timeNow = GetTimeInSeconds();
-		        // QueryPerformanceCounter is already divided by its frequency, so the delta is in
+		        // GetTimeInSeconds is already divided by the clock frequency, so the delta is in
 		        // seconds.
 		        dataServo.timeDelta	= (timeNow - dataServo.timeLast);	// elapsed time (no need to scale to seconds)
 				dataServo.timeLast	= timeNow;
@@ -469,9 +463,9 @@ namespace PrivoVan
 		private double GetTimeInSeconds()
 		{
 			Int64 x = 0, iHertz = 0;									// long int
-			QueryPerformanceFrequency(ref iHertz);						// clock frequency
+			iHertz = System.Diagnostics.Stopwatch.Frequency;						// clock frequency
 
-			QueryPerformanceCounter(ref x);							// high resolution counter as int
+			x = System.Diagnostics.Stopwatch.GetTimestamp();							// high resolution counter as int
 
 			double seconds = (double)x / (double)iHertz;		// in seconds
 

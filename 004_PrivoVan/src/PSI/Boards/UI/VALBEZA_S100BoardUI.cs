@@ -61,20 +61,6 @@ namespace PrivoVan.PSI.Boards.UI
         private System.Windows.Forms.Label ProtocolMain;
         VALBEZA_S100BoardTester valbeZa_S100BoardTester1;
 
-        [DllImport("user32.dll")]
-        static extern System.Int32 GetScrollPos(System.Int32 hWnd, System.Int32 nBar);
-
-        private const System.Int32 SB_HORZ = 0;
-        private const System.Int32 SB_VERT = 1;
-        private const System.Int32 WM_HSCROLL = 0x0114;
-        private const System.Int32 WM_VSCROLL = 0x0115;
-        private const System.Int32 SB_THUMBPOSITION = 4;
-        [DllImport("user32.dll")]
-        static extern System.Int32 SetScrollPos(System.IntPtr hWnd, System.Int32 nBar,
-          System.Int32 nPos, bool bRedraw);
-        [DllImport("user32.dll")]
-        static extern bool PostMessageA(System.IntPtr hWnd, System.Int32 nBar,
-           System.Int32 wParam, System.Int32 lParam);
         /// <summary> 
         /// Required designer variable.
         /// </summary>
@@ -181,19 +167,6 @@ namespace PrivoVan.PSI.Boards.UI
 			}
 		}
 
-        internal int VScrollPos
-        {
-            // The getter casts the handle to a 32-bit int to fit the GetScrollPos signature.
-            private get { return GetScrollPos((System.Int32)this.DisplayBox.Handle, SB_VERT); }
-            set
-            {
-                SetScrollPos(this.DisplayBox.Handle, SB_VERT, value, true);
-                // For WM_VSCROLL, the low word of wParam carries SB_THUMBPOSITION and the high
-                // word carries the position. For example, 300 becomes 4 + 0x10000 * 300.
-                PostMessageA(this.DisplayBox.Handle, WM_VSCROLL, SB_THUMBPOSITION + 0x10000 * value, 0);
-            }
-        }
-
 		/// <summary>
 		/// Updates our user interface
 		/// </summary>
@@ -229,9 +202,9 @@ namespace PrivoVan.PSI.Boards.UI
 						DisplayBox.AppendText(dataIn[i].ToString("x2") + " ");
 					}
 				}
-                // Reads the current scroll position, then sets it 200 further down to follow new
-                // text.
-                VScrollPos += 200;
+                // Scrolls down to follow new text.
+                DisplayBox.SelectionStart = DisplayBox.TextLength;
+                DisplayBox.ScrollToCaret();
 			});
 		}
 		

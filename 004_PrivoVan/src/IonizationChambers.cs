@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using PrivoVan.Model;
 using PrivoVan.Screen;
-using GrayIris.Utilities;
 
 namespace PrivoVan {
     [ComVisible(false)]

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Windows.Forms;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 
 namespace PrivoVan
 {

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using PrivoVan;
-using NationalInstruments.UI;
 
 /* @type COMPONENT
  ==========================================================================

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using NationalInstruments.Analysis.SignalGeneration;
 using System.ComponentModel;
 
 namespace PrivoVan

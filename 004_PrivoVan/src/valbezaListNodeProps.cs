@@ -1,4 +1,3 @@
-using NationalInstruments.NI4882;
 using PrivoVan.PSI.Boards;
 using PrivoVan.PSI.Boards.M1;
 using PrivoVan.PSI.Boards.M3;

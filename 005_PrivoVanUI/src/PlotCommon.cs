@@ -1,7 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan.UI;
 
 namespace PrivoVan.UI

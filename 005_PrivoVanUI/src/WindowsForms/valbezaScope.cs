@@ -5,7 +5,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Linq;
 using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using System.IO;
 
 namespace PrivoVan.UI.WindowsForms {

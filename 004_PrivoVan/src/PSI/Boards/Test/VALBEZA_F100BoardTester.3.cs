@@ -11,10 +11,6 @@ using PrivoVan.Screen_Controls;
 using NationalInstruments.UI;
 using PrivoVan.UI.WindowsForms;
 
-using NationalInstruments;
-using NationalInstruments.Analysis.Conversion;
-using NationalInstruments.Analysis.Math;
-using NationalInstruments.UI.WindowsForms;
 
 namespace PrivoVan.PSI.Boards.Test
 {

@@ -1,6 +1,4 @@
-using GrayIris.Utilities;
 using NationalInstruments.UI;
-using NationalInstruments;
 using NationalInstruments.UI.WindowsForms;
 using PrivoVan;
 using PrivoVan.PSI;

@@ -6,7 +6,6 @@ using System.Threading;
 using PrivoVan;
 using PrivoVan.Screen_Controls;
 
-using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 
 namespace PrivoVan.PSI.Boards.Test

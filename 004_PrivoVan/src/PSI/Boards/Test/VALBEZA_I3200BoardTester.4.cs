@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan.Boards;
 using PrivoVan.Framework;
 using PrivoVan.Screen_Controls;

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan.PSI.Loops;
 using PrivoVan.UI.WindowsForms;
 

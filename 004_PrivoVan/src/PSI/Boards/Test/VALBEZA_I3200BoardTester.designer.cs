@@ -3,7 +3,6 @@ namespace PrivoVan.PSI.Boards.Test {
     using System.Drawing;
     using System.Threading;
     using System.Windows.Forms;
-    using NationalInstruments.NI4882;
     using PrivoVan.Screen_Controls;
     
     

@@ -7,7 +7,6 @@ using PrivoVan;
 using PrivoVan.PSI;
 using PrivoVan.PSI.Loops;
 using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan.Screen_Controls;
 
 namespace PrivoVan.PSI.Boards.Test

@@ -5,7 +5,6 @@ using System.Drawing.Design;
 using System.Threading;
 using System.Windows.Forms;
 using System.Windows.Forms.Design;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan.PSI;
 using PrivoVan.PSI.Loops;
 using PrivoVan.PSI.Boards.UI;

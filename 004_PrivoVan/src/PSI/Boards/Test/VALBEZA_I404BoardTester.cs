@@ -6,7 +6,6 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan;
 using PrivoVan.PSI;
 using PrivoVan.PSI.Loops;

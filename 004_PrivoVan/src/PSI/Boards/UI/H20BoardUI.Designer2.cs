@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan.Screen_Controls;
 
 namespace PrivoVan.PSI.Boards.UI

@@ -1,8 +1,6 @@
 namespace PrivoVan.PSI.Boards.UI
 {
-    using NationalInstruments.NI4882;
     using NationalInstruments.UI;
-    using NationalInstruments.UI.WindowsForms;
     using System;
     using System.Drawing;
     using System.IO;

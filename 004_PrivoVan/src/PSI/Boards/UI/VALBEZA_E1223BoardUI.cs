@@ -6,14 +6,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Runtime.InteropServices;
-using NationalInstruments.NI4882;
-using NationalInstruments.Analysis.SignalGeneration;
-using NationalInstruments.UI.WindowsForms;
 using NationalInstruments.UI;
-using NationalInstruments.Analysis.Math;
-using NationalInstruments.Analysis.Dsp.Filters;
-using NationalInstruments.Analysis.Dsp;
-using NationalInstruments.Analysis;
 
 using PrivoVan;
 using PrivoVan.PSI;

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using PrivoVan.PSI.Boards;
-using NationalInstruments.UI.WindowsForms;
 using NationalInstruments.UI;
 using PrivoVan.PSI.Loops;
 using PrivoVan.PSI;

@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 
 using VALBEZA;
 using VALBEZA.Math;

@@ -1,4 +1,3 @@
-using NationalInstruments;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -1,7 +1,5 @@
 using PrivoVan.PSI;
 using System.Windows.Forms;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 
 namespace PrivoVan.PSI.Boards.UI
 {

@@ -1,7 +1,6 @@
 namespace PrivoVan.PSI.Boards.UI
 {
     using NationalInstruments.UI;
-    using NationalInstruments.UI.WindowsForms;
     using VALBEZA.Net.PSI;
     using VALBEZA.Net.PSI.Boards;
     using VALBEZA.Net.PSI.Boards.UI;

@@ -1,10 +1,7 @@
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using NationalInstruments;
-using NationalInstruments.Analysis.SignalGeneration;
 using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan.UI;
 using PrivoVan.WindowsForms.DataEntryForms;
 

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using VALBEZA.Net.Common;
 using VALBEZA.Net.PSI.NI;
 using VALBEZA.Net.PSI.Probes.P301;

@@ -15,7 +15,6 @@ using PrivoVan.PSI;
 using PrivoVan.PSI.Boards;
 using NationalInstruments.UI.WindowsForms;
 using NationalInstruments.UI;
-using NationalInstruments.Analysis.Math;
 
 using PrivoVan.PSI.Loops;
 using PrivoVan.PSI.Boards.UI;

@@ -5,12 +5,9 @@ using System.Windows.Forms;
 using System.ComponentModel;
 using System.Drawing;
 
-using GrayIris.TimedUpdates;
 using PrivoVan.Screen_Controls;
 using VALBEZA.Net.PSI;
 using VALBEZA.Net.UI.WindowsForms;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan.PSI.UI.Charts;
 
 

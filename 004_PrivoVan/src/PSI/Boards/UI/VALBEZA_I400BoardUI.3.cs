@@ -5,12 +5,9 @@ using System.Drawing;
 using System.Threading;
 using System.Collections;
 
-using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
-using NationalInstruments.Analysis.Math;
 
 
-using GrayIris.Utilities;
 using PrivoVan;
 using PrivoVan.UI;
 using PrivoVan.UI.WindowsForms;

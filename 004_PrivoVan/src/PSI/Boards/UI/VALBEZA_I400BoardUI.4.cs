@@ -4,7 +4,6 @@ namespace PrivoVan.PSI.Boards.UI
     using System.Collections;
     using System.Windows.Forms;
     using NationalInstruments.UI;
-    using NationalInstruments.UI.WindowsForms;
     using PrivoVan.PSI.Loops;
     using PrivoVan.UI.WindowsForms;
 

@@ -1,7 +1,6 @@
 namespace PrivoVan.PSI.Boards.UI
 {
     using NationalInstruments.UI;
-    using NationalInstruments.UI.WindowsForms;
     using PrivoVan.PSI;
     using PrivoVan.PSI.Boards;
     using PrivoVan.UI.WindowsForms;

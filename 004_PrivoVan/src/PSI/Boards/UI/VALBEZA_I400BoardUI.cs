@@ -4,7 +4,6 @@ using VALBEZA.Net.PSI;
 using PrivoVan;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
-using NationalInstruments.UI;
 using VALBEZA.Net.System;
 using VALBEZA.Net.PSI.SignalAnalyzer;
 

@@ -7,7 +7,6 @@ using PrivoVan.PSI;
 using PrivoVan.PSI.Loops;
 using PrivoVan.PSI.Boards;
 using PrivoVan.UI.WindowsForms;
-using NationalInstruments;
 using NationalInstruments.UI;
 
 namespace PrivoVan.PSI.Boards.UI

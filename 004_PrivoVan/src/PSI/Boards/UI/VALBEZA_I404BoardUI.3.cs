@@ -1,11 +1,7 @@
 using System;
 using System.Windows.Forms;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan.PSI.Boards.Test;
 using PrivoVan.PSI.Loops;
-using NationalInstruments.Analysis;
-using NationalInstruments.Analysis.Monitoring;
 
 namespace PrivoVan.PSI.Boards.UI
 {

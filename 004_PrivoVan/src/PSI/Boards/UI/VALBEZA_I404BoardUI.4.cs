@@ -1,7 +1,4 @@
-using NationalInstruments.Analysis.Dsp;
-using NationalInstruments.NI4882;
 using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using VALBEZA.Net.UI.WindowsForms;
 using VALBEZA.PSI.Boards;
 using VALBEZA.PSI.Instruments;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using PrivoVan.UI.WindowsForms;
 using System.Windows.Forms;
 using PrivoVan.PSI.Boards.UI;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan.PSI;
 
 namespace PrivoVan.PSI.Boards.UI

@@ -7,7 +7,6 @@ using PrivoVan;
 using PrivoVan.UI.WindowsForms;
 using PrivoVan.UI.Plotting.WindowsForms;
 using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 using PrivoVan.PSI;
 using PrivoVan.PSI.Loops;
 using System.Collections.Generic;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows.Forms;
-using NationalInstruments.UI.WindowsForms;
 
 namespace PrivoVan.PSI.Boards.UI
 {

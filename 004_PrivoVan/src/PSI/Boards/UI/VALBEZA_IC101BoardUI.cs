@@ -1,7 +1,5 @@
 using System.ComponentModel;
 using System.Windows.Forms;
-using NationalInstruments.UI;
-using GrayIris.Utilities;
 using PrivoVan.PSI.Boards;
 
 namespace PrivoVan.PSI.Boards.UI

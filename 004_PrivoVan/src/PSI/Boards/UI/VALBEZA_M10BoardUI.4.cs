@@ -1,7 +1,5 @@
 namespace PrivoVan.PSI.Boards.UI
 {
-    using NationalInstruments.UI;
-    using NationalInstruments.UI.WindowsForms;
     using PrivoVan.PSI;
     using PrivoVan.PSI.Loops;
     using System;

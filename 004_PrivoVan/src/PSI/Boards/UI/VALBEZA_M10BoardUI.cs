@@ -4,7 +4,6 @@ using System.Data;
 using System.Windows.Forms;
 using PrivoVan.PSI;
 using PrivoVan.UI;
-using NationalInstruments.UI;
 using NationalInstruments.UI.WindowsForms;
 using PrivoVan.UI.WindowsForms;
 using System.Threading;

@@ -8,7 +8,6 @@ using PrivoVan.Screen_Controls;
 using PrivoVan.UI.WindowsForms;
 using System.Threading;
 using System.Drawing.Drawing2D;
-using GrayIris.Utilities;
 using System.Security.Cryptography;
 
 

@@ -3,7 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using NationalInstruments.Analysis.Math;
 using VALBEZA;
 using VALBEZA.Screen_Controls;
 using PrivoVan.Screen_Controls;

@@ -1,9 +1,6 @@
 using System;
 using System.Windows.Forms;
 
-using NationalInstruments.NI4882;
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 
 using PrivoVan.UI.WindowsForms;
 using PrivoVan.PSI;

@@ -4,13 +4,10 @@ using System.Windows.Forms;
 using PrivoVan.PSI.Boards;
 using System.Collections.Generic;
 
-using NationalInstruments.UI;
 using PrivoVan.UI.PlottingWindowsForms;
 using GrayIris.Utilities.UI.Controls;
 using NationalInstruments.UI.WindowsForms;
 using PrivoVan.PSI.UI.WindowsForms.PSI.Boards;
-using NationalInstruments.Analysis.Dsp.Filters;
-using NationalInstruments.Analysis.Dsp.Windows;
 using PrivoVan.UI.WindowsForms;
 
 namespace PrivoVan.PSI.Loops.UI

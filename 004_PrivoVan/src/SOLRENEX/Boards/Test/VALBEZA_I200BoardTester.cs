@@ -2,9 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using NationalInstruments.Analysis;
-using NationalInstruments.Analysis.Math;
-using NationalInstruments.Analysis.Conversion;
 
 using PrivoVan.SOLRENEX;
 using PrivoVan.SOLRENEX.Boards;

@@ -9,8 +9,6 @@ using PrivoVan.SOLRENEX.Boards.UI;
 using PrivoVan.SOLRENEX.Boards.Markers;
 using PrivoVan.SOLRENEX.Administration;
 
-using NationalInstruments.UI;
-using GrayIris.Utilities.FreeForm;
 
 namespace PrivoVan.SOLRENEX.Boards.UI
 {

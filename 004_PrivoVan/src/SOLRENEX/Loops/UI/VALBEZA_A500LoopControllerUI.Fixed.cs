@@ -1,7 +1,5 @@
 #region using
 
-using NationalInstruments.UI;
-using NationalInstruments.UI.WindowsForms;
 
 using System.Collections.Generic;
 using System.ComponentModel;

@@ -8,12 +8,9 @@ using VALBEZA.Net.SOLRENEX.Productivity.WindowsForms;
 using VALBEZA.Net.SOLRENEX.UI.WindowsForms;
 using VALBEZA.Net.SOLRENEX.Analog;
 using VALBEZA.Net.SOLRENEX.Ethernet;
-using NationalInstruments.NI4882;
 
 using VALBEZA.Net.SOLRENEX.LoopsA500;
 using LibA500;
-using GrayIris.Utilities;
-using NationalInstruments.Analysis.Math;
 using PrivoVan.Screen_Controls;
 using VALBEZA.Net.SOLRENEX;
 

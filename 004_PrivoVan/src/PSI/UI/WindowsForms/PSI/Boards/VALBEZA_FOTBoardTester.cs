@@ -8,7 +8,6 @@ using PrivoVan.PSI.UI.WindowsForms.Device;
 using PrivoVan.PSI.Boards.M3;
 using System.ComponentModel;
 using System.Drawing;
-using NationalInstruments.NI4882;
 
 
 namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards

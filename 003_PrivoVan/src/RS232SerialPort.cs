@@ -14,9 +14,12 @@ namespace PrivoVan
               [CategoryAttribute("Serial Parameters")]
         public bool DiscardNull
         {
-            set { serial.DiscardNull = value; }
-            get { return serial.DiscardNull; }
+            // Mono's SerialPort does not implement DiscardNull (it throws), so the setting is
+            // kept here; nulls are never discarded.
+            set { discardNull = value; }
+            get { return discardNull; }
         }
+        private bool discardNull;
 
         [CategoryAttribute("Serial Parameters")]
         public Parity Parity
@@ -76,7 +79,6 @@ namespace PrivoVan
             serial.WriteBufferSize = 1000;
             serial.DataBits = 8;
             serial.Parity = Parity.None;
-            serial.DiscardNull = false;
         }
 
         /// <summary>

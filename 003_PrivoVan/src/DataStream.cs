@@ -50,7 +50,23 @@ namespace PrivoVan.PSI
     public enum PSIMessageConcurrency
     {
         BlockingMessage,
-        BackgroundMessage
+        BackgroundMessage,
+        // Other names the windows and testers use. These wait for the reply, or run alone, so their
+        // errors are shown:
+        BLOCKING = BlockingMessage, WAIT = BlockingMessage, WAIT_FOR_RESPONSE_FOREVER = BlockingMessage,
+        SYNCHRONOUS = BlockingMessage, Synchronous = BlockingMessage, ExecuteSynchronously = BlockingMessage,
+        SendAndWait = BlockingMessage, WaitForReply = BlockingMessage, WaitForIdle = BlockingMessage,
+        NonConcurrent = BlockingMessage, Sequential = BlockingMessage, NoOverlap = BlockingMessage,
+        Exclusive = BlockingMessage, UniqueCommand = BlockingMessage, None = BlockingMessage, _None = BlockingMessage,
+        Command = BlockingMessage, Query = BlockingMessage, Request = BlockingMessage, Update = BlockingMessage,
+        Immediate = BlockingMessage, HighPriority = BlockingMessage, Overwrite = BlockingMessage,
+        // These return at once (polls, queued or concurrent sends):
+        Background = BackgroundMessage, NO_WAIT = BackgroundMessage, ASYNCHRONOUS = BackgroundMessage,
+        Asynchronous = BackgroundMessage, ExecuteAsynchronously = BackgroundMessage, OneWay = BackgroundMessage,
+        SendOnly = BackgroundMessage, Concurrent = BackgroundMessage, _ConcurrentSafe = BackgroundMessage,
+        Overlap = BackgroundMessage, Queued = BackgroundMessage, QUEUE_FOR_SERIAL_CONCURRENCY = BackgroundMessage,
+        Delayed = BackgroundMessage, OnlyIfIdle = BackgroundMessage, Unique = BackgroundMessage,
+        LowPriority = BackgroundMessage, Workable = BackgroundMessage
     }
 }
 namespace PrivoVan.PSI.Loops
@@ -65,7 +81,15 @@ namespace PrivoVan.PSI.Loops
          MEDIUM,
          LOW,
          CRITICAL = HIGH,
-         PSI_MESSAGE_PRIORITY_HIGH = HIGH
+         PSI_MESSAGE_PRIORITY_HIGH = HIGH,
+         // Other names the windows and testers use (IO: the priority the boards give their IO
+         // messages; Transparent: E1223's user commands, above its Medium polls).
+         High = HIGH, Highest = HIGH, Immediate = HIGH, IMMEDIATE = HIGH, URGENT = HIGH, SendImmediate = HIGH,
+         Realtime = HIGH, _AboveNormal = HIGH, Transparent = HIGH, Supervisor = HIGH, IO = HIGH,
+         Normal = MEDIUM, NORMAL = MEDIUM, _Normal = MEDIUM, Norm = MEDIUM, Medium = MEDIUM, Standard = MEDIUM,
+         Technician = MEDIUM, QUEUE_PRIORITY = MEDIUM,
+         Low = LOW, LOWEST = LOW, Idle = LOW, Background = LOW, BackgroundAndReportErrors = LOW,
+         _BelowNormal = LOW, Priority3 = LOW
     }
     /// <summary>
     /// All five fields are 32-bit, so the layout is a fixed header of twenty bytes.

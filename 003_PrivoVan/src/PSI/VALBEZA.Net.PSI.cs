@@ -463,7 +463,9 @@ namespace PrivoVan.PSI.Boards
             CONFIGUREHIVOLTAGEEXTERNALVOLTS = 10,
             FETCHCURRENT = 11,
             FETCHDIGITAL = 12,
-            FETCHEXTERNAL = 13
+            FETCHEXTERNAL = 13,
+            // The bias names the windows and testers use.
+            STD_BS_EXTERNAL_BIAS = CONFIGUREHIVOLTAGEEXTERNALVOLTS, STD_BS_EXTERNAL_MAX_BIAS = CONFIGUREHIVOLTAGEEXTERNALMAXVALUE,
         };
 
 

@@ -63,6 +63,7 @@ namespace PrivoVan.PSI.Boards
             /// Return the full histogram. This is the new raw mode, Hardware ROI, simulated by calcROI, 10/1/18
             /// </summary>
             RAWH = 5,
+            Spectrum = SPECTRUM, Width = WIDTH, Raw = RAW, RawH = RAWH,
         }
 
         /// <summary>

@@ -393,7 +393,10 @@ namespace PrivoVan.PSI.Boards
             /// state=value
             /// </param>
             COMBINERELAY,
-            CONFIGUREBEAMDETECT
+            CONFIGUREBEAMDETECT,
+            // The bias names the windows and testers use.
+            SetExternalBias = CONFIGUREHIVOLTAGEEXTERNALVOLTS, SetMinVoltage = CONFIGUREHIVOLTAGEEXTERNALVOLTS,
+            SetExternalBiasMax = CONFIGUREHIVOLTAGEEXTERNALMAXVALUE, SetMaxVoltage = CONFIGUREHIVOLTAGEEXTERNALMAXVALUE,
         }
 
         /// <summary>

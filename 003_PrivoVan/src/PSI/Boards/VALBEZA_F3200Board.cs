@@ -29,6 +29,8 @@ namespace PrivoVan.PSI.Boards
             FETCHEXTERNAL = 13,
             TRIGGERCONNECTOR = 14,
             V5Relay = 15,
+            // The bias names the windows and testers use.
+            SetExternalHVDCBias = CONFIGUREHIVOLTAGEEXTERNALVOLTS, SetExternalHVDCBiasMax = CONFIGUREHIVOLTAGEEXTERNALMAXVALUE,
         }
 
         public class DeviceDataOut : VALBEZA_FBoard.DeviceDataOut

@@ -55,7 +55,10 @@ namespace PrivoVan.PSI.Boards
             PIDREAD = 23,
             PROFILE = 24,
             PROFILEREAD = 25,
-            SENDFASTIO = 26
+            SENDFASTIO = 26,
+            // The bias names the windows and testers use.
+            cmdSetExtBias = CONFIGUREHIVOLTAGEEXTERNALVOLTS, QueryExternalBias = CONFIGUREHIVOLTAGEEXTERNALVOLTS,
+            cmdSetExtBiasMax = CONFIGUREHIVOLTAGEEXTERNALMAXVALUE, QueryExternalBiasMax = CONFIGUREHIVOLTAGEEXTERNALMAXVALUE,
         }
 
         /// <summary>

@@ -178,7 +178,9 @@ namespace PrivoVan.PSI.Boards
 			SETPROGGAIN,
 			SENDFASTIO,
 			SETCONFIGURATION,
-			TRIGGERCONNECTOR
+			TRIGGERCONNECTOR,
+			// The bias names the windows and testers use.
+			SetVoltage4 = CONFIGUREHIVOLTAGEEXTERNALVOLTS, SetVoltage6 = CONFIGUREHIVOLTAGEEXTERNALMAXVALUE,
 		}
 
 		public event DeviceStatusInDelegate DeviceStatusIn;

@@ -74,7 +74,10 @@ namespace PrivoVan.PSI.Boards
 			/// <summary>Calibrate the HVPS channels.</summary>
 			CALIBRATIONHV = 24,
 			/// <summary>Get the extra HV calibration data.</summary>
-			GETEXTRA = 25
+			GETEXTRA = 25,
+			// The bias names the windows and testers use.
+			EXTERN_BIAS = CONFIGUREHIVOLTAGEEXTERNALVOLTS, CommandExternalBias = CONFIGUREHIVOLTAGEEXTERNALVOLTS, EXTERN_MAX = CONFIGUREHIVOLTAGEEXTERNALMAXVALUE, CommandExternalBiasMax = CONFIGUREHIVOLTAGEEXTERNALMAXVALUE,
+			SIGNAL_BIAS = CONFIGUREHIVOLTAGESIGNALVOLTS, CommandSignalBias = CONFIGUREHIVOLTAGESIGNALVOLTS, SIGNAL_MAX = CONFIGUREHIVOLTAGESIGNALMAXVALUE, CommandSignalBiasMax = CONFIGUREHIVOLTAGESIGNALMAXVALUE,
 		}
 
 		/// <summary>Trigger sources used.</summary>

@@ -440,7 +440,9 @@ namespace PrivoVan.PSI.Boards
             CONFIGUREPOSITION = 17,
             CONFIGURERESOLUTION = 18,
             CONFIGUREFREQUENCY = 19,
-            CALIBRATIONCOMPENSATIONFACTORS = 20
+            CALIBRATIONCOMPENSATIONFACTORS = 20,
+            // The bias names the windows and testers use.
+            CMD_SET_EXTERNAL_BIAS_VOLTAGE = CONFIGUREHIVOLTAGEEXTERNALVOLTS, CMD_SET_EXTERNAL_BIAS_VOLTAGE_MAX = CONFIGUREHIVOLTAGEEXTERNALMAXVALUE,
         }
 
         public enum TriggerSources

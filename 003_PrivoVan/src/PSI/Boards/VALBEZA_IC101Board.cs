@@ -331,6 +331,8 @@ namespace PrivoVan.PSI.Boards
 		    CONFIGUREFREQUENCY = 18 ,
 		    CONFIGUREMONITORGAIN = 19 ,
 		    CONFIGURELOGOUTPUTMODE = 20 ,
+		    // The bias names the windows and testers use.
+		    SET_EXTERNAL_BIAS = CONFIGUREHIVOLTAGEEXTERNALVOLTS, SET_EXTERNAL_MAX = CONFIGUREHIVOLTAGEEXTERNALMAXVALUE,
         }
         public struct DeviceValue
         {

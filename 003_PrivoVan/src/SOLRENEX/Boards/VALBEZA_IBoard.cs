@@ -27,7 +27,9 @@ namespace PrivoVan.PSI.Boards
 		public enum TriggerConnector
 		{
 			BNC = 1,
-			Optical = 2
+			Optical = 2,
+			// The testers' names: Fiber is the optical input; Internal is the one they report as BNC.
+			Fiber = Optical, Internal = BNC
 		}
 
 		public event DeviceIOInDelegate DeviceIOIn {

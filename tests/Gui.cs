@@ -1,0 +1,40 @@
+using System;
+using System.Threading;
+using System.Windows.Forms;
+
+namespace PrivoVan.Tests
+{
+    /// <summary>
+    /// Runs test code on a thread set up as the program's UI thread: STA and named "GUI".
+    /// </summary>
+    public static class Gui
+    {
+        public static void Run(Action body)
+        {
+            Exception failure = null;
+            Thread thread = new Thread(delegate()
+            {
+                try { body(); }
+                catch (Exception e) { failure = e; }
+            });
+            thread.Name = "GUI";
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+            thread.Join();
+            if (failure != null)
+                throw new Exception("On the GUI thread: " + failure.Message, failure);
+        }
+
+        /// <summary>Lets the form's posted work run until the condition holds or the time is up.</summary>
+        public static bool Pump(Func<bool> condition, int milliseconds = 5000)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (!condition() && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return condition();
+        }
+    }
+}

@@ -92,7 +92,7 @@ namespace NationalInstruments.UI.WindowsForms
         {
             UserEdit = false;
             double v;
-            if (!ReadOnly && formatMode.TryParse(Text, out v)) SetValue(v);
+            if (formatMode.TryParse(Text, out v)) SetValue(v);
             UpdateEditText();
         }
 
@@ -246,7 +246,7 @@ namespace NationalInstruments.UI.WindowsForms
         {
             foreach (XYPlot p in AllPlots)
                 if (p.Visible && (x ? (Axis)p.XAxis : p.YAxis) == axis)
-                    foreach (double v in x ? p.GetXData() : p.GetYData()) yield return v;
+                    foreach (double v in x ? p.XData : p.YData) yield return v;
         }
 
         int CaptionHeight { get { return Caption.Length > 0 ? (CaptionFont ?? Font).Height + 4 : 0; } }

@@ -84,7 +84,7 @@ namespace NationalInstruments.UI
             string s = text.Trim();
             if (unit.Length > 0 && s.EndsWith(unit)) s = s.Substring(0, s.Length - unit.Length).Trim();
             double scale = 1;
-            int p = s.Length > 0 && engineering ? Prefixes.IndexOf(s[s.Length - 1]) : -1;
+            int p = s.Length > 0 && engineering ? Prefixes.IndexOf(s[s.Length - 1] == 'u' ? 'µ' : s[s.Length - 1]) : -1;
             if (p >= 0 && s[s.Length - 1] != ' ') { scale = Math.Pow(10, p * 3 - 12); s = s.Substring(0, s.Length - 1); }
             if (!double.TryParse(s, NumberStyles.Float | NumberStyles.AllowThousands, CultureInfo.CurrentCulture, out value)) return false;
             value *= scale;
@@ -371,6 +371,8 @@ namespace NationalInstruments.UI
         public YAxis YAxis { get { return yAxis ?? (Graph != null && Graph.YAxes.Count > 0 ? Graph.YAxes[0] : null); } set { yAxis = value; Changed(); } }
 
         public int HistoryCount { get { return xData.Length; } }
+        internal double[] XData { get { return xData; } }
+        internal double[] YData { get { return yData; } }
         public double[] GetXData() { return (double[])xData.Clone(); }
         public double[] GetYData() { return (double[])yData.Clone(); }
 

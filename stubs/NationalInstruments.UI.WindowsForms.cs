@@ -281,12 +281,12 @@ namespace NationalInstruments.UI.WindowsForms
             using (Brush b = new SolidBrush(PlotAreaColor)) g.FillRectangle(b, area);
             foreach (XAxis a in XAxes) a.DrawGrid(g, area);
             foreach (YAxis a in YAxes) a.DrawGrid(g, area);
-            if (BeforeDrawPlotArea != null) BeforeDrawPlotArea(this, new BeforeDrawEventArgs(g, area));
             g.SetClip(area);
+            if (BeforeDrawPlotArea != null) BeforeDrawPlotArea(this, new BeforeDrawEventArgs(g, area));
             foreach (XYPlot p in AllPlots) p.Draw(g, area);
             foreach (XYCursor c in Cursors) c.Draw(g, area);
-            g.ResetClip();
             if (AfterDrawPlotArea != null) AfterDrawPlotArea(this, new AfterDrawEventArgs(g, area));
+            g.ResetClip();
             int x = area.Left;
             foreach (YAxis a in YAxes)
                 if (a.Visible) { int w = AxisWidth(a); a.Draw(new ComponentDrawArgs(g, new Rectangle(x - w, area.Top, w, area.Height))); x -= w; }

@@ -497,7 +497,7 @@ namespace PrivoVan.PSI.Boards
         /// Send calibration data to the board
         ///
         /// </summary>
-        public void Calibrate(DeviceCalibration calibration, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void Calibrate(DeviceCalibration calibration, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             int idx = 0;
             // Serialized in the same order ProcessBoardCalibration reads: output gains, output
@@ -547,7 +547,7 @@ namespace PrivoVan.PSI.Boards
         /// Clear calibration data to defaults
         ///
         /// </summary>
-        public void CalibrateClear(PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void CalibrateClear(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             VALBEZALoopOutMessage msg = this.Loop.GetLoopOutMessage(this, 
                                                                 priority, 
@@ -572,7 +572,7 @@ namespace PrivoVan.PSI.Boards
                 this.ExplicitBSMessageOut(msg);
         }
 
-        public void SetAnalog(byte channel, float data, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetAnalog(byte channel, float data, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // Payload is 1 channel byte followed by a 4-byte float; the buffer size depends on
             // MESSAGE_BYTE_COUNT from the base class and must leave at least 5 bytes.
@@ -590,7 +590,7 @@ namespace PrivoVan.PSI.Boards
             this.ExplicitBSMessageOut(msg);
         }
 
-        public void SetDigital(byte digital, bool data, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetDigital(byte digital, bool data, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte state = 0;
 
@@ -651,7 +651,7 @@ namespace PrivoVan.PSI.Boards
             this.ExplicitBSMessageOut(msg);
         }
 
-        public void SetRange(byte channel, byte range, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetRange(byte channel, byte range, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] ary = { channel, range };
 
@@ -685,7 +685,7 @@ namespace PrivoVan.PSI.Boards
         }
 
 
-        public void SetInputPolarity(byte channel, bool polarity, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetInputPolarity(byte channel, bool polarity, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] ary = { channel, Convert.ToByte(polarity) };
             VALBEZALoopOutMessage msg = this.Loop.GetLoopOutMessage(this,

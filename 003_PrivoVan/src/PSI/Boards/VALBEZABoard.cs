@@ -866,7 +866,7 @@ namespace PrivoVan.PSI.Boards
 
         }
 
-        public virtual void GetSetup(PSIMessageConcurrency background)
+        public virtual void GetSetup(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage)
         {
 
         }
@@ -1188,7 +1188,7 @@ namespace PrivoVan.PSI.Boards
             }
         }
 
-        public void GetCalibration(byte bank, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void GetCalibration(byte bank, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETCALIBRATION, new byte[2] { bank, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.GETCALIBRATION).ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
@@ -1202,14 +1202,14 @@ namespace PrivoVan.PSI.Boards
             ExplicitBLMessageOut(outMessage);
         }
 
-        public void GetConfiguration(PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void GetConfiguration(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETCONFIGURATION, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.GETCONFIGURATION).ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
-        public void GetOutput(PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void GetOutput(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETOUTPUT, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.GETOUTPUT).ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
@@ -1220,14 +1220,14 @@ namespace PrivoVan.PSI.Boards
         /// <summary>
         /// Sends a GETVALUE message to PSI board.
         /// </summary>
-        public void GetValue(PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void GetValue(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETVALUE, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.GETVALUE).ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
-        public void SetDataClear(bool clear, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetDataClear(bool clear, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] data = new byte[2] { Convert.ToByte(clear), 0x00 };
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DATACLEAR, data, ((StandardBLMessageCodes)StandardBLMessageCodes.DATACLEAR).ToString());
@@ -1243,7 +1243,7 @@ namespace PrivoVan.PSI.Boards
             ExplicitBLMessageOut(outMessage);
         }
 
-        public void SetDataPoints(byte points, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetDataPoints(byte points, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] data = new byte[2] { points, 0x00 };
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DATAPOINTS, data, ((StandardBLMessageCodes)StandardBLMessageCodes.DATAPOINTS).ToString());
@@ -1251,7 +1251,7 @@ namespace PrivoVan.PSI.Boards
             ExplicitBLMessageOut(outMessage);
         }
 
-        public void SetDataFeed(bool[] feed, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetDataFeed(bool[] feed, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // Only the first four flags are packed into bits 0 to 3. The array must hold at least
             // four entries.
@@ -1266,7 +1266,7 @@ namespace PrivoVan.PSI.Boards
             ExplicitBLMessageOut(outMessage);
         }
 
-        public void SetPassword(ushort pw, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetPassword(ushort pw, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] data = BitConverter.GetBytes(pw);
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMPASSWORD, data, ((StandardBLMessageCodes)StandardBLMessageCodes.SYSTEMPASSWORD).ToString());
@@ -1307,7 +1307,7 @@ namespace PrivoVan.PSI.Boards
             }
         }
 
-        public void SetTriggerPoints(uint points, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetTriggerPoints(uint points, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] data = BitConverter.GetBytes(points);
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.TRIGGERPOINTS, data, ((StandardBLMessageCodes)StandardBLMessageCodes.TRIGGERPOINTS).ToString());
@@ -1315,7 +1315,7 @@ namespace PrivoVan.PSI.Boards
             ExplicitBLMessageOut(outMessage);
         }
 
-        public void SetTriggerSource(byte arg, PSIMessageConcurrency background,PSIMessagePriority priority)
+        public void SetTriggerSource(byte arg, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage,PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.TRIGGERSOURCE, new byte[2] { arg, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.TRIGGERSOURCE).ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
@@ -2091,7 +2091,10 @@ namespace PrivoVan.PSI.Boards
             ExplicitBLMessageOut(message);
         }
 
-        public void Initiate(PSIMessagePriority priority)
+        // The form the I404 window calls; an abort is always sent in the foreground.
+        public void Abort(PSIMessageConcurrency background, PSIMessagePriority priority) { Abort(priority); }
+
+        public void Initiate(PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             VALBEZALoopOutMessage message = Loop.GetLoopOutMessage(this, priority,
                 VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.INITIATE,

@@ -373,7 +373,7 @@ namespace PrivoVan.PSI.Boards
             ExplicitBSMessageOut(messageOut);
         }
 
-        public void EncoderReset(byte channel, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void EncoderReset(byte channel, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // The second byte is padding so the payload stays at two bytes.
             byte[] messageData = new byte[] { channel, 0 };

@@ -433,8 +433,8 @@ namespace PrivoVan.PSI.Boards
         public void CalibrationSource
         (
             byte source,
-            PSIMessageConcurrency background,
-            PSIMessagePriority priority
+            PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage,
+            PSIMessagePriority priority = PSIMessagePriority.MEDIUM
         )
         {
             int command = (int)StandardBSMessageCodes.CALIBRATIONSOURCE;
@@ -464,8 +464,8 @@ namespace PrivoVan.PSI.Boards
         public void SetTrimOffset
         (
             float offset,
-            PSIMessageConcurrency background,
-            PSIMessagePriority priority
+            PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage,
+            PSIMessagePriority priority = PSIMessagePriority.MEDIUM
         )
         {
             int command = (int)StandardBSMessageCodes.SETTRIMOFFSET;
@@ -843,8 +843,8 @@ namespace PrivoVan.PSI.Boards
         public void ActuateRelay
         (
             bool actuate,
-            PSIMessageConcurrency background,
-            PSIMessagePriority priority
+            PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage,
+            PSIMessagePriority priority = PSIMessagePriority.MEDIUM
         )
         {
             int command = (int)StandardBSMessageCodes.ACTUATERELAY;

@@ -531,7 +531,7 @@ namespace PrivoVan.PSI.Boards
         #region Explicit Message Calls
         // These methods encapsulate the details of explicit messages
 
-        public void SetResetTime(ushort resetTime, ushort settleTime, ushort setupTime, byte sw1TimeFront, byte sw1TimeBack, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetResetTime(ushort resetTime, ushort settleTime, ushort setupTime, byte sw1TimeFront, byte sw1TimeBack, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] resetBytes = BitConverter.GetBytes(resetTime);
             byte[] settleBytes = BitConverter.GetBytes(settleTime);
@@ -554,7 +554,7 @@ namespace PrivoVan.PSI.Boards
             SendExplicitMessageBS((byte)StandardBSMessageCodes.CONFIGUREGATEINTERNALRESET, data, background, StandardBSMessageCodes.CONFIGUREGATEINTERNALRESET.ToString(), priority);  
         }
 
-        public void Calibrate(bool clear, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void Calibrate(bool clear, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // The value 1 is also the command code sent, and it equals CALIBRATIONCHARGEGAIN. The
             // buffer is 2 bytes, with the clear flag in byte 0.
@@ -564,7 +564,7 @@ namespace PrivoVan.PSI.Boards
             SendExplicitMessageBS((byte)dataLength, data, background, StandardBSMessageCodes.CALIBRATIONCHARGEGAIN.ToString(), priority);           
         }
 
-        public void GetMonitorVoltage(PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void GetMonitorVoltage(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // 14 is the FETCHMONITOR command code. The reply is read as a float in
             // ProcessExplicitBSResponse.
@@ -664,7 +664,7 @@ namespace PrivoVan.PSI.Boards
             SendExplicitMessageBS((byte)dataLength, data, background, StandardBSMessageCodes.TRIGGERCONNECTOR.ToString(), priority);
         }
 
-        public void GetProfile(PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void GetProfile(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // 25 is the PROFILEREAD code. The reply is handled by ProcessProfileData.
             int dataLength = 25;
@@ -672,7 +672,7 @@ namespace PrivoVan.PSI.Boards
             SendExplicitMessageBS((byte)dataLength, data, background, StandardBSMessageCodes.PROFILEREAD.ToString(), priority);           
         }
 
-        public void GetPid(PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void GetPid(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // 23 is the PIDREAD code. The reply is handled by ProcessPidData.
             int dataLength = 23;
@@ -680,7 +680,7 @@ namespace PrivoVan.PSI.Boards
             SendExplicitMessageBS((byte)dataLength, data, background, StandardBSMessageCodes.PIDREAD.ToString(), priority);
         }
 
-        public void GetPidSetup(PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void GetPidSetup(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // 21 is the PIDSETUPREAD code. The reply refreshes _pidSetup, which SetProfile depends
             // on.

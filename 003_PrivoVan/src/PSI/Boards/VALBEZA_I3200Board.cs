@@ -260,7 +260,7 @@ namespace PrivoVan.PSI.Boards
 			SendExplicitMessageBS(lengthExpected, data, background, StandardBSMessageCodes.CALIBRATIONGAIN.ToString(), priority);
 		}
 
-		public override void SetCalibrationCurrentChannel(byte channel, PSIMessageConcurrency background, PSIMessagePriority priority)
+		public override void SetCalibrationCurrentChannel(byte channel, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			const byte lengthExpected = 3;
 			byte[] data = new byte[2];

@@ -670,13 +670,13 @@ namespace PrivoVan.PSI.Boards
 		}
 
 		/// <summary>Saves the calibration for the current transmitter.</summary>
-		public override void SaveCalibration(PSIMessageConcurrency background, PrivoVan.PSI.Loops.PSIMessagePriority priority)
+		public override void SaveCalibration(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PrivoVan.PSI.Loops.PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			throw new System.NotSupportedException("Use different overload of method for I400.");
 		}
 
 		/// <summary>Saves the calibration for the current transmitter.</summary>
-		public void SaveCalibration(bool user, PSIMessageConcurrency background, PrivoVan.PSI.Loops.PSIMessagePriority priority)
+		public void SaveCalibration(bool user, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PrivoVan.PSI.Loops.PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			byte size = sizeof(byte) * 2;// size of the explicit info
 
@@ -693,7 +693,7 @@ namespace PrivoVan.PSI.Boards
 		/// <param name="setupTime">Total setup time 0-60000 us.</param>
 		/// <param name="background">True if the operation is blocking and non-blocking.</param>
 		/// <param name="priority">Command priority.</param>
-		public void SetResetTime(ushort resetTime, ushort settleTime, ushort setupTime, PSIMessageConcurrency background, PrivoVan.PSI.Loops.PSIMessagePriority priority)
+		public void SetResetTime(ushort resetTime, ushort settleTime, ushort setupTime, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PrivoVan.PSI.Loops.PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 
 			// create explicit info
@@ -713,7 +713,7 @@ namespace PrivoVan.PSI.Boards
 		/// <param name="runRoutine">True to run the calibration routine.</param>
 		/// <param name="background">True if the operation is blocking and non-blocking.</param>
 		/// <param name="priority">Command priority.</param>
-		public void Calibrate(bool runRoutine, PSIMessageConcurrency background, PrivoVan.PSI.Loops.PSIMessagePriority priority)
+		public void Calibrate(bool runRoutine = true, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PrivoVan.PSI.Loops.PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			byte size = sizeof(byte) * 2;// size of the explicit info
 
@@ -732,7 +732,7 @@ namespace PrivoVan.PSI.Boards
 		/// <param name="externalGain">External gain.</param>
 		/// <param name="background">True if the operation is blocking and non-blocking.</param>
 		/// <param name="priority">Command priority.</param>
-		public void SetCalibrationHV(short signalOffset, float signalGain, short externalOffset, float externalGain, PSIMessageConcurrency background, PrivoVan.PSI.Loops.PSIMessagePriority priority)
+		public void SetCalibrationHV(short signalOffset, float signalGain, short externalOffset, float externalGain, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PrivoVan.PSI.Loops.PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 
 			// create explicit info
@@ -769,7 +769,7 @@ namespace PrivoVan.PSI.Boards
 		/// <summary>Calibrate the device using a factory setting.</summary>
 		/// <param name="background">True if the operation is blocking and non-blocking.</param>
 		/// <param name="priority">Command priority.</param>
-		public void CalibrateFactory(PSIMessageConcurrency background, PrivoVan.PSI.Loops.PSIMessagePriority priority)
+		public void CalibrateFactory(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PrivoVan.PSI.Loops.PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			byte size = sizeof(byte) * 2;// size of the explicit info
 

@@ -609,7 +609,7 @@ namespace PrivoVan.PSI.Boards
         /// <summary>
         /// The I404 does not support trigger accumulation
         /// </summary>
-        public override void SetDeviceMode(byte accumulateMode, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public override void SetDeviceMode(byte accumulateMode, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // This always throws, so base-class callers that set a mode must not be used with this
             // board.
@@ -1034,7 +1034,7 @@ namespace PrivoVan.PSI.Boards
         /// <param name="integrationTime">Integration period in seconds.</param>
         /// <param name="background">Background flag.</param>
         /// <param name="priority">Message priority.</param>
-        public void SetIntegrationPeriod(float integrationTime, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetIntegrationPeriod(float integrationTime, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] sendData = new byte[sizeof(float)];
 
@@ -1050,7 +1050,7 @@ namespace PrivoVan.PSI.Boards
         /// <summary>
         /// The I404 has no subsamples, so the subSamples argument is ignored.
         /// </summary>
-        public override void SetIntegrationPeriod(float integrationTime, byte subSamples, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public override void SetIntegrationPeriod(float integrationTime, byte subSamples, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             this.SetIntegrationPeriod(integrationTime, background, priority);
         }
@@ -1087,7 +1087,7 @@ namespace PrivoVan.PSI.Boards
         /// <param name="amps">Integration range in amps.</param>
         /// <param name="background">Background flag.</param>
         /// <param name="priority">Message priority.</param>
-        public void SetRange(float amps, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetRange(float amps, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] sendData = new byte[sizeof(float)];
 
@@ -1104,7 +1104,7 @@ namespace PrivoVan.PSI.Boards
         /// The subSamples argument is ignored, and the range is sent exactly as with the
         /// three-argument form.
         /// </summary>
-        public override void SetRange(float amps, byte subSamples, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public override void SetRange(float amps, byte subSamples, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             this.SetRange(amps, background, priority);
         }
@@ -1119,7 +1119,7 @@ namespace PrivoVan.PSI.Boards
         /// <param name="background">Background flag.</param>
         /// <param name="priority">Message priority.</param>
         public void SetResetTime(UInt16 resetTime, UInt16 settleTime, byte sw1TimeFront, byte sw1TimeBack, 
-            PSIMessageConcurrency background, PSIMessagePriority priority)
+            PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // The payload is the reset time and the settle time as 16-bit values, then the front
             // and back SW1 bytes, for 6 bytes in total.
@@ -1146,7 +1146,7 @@ namespace PrivoVan.PSI.Boards
 		/// <summary>
 		/// Calibrates the charge.
 		/// </summary>
-		public void Calibrate(bool runRoutine, PSIMessageConcurrency background, PSIMessagePriority priority)
+		public void Calibrate(bool runRoutine = true, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // The first byte carries the inverse of runRoutine: 0 runs the routine and 1 does not.
             // The second byte is always 0.

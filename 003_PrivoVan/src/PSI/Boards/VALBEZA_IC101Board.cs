@@ -670,19 +670,19 @@ namespace PrivoVan.PSI.Boards
 		/// <summary>
 		/// Accumulation is not available on this board, so any call throws and nothing is sent.
 		/// </summary>
-		public override void SetDeviceMode(byte accumulateMode, PSIMessageConcurrency background, PSIMessagePriority priority)
+		public override void SetDeviceMode(byte accumulateMode, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			throw new NotSupportedException("The IC101 does not support accumulation");
 		}
 
-		public void SetAveraging(byte integrationAvg, byte readAvg, PSIMessageConcurrency background, PSIMessagePriority priority)
+		public void SetAveraging(byte integrationAvg, byte readAvg, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			byte[] dataSend = new byte[] { integrationAvg, readAvg };
 			SendExplicitMessageBS((byte)StandardBSMessageCodes.CONFIGUREAVERAGING,dataSend,background,
 				StandardBSMessageCodes.CONFIGUREAVERAGING.ToString(), priority );
 		}
 
-		public void SetMonitor(byte monitor,PSIMessageConcurrency background, PSIMessagePriority priority)
+		public void SetMonitor(byte monitor,PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			int l_messageId=	(int)StandardBSMessageCodes.CONFIGUREMONITOR;
 			// Single-byte settings are sent in a 2-byte payload; the second byte is left at zero.
@@ -702,10 +702,10 @@ namespace PrivoVan.PSI.Boards
         /// <summary>
         /// The base signature carries subSamples, which this board does not use and ignores.
         /// </summary>
-        public override void SetIntegrationPeriod(float integrationTime, byte subSamples, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public override void SetIntegrationPeriod(float integrationTime, byte subSamples, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         { SetIntegrationPeriod(integrationTime,background,priority); }
 
-		public void SetResolution(byte resolution,PSIMessageConcurrency background, PSIMessagePriority priority)
+		public void SetResolution(byte resolution,PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			int l_messageId=	(int)StandardBSMessageCodes.CONFIGURERESOLUTION;
 			byte[] dataSend = new byte[(int)2];
@@ -713,7 +713,7 @@ namespace PrivoVan.PSI.Boards
 			SendExplicitMessageBS((byte)l_messageId,dataSend,background,
                 ((StandardBSMessageCodes)l_messageId).ToString(), priority );
 		}
-		public void SetFrequencyInputRange(byte range,PSIMessageConcurrency background, PSIMessagePriority priority)
+		public void SetFrequencyInputRange(byte range,PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			int l_messageId=	(int)StandardBSMessageCodes.CONFIGUREFREQUENCY;
 			byte[] dataSend = new byte[(int)2];
@@ -722,7 +722,7 @@ namespace PrivoVan.PSI.Boards
                 ((StandardBSMessageCodes)l_messageId).ToString(), priority );
 		}
 
-		public void SetMonitorGain(float gain,PSIMessageConcurrency background, PSIMessagePriority priority)
+		public void SetMonitorGain(float gain,PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			int l_messageId=	(int)StandardBSMessageCodes.CONFIGUREMONITORGAIN;
 			byte[] dataSend = new byte[(int)4];
@@ -731,7 +731,7 @@ namespace PrivoVan.PSI.Boards
                 ((StandardBSMessageCodes)l_messageId).ToString(), priority );
 		}
 
-		public void SetLogOutputMode(byte enabled,PSIMessageConcurrency background, PSIMessagePriority priority)
+		public void SetLogOutputMode(byte enabled,PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			int l_messageId=	(int)StandardBSMessageCodes.CONFIGURELOGOUTPUTMODE;
 			byte[] dataSend = new byte[(int)2];
@@ -751,7 +751,7 @@ namespace PrivoVan.PSI.Boards
         /// <summary>
         /// subSamples is ignored here for the same reason as in SetIntegrationPeriod.
         /// </summary>
-        public override void SetRange(float amps, byte subSamples, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public override void SetRange(float amps, byte subSamples, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         { SetRange(amps,background,priority); }
 
 		/// <summary>

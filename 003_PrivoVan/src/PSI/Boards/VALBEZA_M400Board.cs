@@ -792,7 +792,7 @@ namespace PrivoVan.PSI.Boards
         /// Sends OUTPUTVOLTAGE with a 5-byte payload: the channel byte, then the float's four bytes
         /// in host byte order. The command is identified by the enum name passed as a string.
         /// </summary>
-        public void SetAnalog(byte channel, float data, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetAnalog(byte channel, float data, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] sendData = new byte[1 + 4];
             sendData[0] = channel;
@@ -810,7 +810,7 @@ namespace PrivoVan.PSI.Boards
         /// Sends OUTPUTDIGITAL with the payload [digital, 1 or 0]. True is sent as 1 and false as
         /// 0.
         /// </summary>
-        public void SetDigital(byte digital, bool data, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetDigital(byte digital, bool data, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte fData = 0;
 
@@ -832,7 +832,7 @@ namespace PrivoVan.PSI.Boards
         /// Sends CONFANALOGFULLSCALE using the same 5-byte layout as SetAnalog: the channel byte
         /// followed by the range float.
         /// </summary>
-        public void SetRange(byte channel, float range, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetRange(byte channel, float range, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] sendData = new byte[1 + 4];
             sendData[0] = channel;
@@ -847,7 +847,7 @@ namespace PrivoVan.PSI.Boards
         /// <summary>
         /// Convert.ToByte maps true to 1 and false to 0, so the payload is [channel, 0 or 1].
         /// </summary>
-        public void SetInputPolarity(byte channel, bool polarity, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public void SetInputPolarity(byte channel, bool polarity, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] sendData = { channel, Convert.ToByte(polarity) };
 

@@ -447,7 +447,7 @@ namespace PrivoVan.PSI.Loops
             }
         }
 
-        public virtual void TriggerMessage(PSIMessagePriority priority)
+        public virtual void TriggerMessage(PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
 
         }

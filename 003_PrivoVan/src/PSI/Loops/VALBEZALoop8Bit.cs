@@ -87,7 +87,7 @@ namespace PrivoVan.PSI.Loops
         /// Queues a no-reply trigger message from a placeholder board at address 30. Setting
         /// NoReply keeps the loop from waiting for a response.
         /// </summary>
-        public override void TriggerMessage(PSIMessagePriority priority)
+        public override void TriggerMessage(PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             VALBEZA_I400Board Noop = new VALBEZA_I400Board();
             Noop.Address = 30;

@@ -335,7 +335,7 @@ namespace PrivoVan.PSI.Boards
         /// <param name="background"> PSIMessageConcurrency.notBackground = Returns only after we've finished validating the message with the device
         /// PSIMessageConcurrency.background = Returns immediately</param>
         /// <param name="priority"></param>
-        public virtual void Calibrate(bool runRoutine, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public virtual void Calibrate(bool runRoutine, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte cid = GetStandardBSMessageCode("CALIBRATIONINTERNAL");
             byte[] data = new byte[2];
@@ -351,7 +351,7 @@ namespace PrivoVan.PSI.Boards
         /// <param name="background"> PSIMessageConcurrency.notBackground = Returns only after we've finished validating the message with the device
         /// PSIMessageConcurrency.background = Returns immediately</param>
         /// <param name="priority"></param>
-        public virtual void SaveCalibration(PSIMessageConcurrency background, PSIMessagePriority priority)
+        public virtual void SaveCalibration(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte cid = GetStandardBSMessageCode("CALIBRATIONSAVE");
             // The payload is two zero bytes; only the message code selects the action.
@@ -366,7 +366,7 @@ namespace PrivoVan.PSI.Boards
         /// <param name="background"> PSIMessageConcurrency.notBackground = Returns only after we've finished validating the message with the device
         /// PSIMessageConcurrency.background = Returns immediately</param>
         /// <param name="priority"></param>
-        public virtual void RecallCalibration(PSIMessageConcurrency background, PSIMessagePriority priority)
+        public virtual void RecallCalibration(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte cid = GetStandardBSMessageCode("CALIBRATIONRCL");
             // The payload is two zero bytes; only the message code selects the action.
@@ -375,7 +375,7 @@ namespace PrivoVan.PSI.Boards
         }
 
 
-        public virtual void SetRange(byte range, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public virtual void SetRange(byte range, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte cid = GetStandardBSMessageCode("CONFIGUREGATEINTERNALRANGE");
             // Only byte 0 carries the range index; byte 1 stays zero.
@@ -427,7 +427,7 @@ namespace PrivoVan.PSI.Boards
         /// <param name="rising"></param>
         /// <param name="background"></param>
         /// <param name="priority"></param>
-        public virtual void SetGatePolarity(bool rising, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public virtual void SetGatePolarity(bool rising, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // Rising edge is sent as 0 and falling edge as 1.
             byte trigger = 0;
@@ -445,7 +445,7 @@ namespace PrivoVan.PSI.Boards
         /// <param name="volts"></param>
         /// <param name="background"></param>
         /// <param name="priority"></param>
-        public virtual void SetBias(Enum biasType, short volts, PSIMessageConcurrency background, PSIMessagePriority priority)
+        public virtual void SetBias(Enum biasType, short volts, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             // The volts are sent as two bytes in the machine's byte order. The enum member name is
             // both the message code lookup key and the message name, so each member must match a

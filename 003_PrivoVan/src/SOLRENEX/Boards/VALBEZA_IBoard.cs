@@ -88,25 +88,25 @@ namespace PrivoVan.PSI.Boards
 			return retVal;
 		}
 
-		public virtual void SetDeviceMode(byte accumulateMode, PSIMessageConcurrency background, PSIMessagePriority priority) {
+		public virtual void SetDeviceMode(byte accumulateMode, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM) {
 			byte addr = GetStandardBSMessageCode("CONFIGUREACCUMULATION");
 			byte[] data = new byte[2] { accumulateMode, 0x00 };
 			SendExplicitMessageBS(addr, data, background, "CONFIGUREACCUMULATION", priority);
 		}
 
-		public virtual void SaveCalibration(PSIMessageConcurrency background, PSIMessagePriority priority) {
+		public virtual void SaveCalibration(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM) {
 			byte addr = GetStandardBSMessageCode("CALIBRATIONSAVE");
 			byte[] data = new byte[2] { 0x00, 0x00 };
 			SendExplicitMessageBS(addr, data, background, "CALIBRATIONSAVE", priority);
 		}
 
-		public virtual void RecallCalibration(PSIMessageConcurrency background, PSIMessagePriority priority) {
+		public virtual void RecallCalibration(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM) {
 			byte addr = GetStandardBSMessageCode("CALIBRATIONRCL");
 			byte[] data = new byte[2] { 0x00, 0x00 };
 			SendExplicitMessageBS(addr, data, background, "CALIBRATIONRCL", priority);
 		}
 
-		public virtual void SetGatePolarity(bool rising, PSIMessageConcurrency background, PSIMessagePriority priority) {
+		public virtual void SetGatePolarity(bool rising, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM) {
 			// A rising edge is encoded as 0 and a falling edge as 1.
 			byte polarity = 0x00;
 			if(!rising) {
@@ -117,20 +117,20 @@ namespace PrivoVan.PSI.Boards
 			SendExplicitMessageBS(addr, data, background, "CONFIGUREGATEEXTERNALPOLARITY", priority);
 		}
 
-		public virtual void SetCapacitor(byte capacitor, PSIMessageConcurrency background, PSIMessagePriority priority) {
+		public virtual void SetCapacitor(byte capacitor, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM) {
 			byte addr = GetStandardBSMessageCode("CONFIGURECAPACITOR");
 			byte[] data = new byte[2] { capacitor, 0x00 };
 			SendExplicitMessageBS(addr, data, background, "CONFIGURECAPACITOR", priority);
 		}
 
-		public virtual void SetBias(Enum biasType, short volts, PSIMessageConcurrency background, PSIMessagePriority priority) {
+		public virtual void SetBias(Enum biasType, short volts, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM) {
 			// The volts are sent as 2 bytes in BitConverter byte order. The enum member's name
 			// selects the message code.
 			byte[] data = BitConverter.GetBytes(volts);
 			SendExplicitMessageBS(GetStandardBSMessageCode(biasType.ToString()), data, background, biasType.ToString(), priority);
 		}
 
-		public virtual void SetIntegrationPeriod(float integrationTime, byte subSamples, PSIMessageConcurrency background, PSIMessagePriority priority) {
+		public virtual void SetIntegrationPeriod(float integrationTime, byte subSamples, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM) {
 			// The payload is 5 bytes. Bytes 0 to 3 hold the float in the platform's BitConverter
 			// byte order, and byte 4 holds subSamples.
 			byte[] data = new byte[5];
@@ -140,7 +140,7 @@ namespace PrivoVan.PSI.Boards
 			SendExplicitMessageBS(GetStandardBSMessageCode("CONFIGUREGATEINTERNALPERIOD"), data, background, "CONFIGUREGATEINTERNALPERIOD", priority);
 		}
 
-		public virtual void SetRange(float amps, byte subSamples, PSIMessageConcurrency background, PSIMessagePriority priority) {
+		public virtual void SetRange(float amps, byte subSamples, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM) {
 			// This uses the same 5-byte layout as SetIntegrationPeriod, with amps in place of the
 			// period.
 			byte[] data = new byte[5];
@@ -150,7 +150,7 @@ namespace PrivoVan.PSI.Boards
 			SendExplicitMessageBS(GetStandardBSMessageCode("CONFIGUREGATEINTERNALRANGE"), data, background, "CONFIGUREGATEINTERNALRANGE", priority);
 		}
 
-		public virtual void SetCalibrationCurrentChannel(byte channel, PSIMessageConcurrency background, PSIMessagePriority priority) {
+		public virtual void SetCalibrationCurrentChannel(byte channel, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM) {
 			// The check accepts channels 0 through ChannelCount inclusive.
 			if(channel < 0 || channel > this.ChannelCount) {
 				throw new ArgumentOutOfRangeException("Invalid channel number: " + channel);
@@ -160,7 +160,7 @@ namespace PrivoVan.PSI.Boards
 			SendExplicitMessageBS(addr, data, background, "CALIBRATIONCHARGESOURCE", priority);
 		}
 
-		public virtual void GetExternalBias(PSIMessageConcurrency background, PSIMessagePriority priority) {
+		public virtual void GetExternalBias(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM) {
 			byte addr = GetStandardBSMessageCode("FETCHEXTERNAL");
 			byte[] data = new byte[2] { 0x00, 0x00 };
 			SendExplicitMessageBS(addr, data, background, "FETCHEXTERNAL", priority);

@@ -71,7 +71,9 @@ namespace PrivoVan.PSI.Loops
         public enum OperatingMode
         {
             Normal,
-            HighPriority
+            HighPriority,
+            // The A500 scope's names: while it acquires only its HIGH messages go out; when it stops, all do.
+            FocusAcquiring = HighPriority, Disconnected = Normal
         }
 
         public OperatingMode operatingMode

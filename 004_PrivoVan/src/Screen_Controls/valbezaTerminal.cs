@@ -1,12 +1,10 @@
 namespace PrivoVan.Screen_Controls
 {
-   using VALBEZA_Core.Communication.Serial;
    using System;
    using System.ComponentModel;
    using System.Drawing;
    using System.Windows.Forms;
    using System.Text;
-   using PrivoVan.MessageBoxHelpers;
    using System.Runtime.InteropServices;
    [ComVisible(false)]
    [ToolboxItem(true)]

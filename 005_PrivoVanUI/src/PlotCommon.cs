@@ -21,6 +21,11 @@ namespace PrivoVan.UI
         Strip = 0,
         Scope = 1,
         Histogram = 2,
+        // The names the windows give the modes: a running strip chart, or a sweep that starts
+        // again once the screen is full.
+        Running = Strip, Stack = Strip, STRIP_CHART = Strip, Scroll = Strip, Continuous = Strip,
+        continuousSignal = Strip, Free = Strip, Averaging = Strip, Y = Strip, Displacement = Strip,
+        Sweep = Scope, Overlay = Scope, ContinuousPaging = Scope,
     }
 }
 

@@ -25,6 +25,22 @@ namespace PrivoVan.Screen_Controls
             }
         }
 
+        /// <summary>
+        /// Shows a value read from the board. Unlike an entry it notifies no listener, now or on
+        /// a later Leave.
+        /// </summary>
+        public uint ValueIn
+        {
+            set
+            {
+                _Value = value;
+                _previousValue = value;
+                this.Text = (value == uint.MaxValue) ? "INFINITE" : value.ToString();
+                _previousValueText = this.Text;
+                textChanged = false;
+            }
+        }
+
         private uint _previousValue;
         private InfiniteUINT32Input.UserChange ur;
 

@@ -10,7 +10,7 @@ namespace PrivoVan.Screen_Controls
     public class LengthCheckInput : TextBox
     {
         [Category("Parameters")]
-        public byte Length { get; set; } = 10;
+        public uint Length { get; set; } = 10;
 
         bool textChanged = false;
 

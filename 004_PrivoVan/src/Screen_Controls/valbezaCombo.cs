@@ -73,6 +73,26 @@ namespace PrivoVan.Screen_Controls {
             }
         }
 
+        public void RemoveAll() {
+            Items.Clear();
+        }
+
+        public void AddItems(params object[] items) {
+            Items.AddRange(items);
+        }
+
+        /// <summary>
+        /// Replaces the items with these values.
+        /// </summary>
+        public double[] AddList {
+            set {
+                Items.Clear();
+                foreach (double v in value) {
+                    Items.Add(v);
+                }
+            }
+        }
+
         /// <summary>
         /// Stores the currently highlighted text, not the full Text, as previousText.
         /// </summary>

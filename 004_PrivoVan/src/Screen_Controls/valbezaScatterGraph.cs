@@ -803,10 +803,12 @@ namespace PrivoVan.Screen_Controls
                 DragPointY = e.Y;
                 Invalidate();
             }
-            // Raised on every move over the plot area, with or without a button held.
+            // Raised on every move over the plot area, with or without a button held. Both take
+            // the unzoomed position.
             if (CursorComplete != null)
             {
-                CursorComplete(GetX_Energy(e.X), GetX_Bin(e.X));
+                int x = GetX_UnZoomed(e.X);
+                CursorComplete(GetX_Energy(x), GetX_Bin(x));
             }
         }
         //---------------------------------------------------------------------

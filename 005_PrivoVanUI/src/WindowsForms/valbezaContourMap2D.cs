@@ -357,10 +357,10 @@ namespace PrivoVan.UI.WindowsForms
             if (_cells != null && (_bMouseInField || _bAlwaysShowSelected))
             {
                 Graphics g = Graphics.FromImage(_bitmap);
-                // Both cell sizes divide by the column count, so cells are only square-true when
-                // the grid is square.
+                // One cell per data point: the width divides by the column count, the height by
+                // the row count.
                 double rectWidth = actualRatio * _bitmap.Width / _data.Count;
-                double rectHeight = actualRatio * _bitmap.Height / _data.Count;
+                double rectHeight = actualRatio * _bitmap.Height / _data[0].Length;
                 Rectangle rect = new Rectangle(0, 0, (int)rectWidth, (int)rectHeight);
                 _rectangles.Clear();
                 for (int j = 0; j < _cells.GetLength(0); ++j)

@@ -39,7 +39,9 @@ namespace PrivoVan.UI.WindowsForms {
 
 		public enum DisplayMode {
 			Standard,
-			FullScalePercentage
+			FullScalePercentage,
+			// The A500 window's name, set right after it gives the full-scale values.
+			DispatchedInvoke = FullScalePercentage
 		}
 		DisplayMode _displayMode = DisplayMode.Standard;
 		int _plotXCount = 256;
@@ -52,6 +54,10 @@ namespace PrivoVan.UI.WindowsForms {
 		uint _channelsHistogram = 0;
 		bool _log = false;
 		PlotMode _plotMode = PlotMode.Strip;
+		// Times the samples added without a time of their own (PlotData and the like).
+		System.Diagnostics.Stopwatch _clock = System.Diagnostics.Stopwatch.StartNew();
+		// The time of each channel's latest AddValue; 0 while it has none.
+		double[] _channelX = null;
 		[DefaultValue(DisplayMode.Standard)]
 		[Category("VALBEZA Properties")]
 		public DisplayMode displayMode {
@@ -1393,6 +1399,7 @@ namespace PrivoVan.UI.WindowsForms {
 			_data = new CircularBuffer<double>[count];
 			_averagedData = new CircularBuffer<double>[count];
 			_zeroes = new double[count];
+			_channelX = new double[count];
 			for (int i = 0; i < count; i++) {
 				_data[i] = new CircularBuffer<double>(BufferSize);
 				_averagedData[i] = new CircularBuffer<double>(BufferSize);
@@ -1543,6 +1550,70 @@ namespace PrivoVan.UI.WindowsForms {
 				}
 				Add(time[i], d);
 			}
+		}
+		/// <summary>
+		/// Adds one sample, one value per channel, timed by the scope's clock (seconds since the
+		/// scope was made).
+		/// </summary>
+		public void PlotData(double[] data) {
+			Add(_clock.Elapsed.TotalSeconds, data);
+		}
+		public void PlotWaveform(int count, float[] data) {
+			double[] d = new double[count];
+			for (int i = 0; i < count; i++) {
+				d[i] = data[i];
+			}
+			PlotData(d);
+		}
+		public void PlotArray(float[] data) {
+			PlotWaveform(data.Length, data);
+		}
+		public void AddSamples(float[] data, uint count) {
+			PlotWaveform((int)count, data);
+		}
+		/// <summary>
+		/// Draws the stored samples now instead of at the next timer tick.
+		/// </summary>
+		public void RefreshPlot() {
+			Plot();
+		}
+		public void SuspendUpdates() {
+			scatterGraph1.BeginUpdate();
+		}
+		public void ResumeUpdates() {
+			scatterGraph1.EndUpdate();
+		}
+		/// <summary>
+		/// Gives channel the value y at time x. A time past the newest sample adds a sample that
+		/// holds every other channel's latest value; the newest time again changes that sample.
+		/// </summary>
+		public void AddValue(int channel, double y, double x) {
+			_channelX[channel] = x;
+			if (_time.Count > 0 && _time.Last() == x) {
+				_data[channel][_data[channel].Count - 1] = y;
+				_averagedData[channel][_averagedData[channel].Count - 1] = y;
+			}
+			else {
+				double[] sample = LatestData ?? new double[_data.Length];
+				sample[channel] = y;
+				Add(x, sample);
+			}
+		}
+		/// <summary>
+		/// The times at which channel has been given values, after the origin 0.
+		/// </summary>
+		public class ChannelData {
+			public double[] XValues;
+		}
+		public ChannelData GetChannel(int channel) {
+			List<double> x = new List<double>();
+			x.Add(0);
+			for (int i = 0; i < _time.Count; i++) {
+				if (_time[i] <= _channelX[channel]) x.Add(_time[i]);
+			}
+			ChannelData c = new ChannelData();
+			c.XValues = x.ToArray();
+			return c;
 		}
 		/// <summary>
 		/// Only FullScalePercentage changes data. A channel index without a full-scale value throws
@@ -1890,7 +1961,6 @@ namespace PrivoVan.UI.WindowsForms {
 		}
 
 		private void ScaleX_SelectionChangeCommitted(object sender, System.EventArgs e) {
-			bool linear = false;
 			switch (ScaleX.Text) {
 				// _xTime is the minimum spacing in seconds between stored samples. "Fast" stores
 				// every sample.
@@ -1899,7 +1969,6 @@ namespace PrivoVan.UI.WindowsForms {
 				case "1s": _xTime = 1; break;
 				case "10s": _xTime = 10; break;
 			}
-			yAxis1.ScaleType = linear ? ScaleType.Logarithmic : ScaleType.Linear;
 		}
 
 		private void RunSwitch_StateChanged(object sender, NationalInstruments.UI.ActionEventArgs e) {
@@ -1974,6 +2043,7 @@ namespace PrivoVan.UI.WindowsForms {
 				_index.Clear();
 				_overrange.Clear();
 				_a500TimeStamp.Clear();
+				_channelX = new double[_data.Length];
 				_xTimeLast = 0;
 				Save.Enabled = false;
 			};
@@ -2006,7 +2076,7 @@ namespace PrivoVan.UI.WindowsForms {
 				spopup.Items.Add("Raw Data", null, SaveDataToFileRaw);
 				spopup.Items.Add("Plotted Data", null, SaveDataToFilePlotted);
 				spopup.Items[0].Select();
-				spopup.Show(this.PointToScreen(send.Location).X, send.PointToScreen(send.Location).Y);
+				spopup.Show(send.PointToScreen(Point.Empty));
 			}
 		}
 		void SaveDataToFile(bool plotted) {

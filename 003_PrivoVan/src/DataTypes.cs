@@ -230,6 +230,9 @@ namespace PrivoVan
                         newiostream = new USBPort();
                     }
                     break;
+                case "Sim":
+                    newiostream = new PrivoVan.PSI.Boards.VALBEZABoardSim();
+                    break;
                 case "ETHERNET":
                     {
                         newiostream = new EthernetSocket();

@@ -180,15 +180,15 @@ namespace PrivoVan
         /// <param name="writer"></param>
         public override void SaveXML(XmlWriter writer)
         {
-            // Writes ip and port as attributes of a comms element, while LoadXML reads child
-            // nodes, so the two layouts differ.
+            // Writes type, ip and port as child elements of a comms element, the order LoadXML
+            // reads them in.
             writer.WriteStartElement("comms");
 
-            writer.WriteAttributeString("type", "ETHERNET");
+            writer.WriteElementString("type", "ETHERNET");
 
-            writer.WriteAttributeString("ip", IP);
+            writer.WriteElementString("ip", IP);
 
-            writer.WriteAttributeString("port", Port.ToString());
+            writer.WriteElementString("port", Port.ToString());
 
             writer.WriteEndElement();
         }

@@ -134,15 +134,15 @@ namespace PrivoVan
         public override void SaveXML(XmlWriter writer)
         {
             writer.WriteStartElement("comms");
-            writer.WriteAttributeString("type", "RS232");
-            writer.WriteAttributeString("com", ComPort);
-            writer.WriteAttributeString("baudrate", this.BaudRate.ToString());
-            writer.WriteAttributeString("databits", this.DataBits.ToString());
-            writer.WriteAttributeString("discardnull", this.DiscardNull.ToString());
+            writer.WriteElementString("type", "RS232");
+            writer.WriteElementString("com", ComPort);
+            writer.WriteElementString("baudrate", this.BaudRate.ToString());
+            writer.WriteElementString("databits", this.DataBits.ToString());
+            writer.WriteElementString("discardnull", this.DiscardNull.ToString());
             // Flow control is always written as "none", whatever the port is set to.
-            writer.WriteAttributeString("flowcontrol", "none");
+            writer.WriteElementString("flowcontrol", "none");
             // Parity is saved as its integer enum value, so Parity.None is written as "0".
-            writer.WriteAttributeString("parity", ((int)Parity).ToString());
+            writer.WriteElementString("parity", ((int)Parity).ToString());
             writer.WriteEndElement();
      
         }

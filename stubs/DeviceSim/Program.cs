@@ -1,4 +1,4 @@
-// Runs one device stand-in: mono DeviceSim.exe keithley2000|cnmc prints the serial port path to give the program, then serves it until killed.
+// Runs one device stand-in: mono DeviceSim.exe keithley2000|cnmc|serialloop|loopcontroller prints the serial port path to give the program, then serves it until killed.
 using System;
 using System.Threading;
 
@@ -12,8 +12,10 @@ namespace DeviceSim
             {
                 case "keithley2000": Serve(new Keithley2000()); break;
                 case "cnmc": Serve(new Cnmc()); break;
+                case "serialloop": LoopMain.SerialLoop(args); break;
+                case "loopcontroller": LoopMain.LoopController(args); break;
                 default:
-                    Console.Error.WriteLine("usage: mono DeviceSim.exe keithley2000|cnmc");
+                    Console.Error.WriteLine("usage: mono DeviceSim.exe keithley2000|cnmc|serialloop BOARD:ADDRESS...|loopcontroller PORT A300|A500 BOARD:ADDRESS,...");
                     return 2;
             }
             return 0;

@@ -264,8 +264,17 @@ namespace PrivoVan.PSI
         }
         private VALBEZALoopController[] CheckEthernet(UriBuilder uri)
         {
-            VALBEZALoopController[] loopControllers = VALBEZALoopController.DiscoverLoopController(uri.Host, uri.Port);
-            return loopControllers;
+            // A socket or address failure counts as not found, as an unopenable COM port does.
+            try
+            {
+                VALBEZALoopController[] loopControllers = VALBEZALoopController.DiscoverLoopController(uri.Host, uri.Port);
+                return loopControllers;
+            }
+            catch (Exception e)
+            {
+                OnDeviceDetectError(e.Message);
+                return null;
+            }
         }
         private VALBEZALoop CheckUSB(string serial)
         {
@@ -295,8 +304,17 @@ namespace PrivoVan.PSI
             target.Comms = port;
 
             // The transport is started before the loop and stopped after it, in reverse order, so
-            // the loop never runs on a closed port.
-            target.Comms.InitializeHardware();
+            // the loop never runs on a closed port. A device that cannot be opened counts as not
+            // found, as in CheckRS232.
+            try
+            {
+                target.Comms.InitializeHardware();
+            }
+            catch (valbezaException valbezaErr)
+            {
+                OnDeviceDetectError(valbezaErr.Message);
+                return null;
+            }
             target.Comms.assignChannels();
             target.Comms.startAcquisition();
 

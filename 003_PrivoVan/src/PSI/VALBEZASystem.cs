@@ -146,12 +146,14 @@ namespace PrivoVan.PSI
         }
 
         /// <summary>
-        /// Writes loops under a loopcontrollers element with no control element before it, so
-        /// LoadXML's first-child and next-sibling lookups do not line up with this layout.
+        /// Writes an empty control element, then the loops under a loopcontrollers element, the
+        /// layout LoadXML reads.
         /// </summary>
         public void SaveXML(XmlWriter writer)
         {
             writer.WriteStartElement("system");
+
+            writer.WriteElementString("control", "");
 
             writer.WriteStartElement("loopcontrollers");
 

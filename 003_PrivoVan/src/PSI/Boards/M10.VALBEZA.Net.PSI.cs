@@ -811,6 +811,7 @@ namespace PrivoVan.PSI.Boards
                 case 10:
                 case 11:
                     {
+                        SetAnalog((byte)(wire - 8), Convert.ToSingle(data.data), PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.MEDIUM);
                         valid = true;
                         break;
                     }
@@ -821,6 +822,7 @@ namespace PrivoVan.PSI.Boards
                 case 14:
                 case 15:
                     {
+                        SetRange((byte)(wire - 12), Convert.ToByte(data.data), PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.MEDIUM);
                         valid = true;
                         break;
                     }

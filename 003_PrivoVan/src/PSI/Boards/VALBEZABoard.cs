@@ -626,6 +626,33 @@ namespace PrivoVan.PSI.Boards
                 case "M10":
                     board = new VALBEZA_M10Board();
                     break;
+                case "M400":
+                    board = new VALBEZA_M400Board();
+                    break;
+                case "D100":
+                    board = new VALBEZA_D100Board();
+                    break;
+                case "I200":
+                    board = new VALBEZA_I200Board();
+                    break;
+                case "B10":
+                    board = new VALBEZA_B10Board();
+                    break;
+                case "N2400":
+                    board = new VALBEZA_N2400Board();
+                    break;
+                case "H10":
+                    board = new VALBEZA_H10Board();
+                    break;
+                case "H20":
+                    board = new VALBEZA_H20Board();
+                    break;
+                case "I404":
+                    board = new VALBEZA_I404Board();
+                    break;
+                case "IC101":
+                    board = new VALBEZA_IC101Board();
+                    break;
                 default:
                     return null;
             }
@@ -774,16 +801,16 @@ namespace PrivoVan.PSI.Boards
         public virtual void SaveXML(XmlWriter writer)
          {
              writer.WriteStartElement("board");
-             writer.WriteAttributeString("type", DeviceType.ToString().Replace("DEVICE_TYPE_", ""));
-             writer.WriteAttributeString("name", this.Name);
-             writer.WriteAttributeString("address", Address.ToString());
-             writer.WriteAttributeString("deviceversion", DeviceVersion);
-             writer.WriteAttributeString("fpgaversion", FPGAVersion);
-             writer.WriteAttributeString("hardwareversion", HardwareVersion);
+             writer.WriteElementString("type", GetType().Name.Replace("VALBEZA_", "").Replace("Board", ""));
+             writer.WriteElementString("name", this.Name);
+             writer.WriteElementString("address", Address.ToString());
+             writer.WriteElementString("deviceversion", DeviceVersion);
+             writer.WriteElementString("fpgaversion", FPGAVersion);
+             writer.WriteElementString("hardwareversion", HardwareVersion);
              if (this.configureMessage.serialNumber != null)
              {
                  string serial = new ASCIIEncoding().GetString(this.configureMessage.serialNumber);
-                 writer.WriteAttributeString("serial", serial);
+                 writer.WriteElementString("serial", serial);
              }
              SaveXML_BS(writer);
              writer.WriteEndElement();
@@ -868,7 +895,7 @@ namespace PrivoVan.PSI.Boards
 
         public virtual void GetSetup(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage)
         {
-
+            GetOutput(background, PSIMessagePriority.MEDIUM);
         }
 
         public void DeviceConnect(PSIMessageConcurrency background, PSIMessagePriority priority)
@@ -1006,17 +1033,24 @@ namespace PrivoVan.PSI.Boards
         {
             while (monitor)
             {
-                //IO messages.
-                if (InIOQueue.Count > 0)
-                    ProcessIOResponse(ProcessMessageQueue(InIOQueue));
+                try
+                {
+                    //IO messages.
+                    if (InIOQueue.Count > 0)
+                        ProcessIOResponse(ProcessMessageQueue(InIOQueue));
 
-                //Explicit Board-Level messages.
-                if (InExplicitBLQueue.Count > 0)
-                    ProcessExplicitBLResponse(ProcessMessageQueue(InExplicitBLQueue));
+                    //Explicit Board-Level messages.
+                    if (InExplicitBLQueue.Count > 0)
+                        ProcessExplicitBLResponse(ProcessMessageQueue(InExplicitBLQueue));
 
-                //Explicit Board-Specific messages.
-                if (InExplicitBSQueue.Count > 0)
-                    ProcessExplicitBSResponse(ProcessMessageQueue(InExplicitBSQueue));
+                    //Explicit Board-Specific messages.
+                    if (InExplicitBSQueue.Count > 0)
+                        ProcessExplicitBSResponse(ProcessMessageQueue(InExplicitBSQueue));
+                }
+                catch (Exception)
+                {
+                    // A fault in a reply's handler drops that reply; the thread goes on.
+                }
                 Thread.Sleep(1);
 
             }
@@ -1036,9 +1070,9 @@ namespace PrivoVan.PSI.Boards
             {
                 MessageHeader mh = new MessageHeader();
                 // Plain 8-bit SENDIO replies carry no header, so a 12-byte header is prepended
-                // with local time in microseconds and zero sample counts. This lets header parsers
-                // handle every IO reply the same way.
-                mh.a500Time = (uint)(1000 * HighResClock.TicksToMs(HighResClock.NowTicks));
+                // with local time in 100-us ticks (the unit GetTimeFromA500Time reads) and zero
+                // sample counts. This lets header parsers handle every IO reply the same way.
+                mh.a500Time = (uint)(10 * HighResClock.TicksToMs(HighResClock.NowTicks));
                 mh.a500SampleCount = 0;
                 mh.deviceSampleCount = 0;
 
@@ -1502,7 +1536,10 @@ namespace PrivoVan.PSI.Boards
                 if ((!isFpga && !VersionCompatibility.ValidDeviceVersion((int)DeviceType, version))
                     || (isFpga && !VersionCompatibility.ValidFPGAVersion((int)DeviceType, version)))
                     if (InvalidVersionApproval == null || !InvalidVersionApproval("Program is an incompatible version and cannot be supported by this version of the diagnostic.\nCONTINUE WITH LOAD?"))
+                    {
+                        OnHexFileParseError("Program is an incompatible version and cannot be supported by this version of the diagnostic.");
                         return false;
+                    }
 
                 return true;
             }
@@ -1582,6 +1619,9 @@ namespace PrivoVan.PSI.Boards
             catch (Exception)
             {
                 OnHexFileParseError("Error parsing HEX file.  It may be corrupted.  Please contact Example Instruments.");
+                sendIO = true;
+                OnProgramUploadActiveToggled(false);
+                return false;
             }
             uint addr = 0x1000;
             //Collect the program data in 64 byte chunks starting at address 0x1000. Data is little endian.
@@ -1760,6 +1800,9 @@ namespace PrivoVan.PSI.Boards
             catch (Exception )
             {
                 OnHexFileParseError("Error parsing HEX file.  It may be corrupted.  Please contact Example Instruments.");
+                sendIO = true;
+                OnFpgaUploadActiveToggled(false);
+                return false;
             }
             addr = 0;
             // Each DLFPGADATA payload is a 4-byte little-endian address, the length byte 0x80 and
@@ -1979,7 +2022,7 @@ namespace PrivoVan.PSI.Boards
             this.sendIO = false;
             // The event is raised without a null check, so a handler must be attached before
             // calling this.
-            this.FpgaDownloadActiveToggled(true);
+            if (this.FpgaDownloadActiveToggled != null) this.FpgaDownloadActiveToggled(true);
             try
             {
                 this.FileFPGA = new StreamWriter(hexFilePath);
@@ -2066,11 +2109,11 @@ namespace PrivoVan.PSI.Boards
                 // For example, i = 64 reports 50 percent. The final block reports 99 percent, and
                 // the count is then reset to 0 below.
                 double percent = ((double)i) / 128.0 * 100.0;
-                this.FpgaDownloadProgressChanged((int)percent);
+                if (this.FpgaDownloadProgressChanged != null) this.FpgaDownloadProgressChanged((int)percent);
             }
             this.FileFPGA.Close();
-            this.FpgaDownloadActiveToggled(false);
-            this.FpgaDownloadProgressChanged(0);
+            if (this.FpgaDownloadActiveToggled != null) this.FpgaDownloadActiveToggled(false);
+            if (this.FpgaDownloadProgressChanged != null) this.FpgaDownloadProgressChanged(0);
             this.sendIO = true;
         }
 
@@ -2230,8 +2273,8 @@ namespace PrivoVan.PSI.Boards
        {
            if (FpgaReadError != null)
                FpgaReadError(error);
-           this.FpgaDownloadActiveToggled(false);
-           this.FpgaDownloadProgressChanged(0);
+           if (this.FpgaDownloadActiveToggled != null) this.FpgaDownloadActiveToggled(false);
+           if (this.FpgaDownloadProgressChanged != null) this.FpgaDownloadProgressChanged(0);
        }
        #endregion
 

@@ -1,3 +1,4 @@
+using System;
 using System.Collections;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -18,6 +19,7 @@ namespace PrivoVan.PSI.Boards
         private byte _Address = 0;
         private byte counter = 0;
         private ArrayList buildMessage = new ArrayList();
+        private ArrayList sentMessage = new ArrayList();
         private Thread FormMessageThread;
         private bool form;
 
@@ -61,25 +63,28 @@ namespace PrivoVan.PSI.Boards
         #region private functions
 
         /// <summary>
-        /// Scans the accumulated bytes for a start byte whose high nibble is 0x8 or 0x9 and queues
-        /// any message that decodes successfully.
+        /// Scans the accumulated bytes for an end byte, whose high nibble is 0x8 (end of a request)
+        /// or 0x9 (end of a reply), and queues the message up to it if it decodes successfully.
         /// </summary>
         private void FormMessages()
         {
             while (form)
             {
-                for (int x = 0; x < buildMessage.Count; x++)
+                lock (this)
                 {
-                    // The scan restarts from the start of buildMessage on each pass, and nothing
-                    // here removes consumed bytes.
-                    if ((((byte)buildMessage[x] & 0xF0) == 0x80) ||
-                        (((byte)buildMessage[x] & 0xF0) == 0x90))
+                    for (int x = 0; x < buildMessage.Count; x++)
                     {
-                        // Bytes are taken from just after the start byte onward.
-                        byte[] tempMessage = GetByteArrayFromArrayList(buildMessage, x + 1, true);
-                        VALBEZALoopInMessage8Bit InMessage = new VALBEZALoopInMessage8Bit();
-                        if (InMessage.DecodeMessage(tempMessage) == VALBEZALoop.ResponseMessageError.SUCCESS)
-                            InBuffer.Enqueue(InMessage);
+                        // The message is everything up to and including the end byte; those bytes are
+                        // removed, and the scan goes on over what is left.
+                        if ((((byte)buildMessage[x] & 0xF0) == 0x80) ||
+                            (((byte)buildMessage[x] & 0xF0) == 0x90))
+                        {
+                            byte[] tempMessage = GetByteArrayFromArrayList(buildMessage, x + 1, true);
+                            VALBEZALoopInMessage8Bit InMessage = new VALBEZALoopInMessage8Bit();
+                            if (InMessage.DecodeMessage(tempMessage) == VALBEZALoop.ResponseMessageError.SUCCESS)
+                                InBuffer.Enqueue(InMessage);
+                            x = -1;
+                        }
                     }
                 }
                 // The 1 ms sleep keeps the polling loop from spinning a core.
@@ -96,6 +101,17 @@ namespace PrivoVan.PSI.Boards
             {
                 byte[] newMessage = (byte[])data.data;
                 buildMessage.AddRange(newMessage);
+            }
+        }
+
+        /// <summary>
+        /// What the simulator sends back on its transmit channel is what a loop reads.
+        /// </summary>
+        private void ProcessOutgoingMessage(DataType data)
+        {
+            lock (sentMessage)
+            {
+                sentMessage.AddRange((byte[])data.data);
             }
         }
 
@@ -150,6 +166,8 @@ namespace PrivoVan.PSI.Boards
 
             // This throws if no receive channel was ever set.
             DeviceReceiveChannel.controlHardware = this;
+            DeviceTransmitChannel.updateControls -= ProcessOutgoingMessage;
+            DeviceTransmitChannel.updateControls += ProcessOutgoingMessage;
         }
 
         #region Overrides of iostream
@@ -160,6 +178,29 @@ namespace PrivoVan.PSI.Boards
             return (true);
         }
 
+        public override bool Write(byte[] outBytes)
+        {
+            return setValue(0, new ByteArrayData(outBytes));
+        }
+
+        public override byte[] Read()
+        {
+            lock (sentMessage)
+            {
+                return (sentMessage.Count == 0) ? null : GetByteArrayFromArrayList(sentMessage, sentMessage.Count, true);
+            }
+        }
+
+        public override int ReadInBuffer(ref byte[] buffer, ref uint bufferPtr)
+        {
+            byte[] bytes = Read();
+            if (bytes == null)
+                return 0;
+            Array.Copy(bytes, 0, buffer, bufferPtr, bytes.Length);
+            bufferPtr += (uint)bytes.Length;
+            return bytes.Length;
+        }
+
 
         public override void InitializeHardware()
         {
@@ -167,6 +208,9 @@ namespace PrivoVan.PSI.Boards
             FormMessageThread = new Thread(FormMessages);
             form = true;
             this.FormMessageThread.Start();
+            Monitor = new Thread(InBufferMonitor);
+            monitor = true;
+            Monitor.Start();
         }
 
         public override void shutdownHardware()
@@ -187,7 +231,7 @@ namespace PrivoVan.PSI.Boards
         public override void SaveXML(XmlWriter writer)
         {
             writer.WriteStartElement("comms");
-            writer.WriteAttributeString("type", "Sim");
+            writer.WriteElementString("type", "Sim");
             writer.WriteEndElement();
         }
     }

@@ -908,9 +908,11 @@ namespace PrivoVan.PSI.Boards
             // 16, exclusive. Any other index returns false.
             if (wire >= 8 && wire < 8 + DIGOUT_COUNT)
             {
+                SetAnalog((byte)(wire - 8), Convert.ToSingle(data.data), PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.MEDIUM);
             }
             else if (wire >= 8 + DIGOUT_COUNT && wire < 8 + DIGOUT_COUNT + 4)
             {
+                SetDigital((byte)(wire - 8 - DIGOUT_COUNT), Convert.ToBoolean(data.data), PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.MEDIUM);
             }
             else
             {

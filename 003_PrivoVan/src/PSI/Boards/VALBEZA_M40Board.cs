@@ -542,9 +542,11 @@ namespace PrivoVan.PSI.Boards
 			// Wires 8 to 15 are accepted and return true; any other wire returns false.
 			if (wire > 7 && wire < 12)
 			{
+				SetAnalog((byte)(wire - 8), Convert.ToSingle(data.data), PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.MEDIUM);
 			}
 			else if (wire > 11 && wire < 16)
 			{
+				SetDigital((byte)(wire - 12), Convert.ToBoolean(data.data), PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.MEDIUM);
 			}
 			else
 			{

@@ -480,8 +480,8 @@ namespace PrivoVan.PSI.Loops
         public static VALBEZALoop CreateLoopFromXML(XmlNode loopNode)
         {
             // The child order is fixed: width ("8" or "9"), name, loop number (9-bit only), comms,
-            // then boards. The nodes are walked by sibling position, not by element name. An
-            // unrecognized width returns null before anything is built.
+            // then boards. The nodes are walked by sibling position, not by element name. Any
+            // other width is a loop controller's type, read by VALBEZALoopController.
             XmlNode baudrate = loopNode.FirstChild;
 
             VALBEZALoop newLoop;
@@ -494,7 +494,8 @@ namespace PrivoVan.PSI.Loops
                     newLoop = new VALBEZALoop9Bit();
                     break;
                 default:
-                    return null;
+                    // Any other type names a loop controller, which reads its own layout.
+                    return VALBEZALoopController.CreateLoopControllerFromXML(loopNode);
             }
 
             XmlNode loopname = baudrate.NextSibling;

@@ -548,14 +548,14 @@ namespace PrivoVan.PSI.Loops
         }
 
         /// <summary>
-        /// Writes &lt;loop type="8" name=..&gt; with no number attribute, then the port settings,
-        /// then the boards in order.
+        /// Writes &lt;loop&gt; with the elements type (8) and name, no number, then the port
+        /// settings, then the boards in order, as CreateLoopFromXML reads them.
         /// </summary>
         public override void SaveXML(XmlWriter writer)
         {
             writer.WriteStartElement("loop");
-            writer.WriteAttributeString("type", "8");
-            writer.WriteAttributeString("name", Name);
+            writer.WriteElementString("type", "8");
+            writer.WriteElementString("name", Name);
 
             Comms.SaveXML(writer);
 

@@ -465,15 +465,15 @@ namespace PrivoVan.PSI.Loops
         }
 
         /// <summary>
-        /// Writes &lt;loop type="9" number=.. name=..&gt;, then the port settings, then the boards
-        /// in collection order. LoadXML reads nothing back.
+        /// Writes &lt;loop&gt; with the elements type (9), name and number, then the port settings,
+        /// then the boards in collection order, as CreateLoopFromXML reads them.
         /// </summary>
         public override void SaveXML(XmlWriter writer)
         {
             writer.WriteStartElement("loop");
-            writer.WriteAttributeString("type", "9");
-            writer.WriteAttributeString("number", LoopNumber.ToString() );
-            writer.WriteAttributeString("name", Name);
+            writer.WriteElementString("type", "9");
+            writer.WriteElementString("name", Name);
+            writer.WriteElementString("number", LoopNumber.ToString() );
 
             Comms.SaveXML(writer);
 

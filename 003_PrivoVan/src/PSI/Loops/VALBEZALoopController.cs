@@ -97,7 +97,7 @@ namespace PrivoVan.PSI.Loops
         public static VALBEZALoopController[] DiscoverLoopController(string host, int port)
         {
             List<VALBEZALoopController> controllers = new List<VALBEZALoopController>();
-            IPAddress address = IPAddress.Parse(host);
+            IPAddress address = Array.Find(Dns.GetHostAddresses(host), a => a.AddressFamily == AddressFamily.InterNetwork);
             if (address.Equals(IPAddress.Broadcast))
                 address = IPAddress.Parse(BroadcastAddress);
 
@@ -234,7 +234,7 @@ namespace PrivoVan.PSI.Loops
             VALBEZABoard.PSIDeviceTypes type;
             try
             {
-                type = (VALBEZABoard.PSIDeviceTypes)Enum.Parse(typeof(VALBEZABoard.PSIDeviceTypes), "DEVICE_TYPE_" + typeNode.FirstChild.Value);
+                type = (VALBEZABoard.PSIDeviceTypes)Enum.Parse(typeof(VALBEZABoard.PSIDeviceTypes), typeNode.FirstChild.Value);
             }
             catch (ArgumentException)
             {
@@ -264,7 +264,7 @@ namespace PrivoVan.PSI.Loops
         public override void SaveXML(XmlWriter writer)
         {
             writer.WriteStartElement("loop");
-            writer.WriteElementString("type", Type.ToString().Replace("DEVICE_TYPE_", ""));
+            writer.WriteElementString("type", Type.ToString());
             writer.WriteElementString("name", Name);
 
             Comms.SaveXML(writer);

@@ -179,7 +179,7 @@ namespace PrivoVan.PSI.Loops
 
         public void GetProgramCounters(PSIMessageConcurrency background, PSIMessagePriority priority)
         {
-            VALBEZALoopOutMessage9Bit outMessage = new VALBEZALoopOutMessage9Bit(0, priority, VALBEZALoopOutMessage.MessageType.LOOPSTANDARD, (byte)StandardMessageCodes.GetProgramCounters, new byte[2], StandardMessageCodes.GetOutput.ToString());
+            VALBEZALoopOutMessage9Bit outMessage = new VALBEZALoopOutMessage9Bit(0, priority, VALBEZALoopOutMessage.MessageType.LOOPSTANDARD, (byte)StandardMessageCodes.GetProgramCounters, new byte[2], StandardMessageCodes.GetProgramCounters.ToString());
             outMessage.LoopNumber = 0;
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitMessageEnqueue(outMessage);
@@ -187,7 +187,7 @@ namespace PrivoVan.PSI.Loops
 
         public void GetLoopError(PSIMessageConcurrency background, PSIMessagePriority priority)
         {
-            VALBEZALoopOutMessage9Bit outMessage = new VALBEZALoopOutMessage9Bit(0, priority, VALBEZALoopOutMessage.MessageType.LOOPSTANDARD, (byte)StandardMessageCodes.GetLoopError, new byte[2], StandardMessageCodes.GetOutput.ToString());
+            VALBEZALoopOutMessage9Bit outMessage = new VALBEZALoopOutMessage9Bit(0, priority, VALBEZALoopOutMessage.MessageType.LOOPSTANDARD, (byte)StandardMessageCodes.GetLoopError, new byte[2], StandardMessageCodes.GetLoopError.ToString());
             outMessage.LoopNumber = 0;
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitMessageEnqueue(outMessage);
@@ -283,6 +283,21 @@ namespace PrivoVan.PSI.Loops
                     }
                     break;
 
+                // 0xEA - Get loop error: type, loop, consecutive count, last command, status, count, then its data
+                case (byte)StandardMessageCodes.GetLoopError:
+                    if ((GetLoopErrorIn != null) && (message.Data.Length >= 6))
+                    {
+                        _loopErrorData.errorType = message.Data[0];
+                        _loopErrorData.loop = message.Data[1];
+                        _loopErrorData.loopConsecutiveFast = message.Data[2];
+                        _loopErrorData.lastCommand = message.Data[3];
+                        _loopErrorData.status = message.Data[4];
+                        _loopErrorData.count = message.Data[5];
+                        _loopErrorData.data = new byte[message.Data.Length - 6];
+                        Array.Copy(message.Data, 6, _loopErrorData.data, 0, _loopErrorData.data.Length);
+                        GetLoopErrorIn((VALBEZABoard.ErrorCodes)message.ErrorCode, _loopErrorData);
+                    }
+                    break;
             }
         }
         #endregion Methods
@@ -354,6 +369,7 @@ namespace PrivoVan.PSI.Loops
             outMessage.LoopNumber = loop;
             if (!Comms.Write(outMessage.GetByteArray()))
             {
+                LockedOut = false;
                 OnProgramUploadActiveToggled(false);
                 OnDownloadTimeoutError("Communication error writing to device.");
             }
@@ -521,6 +537,7 @@ namespace PrivoVan.PSI.Loops
 
                         if (!Comms.Write(outMessage.GetByteArray()))
                         {
+                            LockedOut = false;
                             OnProgramUploadActiveToggled(false);
                             OnDownloadTimeoutError("Communication error writing to device.");
                             return;
@@ -593,6 +610,7 @@ namespace PrivoVan.PSI.Loops
                     outMessage.LoopNumber = 0;
                     if (!Comms.Write(outMessage.GetByteArray()))
                     {
+                        LockedOut = false;
                         OnProgramUploadActiveToggled(false);
                         OnDownloadTimeoutError("Communication error writing to device.");
                     }

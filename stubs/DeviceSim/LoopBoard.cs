@@ -1,0 +1,282 @@
+// Stand-in for one board on a serial loop or behind a loop controller: keeps what set commands write and answers gets and IO polls from it.
+using System;
+using System.Collections.Generic;
+
+namespace DeviceSim
+{
+    public class LoopBoard
+    {
+        // Blocks a board's gets return: GETOUTPUT, GETCONFIGURATION, GETVALUE, GETCALIBRATION, and the IO poll.
+        private const int OUT = 0, CONF = 1, VAL = 2, CAL = 3, IO = 4;
+        private const int DataOutOfRange = -222;
+
+        /// <summary>
+        /// How a board-specific set command lands in a block: data[from..from+length) goes to block[offset]; with a stride the
+        /// command names a channel in data[0] (below count) and the offset moves by stride per channel. Length 0 sets bit data[0]
+        /// of block[offset] to data[1].
+        /// </summary>
+        private class Rule
+        {
+            public byte Command; public int Block, Offset, From, Length, Stride, Count;
+            public Rule(byte command, int block, int offset, int from, int length, int stride = 0, int count = 0)
+            {
+                Command = command; Block = block; Offset = offset; From = from; Length = length; Stride = stride; Count = count;
+            }
+        }
+
+        /// <summary>Sizes of the blocks, the set commands, the commands answered with a 4-byte float (temperature), and IO bytes
+        /// copied from the outputs (io offset, block, offset, length) per device type.</summary>
+        private class Spec
+        {
+            public int[] Sizes; public Rule[] Rules = new Rule[0]; public byte[] Fetch = new byte[0]; public int[] LoopBack = new int[0];
+            public byte IoCommand = 0xF0;
+        }
+
+        private static readonly Dictionary<byte, Spec> Specs = new Dictionary<byte, Spec>
+        {
+            { 1, new Spec { Sizes = new[] { 38, 4, 10, 66, 38 }, Fetch = new byte[] { 15, 16, 17, 18, 19, 20, 21 },
+                Rules = new[] { new Rule(9, OUT, 7, 0, 4), new Rule(9, OUT, 11, 4, 1), new Rule(8, OUT, 3, 0, 4), new Rule(8, OUT, 11, 4, 1),
+                    new Rule(6, OUT, 0, 0, 1), new Rule(5, OUT, 1, 0, 1), new Rule(2, OUT, 2, 0, 1), new Rule(7, OUT, 20, 0, 1),
+                    new Rule(12, OUT, 24, 0, 2), new Rule(14, OUT, 26, 0, 2), new Rule(11, CONF, 0, 0, 2), new Rule(13, CONF, 2, 0, 2),
+                    new Rule(10, OUT, 28, 0, 2), new Rule(10, OUT, 32, 2, 2), new Rule(10, OUT, 36, 4, 2) },
+                LoopBack = new[] { 18, OUT, 3, 4 } } },
+            { 2, new Spec { Sizes = new[] { 69, 29, 12, 128, 52 }, Fetch = new byte[] { 7 },
+                Rules = new[] { new Rule(10, OUT, 1, 1, 4, 4, 8), new Rule(8, OUT, 0, 0, 0, 0, 8), new Rule(4, OUT, 33, 0, 4),
+                    new Rule(3, CONF, 0, 0, 0, 0, 8), new Rule(1, CAL, 0, 0, 128) },
+                LoopBack = new[] { 18, OUT, 0, 1, 20, OUT, 1, 32 } } },
+            { 3, new Spec { Sizes = new[] { 28, 12, 0, 100, 198 }, IoCommand = 21 } },
+            { 4, new Spec { Sizes = new[] { 0, 8, 0, 0, 0 },
+                Rules = new[] { new Rule(2, CONF, 0, 0, 4), new Rule(4, CONF, 4, 0, 2), new Rule(3, CONF, 6, 0, 1), new Rule(5, CONF, 7, 0, 1) } } },
+            { 5, new Spec { Sizes = new[] { 41, 2, 8, 132, 153 } } },
+            { 6, new Spec { Sizes = new[] { 46, 0, 68, 72, 23 } } },
+            { 7, new Spec { Sizes = new[] { 0, 0, 0, 0, 16 } } },
+            { 8, new Spec { Sizes = new[] { 45, 52, 24, 80, 28 }, Fetch = new byte[] { 7 },
+                Rules = new[] { new Rule(10, OUT, 1, 1, 4, 4, 2), new Rule(8, OUT, 0, 0, 0, 0, 4), new Rule(4, OUT, 9, 0, 4),
+                    new Rule(6, CONF, 0, 1, 1, 1, 2), new Rule(3, CONF, 2, 0, 0, 0, 4), new Rule(5, CONF, 3, 0, 13),
+                    new Rule(11, CONF, 16, 1, 4, 4, 2), new Rule(1, CAL, 0, 0, 80) },
+                LoopBack = new[] { 17, OUT, 0, 1, 20, OUT, 1, 8 } } },
+            { 9, new Spec { Sizes = new[] { 45, 2, 12, 17, 32 } } },
+            { 10, new Spec { Sizes = new[] { 5, 14, 4, 2, 46 } } },
+            { 11, new Spec { Sizes = new[] { 4, 0, 2, 0, 28 } } },
+            { 12, new Spec { Sizes = new[] { 29, 0, 68, 199, 150 } } },
+            { 13, new Spec { Sizes = new[] { 8, 2, 9, 86, 26 } } },
+            { 14, new Spec { Sizes = new[] { 66, 22, 28, 94, 42 } } },
+            { 15, new Spec { Sizes = new[] { 55, 2, 8, 13, 22 } } },
+            { 16, new Spec { Sizes = new[] { 96, 96, 92, 192, 60 } } },
+        };
+
+        /// <summary>Device type numbers by board name, for the command line.</summary>
+        public static readonly string[] Names = { "", "I400", "M40", "D100", "S100", "I3200", "F100", "E1223", "M10", "I200", "B10",
+            "N2400", "F3200", "H10", "I404", "IC101", "H20" };
+
+        private readonly Spec spec;
+        private readonly byte[][] blocks = new byte[5][];
+        private readonly byte[] system = new byte[67];
+        private readonly List<byte> received = new List<byte>();
+        private readonly Dictionary<uint, byte[]> fpga = new Dictionary<uint, byte[]>();
+        private readonly Dictionary<byte, byte[]> registers = new Dictionary<byte, byte[]>();
+        private readonly DateTime started = DateTime.Now;
+        private byte versionMajor = 1, versionMinor = 0, uploadMajor, uploadMinor;
+        private uint samples;
+        private DateTime pendingUntil = DateTime.MinValue;
+
+        public byte Address { get; private set; }
+        public byte Type { get; private set; }
+
+        /// <summary>Program blocks written with DLDATA, by address.</summary>
+        public Dictionary<uint, byte[]> Program = new Dictionary<uint, byte[]>();
+
+        public LoopBoard(byte type, byte address)
+        {
+            Type = type;
+            Address = address;
+            if (!Specs.TryGetValue(type, out spec))
+                spec = new Spec { Sizes = new int[5] };
+            for (int i = 0; i < blocks.Length; i++)
+                blocks[i] = new byte[spec.Sizes[i]];
+            byte[] serial = System.Text.Encoding.ASCII.GetBytes(string.Format("SIM{0:D3}-{1:D3}", type, address));
+            Array.Copy(serial, system, 10);
+            system[10] = 5;     // comm timeout, s
+            system[14] = 60;    // line frequency
+        }
+
+        /// <summary>"M10:3" or "8:3": board type (name or number) and address.</summary>
+        public static LoopBoard Parse(string text)
+        {
+            string[] parts = text.Split(':');
+            int type = Array.IndexOf(Names, parts[0].ToUpperInvariant());
+            return new LoopBoard(type > 0 ? (byte)type : byte.Parse(parts[0]), byte.Parse(parts[1]));
+        }
+
+        /// <summary>The record the identify reply holds for this board.</summary>
+        public byte[] Identity()
+        {
+            return new byte[] { Address, (byte)(Type < 16 ? Type << 4 : 0), Type, 0, 0 };
+        }
+
+        /// <summary>Connected, and pending while an FPGA erase runs.</summary>
+        public byte Status
+        {
+            get { return (byte)(0x01 | (DateTime.Now < pendingUntil ? 0x02 : 0)); }
+        }
+
+        /// <summary>
+        /// Carries out a command and gives the reply data, or null for a command that has no reply. With header the IO reply
+        /// starts with the 12-byte time and sample header a loop controller adds; on a serial loop the host adds it.
+        /// </summary>
+        public byte[] Answer(byte command, byte[] data, bool header, out int errorCode)
+        {
+            errorCode = 0;
+            lock (this)
+            {
+                switch (command)
+                {
+                    case 0xF0:  // SENDIO
+                    case 0xD4:  // DATASTREAM
+                        return spec.IoCommand == 0xF0 ? Io(header) : new byte[0];
+                    case 0xF2:  // CONNECT
+                        return new byte[] { 0, Type, versionMinor, versionMajor, 0, 0, 1, 1, (byte)spec.Sizes[IO], (byte)spec.Sizes[OUT], 0 };
+                    case 0xF9: return (byte[])blocks[OUT].Clone();
+                    case 0xF8: return (byte[])blocks[CONF].Clone();
+                    case 0xFB: return (byte[])blocks[VAL].Clone();
+                    case 0xF6: return (byte[])blocks[CAL].Clone();
+                    case 0xF7: return (byte[])system.Clone();   // GETCONFIGURATIONSYSTEM
+                    case 0xFA:  // GETSTATUS
+                        byte[] status = new byte[20];
+                        status[5] = Status;
+                        return status;
+                    case 0xBF: return new byte[1];              // GETERRORREASON: none
+                    case 0xC8: Copy(data, 0, system, 0, 10); return new byte[0];   // SYSTEMSERIALNUMBER
+                    case 0xC4: Copy(data, 0, system, 10, 1); return new byte[0];   // SYSTEMCOMMTIMEOUT
+                    case 0xC7: Copy(data, 0, system, 11, 1); return new byte[0];   // SYSTEMSAFESTATE
+                    case 0xC3: Copy(data, 0, system, 12, 1); return new byte[0];   // SYSTEMCOMMTERMINAL
+                    case 0xC0: Copy(data, 0, system, 13, 1); return new byte[0];   // SYSTEMCOMMCHECKSUM
+                    case 0xC5: Copy(data, 0, system, 14, 1); return new byte[0];   // SYSTEMFREQUENCY
+                    case 0xC1: return null;                     // SYSTEMCOMMECHO: the loop passes everything on anyway
+                    case 0xF3:  // DLSTART: version minor, major
+                        uploadMinor = data[0];
+                        uploadMajor = data[1];
+                        Program.Clear();
+                        return new byte[0];
+                    case 0xF4:  // DLDATA: address, 64 bytes
+                        Program[BitConverter.ToUInt32(data, 0)] = Slice(data, 4, data.Length - 4);
+                        return new byte[0];
+                    case 0xF5:  // DLEND: the new program runs; no reply
+                        versionMajor = uploadMajor;
+                        versionMinor = uploadMinor;
+                        return null;
+                    case 0xE8:  // FPGAERASE: busy (pending) for a while
+                        fpga.Clear();
+                        pendingUntil = DateTime.Now.AddMilliseconds(600);
+                        return new byte[0];
+                    case 0xEA:  // DLFPGADATA: address, length, data
+                        fpga[BitConverter.ToUInt32(data, 0)] = Slice(data, 5, data[4]);
+                        return new byte[0];
+                    case 0xE9:  // ULFPGADATA: address, length
+                        byte[] block;
+                        if (!fpga.TryGetValue(BitConverter.ToUInt32(data, 0), out block))
+                        {
+                            block = new byte[data[4]];
+                            for (int i = 0; i < block.Length; i++)
+                                block[i] = 0xFF;
+                        }
+                        return block;
+                    case 0xE6:  // FPGA_WRITE_REGISTER: address, type, value
+                        registers[data[0]] = (byte[])data.Clone();
+                        return (byte[])data.Clone();
+                    case 0xE5:  // FPGA_READ_REGISTER: address, type
+                        byte[] register;
+                        return registers.TryGetValue(data[0], out register) ? register : new byte[] { data[0], data[1], 0, 0, 0, 0 };
+                }
+                if (command >= 0xC0)
+                    return new byte[0];     // the other board-level commands only acknowledge
+                return BoardSpecific(command, data, header, ref errorCode);
+            }
+        }
+
+        private byte[] BoardSpecific(byte command, byte[] data, bool header, ref int errorCode)
+        {
+            if (command == spec.IoCommand)
+            {
+                byte[] io = Io(header);
+                io[1] = data[0];    // the block asked for
+                return io;
+            }
+            if (Type == 4 && command == 1)  // S100 Write: a loop-back plug on its serial port
+            {
+                received.AddRange(data);
+                return new byte[0];
+            }
+            if (Array.IndexOf(spec.Fetch, command) >= 0)
+                return BitConverter.GetBytes(25.0f);
+            foreach (Rule rule in spec.Rules)
+            {
+                if (rule.Command != command)
+                    continue;
+                byte[] target = blocks[rule.Block];
+                if (rule.Length == 0)
+                {
+                    if (data[0] >= rule.Count)
+                    {
+                        errorCode = DataOutOfRange;
+                        break;
+                    }
+                    if (data[1] != 0)
+                        target[rule.Offset] |= (byte)(1 << data[0]);
+                    else
+                        target[rule.Offset] &= (byte)~(1 << data[0]);
+                    continue;
+                }
+                int offset = rule.Offset;
+                if (rule.Stride > 0)
+                {
+                    if (data[0] >= rule.Count)
+                    {
+                        errorCode = DataOutOfRange;
+                        break;
+                    }
+                    offset += data[0] * rule.Stride;
+                }
+                Copy(data, rule.From, target, offset, rule.Length);
+            }
+            return new byte[0];
+        }
+
+        /// <summary>The IO block: a new sample each poll (trigger count), inputs looped back from the outputs.</summary>
+        private byte[] Io(bool header)
+        {
+            if (Type == 4)
+            {
+                byte[] bytes = received.ToArray();
+                received.Clear();
+                return bytes;
+            }
+            byte[] io = blocks[IO];
+            samples++;
+            if (io.Length >= 16 && spec.IoCommand == 0xF0)
+            {
+                BitConverter.GetBytes((uint)((DateTime.Now - started).TotalMilliseconds * 10)).CopyTo(io, 0);
+                BitConverter.GetBytes(samples).CopyTo(io, 4);
+                BitConverter.GetBytes(samples).CopyTo(io, 8);
+                BitConverter.GetBytes(samples).CopyTo(io, 12);
+            }
+            for (int i = 0; i + 3 < spec.LoopBack.Length; i += 4)
+                Array.Copy(blocks[spec.LoopBack[i + 1]], spec.LoopBack[i + 2], io, spec.LoopBack[i], spec.LoopBack[i + 3]);
+            if (header || spec.IoCommand != 0xF0)
+                return (byte[])io.Clone();
+            return Slice(io, 12, io.Length - 12);
+        }
+
+        private static void Copy(byte[] source, int from, byte[] target, int offset, int length)
+        {
+            Array.Copy(source, from, target, offset, Math.Min(length, Math.Min(source.Length - from, target.Length - offset)));
+        }
+
+        private static byte[] Slice(byte[] source, int from, int length)
+        {
+            byte[] part = new byte[Math.Max(0, Math.Min(length, source.Length - from))];
+            Array.Copy(source, from, part, 0, part.Length);
+            return part;
+        }
+    }
+}

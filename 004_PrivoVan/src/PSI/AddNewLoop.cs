@@ -1,0 +1,98 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using PrivoVan.PSI.Loops;
+
+namespace PrivoVan.PSI
+{
+    /// <summary>
+    /// Adds an 8-bit loop to the system over a serial port or a UDP socket. Its boards come from
+    /// the loop's identify request once the loop is started.
+    /// </summary>
+    public class AddNewLoop : Form
+    {
+        private VALBEZASystem system;
+        private TextBox NameInput = new TextBox();
+        private RadioButton SerialRadio = new RadioButton();
+        private RadioButton EthernetRadio = new RadioButton();
+        private ComboBox PortInput = new ComboBox();
+        private ComboBox BaudInput = new ComboBox();
+        private TextBox AddressInput = new TextBox();
+        private Button OkButton = new Button();
+        private Button CancelButton_ = new Button();
+
+        public AddNewLoop(VALBEZASystem system)
+        {
+            this.system = system;
+            Text = "Add Loop";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            ClientSize = new Size(320, 190);
+
+            NameInput.Text = "Loop";
+            SerialRadio.Text = "Serial port";
+            SerialRadio.Checked = true;
+            PortInput.Items.AddRange(RS232SerialPort.GetAvailableComPorts());
+            BaudInput.Items.AddRange(new object[] { "115200", "57600", "19200" });
+            BaudInput.Text = "115200";
+            EthernetRadio.Text = "Ethernet (host:port)";
+            AddressInput.Text = "127.0.0.1:100";
+            OkButton.Text = "OK";
+            OkButton.Click += OkButton_Click;
+            CancelButton_.Text = "Cancel";
+            CancelButton_.Click += delegate { Close(); };
+
+            Control[] row1 = { new Label { Text = "Name:", AutoSize = true }, NameInput };
+            Control[] row2 = { SerialRadio, PortInput, BaudInput };
+            Control[] row3 = { EthernetRadio, AddressInput };
+            Control[] row4 = { OkButton, CancelButton_ };
+            Control[][] rows = { row1, row2, row3, row4 };
+            for (int r = 0; r < rows.Length; r++)
+            {
+                int x = 10;
+                foreach (Control c in rows[r])
+                {
+                    c.Location = new Point(x, 10 + 45 * r);
+                    if (!(c is Label))
+                        c.Width = c is RadioButton ? 140 : 75;
+                    x += c.Width + 5;
+                    Controls.Add(c);
+                }
+            }
+            AcceptButton = OkButton;
+        }
+
+        private void OkButton_Click(object sender, EventArgs e)
+        {
+            VALBEZALoop8Bit loop = new VALBEZALoop8Bit();
+            loop.Name = NameInput.Text;
+            IOStream comms;
+            if (SerialRadio.Checked)
+            {
+                RS232SerialPort com = new RS232SerialPort();
+                com.ComPort = PortInput.Text;
+                com.BaudRate = Convert.ToInt32(BaudInput.Text);
+                comms = com;
+            }
+            else
+            {
+                Uri address = new Uri("udp://" + AddressInput.Text);
+                EthernetSocket socket = new EthernetSocket();
+                socket.Protocol = EthernetSocket.NetworkProtocol.UDP;
+                socket.IP = address.Host;
+                socket.Port = address.Port;
+                comms = socket;
+            }
+            // The loop and its stream share one pair of serial channels, as discovery builds them.
+            SerialReadbackChannel dataChannel = new SerialReadbackChannel();
+            SerialCommandChannel commandChannel = new SerialCommandChannel();
+            loop.ReceiveChannel = dataChannel;
+            loop.TransmitChannel = commandChannel;
+            comms.ReceiveChannel = dataChannel;
+            comms.TransmitChannel = commandChannel;
+            loop.Timeout_ms = VALBEZALoop.MasterTimeout;
+            loop.Comms = comms;
+            system.AddLoop(loop);
+            Close();
+        }
+    }
+}

@@ -534,6 +534,11 @@ namespace PrivoVan.Tests
                 relay.Value = false;
                 relay.Value = true;
                 Assert.Equal(new[] { false, true }, switched);
+
+                // The board's relay output shows on the switch and is not sent back.
+                actuator.Relay = false;
+                Assert.False(relay.Value);
+                Assert.Equal(2, switched.Count);
                 form.Close();
             });
         }

@@ -27,6 +27,7 @@ namespace PrivoVan.Screen_Controls
         private bool _LimitNeg = false;
 
         private bool _Relay = false;
+        private bool _followingRelay = false;
         private PrivoVan.PSI.Boards.ActuatorModes _Mode = PrivoVan.PSI.Boards.ActuatorModes.Manual;
         private string _Label = "";
 
@@ -80,8 +81,8 @@ namespace PrivoVan.Screen_Controls
         private void switch1_StateChanged(object sender, NationalInstruments.UI.ActionEventArgs e)
         {
             // In Manual mode a change of the switch is ignored: Relay keeps its old value and no
-            // event is raised.
-            if (Mode == ActuatorModes.Auto)
+            // event is raised. Nor is one raised when the switch only follows Relay.
+            if (Mode == ActuatorModes.Auto && !_followingRelay)
             {
                 _Relay = this.RelaySwitch.Value;
                 if (RelaySwitched != null)
@@ -125,12 +126,21 @@ namespace PrivoVan.Screen_Controls
         }
 
         /// <summary>
-        /// Setting this stores the value only. It does not move RelaySwitch or raise RelaySwitched.
+        /// The board's relay output: setting it moves RelaySwitch to match, without raising
+        /// RelaySwitched.
         /// </summary>
         public bool Relay
         {
             get { return _Relay; }
-            set { _Relay = value; }
+            set {
+                _Relay = value;
+                base.BeginInvokeSafe(new MethodInvoker(delegate()
+                {
+                    _followingRelay = true;
+                    this.RelaySwitch.Value = value;
+                    _followingRelay = false;
+                }));
+            }
         }
 
         public PrivoVan.PSI.Boards.ActuatorModes Mode

@@ -1,5 +1,6 @@
 using System;
 using System.Windows.Forms;
+using System.Xml;
 using PrivoVan.UI.WindowsForms;
 
 namespace PrivoVan.PSI
@@ -23,6 +24,9 @@ namespace PrivoVan.PSI
 
             menu = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem("&File");
+            file.DropDownItems.Add("&Add Loop...", null, delegate { new AddNewLoop(PSIApp.SelectedSystem).ShowDialog(this); });
+            file.DropDownItems.Add("&Open...", null, delegate { OpenSystem(); });
+            file.DropDownItems.Add("&Save...", null, delegate { SaveSystem(); });
             file.DropDownItems.Add("E&xit", null, delegate { Close(); });
             ToolStripMenuItem mode = new ToolStripMenuItem("&Mode");
             expertModeItem = new ToolStripMenuItem("&Expert Mode", null, delegate { PSIApp.ExpertMode = expertModeItem.Checked = !expertModeItem.Checked; });
@@ -34,6 +38,28 @@ namespace PrivoVan.PSI
             Controls.Add(menu);
 
             Activated += delegate { PSIApp.OnPSILibActivated(); };
+        }
+
+        private void OpenSystem()
+        {
+            OpenFileDialog dialog = new OpenFileDialog { Filter = "System files|*.xml" };
+            if (dialog.ShowDialog(this) != DialogResult.OK)
+                return;
+            XmlDocument document = new XmlDocument();
+            document.Load(dialog.FileName);
+            PSIApp.SelectedSystem.StopAllLoops();
+            PSIApp.SelectedSystem.LoadXML(document.DocumentElement);
+            PSIApp.SelectedSystem.Filepath = dialog.FileName;
+        }
+
+        private void SaveSystem()
+        {
+            SaveFileDialog dialog = new SaveFileDialog { Filter = "System files|*.xml", FileName = PSIApp.SelectedSystem.Filepath };
+            if (dialog.ShowDialog(this) != DialogResult.OK)
+                return;
+            using (XmlWriter writer = XmlWriter.Create(dialog.FileName, new XmlWriterSettings { Indent = true }))
+                PSIApp.SelectedSystem.SaveXML(writer);
+            PSIApp.SelectedSystem.Filepath = dialog.FileName;
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

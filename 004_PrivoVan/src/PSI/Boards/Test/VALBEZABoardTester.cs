@@ -96,10 +96,9 @@ namespace PrivoVan.PSI.Boards.Test
         protected virtual bool ValidateSetup()
         {
             return ValidateTester() && ValidateSerialNumber() &&
-                (!TestVisualInspection.Visible || TestVisualInspection.Checked) &&
-                (!Test24HourBurnIn.Visible || Test24HourBurnIn.Checked) &&
-                (!TestUSB.Visible || TestUSB.Checked) &&
-                (!TestRS232.Visible || TestRS232.Checked);
+                (!hasIntelligence || (TestVisualInspection.Checked && Test24HourBurnIn.Checked)) &&
+                (!hasUSB || TestUSB.Checked) &&
+                (!hasRS232 || TestRS232.Checked);
         }
 
         /// <summary>
@@ -130,20 +129,26 @@ namespace PrivoVan.PSI.Boards.Test
             return SerialNumberInput.Text.Trim() != "";
         }
 
+        // Which of the manual checks the board has, as HasIntelligence, HasUSB and HasRS232 set.
+        private bool hasIntelligence, hasUSB, hasRS232;
+
         /// <summary>The board runs firmware: it is inspected and burnt in.</summary>
         protected void HasIntelligence()
         {
+            hasIntelligence = true;
             TestVisualInspection.Visible = true;
             Test24HourBurnIn.Visible = true;
         }
 
         protected void HasUSB()
         {
+            hasUSB = true;
             TestUSB.Visible = true;
         }
 
         protected void HasRS232()
         {
+            hasRS232 = true;
             TestRS232.Visible = true;
         }
         #endregion

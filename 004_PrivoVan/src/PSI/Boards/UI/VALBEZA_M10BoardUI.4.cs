@@ -5,10 +5,8 @@ namespace PrivoVan.PSI.Boards.UI
     using System;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
-    using UISrc;
 
     /// <summary>A panel for UI for a VALBEZA M10 Board.</summary>
-    [ComVisible(false)]
     public partial class VALBEZA_M10BoardUI : VALBEZABoardUI
     {
         #region Setter Functions
@@ -325,11 +323,11 @@ namespace PrivoVan.PSI.Boards.UI
         /// <summary>Thread safe setting of Inputs</summary>
         /// <param name="io">A VALBEZA_M10Board.DeviceDataOut object to give values to UI.</param>
 
-        void SetInputs(VALBEZA_M10Board.DeviceDataOut io)
+        void SetInputs(VALBEZA_M10Board.DeviceDataOut io, float[] adc, float[] adcToPlot, bool[] digitals, bool updateDisplay)
         {
             if (this.InvokeRequired)
             {
-                this.Invoke(new MethodInvoker(delegate { this.SetInputs(io); }));
+                this.Invoke(new MethodInvoker(delegate { this.SetInputs(io, adc, adcToPlot, digitals, updateDisplay); }));
                 return;
             }
             else
@@ -385,19 +383,6 @@ namespace PrivoVan.PSI.Boards.UI
         #endregion
 
         #region Event Handlers
-
-        /// <summary>Handles CheckedChanged messages of the digital output check boxes</summary>
-        /// <param name="sender">The object that fired this event (the check box)</param>
-        /// <param name="e">The event arguments (unused)</param>
-
-        private void DigOutCheck_CheckedChanged(object sender, EventArgs e)
-        {
-            CheckBox checkBox = (CheckBox)sender;
-            // AccessibleDescription holds each check box's output index as text. Convert.ToByte
-            // throws if it is missing or outside 0 to 255.
-            byte outputIndex = Convert.ToByte(checkBox.AccessibleDescription);
-            M10.SetDigital(outputIndex, checkBox.Checked);
-        }
 
         /// <summary>Handles CheckedChanged messages of the four digital input polarity check boxes</summary>
         /// <param name="sender">The object that fired this event (the check box)</param>

@@ -25,6 +25,7 @@ namespace PrivoVan.PSI.Boards.UI
 		private NationalInstruments.UI.WindowsForms.Led[] DigIns;
 
 		bool update = false;
+		bool deviceConfigFlag = false;
 		Thread UpdateThread = null;
 		long updateTime = 0;
 		private System.Windows.Forms.TabPage MainPage;
@@ -241,7 +242,7 @@ namespace PrivoVan.PSI.Boards.UI
         {
             // After a range change succeeds, the configuration is read back so the combos show
             // what the board actually applied.
-            if (errorCode == PSIElement.ErrorCodes.NONE)
+            if (errorCode == VALBEZABoard.ErrorCodes.NONE)
             {
                 M10.GetConfiguration(PSIMessageConcurrency.SYNCHRONOUS, PSI.Loops.PSIMessagePriority.NORMAL);
             }
@@ -275,7 +276,7 @@ namespace PrivoVan.PSI.Boards.UI
 
 		private void M10_SetAnalogIn(VALBEZABoard.ErrorCodes errorCode)
 		{
-			if(errorCode != PrivoVan.PSI.PSIElement.ErrorCodes.NONE)
+			if(errorCode != VALBEZABoard.ErrorCodes.NONE)
 			{
 				M10.GetOutput(PrivoVan.PSI.PSIMessageConcurrency.SYNCHRONOUS, PrivoVan.PSI.Loops.PSIMessagePriority.NORMAL);
 			}
@@ -286,12 +287,7 @@ namespace PrivoVan.PSI.Boards.UI
 			this.BeginInvokeSafe(new MethodInvoker(
 				delegate
 				{
-					if(value!=null)
-					{
-						this.SettingValues = true;
-						this.PeriodCombo.Text = string.Format("{0:0.00E00}",value.period);
-						this.SettingValues = false;
-					}
+					SetValue(value);
 				}));
 		}
 
@@ -300,27 +296,7 @@ namespace PrivoVan.PSI.Boards.UI
 			this.BeginInvokeSafe(new MethodInvoker(
 				delegate
 				{
-					if(configuration != null)
-					{
-						this.SettingValues = true;
-						for(int i = 0; i < 2; i++)
-							 foreach (Item item in this.RangeCombos[i].Items)
-								if (configuration.ain[i].biPolar)
-								{
-									// Bipolar channels are matched on values[0] and unipolar ones
-									// on values[1]. Together with how items are built, the label
-									// chosen depends on the maxRange reported by the board
-									// matching an item's stored value.
-									if (configuration.ain[i].maxRange == ((SingleConfiguration)item.Data).values[0])
-										this.RangeCombos[i].Text = item.Label;
-								}
-								else if (configuration.ain[i].maxRange == ((SingleConfiguration)item.Data).values[1])
-									this.RangeCombos[i].Text = item.Label;
-
-						for(int i = 0; i <4; i++)
-							DigInPolarities[i].Checked = configuration.din[i];
-						this.SettingValues = false;
-					}
+					SetConfiguration(configuration);
 				}));
 		}		
 
@@ -329,18 +305,7 @@ namespace PrivoVan.PSI.Boards.UI
 			this.BeginInvokeSafe(new MethodInvoker(
 				delegate
 				{
-					if(output != null)
-					{
-						this.SettingValues = true;
-						// Only the first two digital output checkboxes are refreshed here, even
-						// though four exist.
-						for (int i = 0; i < 2; i++)
-						{
-							this.AnaOuts[i].Value = output.ao[i];
-							this.DigOutChecks[i].Checked = output.vdigOut[i];
-						}
-						this.SettingValues = false;
-					}
+					SetOutput(output);
 				}));
 		}
 
@@ -349,49 +314,13 @@ namespace PrivoVan.PSI.Boards.UI
 			this.BeginInvokeSafe(new MethodInvoker(
 				delegate
 				{
-					if(calibration != null)
+					try
 					{
-						try
-						{
-							if(calibration != null)
-							{
-								// SettingValues stops the Text assignments below from firing the
-								// change handlers, which would otherwise send the calibration
-								// straight back to the board.
-								this.SettingValues = true;
-								this.OutputGain1.Text = "" + calibration.gainOutput[0];
-								this.OutputGain2.Text = "" + calibration.gainOutput[1];
-								this.InputGain1_1.Text = "" + calibration.gainInput[0, 0];
-								this.InputGain1_2.Text = "" + calibration.gainInput[1, 0];
-								this.InputGain1_3.Text = "" + calibration.gainInput[2, 0];
-								this.InputGain1_4.Text = "" + calibration.gainInput[3, 0];
-								this.InputGain2_1.Text = "" + calibration.gainInput[0, 1];
-								this.InputGain2_2.Text = "" + calibration.gainInput[1, 1];
-								this.InputGain2_3.Text = "" + calibration.gainInput[2, 1];
-								this.InputGain2_4.Text = "" + calibration.gainInput[3, 1];
-								this.OutputOffset1.Text = "" + calibration.zeroOutput[0];
-								this.OutputOffset2.Text = "" + calibration.zeroOutput[1];
-								this.InputOffset1_1.Text = "" + calibration.zeroInput[0, 0];
-								this.InputOffset1_2.Text = "" + calibration.zeroInput[1, 0];
-								this.InputOffset1_3.Text = "" + calibration.zeroInput[2, 0];
-								this.InputOffset1_4.Text = "" + calibration.zeroInput[3, 0];
-								this.InputOffset2_1.Text = "" + calibration.zeroInput[0, 1];
-								this.InputOffset2_2.Text = "" + calibration.zeroInput[1, 1];
-								this.InputOffset2_3.Text = "" + calibration.zeroInput[2, 1];
-								this.InputOffset2_4.Text = "" + calibration.zeroInput[3, 1];
-								// The received object is kept as the working copy, and the gain
-								// and offset handlers modify it in place before sending it back.
-								// _calibrationValid is set only after every field has been filled
-								// without an exception.
-								_calibration = calibration;
-								this.SettingValues = false;
-								_calibrationValid = true;
-							}
-						}
-						catch(Exception exc)
-						{
-							ErrorBoard.instance().setError("CalibrationRead",exc);
-						}
+						SetCalibration(calibration);
+					}
+					catch(Exception exc)
+					{
+						ErrorBoard.instance().setError("CalibrationRead",exc);
 					}
 				}));
 		}
@@ -467,27 +396,7 @@ namespace PrivoVan.PSI.Boards.UI
 			this.BeginInvokeSafe(new MethodInvoker(
 				delegate
 				{
-					// The digital levels are assumed to hold at least four entries, one per LED.
-					bool[] digitals = digital.diLevel;
-					this.SettingValues = true;
-					for(int i=0; i<4; i++)
-					{
-						this.DigIns[i].Value = digitals[i];
-						// In tester mode the LEDs are repainted immediately instead of waiting for
-						// the next paint cycle.
-						if(PSIApp.TesterMode)
-						{
-							DigIns[i].Invalidate();
-							DigIns[i].Update();
-						}
-					}
-					this.SettingValues = false;
-					this.TriggerCount.Value = triggerCount;
-					if(PSIApp.TesterMode)
-					{
-						TriggerCount.Invalidate();
-						TriggerCount.Update();
-					}
+					SetDigital(triggerCount, digital);
 				}));
 		}
 
@@ -516,15 +425,15 @@ namespace PrivoVan.PSI.Boards.UI
 				updateTime = updateTicks;
 
 			// The scope is redrawn only when the trigger count has moved, so a repeated packet for
-			// the same trigger adds no plot. The 200 ms updateDisplay throttle above is computed
-			// but does not gate this plot.
+			// the same trigger adds no plot. The 200 ms updateDisplay throttle gates only the
+			// input displays.
 			if(LastTriggerCount != io.triggerCount)
 			{
 				this.BeginInvokeSafe(
 					new MethodInvoker(
 						delegate
 						{
-							Scope.PlotWaveform(adcToPlot.Length, adcToPlot); 
+							SetInputs(io, adc, adcToPlot, digitals, updateDisplay);
 						}));
 				LastTriggerCount = io.triggerCount;
 			}
@@ -543,7 +452,7 @@ namespace PrivoVan.PSI.Boards.UI
 					try
 					{
 						CheckBox cb = (CheckBox) sender;
-						int port = Convert.ToInt32(cb.AccessibleDescription);
+						byte port = Convert.ToByte(cb.AccessibleDescription);
 						M10.SetDigital(port, cb.Checked, PrivoVan.PSI.PSIMessageConcurrency.ASYNCHRONOUS , PrivoVan.PSI.Loops.PSIMessagePriority.NORMAL);
 					}
 					catch (Exception exc)
@@ -595,12 +504,12 @@ namespace PrivoVan.PSI.Boards.UI
 					if(item == null)
 						return;
 					SingleConfiguration ssc = (SingleConfiguration)(	item.Data);
-					int channel = Convert.ToInt32(combo.AccessibleDescription);
+					byte channel = Convert.ToByte(combo.AccessibleDescription);
 					// The flag is checked again inside the deferred call, because a programmatic
 					// update may have started between the event and this call running.
 					if(this.SettingValues)
 						return;
-					M10.SetRange(channel, ssc.values[0],PrivoVan.PSI.PSIMessageConcurrency.ASYNCHRONOUS,PrivoVan.PSI.Loops.PSIMessagePriority.NORMAL);
+					M10.SetRange(channel, (byte)ssc.values[0],PrivoVan.PSI.PSIMessageConcurrency.ASYNCHRONOUS,PrivoVan.PSI.Loops.PSIMessagePriority.NORMAL);
 					}
 					catch (Exception exc)
 					{
@@ -621,8 +530,8 @@ namespace PrivoVan.PSI.Boards.UI
 					{
 					CheckBox cb = (CheckBox) sender;
 					bool polarity = cb.Checked;
-					int port = Convert.ToInt32(cb.AccessibleDescription);
-					M10.SetDigitalPolarity(port, polarity, PSIMessageConcurrency.ASYNCHRONOUS, PrivoVan.PSI.Loops.PSIMessagePriority.NORMAL);		
+					byte port = Convert.ToByte(cb.AccessibleDescription);
+					M10.SetInputPolarity(port, polarity, PSIMessageConcurrency.ASYNCHRONOUS, PrivoVan.PSI.Loops.PSIMessagePriority.NORMAL);		
 					}
 					catch (Exception exc)
 					{

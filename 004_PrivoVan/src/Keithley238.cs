@@ -22,6 +22,15 @@ namespace PrivoVan
             keithley = new NationalInstruments.NI4882.Device(boardNumber, address);
         }
 
+        /// <summary>What the unit sources when opened at its factory GPIB address (16).</summary>
+        public enum Sense_Mode { Source_Output_Voltage }
+
+        public Keithley238(int boardNumber, Sense_Mode mode)
+            : this(boardNumber, 16)
+        {
+            _Mode = SourceModes.SourceVoltage_MeasureCurrent;
+        }
+
         public Keithley238.SourceModes Mode
         {
             get { return _Mode; }

@@ -26,6 +26,19 @@ namespace PrivoVan.PSI
 
         public String Filepath { get { return _Filepath; } set { _Filepath = value; } }
 
+        // The wires a test fixture runs between boards' ports: from board, port, to board, port.
+        private List<object[]> connections = new List<object[]>();
+
+        public void ClearConnections()
+        {
+            connections.Clear();
+        }
+
+        public void Connect(VALBEZABoard from, int fromPort, VALBEZABoard to, int toPort)
+        {
+            connections.Add(new object[] { from, fromPort, to, toPort });
+        }
+
         public VALBEZABoard[] GetAllBoards(VALBEZABoard.PSIDeviceTypes type)
         {
             List<VALBEZABoard> returnBoards = new List<VALBEZABoard>();

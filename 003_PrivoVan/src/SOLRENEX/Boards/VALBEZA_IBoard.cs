@@ -166,6 +166,22 @@ namespace PrivoVan.PSI.Boards
 			SendExplicitMessageBS(addr, data, background, "FETCHEXTERNAL", priority);
 		}
 
+		/// <summary>
+		/// The field of value that mask covers, shifted down to bit 0 (0x30 picks bits 4 and 5).
+		/// </summary>
+		public static int DecodeBoardData(int value, int mask)
+		{
+			if (mask == 0)
+				return 0;
+			value &= mask;
+			while ((mask & 1) == 0)
+			{
+				mask >>= 1;
+				value >>= 1;
+			}
+			return value;
+		}
+
 		public abstract byte GetStandardBSMessageCode(string message);
 
 		protected void OnDeviceIOIn(IIDeviceDataOut data) {

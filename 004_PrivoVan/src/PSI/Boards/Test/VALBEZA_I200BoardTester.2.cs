@@ -8,7 +8,6 @@ using System.IO;
 using PrivoVan;
 using PrivoVan.PSI.Loops;
 using PrivoVan.PSI;
-using VALBEZABoard = PrivoVan.PSI.VALBEZABoard;
 
 namespace PrivoVan.PSI.Boards.Test
 {
@@ -322,9 +321,9 @@ namespace PrivoVan.PSI.Boards.Test
 
         protected override bool Start()
         {
-            if (m10 == null)
+            if (m10 == null || b10 == null)
             {
-                MessageBox.Show(this, "M10 object not initialized.", "Error");
+                MessageBox.Show(this, "M10 or B10 object not initialized.", "Error");
                 return false;
             }
             else if (testRunning)
@@ -431,7 +430,7 @@ namespace PrivoVan.PSI.Boards.Test
             return ResponseIn && ResponseError == VALBEZABoard.ErrorCodes.None;
         }
 
-        void m10_DeviceIOIn(PrivoVan.PSI.VALBEZA_M10Board.DeviceDataOut io)
+        void m10_DeviceIOIn(PrivoVan.PSI.Boards.VALBEZA_M10Board.DeviceDataOut io)
         {
             // A sample is taken only when one was requested; the flag is cleared at once so later
             // IO messages do not overwrite the captured state.
@@ -768,7 +767,7 @@ namespace PrivoVan.PSI.Boards.Test
             {
                 MethodInvoker action = delegate
                 {
-                    MessageBox.Show(this, error == TestErrors.CommsError ? "Communication with device failed." : "Test in progress.", "Error");
+                    MessageBox.Show(this, error == TestErrors.CommsError ? "Communication with device failed." : error == TestErrors.KeithleyError ? "Communication with Keithley failed." : error.ToString(), "Error");
                 };
                 BeginInvokeSafe(action);
                 // After a source meter error a new Keithley238 instance is created, discarding the

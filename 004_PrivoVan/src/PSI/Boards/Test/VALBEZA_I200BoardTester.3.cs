@@ -401,10 +401,6 @@ namespace PrivoVan.PSI.Boards.Test {
 				for (int i = 0; i <= (testVoltages.Length - 1); i++) {
 					// Update the display
 					if (this._Cancel) {return TestErrors.Cancelled;}
-					MethodInvoker update = delegate() {
-						this.HighVoltageDataString += ((short)(testVoltages[i])).ToString()+",";
-					};
-					BeginInvokeSafe(update);
 					// Set the HV to off
 					if (!SetI200Voltage(false, (short)(testVoltages[i]))) {
 						return TestErrors.CommsError;
@@ -460,6 +456,10 @@ namespace PrivoVan.PSI.Boards.Test {
 
 					// Update the display
 					InvokeSafe(new MethodInvoker(delegate() {
+						this.HighVoltageDataGrid.Rows[i].SetValues(((short)(testVoltages[i])).ToString(), string.Format("{0:F3}", this.I200BiasReadback),
+							string.Format("{0:F3}", currerrint*100D), string.Format("{0:F3}", this.m10IOState.volts[0]*1000F), string.Format("{0:F3}", currerr*100D));
+						this.HighVoltageDataGrid.Rows[i].Cells[2].Style.BackColor = internalPass ? Color.Lime : Color.Red;
+						this.HighVoltageDataGrid.Rows[i].Cells[4].Style.BackColor = externalPass ? Color.Lime : Color.Red;
 					}));							
 				}
 				// Set the HV to off
@@ -549,14 +549,19 @@ namespace PrivoVan.PSI.Boards.Test {
 						if (this.I200IOState.digital.gate != outputs[k,i]) {allThisConnectorSuccessful = false; allSuccessful = false;}
 					}
 					// Update the test results
+					this.GatesDataString += (allThisConnectorSuccessful ? "PASS," : "FAIL,");
 					if (allThisConnectorSuccessful == true) {
 						updateResultGutter_Fiber = delegate() {
 							this.GatesLED.OnColor = Color.Lime;
+							this.GatesDataGrid.Rows[k].Cells[1].Value = (allThisConnectorSuccessful ? "PASS" : "FAIL");
+							this.GatesDataGrid.Rows[k].Cells[1].Style.BackColor = Color.Lime;
 						};
 						InvokeSafe(updateResultGutter_Fiber);
 					} else {
 						updateResultGutter_BNC = delegate() {
 							this.GatesLED.OnColor = Color.Red;
+							this.GatesDataGrid.Rows[k].Cells[1].Value = (allThisConnectorSuccessful ? "PASS" : "FAIL");
+							this.GatesDataGrid.Rows[k].Cells[1].Style.BackColor = Color.Red;
 						};
 						InvokeSafe(updateResultGutter_BNC);
 					}
@@ -648,6 +653,7 @@ namespace PrivoVan.PSI.Boards.Test {
 							return;
 						}
 					}
+					CalibrationCheckDataPlot.PlotXY(new double[] {1, 2}, calibration);
 				};
 				BeginInvokeSafe(update);
 				

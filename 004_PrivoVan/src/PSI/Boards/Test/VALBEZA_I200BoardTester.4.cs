@@ -446,6 +446,45 @@ namespace PrivoVan.PSI.Boards.Test
             }
         } // RunExternalCalibration
 
+        /// <summary>The tests the individual buttons run, numbered as RunTest numbers them.</summary>
+        private enum TestIDs { ZeroCurrentNoise = 6, ExternalCalibration = 7, I200ResetSettle = 8 }
+
+        // Each channel's result (x = channel 1, 2) against its limit lines; the caption shows the verdict.
+        private void PlotAgainstLimits(NationalInstruments.UI.WindowsForms.ScatterGraph graph, bool pass, NationalInstruments.UI.ScatterPlot data, double[] values,
+            NationalInstruments.UI.ScatterPlot high, double highLimit, NationalInstruments.UI.ScatterPlot low, double lowLimit)
+        {
+            double[] channels = new double[values.Length];
+            for (int i = 0; i < values.Length; i++)
+                channels[i] = i + 1;
+            data.PlotXY(channels, values);
+            high.PlotXY(new double[] { 1, values.Length }, new double[] { highLimit, highLimit });
+            low.PlotXY(new double[] { 1, values.Length }, new double[] { lowLimit, lowLimit });
+            graph.CaptionBackColor = pass ? Color.Lime : Color.Red;
+        }
+
+        private void UpdateSmallCapZeroCurrentNoisePlot(double[] noise, double[] average, bool pass)
+        {
+            PlotAgainstLimits(ZeroCurrentNoiseSmallCapGraph, pass, ZeroCurrentNoiseSmallCapDataPlot, noise, ZeroCurrentNoiseSmallCapLimitHighPlot, ZeroCurrentNoise_SmallCap_Tolerance, ZeroCurrentNoiseSmallCapLimitLowPlot, 0);
+            PlotAgainstLimits(ZeroCurrentNoiseSmallCapGraph, pass, ZeroCurrentAverageSmallCapDataPlot, average, ZeroCurrentAverageSmallCapLimitHighPlot, ZeroCurrentAverage_SmallCap_HighTolerance, ZeroCurrentAverageSmallCapLimitLowPlot, ZeroCurrentAverage_SmallCap_LowTolerance);
+        }
+
+        private void UpdateBigCapZeroCurrentNoisePlot(double[] noise, double[] average, bool pass)
+        {
+            PlotAgainstLimits(ZeroCurrentNoiseBigCapGraph, pass, ZeroCurrentNoiseBigCapDataPlot, noise, ZeroCurrentNoiseBigCapLimitHighPlot, ZeroCurrentNoise_BigCap_Tolerance, ZeroCurrentNoiseBigCapLimitLowPlot, 0);
+            PlotAgainstLimits(ZeroCurrentNoiseBigCapGraph, pass, ZeroCurrentAverageBigCapDataPlot, average, ZeroCurrentAverageBigCapLimitHighPlot, ZeroCurrentAverage_BigCap_HighTolerance, ZeroCurrentAverageBigCapLimitLowPlot, ZeroCurrentAverage_BigCap_LowTolerance);
+        }
+
+        // The external calibration sources 83.3 nA.
+        private void UpdateSmallCapExternalCalibrationPlot(double[] average, bool pass)
+        {
+            PlotAgainstLimits(ExternalCalibrationSmallCapGraph, pass, ExternalCalibrationSmallCapDataPlot, average, ExternalCalibrationSmallCapLimitHighPlot, 8.33e-08 + ExternalCalibration_SmallCap_Tolerance, ExternalCalibrationSmallCapLimitLowPlot, 8.33e-08 - ExternalCalibration_SmallCap_Tolerance);
+        }
+
+        private void UpdateBigCapExternalCalibrationPlot(double[] average, bool pass)
+        {
+            PlotAgainstLimits(ExternalCalibrationBigCapGraph, pass, ExternalCalibrationBigCapDataPlot, average, ExternalCalibrationBigCapLimitHighPlot, 8.33e-08 + ExternalCalibration_BigCap_Tolerance, ExternalCalibrationBigCapLimitLowPlot, 8.33e-08 - ExternalCalibration_BigCap_Tolerance);
+        }
+
         private void EditAcceptanceCriteriaFile_Click(object sender, EventArgs e)
         {
             System.Diagnostics.Process.Start(PSI.PSIApp.TestParametersIniFile);

@@ -195,7 +195,7 @@ namespace PrivoVan.PSI.Boards.Test
             this.HasRS232();
         }
 
-        private void UpdateParameters()
+        protected override void UpdateParameters()
         {
             try
             {

@@ -138,7 +138,7 @@ namespace PrivoVan.PSI.Boards.UI
             {
                 BeginInvokeSafe(delegate
                 {
-                    MonitorValue.Value = data;
+                    MonitorAdc.Value = data;
                 });
             }
         }
@@ -170,17 +170,17 @@ namespace PrivoVan.PSI.Boards.UI
 		{
 			BeginInvokeSafe(delegate
 			{
-				// Only value code 2 is shown, as hex bytes; all other codes are ignored.
-				switch (value.code)
-				{
-					case 2:
-						Version.Text = BitConverter.ToString(value.data);
-						break;
-					
-					default:
-					case 0:
-						break;
-				}
+				// The board's two capacitors (pF) name the capacitor choices and the gain columns.
+				SettingValues = true;
+				int selected = CapacitorCombo.SelectedIndex;
+				CapacitorCombo.Items.Clear();
+				foreach (ushort capacitor in value.capacitor)
+					CapacitorCombo.Items.Add(capacitor.ToString());
+				CapacitorCombo.SelectedIndex = Math.Min(selected, CapacitorCombo.Items.Count - 1);
+				SmallCapGainLabel.Text = SmallCapGainLabel2.Text = value.capacitor[0] + " pF";
+				BigCapGainLabel.Text = BigCapGainLabel2.Text = value.capacitor[1] + " pF";
+				ExternalBiasGroup.Visible = value.maxExternalHV != 0;
+				SettingValues = false;
 			});
 		}
 		
@@ -188,21 +188,13 @@ namespace PrivoVan.PSI.Boards.UI
 		{
 			BeginInvokeSafe(delegate
 			{
+				SettingValues = true;
 				RangeCombo.Text = String.Format("{0:E3}", output.range);
 				IntegrationPeriodCombo.Text = String.Format("{0:E3}", output.period);
 				SubsamplesInput.Value = (int)output.subSamples;
-			});
 
-            // Receiving outputs flags the PID setup for a fresh read on the next slow poll.
-            _pidSetupFlag = true;
-		}
-		
-		private void I200_DeviceConfigurationIn(VALBEZA_I200Board.DeviceConfiguration configuration)
-		{
-			BeginInvokeSafe(delegate
-			{
                 // Set I200 mode combo
-				if (configuration.accumulate == 0)
+				if (output.accumulation == 0)
 				{
                     Mode = ElectrometerMode.Current;
 
@@ -223,15 +215,16 @@ namespace PrivoVan.PSI.Boards.UI
                 SetScopeHeader();
 
 				// Set range and integration period
-                ((VALBEZA_I200BoardTester)valbeZa_I200BoardTester1).SetRange(configuration.range);
+                SetPlotRange();
 				
-				// Set cal factor
-				CalFactorValue.Value = (long)configuration.cal;
+				// Set cal current
+				CalCurrentLED.Value = output.calibrationSource != 0;
 				// Only the low four bits of the capacitor field select the combo entry.
-				CapacitorCombo.SelectedIndex = VALBEZA_IBoard.DecodeBoardData(configuration.capacitor, 0x0F);
+				if (VALBEZA_IBoard.DecodeBoardData(output.capacitor, 0x0F) < CapacitorCombo.Items.Count)
+					CapacitorCombo.SelectedIndex = VALBEZA_IBoard.DecodeBoardData(output.capacitor, 0x0F);
 				
-				// Set Polarity
-                if (GetBit(configuration.config, (int)ConfigurationBits.LogicPolarity))
+				// Set Polarity (SetGatePolarity sends 0 for a rising edge)
+                if (!output.triggerPolarity)
 				{
 					RisingEdgeRadioButton.Checked = true;
 				}
@@ -241,7 +234,7 @@ namespace PrivoVan.PSI.Boards.UI
 				}
 					
                 // Set Trigger Source
-                switch (configuration.trigger)
+                switch (output.triggerSource)
                 {
                     case 1: // Internal
                         TriggerSourceCombo.Text = "Internal";
@@ -259,7 +252,36 @@ namespace PrivoVan.PSI.Boards.UI
                 }
 				
 				// Set Trigger points
-				TriggerPointsInput.Value = configuration.triggerPoints;
+				TriggerPointsInput.Value = output.triggerPoints;
+
+				ConnectorOptical.Checked = output.triggerConnector == (byte)VALBEZA_IBoard.TriggerConnector.Optical;
+				ConnectorBNC.Checked = !ConnectorOptical.Checked;
+				DacAux.Value = output.dacAux;
+
+				// Reset timing: commanded values and the board's readback per capacitor
+				ResetTimeReadback0.Value = output.resetTime[0];
+				ResetTimeReadback1.Value = output.resetTime[1];
+				SettleTimeReadback0.Value = output.settleTime[0];
+				SettleTimeReadback1.Value = output.settleTime[1];
+				SetupTimeReadback.Value = output.setupTime;
+				Sw1TimeFrontReadback.Value = output.sw1Time[0];
+				Sw1TimeBackReadback.Value = output.sw1Time[1];
+				PIDServoLED.Value = output.pidEnable == 1;
+				PIDProilfeLED.Value = output.profileEnable == 1;
+				SettingValues = false;
+			});
+
+            // Receiving outputs flags the PID setup for a fresh read on the next slow poll.
+            _pidSetupFlag = true;
+		}
+		
+		private void I200_DeviceConfigurationIn(VALBEZA_I200Board.DeviceConfiguration configuration)
+		{
+			BeginInvokeSafe(delegate
+			{
+				SettingValues = true;
+				ExternalBiasMax.Value = configuration.externalBiasMax;
+				SettingValues = false;
 			});
 		}
 		
@@ -283,11 +305,15 @@ namespace PrivoVan.PSI.Boards.UI
         private void I200_SetPidIn(VALBEZABoard.ErrorCodes errorCode)
         {
             _pidSetupFlag = true;
+            // The enable flags come back with the outputs.
+            I200.GetSetup();
         }
 
         private void I200_SetProfileIn(VALBEZABoard.ErrorCodes errorCode)
         {
             _pidSetupFlag = true;
+            // The enable flags come back with the outputs.
+            I200.GetSetup();
         }
 
         private void I200_GetProfileIn(int count, double[] dac, double[] current, double[] monitor)
@@ -313,9 +339,8 @@ namespace PrivoVan.PSI.Boards.UI
 
             BeginInvokeSafe(delegate
             {
-                ProfilePreDACNEW.Profile = dacP;
-                ProfilePreCurrent.Profile = currentP;
-                ProfilePreMonitor.Profile = monitorP;
+                CurrentPlot.PlotXY(dacP, currentP);
+                MonitorPlot.PlotXY(dacP, monitorP);
                 ProfilePlot.AutoScaleX();
             });
         }
@@ -350,8 +375,10 @@ namespace PrivoVan.PSI.Boards.UI
 
             BeginInvokeSafe(delegate
             {
-                DetectorCurrent.Value = pidData.currentActual;
-                DAC.Value = pidData.dacActual;
+                PIDActualCurrent.Value = pidData.currentActual;
+                PIDTargetCurrent.Value = pidData.currentTarget;
+                PIDErrorSum.Value = pidData.errorSum;
+                PIDFollowError.Value = pidData.followingError;
             });
             // These plot calls run on the caller's thread rather than through BeginInvokeSafe,
             // unlike the numeric displays above.
@@ -363,23 +390,20 @@ namespace PrivoVan.PSI.Boards.UI
         {
             BeginInvokeSafe(delegate
             {
-                PidCurrentTargetInput.Value = pidSetup.currentTarget;
-                PidGainInput.Value = pidSetup.kp;
-                PidDiffInput.Value = pidSetup.kd;
-                PidIntInput.Value = pidSetup.ki;
-                PidResetInput.Value = pidSetup.integratorReset;
-                PidPeriodInput.Value = pidSetup.periodAverage;
-
-                if (pidSetup.pidEnable > 0)
-                {
-                    PidEnableCombo.SelectedIndex = 1;
-                }
-                else
-                {
-                    PidEnableCombo.SelectedIndex = 0;
-                }
-
-                PidProfileCombo.SelectedIndex = pidSetup.profileEnable;
+                SettingValues = true;
+                if (pidSetup.dataMode < PIDMode.Items.Count)
+                    PIDMode.SelectedIndex = pidSetup.dataMode;
+                PIDRate.Value = pidSetup.rate;
+                PIDLowDacLimit.Value = pidSetup.dacLowLimit;
+                PIDHighDacLimit.Value = pidSetup.dacHighLimit;
+                PIDkProp.Value = pidSetup.kP;
+                PIDkIntegral.Value = pidSetup.kI;
+                PIDI1I2LowLimit.Value = pidSetup.I1I2LowLimit;
+                PIDReference.Value = pidSetup.reference;
+                PIDPoints.Value = pidSetup.profilePoints;
+                PIDStartDAC.Value = pidSetup.profileDacLowLimit;
+                PIDStopDAC.Value = pidSetup.profileDacHighLimit;
+                SettingValues = false;
             });
         }
 
@@ -412,35 +436,12 @@ namespace PrivoVan.PSI.Boards.UI
         {
             BeginInvokeSafe(delegate
             {
-                // PID status
-                if ((digital.io & (byte)DigitalIOBits.PidRelay) > 0)
-                    PidStatus.Visible = true;
-                else
-                    PidStatus.Visible = false;
-					
-                if ((digital.io & (byte)DigitalIOBits.ProfileRelay) > 0)
-                    ProfileStatus.Visible = true;
-                else
-                    ProfileStatus.Visible = false;
-					
-                if ((digital.io & (byte)DigitalIOBits.TimerRelay) > 0)
-                    TimerStatus.Visible = true;
-                else
-                    TimerStatus.Visible = false;
-
-                if ((digital.io & (byte)DigitalIOBits.ResetRelay) > 0)
-                    IntegratorStatus.Visible = true;
-                else
-                    IntegratorStatus.Visible = false;
-
-				if ((digital.io & (byte)DigitalIOBits.Range) > 0)
-				{
-					RangeStatus.NumericValue = 1;
-				}
-				else
-				{
-					RangeStatus.NumericValue = 0;
-				}
+                MeasuringLED.Value = digital.measuring;
+                TriggeringLED.Value = digital.triggering;
+                GatedLED.Value = digital.gate;
+                FastModeLED.Value = digital.fastmode;
+                OptoA.Value = digital.actuatorA;
+                OptoB.Value = digital.actuatorB;
             });
         }
 
@@ -584,18 +585,19 @@ namespace PrivoVan.PSI.Boards.UI
 
             BeginInvokeSafe(delegate
             {
-                TriggerCountLastValue.Value = data.triggerCount;
+                TriggerCount.Value = data.triggerCount;
+                Time1.Value = data.time;
 
                 if (DisplayChecks[0].Checked)
                 {
                     // A channel's display is only refreshed while its check box is ticked;
                     // unticked, it keeps its last value.
-                    Current1.Value = AvgVal[0] - Zeroes[0];
+                    Current1.Value = (AvgVal[0] - Zeroes[0]) * scaleFactor;
                 }
 
                 if (DisplayChecks[1].Checked)
                 {
-                    Current2.Value = AvgVal[1] - Zeroes[1];
+                    Current2.Value = (AvgVal[1] - Zeroes[1]) * scaleFactor;
                 }
             });
         }
@@ -614,12 +616,19 @@ namespace PrivoVan.PSI.Boards.UI
 			// board's port 5 and each mux board's port 7 and each BMB board's port 0xFF.
 			if (PSIApp.TesterMode)
 			{
-				PSIBoard[] M10s, B10s;
-				M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.mux);
-				B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.BMB);
+				VALBEZABoard[] M10s, B10s;
+				// GetAllBoards gives null when the system has none of a type.
+				M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.mux) ?? new VALBEZABoard[0];
+				B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.BMB) ?? new VALBEZABoard[0];
 
 				BeginInvokeSafe(delegate
 				{
+					// The M10s and B10s the tester can use
+					AvailableM10Combo.Items.Clear();
+					AvailableM10Combo.Items.AddRange(M10s);
+					AvailableB10Combo.Items.Clear();
+					AvailableB10Combo.Items.AddRange(B10s);
+
 					// if a connection path exists, remove
 					PSIApp.SelectedSystem.ClearConnections();
 					
@@ -691,7 +700,7 @@ namespace PrivoVan.PSI.Boards.UI
 		{
 			BeginInvokeSafe(delegate
 			{
-				BiasLastValue.Value = bias;
+				ExternalBiasReadback.Value = bias;
 			});
 		}
 
@@ -781,31 +790,15 @@ namespace PrivoVan.PSI.Boards.UI
         {
             BeginInvokeSafe(delegate
             {
-                CalGain0_0.Value = calibration.gain[0].value;
-                GainLabel1.Text = "Gain " + calibration.gain[0].value;
-                Calibrated0LED.Value = calibration.gain[0].calibrated;
+                // gain[capacitor, channel]
+                CalGain0_0.Value = calibration.gain[0, 0];
+                Calibrated0LED.Value = calibration.valid[0];
 
-                CalGain0_1.Value = calibration.gain[1].value;
-                GainLabel2.Text = "Gain " + calibration.gain[1].value;
-                Calibrated1LED.Value = calibration.gain[1].calibrated;
+                CalGain0_1.Value = calibration.gain[0, 1];
+                Calibrated1LED.Value = calibration.valid[1];
 
-                OffsetOperational.Value = calibration.readout[0];
-                OffsetGlobal.Value = calibration.readout[1];
-                OffsetOffset.Value = calibration.vOffset;
-
-                CalGains[0].Value = calibration.gain[0].value;
-                CalGains[1].Value = calibration.gain[1].value;
-
-                CapacitorCombo.SelectedIndex = PrivoVan.PSI.PSIBoard.DecodeBoardData(calibration.capacitor, 0x0F);
-
-                if (userCalibration)
-                {
-                    CalibrationUserLED.Value = true;
-                }
-                else
-                {
-                    CalibrationUserLED.Value = false;
-                }
+                CalGain1_0.Value = calibration.gain[1, 0];
+                CalGain1_1.Value = calibration.gain[1, 1];
             });
         }
         private void IntegrationPeriodCombo_UserChangeEvent()
@@ -1057,6 +1050,17 @@ namespace PrivoVan.PSI.Boards.UI
 		{
 			// Calibrate(true) is used for clearing; the confirmed calibration above passes false.
 			I200.Calibrate(true);
+		}
+
+		// The tester's M10 and B10 are the ones picked on the Test page.
+		private void AvailableM10Combo_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			valbeZa_I200BoardTester1.SetM10((VALBEZA_M10Board)AvailableM10Combo.SelectedItem);
+		}
+
+		private void AvailableB10Combo_SelectedIndexChanged(object sender, EventArgs e)
+		{
+			valbeZa_I200BoardTester1.SetB10((VALBEZA_B10Board)AvailableB10Combo.SelectedItem);
 		}
 		#endregion
 	}

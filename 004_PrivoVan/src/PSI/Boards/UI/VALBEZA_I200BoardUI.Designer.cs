@@ -1994,6 +1994,7 @@ namespace PrivoVan.PSI.Boards.UI
             AvailableB10Combo.Name = "AvailableB10Combo";
             AvailableB10Combo.Size = new System.Drawing.Size(182, 24);
             AvailableB10Combo.TabIndex = 8;
+            AvailableB10Combo.SelectedIndexChanged += new System.EventHandler(AvailableB10Combo_SelectedIndexChanged);
             labelI3220.Anchor = System.Windows.Forms.AnchorStyles.Right;
             labelI3220.AutoSize = true;
             labelI3220.Font = new System.Drawing.Font("Arial", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
@@ -2008,6 +2009,7 @@ namespace PrivoVan.PSI.Boards.UI
             AvailableM10Combo.Name = "AvailableM10Combo";
             AvailableM10Combo.Size = new System.Drawing.Size(182, 24);
             AvailableM10Combo.TabIndex = 6;
+            AvailableM10Combo.SelectedIndexChanged += new System.EventHandler(AvailableM10Combo_SelectedIndexChanged);
             labelI3219.Anchor = System.Windows.Forms.AnchorStyles.Right;
             labelI3219.AutoSize = true;
             labelI3219.Font = new System.Drawing.Font("Arial", 12f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using PrivoVan.PSI.DataSubscriber;
 using PrivoVan.PSI.Boards;
 using PrivoVan.PSI.Boards.Test;
 

@@ -3,11 +3,9 @@ using System.Drawing;
 using System.Windows.Forms;
 
 
-using PrivoVan.SOLRENEX;
-using PrivoVan.SOLRENEX.Boards;
 using PrivoVan.UI.WindowsForms;
 
-namespace PrivoVan.SOLRENEX.Boards.Test
+namespace PrivoVan.PSI.Boards.Test
 {
     public partial class VALBEZA_I200BoardTester : VALBEZABoardTester
     {

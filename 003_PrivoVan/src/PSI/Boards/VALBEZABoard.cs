@@ -1625,7 +1625,7 @@ namespace PrivoVan.PSI.Boards
             }
             uint addr = 0x1000;
             //Collect the program data in 64 byte chunks starting at address 0x1000. Data is little endian.
-            for (; addr < dataLength; addr += 64)
+            for (; addr <= dataLength; addr += 64)
             {
                 byte[] message = new byte[68];
                 message[0] = (byte)(addr & 0x0FF);
@@ -1808,7 +1808,7 @@ namespace PrivoVan.PSI.Boards
             // Each DLFPGADATA payload is a 4-byte little-endian address, the length byte 0x80 and
             // 128 data bytes, for 133 bytes in all. The length byte is what VerifyFpga later reads
             // back from Message[4].
-            for (; addr < dataLength; addr += 128)
+            for (; addr <= dataLength; addr += 128)
             {
                 byte[] message = new byte[133];
                 message[0] = (byte)(addr & 0x0FF);

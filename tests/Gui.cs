@@ -2,6 +2,9 @@ using System;
 using System.Threading;
 using System.Windows.Forms;
 
+// Mono's Windows Forms is not safe with several UI threads at once: test classes run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace PrivoVan.Tests
 {
     /// <summary>

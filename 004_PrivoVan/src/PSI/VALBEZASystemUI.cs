@@ -10,10 +10,8 @@ namespace PrivoVan.PSI {
     using PrivoVan.PSI;
     using PrivoVan.PSI.Boards;
     using PrivoVan.PSI.Boards.UI;
-    using PrivoVan.PSI.Interfaces;
     using PrivoVan.PSI.Loops;
     using PrivoVan.PSI.Loops.UI;
-    using PrivoVan.PSI.Panels;
     using PrivoVan.PSI.UI.WindowsForms.PSI.Boards;
     using PrivoVan.UI.WindowsForms;
 
@@ -196,7 +194,11 @@ namespace PrivoVan.PSI {
                             boardUI = new VALBEZA_IC101BoardUI((VALBEZA_IC101Board)element);
                             break;
                         case VALBEZABoard.PSIDeviceTypes.M40:
-                            boardUI = new VALBEZA_M40BoardUI((VALBEZA_M40Board)element);
+                            // Device type 2 is both the M40 and the M400; the board's class tells them apart.
+                            if (element is VALBEZA_M400Board)
+                                boardUI = new VALBEZA_M400BoardUI((VALBEZA_M400Board)element);
+                            else
+                                boardUI = new VALBEZA_M40BoardUI((VALBEZA_M40Board)element);
                             break;
                         case VALBEZABoard.PSIDeviceTypes.D100:
                             boardUI = new VALBEZA_D100BoardUI((VALBEZA_D100Board)element);

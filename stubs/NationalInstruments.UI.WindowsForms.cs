@@ -15,7 +15,8 @@ namespace NationalInstruments.UI.WindowsForms
 
         public ControlBase()
         {
-            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint, true);
+            SetStyle(ControlStyles.AllPaintingInWmPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.UserPaint
+                | ControlStyles.SupportsTransparentBackColor, true);
         }
 
         public string Caption { get { return caption; } set { caption = value ?? ""; Invalidate(); } }

@@ -309,6 +309,12 @@ namespace PrivoVan.UI.WindowsForms {
         bool _initialized = false;
         volatile bool _closing = false;
 
+        protected override void OnFormClosing ( FormClosingEventArgs e ) {
+            base.OnFormClosing( e );
+            // A close that no handler cancelled makes EndInvokeAll treat the form as disposing.
+            _closing = !e.Cancel;
+        }
+
         public static void displayException ( valbezaException valbezaException ) {
             string Msg;
             if ( !ErrorInProgress ) {

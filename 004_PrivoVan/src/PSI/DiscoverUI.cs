@@ -394,7 +394,11 @@ namespace PrivoVan.PSI
 				return;
 			}
 			PopulateList();
-			SetDetecting(false);
+			// Autodetect, as read from discover.xml, starts detection on the saved ports at once.
+			if (_autoDetect)
+				Detect();
+			else
+				SetDetecting(false);
 			ShowDialog(MdiParent);
 		}
 
@@ -521,7 +525,7 @@ namespace PrivoVan.PSI
 			}
 			// This drops list entries that no longer have a source, such as an unplugged COM port
 			// or an IP that was removed.
-			for (int i = 0; i < CommList.Items.Count; i++)
+			for (int i = CommList.Items.Count - 1; i >= 0; i--)
 				if (!ValidPorts.Contains((string)CommList.Items[i]))
 					CommList.Items.RemoveAt(i);
 			if (!Initialized)
@@ -534,9 +538,9 @@ namespace PrivoVan.PSI
 			for (int i = 0; i < CommList.CheckedItems.Count; i++)
 			{
 				string port = (string)CommList.CheckedItems[i];
-				// The display prefix (COM, "USB ", "IP ", "LAN Broadcast") is the only thing that
-				// tells the port kinds apart. New entries must keep these prefixes.
-				if (port.StartsWith("COM"))
+				// The display prefix ("USB ", "IP ", "LAN Broadcast") is the only thing that tells
+				// the port kinds apart; every other entry is a serial port (COMn, /dev/ttyXn).
+				if (!port.StartsWith("USB ") && !port.StartsWith("IP ") && port != "LAN Broadcast")
 					list.Add(port);
 			}
 			return list;

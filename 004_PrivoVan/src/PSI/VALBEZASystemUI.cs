@@ -266,9 +266,8 @@ namespace PrivoVan.PSI {
         }
 
         /// <summary>
-        /// Board windows are found only at depth three (root, loop, board), which is where boards
-        /// sit under a loop controller. A board directly under a plain loop sits at depth two, so
-        /// this does not clear its node.UI.
+        /// Board windows sit at depth two under a plain loop (root, board) and at depth three
+        /// under a loop controller (root, loop, board).
         /// </summary>
         void boardUI_Closed(object sender, EventArgs e) {
             ((Form)sender).Closed -= boardUI_Closed;
@@ -276,6 +275,9 @@ namespace PrivoVan.PSI {
                 // await is a contextual keyword, so it is a legal identifier in a non-async
                 // method.
                 foreach (PSITreeNode await in parent.Nodes) {
+                    if (await.UI == sender) {
+                        await.UI = null;
+                    }
                     foreach (PSITreeNode child in await.Nodes) {
                         if (child.UI == sender) {
                             child.UI = null;
@@ -379,11 +381,11 @@ namespace PrivoVan.PSI {
             });
 
             // If the element is an 8 bit loop, hook up the loop broken event so that
-            // if the loop breaks, this window will display an error.
+            // if the loop breaks, this window will display an error. Loops added one by one were
+            // hooked in System_ElementAdded already, so the handler is taken off first.
             foreach (VALBEZALoop loop in this._selectedSystem.Loops) {
-                // If a loop object survives a second load, its LoopBroken handler is added again
-                // and each break shows one message box per subscription.
                 if (loop is VALBEZALoop8Bit) {
+                    ((VALBEZALoop8Bit)loop).LoopBroken -= this.loop_LoopBroken;
                     ((VALBEZALoop8Bit)loop).LoopBroken += this.loop_LoopBroken;
                 }
             }
@@ -678,15 +680,13 @@ namespace PrivoVan.PSI {
 
         private void StartMenuItem_Click(object sender, EventArgs e) {
             this.StartSystem();
-            // This raises the event directly rather than through OnNodeSelectionChanged, so it
-            // throws NullReferenceException when nothing is subscribed. The same applies to Stop.
             // The event is raised even if starting failed.
-            this.NodeSelectionChanged(this.selected);
+            this.OnNodeSelectionChanged(this.selected);
         }
 
         private void StopMenuItem_Click(object sender, EventArgs e) {
             this.StopSelected(false);
-            this.NodeSelectionChanged(this.selected);
+            this.OnNodeSelectionChanged(this.selected);
         }
 
         protected void OnNodeSelectionChanged(PSIElement node) {

@@ -1262,6 +1262,11 @@ namespace PrivoVan.PSI.Boards
 				pos += sizeof(short);
 				_extra.hvGainExternal = BitConverter.ToSingle(extra.Data, pos);
 				pos += sizeof(float);
+
+				if (DeviceExtraIn != null)
+				{
+					DeviceExtraIn(_extra);
+				}	// if
 			}
 		}
 		#endregion protected

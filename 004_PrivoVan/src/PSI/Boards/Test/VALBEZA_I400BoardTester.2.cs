@@ -196,7 +196,7 @@ namespace PrivoVan.PSI.Boards.Test
 						return false;
 				}
 
-				if (I400.output.signalBias != 0)
+				if (((VALBEZA_I400Board.DeviceOutput)I400.output).signalBias != 0)
 				{
 					if (!I400SetHighVoltageSignal(0, PSIMessagePriority.Norm, 1000))
 						return false;
@@ -279,14 +279,14 @@ namespace PrivoVan.PSI.Boards.Test
 			for (byte capacitor = 0; capacitor < 2; capacitor++)
 			{
 				MethodInvoker toprunning, topdone, topfailed;
-				// Column index per gain cell: capacitor 0 uses columns 2, 4, 6 and 8, capacitor 1
-				// uses 10, 12, 14 and 16, all in row 1.
+				// The gain cell of each capacitor and channel: rows 0 to 3 for capacitor 0, 4 to 7 for
+				// capacitor 1, column 2.
 				for (int x = 2 + (capacitor * (4 * 2)), channel = 0; channel < 4; x += 2, channel++)
 				{
 					toprunning = delegate()
 					{
-						((DataGridViewDisableButtonCell)CalibrationDataGrid.Rows[1].Cells[x]).Enabled = false;
-						((DataGridViewDisableButtonCell)CalibrationDataGrid.Rows[1].Cells[x]).Value = "Running";
+						CalibrationDataGrid.Rows[capacitor * 4 + channel].Cells[2].Style.BackColor = System.Drawing.Color.Yellow;
+						CalibrationDataGrid.Rows[capacitor * 4 + channel].Cells[2].Value = "Running";
 					};
 					this.InvokeSafe(toprunning);
 
@@ -298,8 +298,8 @@ namespace PrivoVan.PSI.Boards.Test
 					{
 						topfailed = delegate()
 						{
-							((DataGridViewDisableButtonCell)CalibrationDataGrid.Rows[1].Cells[x]).Enabled = true;
-							((DataGridViewDisableButtonCell)CalibrationDataGrid.Rows[1].Cells[x]).Value = "Failed";
+							CalibrationDataGrid.Rows[capacitor * 4 + channel].Cells[2].Style.BackColor = System.Drawing.Color.Red;
+							CalibrationDataGrid.Rows[capacitor * 4 + channel].Cells[2].Value = "Failed";
 						};
 						this.InvokeSafe(topfailed);
 						finalsuccess = false;
@@ -308,8 +308,8 @@ namespace PrivoVan.PSI.Boards.Test
 					{
 						topdone = delegate()
 						{
-							((DataGridViewDisableButtonCell)CalibrationDataGrid.Rows[1].Cells[x]).Enabled = true;
-							((DataGridViewDisableButtonCell)CalibrationDataGrid.Rows[1].Cells[x]).Value = "Passed";
+							CalibrationDataGrid.Rows[capacitor * 4 + channel].Cells[2].Style.BackColor = System.Drawing.Color.Lime;
+							CalibrationDataGrid.Rows[capacitor * 4 + channel].Cells[2].Value = "Passed";
 						};
 						this.InvokeSafe(topdone);
 					}
@@ -352,7 +352,7 @@ namespace PrivoVan.PSI.Boards.Test
 				led.Value = true;
 
 				for (int x = 0; x < data.Rows.Count; ++x)
-					data[1, x].Value = "";
+					data[2, x].Value = data[3, x].Value = "---";
 			});
 			
 			bool success = true;
@@ -474,7 +474,8 @@ namespace PrivoVan.PSI.Boards.Test
 					stats = new statistics(_I400UI.BufferedData[c].ToArray(typeof(double)) as double[]);
 					topanalyze = delegate()
 					{
-						data[1, start + c].Value = stats.mean() + " +/- " + stats.stdDeviation();
+						data[2, start + c].Value = new AddValue(String.Format("{0:E3}", stats.mean()), stats.mean());
+						data[3, start + c].Value = new AddValue(String.Format("{0:E3}", stats.rms()), stats.rms());
 					};
 					this.InvokeSafe(topanalyze);
 				}
@@ -618,9 +619,10 @@ namespace PrivoVan.PSI.Boards.Test
 					MethodInvoker topcollect, topanalyze;
 					for (byte channel = 0; channel < 4; channel++)
 					{
-						// Row for this channel: capacitor 0 gives rows 0, 2, 4 and 6, and
-						// capacitor 1 gives rows 4, 6, 8 and 10.
-						int start = capaciterstart + (channel * 2);
+						// Row for this channel: rows 0 to 3 for capacitor 0, 4 to 7 for capacitor
+						// 1; the column of the test current follows the channel columns.
+						int start = capaciterstart + channel;
+						int column = 2 + current;
 
 						// ___ Set the Channel ___
 						if (!ChannelSelect(channel))
@@ -640,9 +642,8 @@ namespace PrivoVan.PSI.Boards.Test
 
 						topcollect = delegate()
 						{
-							((DataGridViewDisableButtonCell)CurrentDataGrid.Rows[start].Cells[2]).Value = "Running";
-							CurrentDataGrid.Rows[start].Cells[2].Style.BackColor = Color.Yellow;
-							((DataGridViewDisableButtonCell)CurrentDataGrid.Rows[start].Cells[2]).Enabled = false;
+							CurrentDataGrid.Rows[start].Cells[column].Value = "Running";
+							CurrentDataGrid.Rows[start].Cells[column].Style.BackColor = Color.Yellow;
 						};
 						this.BeginInvokeSafe(topcollect);
 
@@ -668,7 +669,7 @@ namespace PrivoVan.PSI.Boards.Test
 							uint timeRemaining = totalTime > elapsedTime ? (uint)(totalTime - elapsedTime) : 0;
 							MethodInvoker topcollect2 = delegate()
 							{
-								((DataGridViewDisableButtonCell)CurrentDataGrid.Rows[start].Cells[2]).Value = "Running " + timeRemaining.ToString() + "s";
+								CurrentDataGrid.Rows[start].Cells[column].Value = "Running " + timeRemaining.ToString() + "s";
 							};
 							this.BeginInvokeSafe(topcollect2);
 
@@ -684,15 +685,8 @@ namespace PrivoVan.PSI.Boards.Test
 						stats = new statistics(_I400UI.BufferedData[channel].ToArray(typeof(double)) as double[]);
 						topanalyze = delegate()
 						{
-							CurrentDataGrid.Rows[start].Cells[1].Value = (TestCurrents[current] * 100) + "%";
-							CurrentDataGrid.Rows[start].Cells[3].Value = (stats.mean() * 100) + "%";
-							CurrentDataGrid.Rows[start].Cells[4].Value = ((TestCurrents[current] - 80 * .0001) * 100d) + " to " +
-																			((TestCurrents[current] + 80 * .0001) * 100d) + "%";
-							CurrentDataGrid.Rows[start].Cells[5].Value = "+/- " + (stats.stdDeviation() * 100) + "%";
-							CurrentDataGrid.Rows[start].Cells[6].Value = channel + 1;
-							CurrentDataGrid.Rows[start].Cells[7].Value = "ppm";
-							CurrentDataGrid.Rows[start].Cells[0].Value = TestCurrents[current] * 1000;
-							
+							CurrentDataGrid.Rows[start].Cells[column].Value = new AddValue(String.Format("{0:E3}", stats.mean()), stats.mean());
+
 
 							bool rowsuccess = false;
 
@@ -701,9 +695,8 @@ namespace PrivoVan.PSI.Boards.Test
 							if (Math.Abs(stats.mean() - TestCurrents[current]) < (80f * 0.0001))
 								rowsuccess = true;
 
-							CurrentDataGrid.Rows[start].Cells[2].Value = rowsuccess ? "Passed" : "Failed";
-							CurrentDataGrid.Rows[start].Cells[2].Style.BackColor = rowsuccess ? Color.Green : Color.Red;
-							((DataGridViewDisableButtonCell)CurrentDataGrid.Rows[start].Cells[2]).Enabled = true;
+							CurrentDataGrid.Rows[start].Cells[column].Style.BackColor = rowsuccess ? Color.Green : Color.Red;
+							success &= rowsuccess;
 						};
 							this.InvokeSafe(topanalyze);
 					}
@@ -769,8 +762,7 @@ namespace PrivoVan.PSI.Boards.Test
 			}
 
 			MethodInvoker topsetheader, topsetfail;
-			// x holds the magnitude and polarity restores the sign. Each point owns four grid rows
-			// starting at (x / step) * 4, so eleven points use rows 0 to 43.
+			// x holds the magnitude and polarity restores the sign. Each point owns grid row x / step.
 			for (short x = 0; x <= Math.Abs(I400.value.maxExternalHV); x += step)
 			{
 				short target = (short)(polarity * x);
@@ -897,14 +889,12 @@ namespace PrivoVan.PSI.Boards.Test
 						// Printing results for this target value
 						ExternalHVPSProgressText.AppendText("Actual External HVPS values:\n");
 
-						for (int row = 0; row < 4; row++)
-							ExternalHVPSDataGrid.Rows[(int)((x / step) * 4) + row].Cells[0].Value = target.ToString();
+						ExternalHVPSDataGrid.Rows[x / step].Cells[0].Value = target.ToString();
 
 						ExternalHVPSProgressText.AppendText("Expected: " + target + "v. Avg (max min): " +
 						mean.ToString("F3") + "v (" + max.ToString("F3") + ", " + min.ToString("F3") + ")\n");
 
-						ExternalHVPSDataGrid.Rows[(int)((x / step) * 4) + 0].Cells[2].Value = mean.ToString("F3") + "v";
-						ExternalHVPSDataGrid.Rows[(int)((x / step) * 4) + 0].Cells[3].Value = "+/- " + ((max - min) / 2.0).ToString("F3") + "v";
+						ExternalHVPSDataGrid.Rows[x / step].Cells[1].Value = mean.ToString("F3");
 
 						if (max > (polarity * x) + delta || min < (polarity * x) - delta)
 						{
@@ -923,9 +913,7 @@ namespace PrivoVan.PSI.Boards.Test
 					{
 						topsetfail = delegate()
 						{
-							ExternalHVPSDataGrid.Rows[(int)((x / step) * 4) + 0].Cells[1].Value = "Failed";
-
-							ExternalHVPSDataGrid.Rows[(int)((x / step) * 4) + 0].Cells[1].Style.BackColor = Color.Red;
+							ExternalHVPSDataGrid.Rows[x / step].Cells[1].Style.BackColor = Color.Red;
 						};
 						InvokeSafe(topsetfail);
 						success = false;
@@ -948,8 +936,7 @@ namespace PrivoVan.PSI.Boards.Test
 						ExternalHVPSProgressText.AppendText("Expected: " + target + "v. Avg (max min): " +
 						mean.ToString("F3") + "v (" + max.ToString("F3") + ", " + min.ToString("F3") + ")\n");
 
-						ExternalHVPSDataGrid.Rows[(int)((x / step) * 4) + 1].Cells[2].Value = mean.ToString("F3") + "v";
-						ExternalHVPSDataGrid.Rows[(int)((x / step) * 4) + 1].Cells[3].Value = "+/- " + ((max - min) / 2.0).ToString("F3") + "v";
+						ExternalHVPSDataGrid.Rows[x / step].Cells[2].Value = mean.ToString("F3");
 
 						if (max > (polarity * x) + delta || min < (polarity * x) - delta)
 						{
@@ -966,22 +953,12 @@ namespace PrivoVan.PSI.Boards.Test
 					{
 						topsetfail = delegate()
 						{
-							ExternalHVPSDataGrid.Rows[(int)((x / step) * 4) + 1].Cells[1].Value = "Failed";
-
-							ExternalHVPSDataGrid.Rows[(int)((x / step) * 4) + 1].Cells[1].Style.BackColor = Color.Red;
+							ExternalHVPSDataGrid.Rows[x / step].Cells[2].Style.BackColor = Color.Red;
 						};
 						BeginInvokeSafe(topsetfail);
 						success = false;
 					}
 				}
-
-				// Rows 2 and 3 of each point are marked Passed without any measurement.
-				topsetheader = delegate()
-				{
-					ExternalHVPSDataGrid.Rows[(int)((x / step) * 4) + 2].Cells[1].Value = "Passed";
-					ExternalHVPSDataGrid.Rows[(int)((x / step) * 4) + 3].Cells[1].Value = "Passed";
-				};
-				this.InvokeSafe(topsetheader);
 			}
 
 			// Get things back in check, M400 plotting off

@@ -1,19 +1,57 @@
 using System;
+using System.Collections;
 using System.Windows.Forms;
 using System.Threading;
 
 using PrivoVan.PSI;
-using PrivoVan.PSI.Devices;
 using PrivoVan.PSI.Boards;
-using PrivoVan.PSI.Sources;
-using PrivoVan.PSI.Measurements;
-using PrivoVan.PSI.User_Interfaces;
 
 namespace PrivoVan.PSI.Boards.Test {
     //------------------------------------------------------------------------
     // Board tester user interface
     //------------------------------------------------------------------------
     public partial class VALBEZA_I400BoardTester : VALBEZABoardTester {
+        /// <summary>True while the HV tests take the M400's samples.</summary>
+        public static bool collecting;
+
+        /// <summary>The capacitance the zero-current tables show: the board's capacitor of each row.</summary>
+        private int TestPeriod = 0;
+
+        /// <summary>Scale prefixes the report divides by.</summary>
+        private static class prefix {
+            public const double pico = 1e-12;
+        }
+
+        /// <summary>The HV supplies an I400 is built with, as the Setup grid shows them ([I400] of the test parameters).</summary>
+        private ArrayList I400SignalHVPowerSupplies { get { return new ArrayList(parameters.SignalHVPowerSupplies); } }
+        private ArrayList I400ExternalHVPowerSupplies { get { return new ArrayList(parameters.ExternalHVPowerSupplies); } }
+
+        /// <summary>
+        /// The number a result cell holds: the value of an AddValue the tests store, the number in its
+        /// text, or NaN (reported as n/a) while the cell still shows its placeholder.
+        /// </summary>
+        private static double CellValue(DataGridViewCell cell) {
+            double value;
+            if (cell.Value is AddValue)
+                return ((AddValue)cell.Value).Value;
+            return double.TryParse(Convert.ToString(cell.Value), out value) ? value : double.NaN;
+        }
+
+        /// <summary>A feature the board reports about itself confirms its own expected value.</summary>
+        private string validateField(string field) {
+            return field.Trim();
+        }
+
+        /// <summary>The expected features are locked while a run uses them (InitializeSetup opens them again).</summary>
+        private void EnableSetupControl(bool enable) {
+            SetupDataGrid.Columns[2].ReadOnly = !enable;
+        }
+
+        /// <summary>A new run leaves the report filed before it behind.</summary>
+        private void ClearFileAttachment() {
+            _reportPath = "";
+        }
+
         /// <summary>
         /// This returns false at the first row whose value column (cell 2) is an empty string. An
         /// empty grid passes. Every cell must hold a non-null value or ToString throws.
@@ -49,7 +87,7 @@ namespace PrivoVan.PSI.Boards.Test {
         /// This builds the report as plain text with CRLF line breaks and tab-separated columns.
         /// Every grid cell read here must be non-null.
         /// </summary>
-        public void WriteReport() {
+        public string WriteReport() {
             string report = "*** I400 Test Report ***";
             report += "\r\n\r\nSerial Number: " + SerialNumberInput.Text;
             report += "\r\nDate: " + DateInput.Text + " " + TimeInput.Text;
@@ -82,10 +120,9 @@ namespace PrivoVan.PSI.Boards.Test {
             report += "\r\n\r\n---Zero Current---" + GetPassed(InitialZeroCurrentLED);
             report += "\r\n\r\nCapacitor\tChannel\t\tMean\t\tRMS\r\n-----\t\t-----\t\t-----\t\t-----";
             for (int i = 0; i < ZeroCurrentDataGrid.Rows.Count; i++) {
-                // These cells must hold AddValue objects rather than text, otherwise the cast
-                // throws InvalidCastException.
-                double mean = ((AddValue)ZeroCurrentDataGrid.Rows[i].Cells[2].Value).Value;
-                double rms = ((AddValue)ZeroCurrentDataGrid.Rows[i].Cells[3].Value).Value;
+                // An untested cell (its placeholder) reads as NaN.
+                double mean = CellValue(ZeroCurrentDataGrid.Rows[i].Cells[2]);
+                double rms = CellValue(ZeroCurrentDataGrid.Rows[i].Cells[3]);
                 // Dividing by prefix.pico turns amperes into picoamperes, printed with one
                 // decimal.
                 report += "\r\n" + ZeroCurrentDataGrid.Rows[i].Cells[0].Value.ToString() + "\t\t" + ZeroCurrentDataGrid.Rows[i].Cells[1].Value.ToString() + "\t\t" + String.Format("{0:F1}", mean / prefix.pico) + " pA\t\t" + String.Format("{0:F1}", rms / prefix.pico) + " pA";
@@ -106,17 +143,17 @@ namespace PrivoVan.PSI.Boards.Test {
                 // middle ratio is always cell 3 over TestCurrents[1].
                 if (i < 4) {
                     ratio100mA = "n/a";
-                    double value = ((AddValue)CurrentDataGrid.Rows[i].Cells[4].Value).Value;
+                    double value = CellValue(CurrentDataGrid.Rows[i].Cells[4]);
                     double ratio = value / TestCurrents[2];
                     ratio100nA = String.Format("{0:F3}", ratio);
                 } else {
-                    double value = ((AddValue)CurrentDataGrid.Rows[i].Cells[2].Value).Value;
+                    double value = CellValue(CurrentDataGrid.Rows[i].Cells[2]);
                     double ratio = value / TestCurrents[0];
                     ratio100mA = String.Format("{0:F3}", ratio);
                     ratio100nA = "n/a";
                 }
 
-                double value2 = ((AddValue)CurrentDataGrid.Rows[i].Cells[3].Value).Value;
+                double value2 = CellValue(CurrentDataGrid.Rows[i].Cells[3]);
                 double ratio2 = value2 / TestCurrents[1];
                 temp = String.Format("{0:F3}", ratio2);
                 report += ratio100mA + "\t\t" + temp + "\t\t" + ratio100nA;
@@ -131,8 +168,8 @@ namespace PrivoVan.PSI.Boards.Test {
                     // Each ratio is the reading divided by the output voltage in cell 0. For
                     // example, 99.8 over 100 prints 0.998. A zero output voltage gives NaN or
                     // Infinity, which the checks below print as n/a instead of a number.
-                    double setpoint = (Convert.ToDouble(ExternalHVPSDataGrid.Rows[i].Cells[1].Value.ToString()) / Convert.ToDouble(ExternalHVPSDataGrid.Rows[i].Cells[0].Value.ToString()));
-                    double readbackExternal = (Convert.ToDouble(ExternalHVPSDataGrid.Rows[i].Cells[2].Value.ToString()) / Convert.ToDouble(ExternalHVPSDataGrid.Rows[i].Cells[0].Value.ToString()));
+                    double setpoint = (CellValue(ExternalHVPSDataGrid.Rows[i].Cells[1]) / CellValue(ExternalHVPSDataGrid.Rows[i].Cells[0]));
+                    double readbackExternal = (CellValue(ExternalHVPSDataGrid.Rows[i].Cells[2]) / CellValue(ExternalHVPSDataGrid.Rows[i].Cells[0]));
                     // A column stays aligned only if both branches emit the same three trailing
                     // tabs.
                     if (Double.IsNaN(setpoint) || Double.IsInfinity(setpoint)) {
@@ -154,8 +191,8 @@ namespace PrivoVan.PSI.Boards.Test {
                 report += "\r\n\r\nOutput Voltage\tExternal Readback Ratio\tInternal Readback Ratio\r\n-----\t\t-----\t\t\t-----";
                 for (int i = 0; i < InternalHVPSDataGrid.Rows.Count; i++) {
                     report += "\r\n" + InternalHVPSDataGrid.Rows[i].Cells[0].Value.ToString() + "\t\t";
-                    double setpoint = (Convert.ToDouble(InternalHVPSDataGrid.Rows[i].Cells[1].Value.ToString()) / Convert.ToDouble(InternalHVPSDataGrid.Rows[i].Cells[0].Value.ToString()));
-                    double readbackInternal = (Convert.ToDouble(InternalHVPSDataGrid.Rows[i].Cells[2].Value.ToString()) / Convert.ToDouble(InternalHVPSDataGrid.Rows[i].Cells[0].Value.ToString()));
+                    double setpoint = (CellValue(InternalHVPSDataGrid.Rows[i].Cells[1]) / CellValue(InternalHVPSDataGrid.Rows[i].Cells[0]));
+                    double readbackInternal = (CellValue(InternalHVPSDataGrid.Rows[i].Cells[2]) / CellValue(InternalHVPSDataGrid.Rows[i].Cells[0]));
                     if (Double.IsNaN(setpoint) || Double.IsInfinity(setpoint)) {
                         report += "n/a\t\t\t";
                     } else {
@@ -174,8 +211,8 @@ namespace PrivoVan.PSI.Boards.Test {
                 report += "\r\n\r\n---High Voltage Zero Current---" + GetPassed(HVZeroCurrentLED);
                 report += "\r\n\r\nCapacitor\tChannel\t\tMean\t\tRMS\r\n-----\t\t-----\t\t-----\t\t----";
                 for (int i = 0; i < HVZeroCurrentDataGrid.Rows.Count; i++) {
-                    double mean = ((AddValue)HVZeroCurrentDataGrid.Rows[i].Cells[2].Value).Value;
-                    double rms = ((AddValue)HVZeroCurrentDataGrid.Rows[i].Cells[3].Value).Value;
+                    double mean = CellValue(HVZeroCurrentDataGrid.Rows[i].Cells[2]);
+                    double rms = CellValue(HVZeroCurrentDataGrid.Rows[i].Cells[3]);
                     report += "\r\n" + HVZeroCurrentDataGrid.Rows[i].Cells[0].Value.ToString() + "\t\t" + HVZeroCurrentDataGrid.Rows[i].Cells[1].Value.ToString() + "\t\t" + String.Format("{0:F1}", mean / prefix.pico) + " pA\t\t" + String.Format("{0:F1}", rms / prefix.pico) + " pA";
                 }
             }
@@ -187,7 +224,7 @@ namespace PrivoVan.PSI.Boards.Test {
                 report += "\r\n" + MonitorDataGrid.Rows[i].Cells[0].Value.ToString() + "\t\t";
                 // A 0 V row divides by zero, so it prints n/a rather than throwing, because
                 // floating-point division never raises here.
-                double ratio = (Convert.ToDouble(MonitorDataGrid.Rows[i].Cells[1].Value.ToString()) / Convert.ToDouble(MonitorDataGrid.Rows[i].Cells[0].Value.ToString()));
+                double ratio = (CellValue(MonitorDataGrid.Rows[i].Cells[1]) / CellValue(MonitorDataGrid.Rows[i].Cells[0]));
                 if (Double.IsInfinity(ratio) || Double.IsNaN(ratio)) {
                     report += "n/a";
                 } else {
@@ -205,6 +242,7 @@ namespace PrivoVan.PSI.Boards.Test {
             // The trailing blank lines and rule leave space above the engineer's name, which
             // closes the report.
             report += "\r\n\r\n\r\n\r\n\r\n----------------------------------------\r\n" + TesterInput.Text.ToString() + "\r\n\r\n\r\n\r\n";
+            return report;
         }
     }
 }

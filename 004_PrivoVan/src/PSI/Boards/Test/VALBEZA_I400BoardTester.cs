@@ -283,6 +283,8 @@ namespace PrivoVan.PSI.Boards.Test
 			{
 				return;
 			}
+			// The test the table belongs to: initial zero current is test 2, HV zero current test 8.
+			int TestNumber = (data == this.ZeroCurrentDataGrid) ? 2 : 8;
 			this.BeginInvokeSafe(new MethodInvoker(delegate()
 			{
 				// An initial zero-current run locks the setup controls; a later run clears the
@@ -292,8 +294,8 @@ namespace PrivoVan.PSI.Boards.Test
 				data.Rows.Clear();
 				data.DefaultCellStyle.BackColor = Color.White;
 				double capacitance = 0;
-				// One row per capacitor (0 or 1) and channel (0 to 3), giving 8 rows. Initial
-				// tables carry one extra result column.
+				// One row per capacitor (0 or 1) and channel (0 to 3), giving 8 rows: capacitance,
+				// channel, mean and RMS.
 				for(int j = 0; j < 2; j++)
 				{
 					for(int k = 0; k < 4; k++)
@@ -303,11 +305,11 @@ namespace PrivoVan.PSI.Boards.Test
 						else capacitance = I400.value.capacitor[1];
 						if(initial)
 						{
-							data.Rows.Add(new object[]{capacitance.ToString(),j.ToString(),k.ToString(),"---","---","---"});
+							data.Rows.Add(new object[]{capacitance.ToString(),k.ToString(),"---","---"});
 						}
 						else
 						{
-							data.Rows.Add(new object[]{capacitance.ToString(),j.ToString(),k.ToString(),"---","---"});
+							data.Rows.Add(new object[]{capacitance.ToString(),k.ToString(),"---","---"});
 						}
 					}
 				}

@@ -9,12 +9,7 @@ using PrivoVan.UI.WindowsForms;
 using PrivoVan.Screen_Controls;
 using PrivoVan.PSI.Loops;
 using PrivoVan.PSI.Boards.UI;
-using PrivoVan.PSI.Toolbox.PSI_Messages;
-using PrivoVan.PSI.Toolbox.PSI_Status;
-using PrivoVan.PSI.Boards.UI.VALBEZAMessageSupport;
 
-using VALBEZA.Net.PSI;
-using PrivoVan.Serial_Communication;
 
 namespace PrivoVan.PSI.Boards.Test
 {
@@ -244,19 +239,9 @@ namespace PrivoVan.PSI.Boards.Test
                         {
                             InternalHVPSProgressText.Text += "\nCheck Current Conversion FAILED!";
 
-                            for (int y = 0; y < M400ArchiveDataGrid.Rows.Count; y++)
-                            {
-                                if (M400ArchiveDataGrid.Rows[y].Cells[0].Style.BackColor == Color.Lime)
-                                {
-                                    if (M400ArchiveDataGrid.Rows[y].Cells[7].Style.BackColor != Color.Lime)
-                                    {
-                                        M400ArchiveDataGrid.Rows[y].Cells[7].Style.BackColor = Color.Red;
-                                    }
-                                }
-                            }
+                            // The set point's row: its external (M400) readback failed.
+                            InternalHVPSDataGrid.Rows[x / inc].Cells[1].Style.BackColor = Color.Red;
                         });
-                    // The failure only colours archive rows whose first cell is already lime, and
-                    // it never overwrites a lime column 7.
                     InvokeSafe(FailcurrentConvInvoker);
                     success = false;
                 }
@@ -277,6 +262,8 @@ namespace PrivoVan.PSI.Boards.Test
                 InvokeSafe(new MethodInvoker(() =>
                 {
                     InternalHVPSProgressText.Text += "\nSignal Bias: " + mean;
+                    InternalHVPSDataGrid.Rows[x / inc].Cells[1].Value = current.ToString("F3");
+                    InternalHVPSDataGrid.Rows[x / inc].Cells[2].Value = mean.ToString("F3");
                 }));
 
                 // NaN is checked explicitly because any comparison with NaN is false, so a NaN min
@@ -289,13 +276,8 @@ namespace PrivoVan.PSI.Boards.Test
                         {
                             InternalHVPSProgressText.Text += "\nCheck Signal Bias FAILED!";
 
-                            for (int y = 0; y < M400ArchiveDataGrid.Rows.Count; y++)
-                            {
-                                if (M400ArchiveDataGrid.Rows[y].Cells[0].Style.BackColor != Color.Lime)
-                                {
-                                    M400ArchiveDataGrid.Rows[y].Cells[0].Style.BackColor = Color.Red;
-                                }
-                            }
+                            // The set point's row: the I400's own readback failed.
+                            InternalHVPSDataGrid.Rows[x / inc].Cells[2].Style.BackColor = Color.Red;
                         });
 
                     InvokeSafe(FailSignalBiasInvoker);
@@ -518,7 +500,7 @@ namespace PrivoVan.PSI.Boards.Test
                     if (FailMeanDevInvoker == null)
                         FailMeanDevInvoker = new MethodInvoker(() =>
                         {
-                            MonitorDataGrid.Rows[(int)(x * 2)].Cells[3].Style.BackColor = Color.Red;
+                            MonitorDataGrid.Rows[(int)(x * 2)].Cells[1].Style.BackColor = Color.Red;
                         });
 
                     InvokeSafe(FailMeanDevInvoker);
@@ -532,7 +514,6 @@ namespace PrivoVan.PSI.Boards.Test
                 {
                     MonitorDataGrid.Rows[(int)(x * 2)].Cells[0].Value = x.ToString();
                     MonitorDataGrid.Rows[(int)(x * 2)].Cells[1].Value = mean.ToString();
-                    MonitorDataGrid.Rows[(int)(x * 2)].Cells[2].Value = accuracy.ToString();
                 });
 
                 InvokeSafe(Pass1SetupInvoker);
@@ -742,7 +723,7 @@ namespace PrivoVan.PSI.Boards.Test
                     if (FailMeanDevInvoker == null)
                         FailMeanDevInvoker = new MethodInvoker(() =>
                         {
-                            TemperatureDataGrid.Rows[-1 + (x * 5)].Cells[3].Style.BackColor = Color.Red;
+                            TemperatureDataGrid.Rows[1 - x].Cells[1].Style.BackColor = Color.Red;
                         });
 
                     InvokeSafe(FailMeanDevInvoker);
@@ -752,9 +733,7 @@ namespace PrivoVan.PSI.Boards.Test
 
                 Pass0SetupInvoker = new System.Windows.Forms.MethodInvoker(() =>
                 {
-                    TemperatureDataGrid.Rows[-1 + (x * 5)].Cells[0].Value = min.ToString();
-                    TemperatureDataGrid.Rows[-1 + (x * 5)].Cells[1].Value = mean.ToString();
-                    TemperatureDataGrid.Rows[-1 + (x * 5)].Cells[2].Value = max.ToString();
+                    TemperatureDataGrid.Rows[1 - x].Cells[1].Value = mean.ToString();
                 });
 
                 InvokeSafe(Pass0SetupInvoker);
@@ -829,29 +808,25 @@ namespace PrivoVan.PSI.Boards.Test
                 // confirmation in column 2. The comparison is ordinal and case-sensitive.
                 MethodInvoker prog = new MethodInvoker(() =>
                 {
-                    // Program
+                    // Hardware (the rows InitializeSetup builds: small and large capacitor, internal and
+                    // external HVPS, pressure)
 
-                    SetupDataGrid.Rows[2].Cells[1].Value = validateField(SetupDataGrid.Rows[2].Cells[1].Value.ToString());
-
-                    // Hardware
-
-                    SetupDataGrid.Rows[3].Cells[2].Value = validateField(SetupDataGrid.Rows[3].Cells[1].Value.ToString());
+                    SetupDataGrid.Rows[0].Cells[2].Value = validateField(SetupDataGrid.Rows[0].Cells[1].Value.ToString());
+                    SetupDataGrid.Rows[1].Cells[2].Value = validateField(SetupDataGrid.Rows[1].Cells[1].Value.ToString());
                     SetupDataGrid.Rows[4].Cells[2].Value = validateField(SetupDataGrid.Rows[4].Cells[1].Value.ToString());
-                    SetupDataGrid.Rows[5].Cells[2].Value = validateField(SetupDataGrid.Rows[5].Cells[1].Value.ToString());
-                    SetupDataGrid.Rows[6].Cells[2].Value = validateField(SetupDataGrid.Rows[6].Cells[1].Value.ToString());
 
                     // Max Signal HV
 
-                    if (I400SignalHVPowerSupplies.IndexOf(SetupDataGrid.Rows[7].Cells[1].Value.ToString()) >= 0)
+                    if (I400SignalHVPowerSupplies.IndexOf(SetupDataGrid.Rows[2].Cells[1].Value.ToString()) >= 0)
                     {
-                        SetupDataGrid.Rows[7].Cells[2].Value = SetupDataGrid.Rows[7].Cells[1].Value.ToString();
+                        SetupDataGrid.Rows[2].Cells[2].Value = SetupDataGrid.Rows[2].Cells[1].Value.ToString();
                     }
 
                     // Max External HV
 
-                    if (I400ExternalHVPowerSupplies.IndexOf(SetupDataGrid.Rows[8].Cells[1].Value.ToString()) >= 0)
+                    if (I400ExternalHVPowerSupplies.IndexOf(SetupDataGrid.Rows[3].Cells[1].Value.ToString()) >= 0)
                     {
-                        SetupDataGrid.Rows[8].Cells[2].Value = SetupDataGrid.Rows[8].Cells[1].Value.ToString();
+                        SetupDataGrid.Rows[3].Cells[2].Value = SetupDataGrid.Rows[3].Cells[1].Value.ToString();
                     }
 
                     //if validate ok, set valid to true
@@ -935,16 +910,17 @@ namespace PrivoVan.PSI.Boards.Test
 
             StreamWriter sw = new StreamWriter(_reportPath = file);
 
-            sw.Write(report);
+            sw.Write(report + "\r\n" + WriteReport());
             
             sw.Close();
         }
 
         private string GetPassed(valbezaLED led)
         {
-            // Only a lime LED counts as a pass. Any other colour, including an unlit default, is
+            // A lime or green LED counts as a pass (the zero-current, current, external HVPS and
+            // calibration tests light green). Any other colour, including an unlit default, is
             // reported as FAILED.
-            if (led.OnColor == Color.Lime)
+            if (led.OnColor == Color.Lime || led.OnColor == Color.Green)
                 return "PASSED";
             
             return "FAILED";

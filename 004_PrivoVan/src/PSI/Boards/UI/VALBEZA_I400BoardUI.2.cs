@@ -6,9 +6,6 @@ using System.ComponentModel;
 using System.Drawing;
 
 using PrivoVan.Screen_Controls;
-using VALBEZA.Net.PSI;
-using VALBEZA.Net.UI.WindowsForms;
-using PrivoVan.PSI.UI.Charts;
 
 
 

@@ -15,7 +15,6 @@ using PrivoVan.PSI;
 using PrivoVan.PSI.Boards;
 
 using VALBEZABoard=PrivoVan.PSI.Boards.VALBEZA_IBoard;
-using PrivoVan.PSI.PSIMotoControl;
 using PrivoVan.PSI.Loops;
 
 
@@ -380,10 +379,13 @@ namespace PrivoVan.PSI.Boards.UI
 
 			if(PSIApp.TesterMode)
 			{
-				VALBEZA_I400Board[] M400s=PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.I400);
+				// The M400s the tester can use (device type 2 also stands for the M40; GetAllBoards gives null for none).
+				VALBEZA_M400Board[] M400s=System.Linq.Enumerable.ToArray(System.Linq.Enumerable.OfType<VALBEZA_M400Board>(
+					PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_M400) ?? new PrivoVan.PSI.Boards.VALBEZABoard[0]));
 				valbeZa_I400BoardTester1.InitializeI400(I400,this);
 				BeginInvokeSafe(new MethodInvoker(() => {
-				    valbeZa_I400BoardTester1.InitializeChannelArray(M400s.Length);
+				    AvailableM400Combo.Items.Clear();
+				    AvailableM400Combo.Items.AddRange(M400s);
 				} ));
 			}
 		}
@@ -797,10 +799,20 @@ namespace PrivoVan.PSI.Boards.UI
 
 			// Values are displayed and position is calculated only after _xyData has been
 			// refreshed for all channels.
-			DisplayValues(data);
 			CalculateXY();
+			DisplayValues(data);
+			// The IO data flags overrange per channel; it carries no underrange.
 			BeginInvokeSafe(new MethodInvoker(() => {
-			    Overrange(_currentPage.GetUnderrangeState(),_currentPage.GetOverrangeState());
+			    Overrange(new bool[4],data.overrangeFlags);
+			} ));
+			// The scope plots the zeroed averages, or X and Y in the position view.
+			double[] scopeData=_displayXY ? new double[]{_xVal,_yVal} : new double[4];
+			for(int i=0;!_displayXY && i<4;i++)
+			{
+				scopeData[i]=AvgVal[i]-Zeroes[i];
+			}
+			BeginInvokeSafe(new MethodInvoker(() => {
+			    Scope.PlotData(scopeData);
 			} ));
 			LastTriggerCount=data.triggerCount;
 		} // ChannelReadback
@@ -822,6 +834,12 @@ namespace PrivoVan.PSI.Boards.UI
 			BeginInvokeSafe(new MethodInvoker(() => {
 			    Triggers=data.triggerCount;
 			    Time=data.time;
+			    for(int i=0;i<4;i++)
+			    {
+			        CurrentReadbacks[i].Value=(AvgVal[i]-Zeroes[i])*scaleFactor;
+			    }
+			    XValEdit.Value=_xVal;
+			    YValEdit.Value=_yVal;
 			} ));
 		}
 						

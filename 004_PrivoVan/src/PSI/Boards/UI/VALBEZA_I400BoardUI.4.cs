@@ -155,7 +155,7 @@ namespace PrivoVan.PSI.Boards.UI
                                          AddValue v = ((AddValue) CurrentTimes[k]);
                                          if (minRange <= v.Value && maxRange >= v.Value)
                                          {
-                                             RangeCombo.AddItems(v.Text);
+                                             RangeCombo.AddItems(v);
                                          }
                                      }
 
@@ -222,14 +222,8 @@ namespace PrivoVan.PSI.Boards.UI
 		/// </summary>
 		public override void ConnectIn(VALBEZABoard.PSI_CONNECT connection)
 		{
-			//delegate
+			//delegate (the board is on its loop from discovery; there is nothing more to connect)
 			base.ConnectIn(connection);
-
-			//devices don't automatically pick up the custom loop until ConnectOut is called
-            //but the softlist doesn't send objects through ConnectOut
-            //so as to avoid having to navigate the error returns
-            //this command delegates the equivalent of ConnectOut to the device
-            BeginInvokeSafe(delegate{I400.connectionStatus = ((VALBEZABoard)I400).Connect(((VALBEZA_IBoard)I400).loop); });
 			
 			
 
@@ -237,62 +231,22 @@ namespace PrivoVan.PSI.Boards.UI
 
 
 		/// <summary>
-		/// Handle device extra events.
+		/// Handle device extra events: the HV supplies' calibration (offset and gain).
 		/// </summary>
 		private void I400_DeviceExtraIn(VALBEZA_I400Board.DeviceExtra extra)
 		{
 			BeginInvokeSafe(delegate
 			{
-				//keep track of the old code and set the new code
-				VALBEZABoard.ErrorCodes oldStatus = I400.status;
-				I400.status = extra.status;
-				I400.eventCodes = extra.eventCodes;
+				//use ignoreEvents to temporarily store the old value
+				bool ignoreEvents = SettingValues;
 
-				//change the UI only if 
-				//  the new status is communication
-				//or the new status is different from the old status
-				//or the device is in continuous or single sweep mode
-				//
-				//this should reduce the reception of events in slow moves
-				//
-				if(I400.status.Equals(VALBEZABoard.ErrorCodes.E_COMMUNICATION) ||
-					(int)oldStatus != (int)I400.status || ReceivingData())
-				{
-					//update the data readbacks
-					StatusLabel.BackColor = I400.GetStatusColor();
-					StatusLabel.Text = I400.statusText;
-
-					try
-					{
-						// Both flags are tested on their own, so an event that carries both up and
-						// down leaves the range index where it was.
-						if(((ExtraEventCodes)extra.eventCodes & ExtraEventCodes.RANGE_CHANGE_UP) == ExtraEventCodes.RANGE_CHANGE_UP)
-						{
-							//use ignoreEvents to temporarily store the old value
-							bool ignoreEvents = SettingValues;
-
-							SettingValues									= true;
-							// The index is stepped with SettingValues raised, so the user change
-							// handler does not echo the device's own range change back to it.
-							RangeCombo.SelectedIndex	+= 1;
-							SettingValues									= ignoreEvents;
-						}
-
-						if(((ExtraEventCodes)extra.eventCodes & ExtraEventCodes.RANGE_CHANGE_DOWN) == ExtraEventCodes.RANGE_CHANGE_DOWN)
-						{
-							//use ignoreEvents to temporarily store the old value
-							bool ignoreEvents = SettingValues;
-
-							SettingValues									= true;
-							RangeCombo.SelectedIndex	-= 1;
-							SettingValues									= ignoreEvents;
-						}
-					}
-					catch	(Exception exception)
-					{
-						valbezaForm.displayException(new valbezaException("Error switching range values", exception));
-					}
-				}
+				// Shown with SettingValues raised, so the change handlers do not send them back.
+				SettingValues = true;
+				SignalInputOffset.Value = extra.hvOffsetSignal;
+				SignalInputGain.Value = extra.hvGainSignal;
+				ExternalInputOffset.Value = extra.hvOffsetExternal;
+				ExternalInputGain.Value = extra.hvGainExternal;
+				SettingValues = ignoreEvents;
 			});
 		}
 
@@ -307,7 +261,7 @@ namespace PrivoVan.PSI.Boards.UI
 		/// <param name="temperature"></param>
 		public void UpdateTemperature(VALBEZABoard.ErrorCodes errorCode, float temperature)
 		{
-			BeginInvokeSafe(delegate{TemperatureGaugeValue.Text = temperature.ToString() + " C";});
+			BeginInvokeSafe(delegate{Temperature.Value = temperature;});
 			
 		}
 
@@ -321,9 +275,9 @@ namespace PrivoVan.PSI.Boards.UI
 		{
 			//the electrometer only can read pressures up to 5
 			if(pressure <= 5)
-				BeginInvokeSafe(delegate{PressureGaugeValue.Text = pressure.ToString() + " mbar";});
+				BeginInvokeSafe(delegate{Pressure.Value = pressure;});
             else
-				BeginInvokeSafe(delegate{PressureGaugeValue.Text = ">5" + " mbar";});
+				BeginInvokeSafe(delegate{Pressure.Value = 5;});
 		}
 
 
@@ -334,7 +288,7 @@ namespace PrivoVan.PSI.Boards.UI
         /// <param name="voltage"></param>
         public void UpdateMonitorVoltage(VALBEZABoard.ErrorCodes errorCode, float voltage)
         {
-            BeginInvokeSafe(delegate { MonitorGaugeValue.Text = voltage.ToString() + " V"; });
+            BeginInvokeSafe(delegate { MonitorVoltage.Value = voltage; });
         }
 
 
@@ -345,7 +299,7 @@ namespace PrivoVan.PSI.Boards.UI
         /// <param name="bias"></param>
         public void UpdateSignalBias(VALBEZABoard.ErrorCodes errorCode, float bias)
         {
-            BeginInvokeSafe(delegate{SignalBias.Value = bias;});
+            BeginInvokeSafe(delegate{SignalBiasReadback.Value = SignalBiasReadbackFront.Value = bias;});
         }
 
 
@@ -356,7 +310,7 @@ namespace PrivoVan.PSI.Boards.UI
         /// <param name="bias"></param>
         public void UpdateExternalBias(VALBEZABoard.ErrorCodes errorCode, float bias)
         {
-            BeginInvokeSafe(delegate{ExternalBias.Value = bias;});
+            BeginInvokeSafe(delegate{ExternalBiasReadback.Value = ExternalBiasReadbackFront.Value = bias;});
         }
 
 
@@ -1136,8 +1090,13 @@ namespace PrivoVan.PSI.Boards.UI
 		#endregion
 
 
+		/// <summary>
+		/// The tester takes the M400 whose window is open (it reads that window's buffers).
+		/// </summary>
 		private void AvailableM400Combo_SelectedIndexChanged(object sender, System.EventArgs e)
-		{}
+		{
+			valbeZa_I400BoardTester1.InitializeM400();
+		}
 
 
 		/// <summary>

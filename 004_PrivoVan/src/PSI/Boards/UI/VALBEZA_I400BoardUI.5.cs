@@ -1,6 +1,7 @@
 namespace PrivoVan.PSI.Boards.UI
 {
     using NationalInstruments.UI;
+    using NationalInstruments.UI.WindowsForms;
     using PrivoVan.PSI;
     using PrivoVan.PSI.Boards;
     using PrivoVan.UI.WindowsForms;
@@ -138,13 +139,97 @@ namespace PrivoVan.PSI.Boards.UI
             this.ZeroedLED.Value = true;
         }
 
-        /// <summary>Enumeration of <see cref="PrivoVan.PSI.Boards.VALBEZA_I400Board">I400 Board</see> visualization modes</summary>
-        private enum XYMode
+        // The board's replies shown on the window (run on the UI thread). SettingValues keeps the
+        // change handlers from sending what was just read back to the board.
+
+        /// <summary>Capacitors, bias supplies and the pressure gauge the board is fitted with.</summary>
+        private void GotValue(VALBEZA_I400Board.DeviceValue value)
         {
-            /// <summary>visualizes 4-Quadrant position data</summary>
-            _Quadrant,
-            /// <summary>visualizes Split position data</summary>
-            _Split
+            SettingValues = true;
+            int selected = CapacitorCombo.SelectedIndex;
+            CapacitorCombo.Items.Clear();
+            foreach (ushort capacitor in value.capacitor)
+                CapacitorCombo.Items.Add(capacitor.ToString());
+            CapacitorCombo.SelectedIndex = Math.Min(selected, CapacitorCombo.Items.Count - 1);
+            SmallCapGainLabel.Text = SmallCapGainLabel2.Text = value.capacitor[0] + " pF";
+            BigCapGainLabel.Text = BigCapGainLabel2.Text = value.capacitor[1] + " pF";
+            SignalBiasGroup.Visible = value.maxSignalHV != 0;
+            ExternalBiasGroup.Visible = value.maxExternalHV != 0;
+            Pressure.Enabled = value.jumper.pressure;
+            SettingValues = false;
+        }
+
+        /// <summary>The settings the board runs with.</summary>
+        private void GotOutput(VALBEZA_I400Board.DeviceOutput output)
+        {
+            SettingValues = true;
+            RangeCombo.Text = String.Format("{0:E3}", output.range);
+            IntegrationPeriodCombo.Text = String.Format("{0:E3}", output.period);
+            SubsamplesInput.Value = output.subSamples;
+            if (output.capacitor < CapacitorCombo.Items.Count)
+                CapacitorCombo.SelectedIndex = output.capacitor;
+            if (output.accumulation < AccumulateCombo.Items.Count)
+                AccumulateCombo.SelectedIndex = output.accumulation;
+            // Source 1 is the first entry (see TriggerSourceCombo_SelectedIndexChanged).
+            if (output.triggerSource >= 1 && output.triggerSource <= TriggerSourceCombo.Items.Count)
+                TriggerSourceCombo.SelectedIndex = output.triggerSource - 1;
+            RisingEdgeRadioButton.Checked = output.triggerPolarity;
+            FallingEdgeRadioButton.Checked = !output.triggerPolarity;
+            TriggerPointsInput.Value = output.triggerPoints;
+            CheckBox[] feeds = { DataFeed1Check, DataFeed2Check, DataFeed3Check, DataFeed4Check };
+            for (int i = 0; i < feeds.Length; i++)
+                feeds[i].Checked = (output.dataFeed & (1 << i)) != 0;
+            DataPointsInput.Value = output.dataPoints;
+            CalCurrentLED.Value = output.calibrationSource;
+            SignalBias.Value = output.signalBias;
+            ExternalBias.Value = output.externalBias;
+            ResetTimeReadback0.Value = output.resetTime[0];
+            ResetTimeReadback1.Value = output.resetTime[1];
+            SettleTimeReadback0.Value = output.settleTime[0];
+            SettleTimeReadback1.Value = output.settleTime[1];
+            SetupTimeReadback.Value = output.setupTime;
+            SettingValues = false;
+            SetupPlot(false);
+        }
+
+        private void GotConfiguration(VALBEZA_I400Board.DeviceConfiguration configuration)
+        {
+            SettingValues = true;
+            ExternalBiasMax.Value = configuration.externalBiasMax;
+            SignalBiasMax.Value = configuration.signalBiasMax;
+            SettingValues = false;
+        }
+
+        /// <summary>Gains per capacitor and channel: the user's, or the factory's after a factory calibration.</summary>
+        private void GotCalibration(VALBEZA_I400Board.DeviceCalibration calibration)
+        {
+            float[,] gain = userCalibration ? calibration.gain : calibration.gainFactory;
+            bool[] valid = userCalibration ? calibration.valid : calibration.validFactory;
+            NumericEdit[,] gains = { { CalGainCap0_0, CalGainCap0_1, CalGainCap0_2, CalGainCap0_3 }, { CalGainCap1_0, CalGainCap1_1, CalGainCap1_2, CalGainCap1_3 } };
+            Led[] leds = { Calibrated0LED, Calibrated1LED, Calibrated2LED, Calibrated3LED };
+            for (int channel = 0; channel < 4; channel++)
+            {
+                gains[0, channel].Value = gain[0, channel];
+                gains[1, channel].Value = gain[1, channel];
+                leds[channel].Value = valid[channel];
+            }
+        }
+
+        private void UpdateStatus(uint triggerCount, VALBEZA_I400Board.DeviceDigital digital)
+        {
+            MeasuringLED.Value = digital.measuring;
+            TriggeringLED.Value = digital.triggering;
+            GatedLED.Value = digital.gate;
+        }
+
+        private uint Triggers
+        {
+            set { TriggerCount.Value = value; }
+        }
+
+        private float Time
+        {
+            set { Time1.Value = value; }
         }
     }
 }

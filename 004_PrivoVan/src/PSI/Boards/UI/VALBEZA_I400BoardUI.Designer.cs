@@ -150,7 +150,7 @@ namespace PrivoVan.PSI.Boards.UI
 			this.labelI40024 = new Label();
 			this.labelI40025 = new Label();
 			this.CalCurrentLED = new Led();
-			this.CalCurrentSwitch = new Switch();
+			this.CalCurrentSwitch = new NationalInstruments.UI.WindowsForms.Switch();
 			this.panel5 = new Panel();
 			this.groupBox27 = new GroupBox();
 			this.tableLayoutPanel13 = new TableLayoutPanel();

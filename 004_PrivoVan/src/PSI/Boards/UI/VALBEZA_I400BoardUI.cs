@@ -1,11 +1,8 @@
 using System.Collections;
 using System.Windows.Forms;
-using VALBEZA.Net.PSI;
 using PrivoVan;
 using System.ComponentModel.Design;
 using System.Drawing.Design;
-using VALBEZA.Net.System;
-using VALBEZA.Net.PSI.SignalAnalyzer;
 
 namespace PrivoVan.PSI.Boards.UI
 {

@@ -41,7 +41,7 @@ namespace PrivoVan
 			DeselectAllDataGrid(StandardWaveformDataGrid);
 			DeselectAllDataGrid(CustomWaveformDataGrid);
 
-			SettingValues = true;
+			SettingValues = false;
 		}
 		
 		/// <summary>
@@ -84,7 +84,7 @@ namespace PrivoVan
 			// already added stay in the list.
 			try
 			{
-				doc.Load(Application.StartupPath + @"\" + waveformXMLFile);
+				doc.Load(Path.Combine(Application.StartupPath, waveformXMLFile));
 
 				// The root is taken as the node after the first one, so the file must begin with
 				// the XML declaration; the first child holds standard waveforms and the second
@@ -180,7 +180,7 @@ namespace PrivoVan
 
 				// The file is overwritten next to the executable; write failures are swallowed and
 				// the in-memory list stays unchanged.
-				StreamWriter writer = new StreamWriter(Application.StartupPath + @"\" + waveformXMLFile);
+				StreamWriter writer = new StreamWriter(Path.Combine(Application.StartupPath, waveformXMLFile));
 				writer.Write(xml);
 				writer.Close();
 			}
@@ -418,8 +418,8 @@ namespace PrivoVan
 
 		private void WaveformSizeEdit_AfterChangeValue(object sender, NationalInstruments.UI.AfterChangeNumericValueEventArgs e)
 		{
-			// Ignores changes while SettingValues is true; the constructor leaves it true, so the
-			// hardware call is skipped until something clears it.
+			// Ignores changes while SettingValues is true, as while the constructor builds the
+			// window.
 			if (SettingValues) return;
 
 			a500.ScopeSetWaveformSize((uint)WaveformSizeEdit.Value, PSIMessageConcurrency.WaitForIdle,

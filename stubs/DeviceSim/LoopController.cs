@@ -12,19 +12,22 @@ namespace DeviceSim
     /// | status &lt;&lt; 24, kind 0xA0 request / 0xD0 reply; data length; tag; command; flags = error code (low 16 bits) | controller
     /// state &lt;&lt; 16), the data and a checksum byte (low byte of the sum of the bytes before it). Loop 0 is the controller.
     /// </summary>
-    public class LoopController
+    public partial class LoopController
     {
         public const byte A300 = 240, A500 = 241;
         private const int ERROR_COMM_TIMEOUT = -902;
-        private const byte RunState = 3, BootState = 1, IdleState = 2;
+        private const byte BootState = 1;
+        // The A500 counts a Connect state between Boot and Idle.
+        private readonly byte RunState = 3, IdleState = 2;
 
         private readonly List<LoopBoard>[] loops;
         private readonly byte type;
         private UdpClient udp;
         private Thread thread;
         private volatile bool running;
-        private byte state = RunState;
+        private byte state;
         private byte[] serial = System.Text.Encoding.ASCII.GetBytes("SIMCTRL001");
+        private byte[] ip = { 0, 0, 0, 127 };     // as SetIpAddress sends it: 0, o3, o2, o1
         private uint ethernetMessages, syncErrors;
         private readonly uint[] pollMessages = new uint[10], pollErrors = new uint[10];
         private readonly byte[] lastError = new byte[10];
@@ -42,6 +45,12 @@ namespace DeviceSim
             this.loops = new List<LoopBoard>[loops.Length];
             for (int i = 0; i < loops.Length; i++)
                 this.loops[i] = new List<LoopBoard>(loops[i]);
+            if (type != A300)
+            {
+                IdleState = 3;
+                RunState = 4;
+            }
+            state = RunState;
         }
 
         public int Port { get; private set; }
@@ -101,7 +110,11 @@ namespace DeviceSim
             Array.Copy(request, 20, data, 0, data.Length);
 
             if (loop == 0)
-                return Reply(0, 0, 0x01, tag, command, 0, Own(command, data));
+            {
+                int ownError = 0;
+                byte[] own = Own(command, data, ref ownError);
+                return Reply(0, 0, 0x01, tag, command, ownError, own);
+            }
             if (loop < 10)
                 pollMessages[loop]++;
             List<LoopBoard> boards = loop <= loops.Length ? loops[loop - 1] : new List<LoopBoard>();
@@ -133,7 +146,7 @@ namespace DeviceSim
         }
 
         /// <summary>The controller's own requests (loop 0).</summary>
-        private byte[] Own(byte command, byte[] data)
+        private byte[] Own(byte command, byte[] data, ref int error)
         {
             List<byte> reply = new List<byte>();
             switch (command)
@@ -143,8 +156,11 @@ namespace DeviceSim
                     reply.AddRange(serial);
                     break;
                 case 0xF8:  // GETCONFIGURATION: IP address, serial number
-                    reply.AddRange(IPAddress.Loopback.GetAddressBytes());
+                    reply.AddRange(ip);
                     reply.AddRange(serial);
+                    break;
+                case 0xCB:  // SetIpAddress
+                    Array.Copy(data, ip, Math.Min(4, data.Length));
                     break;
                 case 0xC8:  // SYSTEMSERIALNUMBER
                     serial = new byte[10];
@@ -183,8 +199,14 @@ namespace DeviceSim
                 case 0xE4:  // DownloadStop
                     state = IdleState;
                     break;
-                case 0xE6:  // GetOutput
+                case 0xE6:  // GetOutput: the state (an A500 adds its scope's sample count and time)
                     reply.Add(state);
+                    if (type != A300)
+                        reply.AddRange(ScopeOutput());
+                    break;
+                default:
+                    if (type != A300)
+                        reply.AddRange(A500Own(command, data, ref error));
                     break;
             }
             return reply.ToArray();

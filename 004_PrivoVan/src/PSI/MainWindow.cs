@@ -2,6 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Xml;
 using PrivoVan.UI.WindowsForms;
+using PrivoVan.PSI.UI.WindowsForms.PSI.Boards;
+using PrivoVan.SOLRENEX.UI.WindowsForms.SOLRENEX.Boards;
 
 namespace PrivoVan.PSI
 {
@@ -33,11 +35,34 @@ namespace PrivoVan.PSI
             testerModeItem = new ToolStripMenuItem("&Tester Mode", null, delegate { PSIApp.TesterMode = testerModeItem.Checked = !testerModeItem.Checked; });
             factoryModeItem = new ToolStripMenuItem("&Factory Mode", null, delegate { PSIApp.FactoryMode = factoryModeItem.Checked = !factoryModeItem.Checked; });
             mode.DropDownItems.AddRange(new ToolStripItem[] { expertModeItem, testerModeItem, factoryModeItem });
-            menu.Items.AddRange(new ToolStripItem[] { file, mode });
+            // The production testers with no board window of their own, open in tester mode.
+            ToolStripMenuItem testers = new ToolStripMenuItem("&Testers");
+            testers.DropDownItems.Add("FOC", null, delegate { OpenTester(new VALBEZA_FOCBoardTester(), "FOC Tester"); });
+            testers.DropDownItems.Add("FOT", null, delegate { OpenTester(new VALBEZA_FOTBoardTester(), "FOT Tester"); });
+            testers.DropDownItems.Add("ILK", null, delegate { OpenTester(new VALBEZA_ILKBoardTester(), "ILK Tester"); });
+            testers.DropDownItems.Add("X14", null, delegate { OpenTester(new VALBEZA_X14BoardTester(), "X14 Tester"); });
+            testers.DropDownItems.Add("XM02", null, delegate { OpenTester(new VALBEZA_XM02BoardTester(), "XM02 Tester"); });
+            testers.DropDownOpening += delegate
+            {
+                foreach (ToolStripItem item in testers.DropDownItems)
+                    item.Enabled = PSIApp.TesterMode;
+            };
+            menu.Items.AddRange(new ToolStripItem[] { file, mode, testers });
             MainMenuStrip = menu;
             Controls.Add(menu);
 
             Activated += delegate { PSIApp.OnPSILibActivated(); };
+        }
+
+        private void OpenTester(Control tester, string title)
+        {
+            Form form = new Form();
+            form.Text = title;
+            form.ClientSize = tester.Size;
+            tester.Dock = DockStyle.Fill;
+            form.Controls.Add(tester);
+            form.MdiParent = this;
+            form.Show();
         }
 
         private void OpenSystem()

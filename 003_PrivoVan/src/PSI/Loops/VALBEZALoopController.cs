@@ -41,12 +41,43 @@ namespace PrivoVan.PSI.Loops
         /// </summary>
         public static int DiscoverTimeout_ms = 500;
 
+        /// <summary>
+        /// What GETCONFIGURATION reports: the IP address as SetIpAddress sends it ({0, o3, o2, o1})
+        /// and the serial number.
+        /// </summary>
+        public struct DeviceConfiguration
+        {
+            public byte[] ip;
+            public byte[] serialNumber;
+        }
+
+        /// <summary>
+        /// Loop-0 commands of a controller beside the board-level ones.
+        /// </summary>
+        public enum ControllerMessageCodes
+        {
+            SetIpAddress = 0xCB
+        }
+
         [System.Runtime.InteropServices.ComVisible(false)]
         public delegate void LoopStateDelegate(byte state);
+        [System.Runtime.InteropServices.ComVisible(false)]
+        public delegate void ConfigurationInDelegate(VALBEZABoard.ErrorCodes error, DeviceConfiguration configuration);
+        [System.Runtime.InteropServices.ComVisible(false)]
+        public delegate void LoopPropertiesDelegate(LoopControllerProperties properties);
         public event LoopStateDelegate LoopStateChanged;
+        public event LoopPropertiesDelegate LoopPropertiesChanged;
+        public event ConfigurationInDelegate ConfigurationIn;
+        public event PSIElement.CommandReceived SetIpAddressIn, SetSerialNumberIn;
         public event Action<string> DownloadTimeoutError;
         public event Action<string> FileUploadMessage;
+        public event Action<string> FpgaUploadText;
         public event Action<bool> TagErrorEvent;
+
+        /// <summary>
+        /// The configuration last read with GetConfiguration.
+        /// </summary>
+        public DeviceConfiguration configuration;
 
         /// <summary>
         /// The 9-bit loops behind this controller.
@@ -180,6 +211,83 @@ namespace PrivoVan.PSI.Loops
             _LoopCount = data[11];
             _SerialNumber = new byte[data.Length - 12];
             Array.Copy(data, 12, _SerialNumber, 0, _SerialNumber.Length);
+            if (LoopPropertiesChanged != null)
+                LoopPropertiesChanged(_Properties);
+        }
+
+        /// <summary>
+        /// Queues a request to the controller itself (loop 0).
+        /// </summary>
+        protected void ControllerMessageOut(byte command, byte[] data, string commandString, PSIMessageConcurrency background, PSIMessagePriority priority)
+        {
+            VALBEZALoopOutMessage9Bit outMessage = new VALBEZALoopOutMessage9Bit(0, priority, VALBEZALoopOutMessage.MessageType.LOOPSTANDARD, command, data, commandString);
+            outMessage.LoopNumber = 0;
+            outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
+            ExplicitMessageEnqueue(outMessage);
+        }
+
+        public void GetConfiguration(PSIMessageConcurrency background, PSIMessagePriority priority)
+        {
+            ControllerMessageOut((byte)VALBEZABoard.StandardBLMessageCodes.GETCONFIGURATION, new byte[2], VALBEZABoard.StandardBLMessageCodes.GETCONFIGURATION.ToString(), background, priority);
+        }
+
+        /// <summary>
+        /// ip is {0, o3, o2, o1}, as the controller reports it back.
+        /// </summary>
+        public void SetIpAddress(byte[] ip, PSIMessageConcurrency background, PSIMessagePriority priority)
+        {
+            ControllerMessageOut((byte)ControllerMessageCodes.SetIpAddress, ip, ControllerMessageCodes.SetIpAddress.ToString(), background, priority);
+        }
+
+        public void SetSerialNumber(byte[] serialNumber, PSIMessageConcurrency background, PSIMessagePriority priority)
+        {
+            ControllerMessageOut((byte)VALBEZABoard.StandardBLMessageCodes.SYSTEMSERIALNUMBER, serialNumber, VALBEZABoard.StandardBLMessageCodes.SYSTEMSERIALNUMBER.ToString(), background, priority);
+        }
+
+        /// <summary>
+        /// Keeps the controller's link alive while no board traffic does: a status request.
+        /// </summary>
+        public void LoopHeartbeat()
+        {
+            ControllerMessageOut((byte)VALBEZABoard.StandardBLMessageCodes.GETSTATUS, new byte[2], VALBEZABoard.StandardBLMessageCodes.GETSTATUS.ToString(), PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.LOW);
+        }
+
+        /// <summary>
+        /// Starts the acquisition of every board on the controller's loops.
+        /// </summary>
+        public void InitiateDevices()
+        {
+            foreach (VALBEZALoop loop in loops)
+                foreach (VALBEZABoard board in loop.VALBEZABoardCollection)
+                    board.Initiate();
+        }
+
+        protected override void ProcessLoopMessage(VALBEZALoopInMessage message)
+        {
+            base.ProcessLoopMessage(message);
+            VALBEZABoard.ErrorCodes error = (VALBEZABoard.ErrorCodes)message.ErrorCode;
+            switch (message.Command)
+            {
+                case (byte)VALBEZABoard.StandardBLMessageCodes.GETCONFIGURATION:
+                    if (message.Data.Length >= 4)
+                    {
+                        configuration.ip = new byte[4];
+                        Array.Copy(message.Data, configuration.ip, 4);
+                        configuration.serialNumber = new byte[message.Data.Length - 4];
+                        Array.Copy(message.Data, 4, configuration.serialNumber, 0, configuration.serialNumber.Length);
+                    }
+                    if (ConfigurationIn != null)
+                        ConfigurationIn(error, configuration);
+                    break;
+                case (byte)ControllerMessageCodes.SetIpAddress:
+                    if (SetIpAddressIn != null)
+                        SetIpAddressIn(error);
+                    break;
+                case (byte)VALBEZABoard.StandardBLMessageCodes.SYSTEMSERIALNUMBER:
+                    if (SetSerialNumberIn != null)
+                        SetSerialNumberIn(error);
+                    break;
+            }
         }
 
         /// <summary>
@@ -450,6 +558,7 @@ namespace PrivoVan.PSI.Loops
             base.startAcquisition();
             for (int i = 0; i < loops.Length; i++)
                 loops[i].startAcquisition();
+            OnAcquisitionStarted();
         }
 
         public override void stopAcquisition()
@@ -457,6 +566,7 @@ namespace PrivoVan.PSI.Loops
             base.stopAcquisition();
             for (int i = 0; i < loops.Length; i++)
                 loops[i].stopAcquisition();
+            OnAcquisitionStopped();
         }
 
         public override void InitializeHardware()
@@ -498,6 +608,12 @@ namespace PrivoVan.PSI.Loops
         {
             if (FileUploadMessage != null)
                 FileUploadMessage(message);
+        }
+
+        protected void OnFpgaUploadText(string text)
+        {
+            if (FpgaUploadText != null)
+                FpgaUploadText(text);
         }
 
         protected void OnTagErrorEvent(bool error)

@@ -17,6 +17,9 @@ namespace PrivoVan.PSI.Boards.Test
     {
         public enum TestErrors { None, CommsError, TestFail, KeithleyError, Cancelled, BadArgument }
 
+        /// <summary>Indexes of the Setup and first results tab of TesterTabControl.</summary>
+        public enum TestTabIndex { SetupTab = 0, ResultsTab = 1 }
+
         /// <summary>One colour per tab of TesterTabControl, Setup first.</summary>
         protected Color[] TabColors;
         protected bool TestPassed = false;

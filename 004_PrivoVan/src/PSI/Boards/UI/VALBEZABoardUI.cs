@@ -74,6 +74,8 @@ namespace PrivoVan.PSI.Boards.UI
         protected ProgressBar UploadFpgaProgressBar;
         protected Label FpgaUploadProgressLabel;
         protected OpenFileDialog UploadCodeDialog;
+        protected Button PasswordButton;
+        protected Button UploadApplicationButton;
         // The board's status registers: questionable (led1-9), standard (led10-17) and operation
         // (led18-24), in the order VALBEZABoard.DecodeStatus reads them.
         protected NationalInstruments.UI.WindowsForms.Led led1, led2, led3, led4, led5, led6, led7, led8,
@@ -384,6 +386,26 @@ namespace PrivoVan.PSI.Boards.UI
         }
         #endregion
 
+        #region Password and application upload
+        private CheckPassword passwordDialog;
+        private UploadApplication uploadDialog;
+
+        private void PasswordButton_Click(object sender, EventArgs e)
+        {
+            if (passwordDialog == null)
+                passwordDialog = new CheckPassword(this);
+            passwordDialog.ShowPrompt(this);
+        }
+
+        private void UploadApplicationButton_Click(object sender, EventArgs e)
+        {
+            if (uploadDialog == null)
+                uploadDialog = new UploadApplication(Board);
+            uploadDialog.Show();
+            uploadDialog.BringToFront();
+        }
+        #endregion
+
         #region FPGA upload
         /// <summary>
         /// Shows the FPGA upload controls on the Device page.
@@ -553,6 +575,8 @@ namespace PrivoVan.PSI.Boards.UI
             this.UploadFpgaProgressBar = new System.Windows.Forms.ProgressBar();
             this.FpgaUploadProgressLabel = new System.Windows.Forms.Label();
             this.UploadCodeDialog = new System.Windows.Forms.OpenFileDialog();
+            this.PasswordButton = new System.Windows.Forms.Button();
+            this.UploadApplicationButton = new System.Windows.Forms.Button();
             this.led1 = new NationalInstruments.UI.WindowsForms.Led();
             this.led2 = new NationalInstruments.UI.WindowsForms.Led();
             this.led3 = new NationalInstruments.UI.WindowsForms.Led();
@@ -633,6 +657,8 @@ namespace PrivoVan.PSI.Boards.UI
             this.DevicePage.Controls.Add(this.groupBox7);
             this.DevicePage.Controls.Add(this.groupBox8);
             this.DevicePage.Controls.Add(this.UploadFpga);
+            this.DevicePage.Controls.Add(this.PasswordButton);
+            this.DevicePage.Controls.Add(this.UploadApplicationButton);
             this.DevicePage.Location = new System.Drawing.Point(4, 25);
             this.DevicePage.Name = "DevicePage";
             this.DevicePage.Size = new System.Drawing.Size(684, 467);
@@ -866,6 +892,22 @@ namespace PrivoVan.PSI.Boards.UI
             this.IOOutputLengthLabel.Name = "IOOutputLengthLabel";
             this.IOOutputLengthLabel.Size = new System.Drawing.Size(121, 20);
             this.IOOutputLengthLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // PasswordButton
+            // 
+            this.PasswordButton.Location = new System.Drawing.Point(465, 332);
+            this.PasswordButton.Name = "PasswordButton";
+            this.PasswordButton.Size = new System.Drawing.Size(200, 28);
+            this.PasswordButton.Text = "Password...";
+            this.PasswordButton.Click += new System.EventHandler(this.PasswordButton_Click);
+            // 
+            // UploadApplicationButton
+            // 
+            this.UploadApplicationButton.Location = new System.Drawing.Point(465, 366);
+            this.UploadApplicationButton.Name = "UploadApplicationButton";
+            this.UploadApplicationButton.Size = new System.Drawing.Size(200, 28);
+            this.UploadApplicationButton.Text = "Upload Application...";
+            this.UploadApplicationButton.Click += new System.EventHandler(this.UploadApplicationButton_Click);
             // 
             // UploadFpga
             // 

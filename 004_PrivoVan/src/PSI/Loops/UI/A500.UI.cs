@@ -357,17 +357,17 @@ namespace PrivoVan.PSI.Loops.UI
         }
         #endregion
         /// <summary>
-        /// Decodes the controller state byte through PLLState and lights the four status indicators
-        /// on the UI thread.
+        /// Lights the state lamp of the controller state byte (StateLEDs are in state order) on the
+        /// UI thread.
         /// </summary>
         protected override void UpdateState(byte state)
         {
             BeginInvokeSafe(new MethodInvoker(delegate()
             {
-                valbezaStatusPll.Active = ((PLLState)state).SyncOn;
-                valbezaStatusDds.Active = ((PLLState)state).DDSOn;
-                valbezaStatusDac.Active = ((PLLState)state).DACOn;
-                valbezaStatusLock.Active = ((PLLState)state).PLLstableLOW;
+                for (int i = 0; i < StateLEDs.Length; i++)
+                {
+                    StateLEDs[i].Value = (i == state);
+                }
             }));
         }
 
@@ -376,35 +376,35 @@ namespace PrivoVan.PSI.Loops.UI
         {
             BeginInvokeSafe(new MethodInvoker(delegate()
             {
-                SelectCodeFile.Enabled = !active;
                 UploadCodeButton.Enabled = !active;
                 BootButton.Enabled = !active;
-                // During an upload the bar shows real progress (Continuous). When idle it is set
-                // to Marquee.
-                pFileUploadRTOS.Style = active ? ProgressBarStyle.Continuous : ProgressBarStyle.Marquee;
+                // The progress bar and its label show only during an upload.
+                FileUploadProgressBar.Visible = active;
+                FileUploadProgressLabel.Visible = active;
             }));
         }
         private void FpgaUploadActive(bool active)
         {
             BeginInvokeSafe(new MethodInvoker(delegate()
             {
-                UploadFPGAButton.Enabled = !active;
-                UploadFlashButton.Enabled = !active;
-                pFileUploadFPGA.Style = active ? ProgressBarStyle.Continuous : ProgressBarStyle.Marquee;
+                UploadFpgaButton.Enabled = !active;
+                UploadFpgaProgressBar.Visible = active;
+                FpgaUploadProgressLabel.Visible = active;
             }));
         }
         private void SetFileUploadProgress(int percent)
         {
             BeginInvokeSafe(new MethodInvoker(delegate()
             {
-                pFileUploadRTOS.Value = percent;
+                FileUploadProgressBar.Value = percent;
+                FileUploadProgressLabel.Text = percent.ToString() + "% complete";
             }));
         }
         private void SetFileUploadText(string text)
         {
             BeginInvokeSafe(new MethodInvoker(delegate()
             {
-                lFileUploadRTOS.Text = text;
+                FileUploadProgressLabel.Text = text;
             }));
         }
         private void UploadCodeButton_Click(object sender, EventArgs e)
@@ -469,28 +469,28 @@ namespace PrivoVan.PSI.Loops.UI
         {
             BeginInvokeSafe(new MethodInvoker(delegate()
             {
-                flowLayoutPanel2.Visible = visible;
+                AcquisitionStatusPanel.Visible = visible;
             }));
         }
         private void AcquistionStatusWaveformNumber(int number)
         {
             BeginInvokeSafe(new MethodInvoker(delegate()
             {
-                lWaveformNumber.Text = number.ToString();
+                WaveformAcquisitionLabel.Text = number.ToString();
             }));
         }
         private void AcquistionStatusState(bool acquiring)
         {
             BeginInvokeSafe(new MethodInvoker(delegate()
             {
-                lstate.Text = acquiring ? "Acquiring" : "Idle";
+                AcquistionStatusLabel.Text = acquiring ? "Acquiring" : "Retrieving Waveform #";
             }));
         }
         private void AcquistionStatusProgressBar(int progress)
         {
             BeginInvokeSafe(new MethodInvoker(delegate()
             {
-                pAcquireProgressBar.Value = progress;
+                AcquistionStatusProgress.Value = progress;
             }));
         }
         private void RunStopSwitch_StateChanged(object sender, ActionEventArgs e)
@@ -615,11 +615,11 @@ namespace PrivoVan.PSI.Loops.UI
             //Find waveforms
             for (int i = 0; i < scopeChannels.Length; i++)
             {
-                // Clock and trigger channels still get header columns here but add no waveform, so
-                // the header can have more columns than the data rows.
-                if (scopeChannels[i].assigned)
+                // Only inputs and outputs have data columns (clock and trigger channels add no
+                // waveform), and an output is one trace, as RunLoop stores them in scopeData.
+                if (scopeChannels[i].assigned && (scopeChannels[i].type == ScopeChannel.ChannelType.Input || scopeChannels[i].type == ScopeChannel.ChannelType.Output))
                 {
-                    byte numChannels = scopeChannels[i].channelCount;
+                    byte numChannels = (scopeChannels[i].type == ScopeChannel.ChannelType.Input) ? scopeChannels[i].channelCount : (byte)1;
                     if (numChannels > 1)
                     {
                         for (int j = 0; j < numChannels; j++)
@@ -719,9 +719,9 @@ namespace PrivoVan.PSI.Loops.UI
             A500.SetGateConfiguration(PackageGCCOnfiguration(), PSIMessageConcurrency.Sequential, PSIMessagePriority.Normal);
         }
         /// <summary>
-        /// Builds the four gate event settings from the checked lists. The fill is posted to the UI
-        /// thread and not awaited, so the returned array may still hold default values when it is
-        /// sent.
+        /// Builds the four gates' inputs (counter, fibers 1 to 5) from the gate checks. The fill is
+        /// posted to the UI thread and not awaited, so the returned array may still hold default
+        /// values when it is sent.
         /// </summary>
         private VALBEZA_A500LoopController.GateConfiguration[] PackageGCCOnfiguration()
         {
@@ -730,10 +730,11 @@ namespace PrivoVan.PSI.Loops.UI
             {
                 for (int i = 0; i < 4; i++)
                 {
-                    config[i].eventEnabled = EventEnabledList.GetItemChecked(i);
-                    config[i].activeHigh = Convert.ToBoolean(EventHighLowList.GetItemCheckState(i));
-                    config[i].backgroundLow = Convert.ToBoolean(BackgroundLowList.GetItemCheckState(i));
-                    config[i].falling = Convert.ToBoolean(EdgeList.GetItemCheckState(i));
+                    config[i].inputs = new bool[6];
+                    for (int j = 0; j < 6; j++)
+                    {
+                        config[i].inputs[j] = GCConfigControls[i][j].Checked;
+                    }
                 }
             }));
             return config;

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using VALBEZA;
-using VALBEZA.Screen_Controls;
 using PrivoVan.Screen_Controls;
 
 namespace PrivoVan.PSI.Loops.UI

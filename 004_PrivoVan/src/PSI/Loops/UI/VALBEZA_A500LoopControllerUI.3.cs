@@ -78,7 +78,6 @@ namespace PrivoVan.PSI.Loops.UI
         /// </summary>
         private Int16 _scopeNumberSamples = 0;
         private bool _scopeOutputDefined = false;
-        private bool _inchannelText = false;
         /// <summary>
         /// Trigger timeout in seconds; sent to the board in milliseconds.
         /// </summary>
@@ -149,7 +148,7 @@ namespace PrivoVan.PSI.Loops.UI
 
             // The gate-counter control lists exist only on the GC board type. Any code that reads
             // GCConfigControls or ScalerEdits must be reached only for that type.
-            if (A500.Type == VALBEZA_A500LoopController.ControllerType.A500A25_GC)
+            if (A500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC)
             {
                 GCConfigControls = new List<CheckBox[]>();
                 // Each row holds one gate counter: its counter checkbox followed by fibers 1 to 5.
@@ -221,7 +220,7 @@ namespace PrivoVan.PSI.Loops.UI
                 PagesTabControl.Controls.Remove(TCTab);
             }
 
-            EnableGC(A500.Type == VALBEZA_A500LoopController.ControllerType.A500A25_GC);
+            EnableGC(A500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC);
 
             AllowFpgaLoading();
         }
@@ -250,10 +249,10 @@ namespace PrivoVan.PSI.Loops.UI
 
             loop.ProgramUploadActiveToggled += FileUploadActive;
             loop.ProgramUploadProgressChanged += SetFileUploadProgress;
-            loop.FileUploadText += SetFileUploadText;
+            loop.FileUploadMessage += SetFileUploadText;
             loop.FpgaUploadText += SetFpgaUploadText;
 
-            if (A500.Type == VALBEZA_A500LoopController.ControllerType.A500A25_GC)
+            if (A500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC)
             {
                 A500.DeviceGCOutputIn += A500_DeviceGCOutputIn;
                 A500.SetGCConfigurationIn += A500_SetGCConfigurationIn;
@@ -283,10 +282,10 @@ namespace PrivoVan.PSI.Loops.UI
 
             loop.ProgramUploadActiveToggled -= FileUploadActive;
             loop.ProgramUploadProgressChanged -= SetFileUploadProgress;
-            loop.FileUploadText -= SetFileUploadText;
+            loop.FileUploadMessage -= SetFileUploadText;
             loop.FpgaUploadText -= SetFpgaUploadText;
 
-            if (A500.Type == VALBEZA_A500LoopController.ControllerType.A500A25_GC)
+            if (A500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC)
             {
                 A500.DeviceGCOutputIn -= A500_DeviceGCOutputIn;
                 A500.SetGCConfigurationIn -= A500_SetGCConfigurationIn;
@@ -305,15 +304,19 @@ namespace PrivoVan.PSI.Loops.UI
             {
                 BeginInvokeSafe((MethodInvoker)delegate()
                 {
-                    ProtocolTimer.Text = data.programTimeCounter.ToString();
-                    ErrorProtocolTimer.Text = data.errorProtocolTimeCounter.ToString();
-                    ProgramNumber.Text = data.programNumber.ToString();
-                    ProgramErrors.Text = data.programErrors.ToString();
-                    // Shows the error code as its byte value, not as an enum name.
-                    LastProgramError.Text = ((byte)data.lastProgramError).ToString();
-                    UnknownProtocols.Text = data.unknownProtocols.ToString();
-                    BlueFoxBlackoutProtocols.Text = data.blueFoxBlackouts.ToString();
-                    BlueFoxShutdownProtocols.Text = data.blueFoxShutdowns.ToString();
+                    NationalInstruments.UI.WindowsForms.NumericEdit[] messages = { Loop1Messages, Loop2Messages, Loop3Messages, Loop4Messages, Loop5Messages, Loop6Messages, Loop7Messages, Loop8Messages, Loop9Messages, Loop10Messages };
+                    NationalInstruments.UI.WindowsForms.NumericEdit[] errors = { Loop1Errors, Loop2Errors, Loop3Errors, Loop4Errors, Loop5Errors, Loop6Errors, Loop7Errors, Loop8Errors, Loop9Errors, Loop10Errors };
+                    NationalInstruments.UI.WindowsForms.NumericEdit[] lastErrors = { ErrorLoop0, ErrorLoop1, ErrorLoop2, ErrorLoop3, ErrorLoop4, ErrorLoop5, ErrorLoop6, ErrorLoop7, ErrorLoop8, ErrorLoop9 };
+                    for (int i = 0; i < 10; i++)
+                    {
+                        messages[i].Value = data.loopPollMessages[i];
+                        errors[i].Value = data.loopPollErrors[i];
+                        // The last error as its code: 0=None 1=Timeout 2=Echo 3=Checksum 4=BOM 5=Unknown.
+                        lastErrors[i].Value = data.lastError[i];
+                    }
+                    EthernetMessages.Value = data.ethernetMessages;
+                    EthernetSyncErrors.Value = data.ethernetSyncErrors;
+                    EthernetTagErrors.Value = data.ethernetTagErrors;
                 });
             }
         }
@@ -370,24 +373,37 @@ namespace PrivoVan.PSI.Loops.UI
         {
             BeginInvokeSafe((MethodInvoker)delegate()
             {
-                // The board numbers its counters 16 to 19; radios 0 to 3 map to them in order.
-                CounterRadio_0.Checked = (output.counter == 16);
-                CounterRadio_1.Checked = (output.counter == 17);
-                CounterRadio_2.Checked = (output.counter == 18);
-                CounterRadio_3.Checked = (output.counter == 19);
+                // SettingValues keeps the checks' and edits' change events from sending the
+                // configuration just read straight back.
+                SettingValues = true;
+                // Each gate row: its counter check, then fibers 1 to 5.
+                for (int g = 0; g < 4; g++)
+                {
+                    for (int i = 0; i < 6; i++)
+                    {
+                        GCConfigControls[g][i].Checked = output.gates[g].inputs[i];
+                    }
+                }
 
-                FiberRadio_1.Checked = (output.timesliceInput == VALBEZA_A500LoopController.DeviceTimesliceInputs.Fiber_1);
-                FiberRadio_2.Checked = (output.timesliceInput == VALBEZA_A500LoopController.DeviceTimesliceInputs.Fiber_2);
-                FiberRadio_3.Checked = (output.timesliceInput == VALBEZA_A500LoopController.DeviceTimesliceInputs.Fiber_3);
-                FiberRadio_5.Checked = (output.timesliceInput == VALBEZA_A500LoopController.DeviceTimesliceInputs.Fiber_5);
-
-                InternalIntegratorTimeEdit.Value = output.internalIntegratorTime;
-
-                IntRate.Text = output.sampleRate.ToString();
-                IntDuty.Text = output.sampleRateDutyCycle.ToString();
-                IRIGRate.Text = output.irigRate.ToString();
-                IRIGDuty.Text = output.irigRateDutyCycle.ToString();
+                TriggerPointsInput.ValueIn = output.triggerPoints;
+                // Sources 1, 3 and 5 are the three entries of the source list.
+                TriggerSourceCombo.SelectedIndex = (output.source == 1) ? 0 : (output.source == 3) ? 1 : (output.source == 5) ? 2 : -1;
+                IntegrationPeriodCombo.Text = String.Format("{0:E3}", output.period);
+                RisingEdgeRadioButton.Checked = !output.falling;
+                FallingEdgeRadioButton.Checked = output.falling;
+                SettingValues = false;
             });
+        }
+
+        /// <summary>
+        /// The Gate-Counter tab belongs to the GC type only: the other types lose it.
+        /// </summary>
+        private void EnableGCControls(bool enable)
+        {
+            if (!enable)
+            {
+                PagesTabControl.Controls.Remove(GCTab);
+            }
         }
 
         /// <summary>
@@ -487,8 +503,8 @@ namespace PrivoVan.PSI.Loops.UI
             SettingValues = true;
             BeginInvokeSafe((MethodInvoker)delegate()
             {
-                NumberOfSamplesEdit.Value = (double)output.sampleCount;
-                SampleTimeEdit.Value = (double)output.sampleTime;
+                ScopeNumberSamplesEdit.Value = (double)output.sampleCount;
+                ScopeSampleRateEdit.Value = (double)output.sampleTime;
             });
             waveFormEdit.SetTimeBase(output.sampleCount, output.sampleTime);
             valbezaScope1.SetPlotXCount((int)output.sampleCount);
@@ -590,7 +606,7 @@ namespace PrivoVan.PSI.Loops.UI
         /// </summary>
         private void UpdateLoop()
         {
-            if (A500.Type == VALBEZA_A500LoopController.ControllerType.A500A25_GC)
+            if (A500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC)
             {
                 A500.GetGCOutput(PSIMessageConcurrency.Synchronous, PSIMessagePriority.BackgroundAndReportErrors);
             }
@@ -602,7 +618,7 @@ namespace PrivoVan.PSI.Loops.UI
                 if ((sendGCRequest || (HighResClock.TicksToMs(HighResClock.NowTicks) - timeOut > 1000)))
                 {
                     sendGCRequest = false;
-                    if (A500.Type == VALBEZA_A500LoopController.ControllerType.A500A25_GC)
+                    if (A500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC)
                     {
                         if (gcStopReading)
                         {
@@ -648,7 +664,8 @@ namespace PrivoVan.PSI.Loops.UI
             for (int i = 0; i < scopeChannels.Length; i++)
             {
                 scopeChannels[i] = new PrivoVan.ScopeChannel();
-                scopeChannels[i].SetBoards(loop.VALBEZABoardCollection.ToArray());
+                // The boards sit on the controller's loops.
+                scopeChannels[i].SetBoards(loop.loops.SelectMany(l => l.VALBEZABoardCollection).ToArray());
                 scopeChannels[i].InitializeBoards();
                 scopeChannels[i].MdiParent = this.MdiParent;
                 scopeChannels[i].Text = "Scope Channel #" + (i+1).ToString();
@@ -902,6 +919,8 @@ namespace PrivoVan.PSI.Loops.UI
             if (_tcStarted)
             {
                 _tcStarted = false;
+                // The scope stores the samples on the UI thread: wait until it has them all.
+                InvokeSafe(delegate() { });
 
                 // TC calculation errors are swallowed, so the capture thread always ends normally.
                 try

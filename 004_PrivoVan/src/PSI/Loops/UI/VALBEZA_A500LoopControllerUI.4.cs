@@ -179,23 +179,32 @@ namespace PrivoVan.PSI.Loops.UI
 
         private void TC_Acquire_StateChanged(object sender, NationalInstruments.UI.ActionEventArgs e)
         {
-            _tcStarted = true;
+            // Only switching Acquire on starts a TC run; RunLoop clears the flag once it has
+            // computed the profiles.
+            if (TC_Acquire.Value)
+            {
+                _tcStarted = true;
+            }
             RunStopSwitch.Value = TC_Acquire.Value;
         }
 
         private void AutoStart_TC_Click(object sender, System.EventArgs e)
         {
             _tcAutoStart = !_tcAutoStart;
+            // The first B10 board's inputs drive auto start while it is on: its handler is
+            // attached when auto start is switched on and detached when it is switched off. With no
+            // B10 board, nothing can trigger.
+            VALBEZABoard[] boards = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.B10);
+            if (boards != null)
+            {
+                ((VALBEZA_B10Board)boards[0]).DeviceIOIn -= new VALBEZA_B10Board.DeviceIOInDelegate(B10Trigger);
+                if (_tcAutoStart == true)
+                {
+                    ((VALBEZA_B10Board)boards[0]).DeviceIOIn += new VALBEZA_B10Board.DeviceIOInDelegate(B10Trigger);
+                }
+            }
             if (_tcAutoStart == true)
             {
-                // Each time auto start is switched on, another handler is attached to the first
-                // B10 board. Switching it off does not detach it. With no B10 board, the flags are
-                // reset but nothing can trigger.
-                VALBEZA_B10Board[] boards = (VALBEZA_B10Board[])PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.B10);
-                if (boards.Length > 0)
-                {
-                    boards[0].DeviceIOIn += new VALBEZA_B10Board.DeviceIOInDelegate(B10Trigger);
-                }
                 // Starting disarmed means an edge must be seen after enabling.
                 _tcAutoStartEnabled = false;
                 _tcAutoStartLow = false;

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using PrivoVan.PSI.Boards;
 using System.Collections.Generic;
 
-using PrivoVan.UI.PlottingWindowsForms;
 using GrayIris.Utilities.UI.Controls;
 using NationalInstruments.UI.WindowsForms;
 using PrivoVan.PSI.UI.WindowsForms.PSI.Boards;

@@ -2,12 +2,10 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using PrivoVan.SOLRENEX;
-using PrivoVan.SOLRENEX.Boards;
-using PrivoVan.SOLRENEX.Boards.Commands;
+using PrivoVan.PSI;
 using PrivoVan.UI.WindowsForms;
 
-namespace PrivoVan.SOLRENEX.Boards.UI {
+namespace PrivoVan.PSI.Boards.UI {
 	/// <summary>
 	/// Summary description for CheckPassword.
 	/// </summary>
@@ -132,13 +130,14 @@ namespace PrivoVan.SOLRENEX.Boards.UI {
             }
 			// The command is sent as blocking, so the dialog stays up until SetBoardPassword
 			// returns.
-			this.UI.SetBoardPassword(tmp, SOLRENEXMessageConcurrency.BLOCKING_CMD);
-            // Hide rather than Close, so the same form instance can be shown again.
-            this.Hide();
+			this.UI.SetBoardPassword(tmp, PSIMessageConcurrency.BlockingMessage);
+            // Ending the dialog hides it without closing it, so the same form instance can be
+            // shown again.
+            this.DialogResult = DialogResult.OK;
 			}
 
 		private void CancelButton_Click(object sender, System.EventArgs e) {
-			this.Hide();
+			this.DialogResult = DialogResult.Cancel;
 		}
 
 		private void PasswordInput_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {

@@ -5,9 +5,8 @@ using System.Windows.Forms;
 using System.Runtime.InteropServices;
 
 using PrivoVan.Screen_Controls;
-using PrivoVan.SOLRENEX.Boards;
 
-namespace PrivoVan.SOLRENEX.Boards.UI
+namespace PrivoVan.PSI.Boards.UI
 {
     /// <summary>
     /// Form that enables the user to upgrade the firmware on the board.
@@ -58,6 +57,38 @@ namespace PrivoVan.SOLRENEX.Boards.UI
             this.board = board;
 
 			InitializeComponent();
+
+            // The board reports the upload's progress, and a file it refuses, here.
+            board.ProgramUploadActiveToggled += UploadActive;
+            board.ProgramUploadProgressChanged += UploadProgress;
+            board.HexFileParseError += UploadRefused;
+        }
+
+        private void UploadActive(bool active)
+        {
+            BeginInvoke((MethodInvoker)delegate
+            {
+                UploadCodeButton.Enabled = !active;
+                FileUploadProgressBar.Visible = active;
+                FileUploadProgressLabel.Visible = active;
+            });
+        }
+
+        private void UploadProgress(int percent)
+        {
+            BeginInvoke((MethodInvoker)delegate
+            {
+                FileUploadProgressBar.Value = percent;
+                FileUploadProgressLabel.Text = percent + "% complete";
+            });
+        }
+
+        private void UploadRefused(string error)
+        {
+            BeginInvoke((MethodInvoker)delegate
+            {
+                UserMessage.Text = error;
+            });
         }
 
 
@@ -90,6 +121,9 @@ namespace PrivoVan.SOLRENEX.Boards.UI
 		{
 			if(disposing)
 			{
+                board.ProgramUploadActiveToggled -= UploadActive;
+                board.ProgramUploadProgressChanged -= UploadProgress;
+                board.HexFileParseError -= UploadRefused;
                 if(components != null)
                 {
                     components.Dispose();

@@ -6,13 +6,10 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using Valbeza.Controls;
-
-using PrivoVan.SOLRENEX.Loops;
 
 #endregion
 
-namespace PrivoVan.SOLRENEX.Loops.UI
+namespace PrivoVan.PSI.Loops.UI
 {	//--- end using ---//
 
 /// <summary>

@@ -3,19 +3,10 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 
-using VALBEZA.Net.UI.WindowsForms;
-using VALBEZA.Net.SOLRENEX.Productivity.WindowsForms;
-using VALBEZA.Net.SOLRENEX.UI.WindowsForms;
-using VALBEZA.Net.SOLRENEX.Analog;
-using VALBEZA.Net.SOLRENEX.Ethernet;
-
-using VALBEZA.Net.SOLRENEX.LoopsA500;
-using LibA500;
 using PrivoVan.Screen_Controls;
-using VALBEZA.Net.SOLRENEX;
 
 
-namespace PrivoVan.SOLRENEX.Loops.UI
+namespace PrivoVan.PSI.Loops.UI
 {
     public partial class VALBEZA_A500LoopControllerUI : VALBEZALoopUI
     {

@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using PrivoVan;
+using PrivoVan.PSI.Boards;
 using PrivoVan.PSI.Loops;
 using PrivoVan.PSI.UI.WindowsForms.PSI.Boards;
 
@@ -97,7 +98,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
                 // values.
                 if (a500 != null && a500.configuration.serialNumber != null)
                 {
-                    string tempType = ((VALBEZABoardTypes) a500.Type).ToString();
+                    string tempType = a500.Type.ToString();
                     // Remove(0,12) drops the first 12 characters of the enum name for display, and
                     // throws if a board type name is ever shorter than that.
                     this.DeviceTypeInput.Text = tempType.Remove(0,12);
@@ -110,10 +111,10 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 
 
                     this.Test24HourBurnIn.Checked = false;
-                    this.A500_HardwareRev.Text = a500._properties.versionHardware;
-                    this.A500_FirmwareRev.Text = a500._properties.versionPSI;
-                    this.A500_FPGARev.Text = a500._properties.versionFPGA;
-                    this.A500_A30FirmwareRev.Text = a500._properties.versionComm;
+                    this.A500_HardwareRev.Text = a500.properties.versionHardware;
+                    this.A500_FirmwareRev.Text = a500.properties.versionPSI;
+                    this.A500_FPGARev.Text = a500.properties.versionFPGA;
+                    this.A500_A30FirmwareRev.Text = a500.properties.versionComm;
                     this.A500_A30SerialNumber.Text = "";
                     this.A500_A30HWRev.Text = "";
 
@@ -123,7 +124,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 
                     // The GC serial is only shown for the A500E, which is also the only type that
                     // requires it in ValidateSetup.
-                    A500_GCSerialNumber.Visible = A500_GCSerialNumberText.Visible = (a500.Type == VALBEZABoardTypes.VALBEZA_TYPE_A500E);
+                    A500_GCSerialNumber.Visible = A500_GCSerialNumberText.Visible = (a500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC);
 
                     // Each extra loop checkbox is shown only if the board has that many loops.
                     A500_TestLoop6.Visible = (a500.loops.Length > 5);
@@ -198,7 +199,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
                 && Test24HourBurnIn.Checked;
             // A500E boards also require a GC serial. The red background is set here but never
             // cleared in this class.
-            if (a500.Type == VALBEZABoardTypes.VALBEZA_TYPE_A500E && A500_GCSerialNumber.Text == "")
+            if (a500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC && A500_GCSerialNumber.Text == "")
             {
                 A500_GCSerialNumber.BackColor = System.Drawing.Color.Red;
                 validSetup = false;
@@ -226,7 +227,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             {
                 TestPassed &= A500_TestIL.Checked;
             }
-            if (a500.Type == VALBEZABoardTypes.VALBEZA_TYPE_A500E)
+            if (a500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC)
             {
                 TestPassed &= A500_TestGC.Checked;
             }
@@ -324,16 +325,16 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
                 report = report.Replace("PUT_A500_SERIAL", this.SerialNumberInput.Text);
                 report = report.Replace("PUT_A500_HARDWARE_REVISION", this.A500_HardwareRev.Text);
                 report = report.Replace("PUT_A30_SERIAL", this.A500_A30SerialNumber.Text);
-                report = report.Replace("PUT_A30_HARDWARE_REVISION", this.A500_A30FirmwareRev.Text);
+                report = report.Replace("PUT_A30_HARDWARE_REVISION", this.A500_A30HWRev.Text);
                 report = report.Replace("PUT_GC_SERIAL", this.A500_GCSerialNumber.Text);
                 report = report.Replace("PUT_IL_SERIAL", this.A500_ILSerialNumber.Text);
                 // The feature string is built from the board type plus an optional IL suffix. For
                 // example, an A500E with an IL serial gives "-GC-R5T5-IL", and a type with neither
                 // gives "NONE".
                 String features = "";
-                if (a500.Type == VALBEZABoardTypes.VALBEZA_TYPE_A500E)
+                if (a500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC)
                     features += "-GC-R5T5";
-                else if (a500.Type == VALBEZABoardTypes.VALBEZA_TYPE_A500W)
+                else if (a500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_R5T5)
                     features += "-R5T5";
                 if (this.A500_ILSerialNumber.Text != "")
                     features += "-IL";
@@ -378,7 +379,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
                     report = report.Replace("PUT_IL_RESULT", (this.A500_TestIL.Checked) ? "PASSED" : "FAILED");
                 else
                     report = report.Replace("PUT_IL_RESULT", "N/A");
-                if (a500.Type == VALBEZABoardTypes.VALBEZA_TYPE_A500E)
+                if (a500.Type == VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC)
                     report = report.Replace("PUT_GC_RESULT", (this.A500_TestGC.Checked) ? "PASSED" : "FAILED");
                 else
                     report = report.Replace("PUT_GC_RESULT", "N/A");

@@ -4,8 +4,6 @@ using PrivoVan;
 using PrivoVan.PSI.Boards.Test;
 using System.Reflection;
 using System.IO;
-using PrivoVan.PSI.UI.WindowsForms.Device;
-using PrivoVan.PSI.Boards.M3;
 using System.ComponentModel;
 using System.Drawing;
 

@@ -8,12 +8,8 @@ using System.IO;
 using System.Security;
 using System.Reflection;
 
-using PSI_Utilities;
 using PrivoVan;
-using PrivoVan.PSI.Boards.Base;
 using PrivoVan.PSI.Boards.Test;
-using PrivoVan.PSI.Boards.Drivers;
-using PrivoVan.PSI.Boards.Error;
 
 namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 {

@@ -2,7 +2,8 @@ using System;
 using System.Windows.Forms;
 using System.Drawing;
 using System.IO;
-using PrivoVan.SOLRENEX.Boards.Test;
+using PrivoVan.PSI;
+using PrivoVan.PSI.Boards.Test;
 
 namespace PrivoVan.SOLRENEX.UI.WindowsForms.SOLRENEX.Boards
 {
@@ -69,7 +70,7 @@ namespace PrivoVan.SOLRENEX.UI.WindowsForms.SOLRENEX.Boards
         {
             try
             {
-                IniFile ini = new IniFile(SOLRENEXApp.TestParametersIniFile);
+                IniFile ini = new IniFile(PSIApp.TestParametersIniFile);
                 ProcedureFilePath = ini.IniReadValue("XM02", "procedureFilePath");
                 reportFileFolder = ini.IniReadValue("XM02", "reportFileFolder");
             }
@@ -198,7 +199,7 @@ namespace PrivoVan.SOLRENEX.UI.WindowsForms.SOLRENEX.Boards
                 stringReport = stringReport.Replace("PUT_TEST_PROCEDURE", testProcedureName);
 				stringReport = stringReport.Replace("PUT_SERIAL", SerialNumberInput.Text);
 				stringReport = stringReport.Replace("PUT_DATE", DateInput.Text + " " + TimeInput.Text);
-				stringReport = stringReport.Replace("PUT_DIAGNOSTIC_VERSION", SOLRENEXApp.DiagnosticVersion);
+				stringReport = stringReport.Replace("PUT_DIAGNOSTIC_VERSION", PSIApp.DiagnosticVersion);
                 stringReport = stringReport.Replace("PUT_HARDWARE_REVISION", HardwareRevEdit.Text);
                 stringReport = stringReport.Replace("PUT_TEST_ENGINEER", TesterInput.Text);
                 stringReport = stringReport.Replace("PUT_TEST_RESULT", ReportResult(TestPassed));

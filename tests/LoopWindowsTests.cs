@@ -185,6 +185,10 @@ namespace PrivoVan.Tests
                 AssignScopeChannel(ui, 1, ScopeChannel.ChannelType.Input);
                 RichTextBox label1 = Parts.Get<RichTextBox>(ui, "Switch1Label");
                 Assert.True(Gui.Pump(() => label1.Text == "M10(1:1)-Input"), label1.Text);
+                // A trigger on the board's digital input: it carries no trace.
+                AssignScopeChannel(ui, 2, ScopeChannel.ChannelType.Trigger);
+                RichTextBox label2 = Parts.Get<RichTextBox>(ui, "Switch2Label");
+                Assert.True(Gui.Pump(() => label2.Text == "M10(1:1)-Trigger"), label2.Text);
 
                 // One capture (Once is checked): trigger, time axis, the input, plotted.
                 Switch run = Parts.Get<Switch>(ui, "RunStopSwitch");
@@ -194,7 +198,7 @@ namespace PrivoVan.Tests
                 float[] sine = editor.GetWaveformList().Single(w => w.Name == "LoopWindowsSine").GetWaveformData();
                 Assert.Equal(new[] { sine, sine }, traces);
 
-                // The CSV: the two traces' columns after the time.
+                // The CSV: the two traces' columns after the time, none for the trigger.
                 Parts.Get<SaveFileDialog>(ui, "SaveScopeFileDialog").FileName = csv;
                 AcceptFileDialog(() => Parts.Get<Button>(ui, "FileDataButton").PerformClick());
                 string[] lines = File.ReadAllLines(csv);
@@ -263,6 +267,22 @@ namespace PrivoVan.Tests
                     Assert.True(Gui.Pump(() => !run.Value, 20000), "the run did not end");
                     Gui.Pump(() => false, 300);
                     Assert.Equal(7, Parts.Get<NumericEdit>(ui, "TotalF100").Value);
+
+                    // Auto Start listens to the system's first B10 while it is on, once however often it is switched.
+                    VALBEZALoop8Bit serial = new VALBEZALoop8Bit();
+                    VALBEZA_B10Board b10 = new VALBEZA_B10Board();
+                    b10.Address = 5;
+                    serial.AddNewBoard(b10);
+                    PSIApp.SelectedSystem.Loops.Add(serial);
+                    CheckBox auto = Parts.Get<CheckBox>(ui, "AutoStart_TC");
+                    Func<int> listeners = () => ((Delegate)typeof(VALBEZA_B10Board).GetField("DeviceIOIn", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(b10) ?? (Action)delegate { }).GetInvocationList().Count(d => d.Target == ui);
+                    Raise(auto, "OnClick");
+                    Raise(auto, "OnClick");
+                    Assert.Equal(0, listeners());
+                    Raise(auto, "OnClick");
+                    Assert.True(auto.Checked);
+                    Assert.Equal(1, listeners());
+                    PSIApp.SelectedSystem.Loops.Remove(serial);
                 });
             }
             PSIApp.TCMode = false;

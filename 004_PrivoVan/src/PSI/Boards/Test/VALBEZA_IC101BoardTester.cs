@@ -6,7 +6,7 @@ using System.Drawing;
 using PrivoVan;
 using PrivoVan.PSI;
 using PrivoVan.PSI.Loops;
-using PrivoVan.Keithley238;
+using static PrivoVan.Keithley238;
 
 namespace PrivoVan.PSI.Boards.Test
 {
@@ -224,7 +224,7 @@ namespace PrivoVan.PSI.Boards.Test
                     };
                     InvokeSafe(invoker);
 
-                    if (!SetM10Digital(0, rateRanges[range, 0] && SetM10Digital(1, rateRanges[range, 1])) || !SetM10Digital(2, rateRanges[range, 2]))
+                    if (!SetM10Digital(0, rateRanges[range, 0]) || !SetM10Digital(1, rateRanges[range, 1]) || !SetM10Digital(2, rateRanges[range, 2]))
                         return TestErrors.CommsError;
 
                     if (track == 0)
@@ -331,7 +331,7 @@ namespace PrivoVan.PSI.Boards.Test
                     };
                     InvokeSafe(invoker);
 
-                    if (!SetM10Digital(0, rateRanges[range, 0] && SetM10Digital(1, rateRanges[range, 1])) || !SetM10Digital(2, rateRanges[range, 2]))
+                    if (!SetM10Digital(0, rateRanges[range, 0]) || !SetM10Digital(1, rateRanges[range, 1]) || !SetM10Digital(2, rateRanges[range, 2]))
                         return TestErrors.CommsError;
 
                     if (track == 0)
@@ -451,7 +451,6 @@ namespace PrivoVan.PSI.Boards.Test
                     HighVoltageTable.Rows.Add();
                     HighVoltageTable.Rows[HighVoltageTable.Rows.Count - 1].Cells[0].Value = voltage;
                     HighVoltageTable.HorizontalScrollingOffset = 0;
-                    HighVoltageTable.VerticalScrollingOffset = 0;
                     HighVoltageTable.ClearSelection();
                 }
             }));
@@ -655,16 +654,16 @@ namespace PrivoVan.PSI.Boards.Test
             {
                 double delta;
 
+                // The board's calibration: each capacitor's offset (counts) and gain of the single channel.
                 CalibrationCheckTable.Rows.Add();
-                // The zero current is shown in nA.
-                CalibrationCheckTable.Rows[0].Cells[0].Value = ((float)IC101.value.calibration.currentZero.dac)*1e9;
-                CalibrationCheckTable.Rows[0].Cells[1].Value = IC101.value.calibration.currentZero.value*1e9;
+                CalibrationCheckTable.Rows[0].Cells[0].Value = "Offset";
+                CalibrationCheckTable.Rows[0].Cells[1].Value = IC101.calibration.offset[0, 0];
               
                 delta = Global.DeltaValuePercentage(
-                    PSITest_CalibrationCheck_ZeroCurrent_Target * 1e9,
-                    IC101.value.calibration.currentZero.value * 1e9,
-                    PSITest_CalibrationCheck_ZeroCurrent_Min * 1e9,
-                    PSITest_CalibrationCheck_ZeroCurrent_Max * 1e9);
+                    PSITest_CalibrationCheck_ZeroCurrent_Target,
+                    IC101.calibration.offset[0, 0],
+                    PSITest_CalibrationCheck_ZeroCurrent_Min,
+                    PSITest_CalibrationCheck_ZeroCurrent_Max);
 
                 CalibrationCheckTable.Rows[0].Cells[2].Value = delta;
                 // Rows within tolerance are highlighted. Out-of-tolerance rows keep the table's
@@ -673,13 +672,12 @@ namespace PrivoVan.PSI.Boards.Test
                 success &= (delta <= Global.Const_DeltaValuesPercentageTolerance);
 
                 CalibrationCheckTable.Rows.Add();
-                // Gain DAC values are shown divided by 10.
-                CalibrationCheckTable.Rows[1].Cells[0].Value = ((float)IC101.value.calibration.smallCurrentGain.dac)/10f;
-                CalibrationCheckTable.Rows[1].Cells[1].Value = IC101.value.calibration.smallCurrentGain.value;
+                CalibrationCheckTable.Rows[1].Cells[0].Value = "Small Gain";
+                CalibrationCheckTable.Rows[1].Cells[1].Value = IC101.calibration.gain[0, 0];
 
                 delta = Global.DeltaValuePercentage(
                     PSITest_CalibrationCheck_SmallGain_Target,
-                    IC101.value.calibration.smallCurrentGain.value,
+                    IC101.calibration.gain[0, 0],
                     PSITest_CalibrationCheck_SmallGain_Min,
                     PSITest_CalibrationCheck_SmallGain_Max);
 
@@ -688,17 +686,12 @@ namespace PrivoVan.PSI.Boards.Test
                 success &= (delta <= Global.Const_DeltaValuesPercentageTolerance);
 
                 CalibrationCheckTable.Rows.Add();
-                CalibrationCheckTable.Rows[2].Cells[0].Value = ((float)IC101.value.calibration.largeCurrentGain.dac) / 10f;
-                CalibrationCheckTable.Rows[2].Cells[1].Value = IC101.value.calibration.largeCurrentGain.value;
-                CalibrationCheckTable.Rows[2].Cells[2].Value = Global.DeltaValuePercentage(
-                    PSITest_CalibrationCheck_LargeGain_Target,
-                    IC101.value.calibration.largeCurrentGain.value,
-                    PSITest_CalibrationCheck_LargeGain_Min,
-                    PSITest_CalibrationCheck_LargeGain_Max);
+                CalibrationCheckTable.Rows[2].Cells[0].Value = "Large Gain";
+                CalibrationCheckTable.Rows[2].Cells[1].Value = IC101.calibration.gain[1, 0];
 
                 delta = Global.DeltaValuePercentage(
                     PSITest_CalibrationCheck_LargeGain_Target,
-                    IC101.value.calibration.largeCurrentGain.value,
+                    IC101.calibration.gain[1, 0],
                     PSITest_CalibrationCheck_LargeGain_Min,
                     PSITest_CalibrationCheck_LargeGain_Max);
 
@@ -707,61 +700,13 @@ namespace PrivoVan.PSI.Boards.Test
                 success &= (delta <= Global.Const_DeltaValuesPercentageTolerance);
 
                 CalibrationCheckTable.Rows.Add();
-                CalibrationCheckTable.Rows[3].Cells[0].Value = ((float)IC101.value.calibration.HV.gain.dac) / 10f;
-                CalibrationCheckTable.Rows[3].Cells[1].Value = IC101.value.calibration.HV.gain.value;
-                CalibrationCheckTable.Rows[3].Cells[2].Value = Global.DeltaValuePercentage(
-                    PSITest_CalibrationCheck_HVGain_Target,
-                    IC101.value.calibration.HV.gain.value,
-                    PSITest_CalibrationCheck_HVGain_Min,
-                    PSITest_CalibrationCheck_HVGain_Max);
-
-                delta = Global.DeltaValuePercentage(
-                    PSITest_CalibrationCheck_HVGain_Target,
-                    IC101.value.calibration.HV.gain.value,
-                    PSITest_CalibrationCheck_HVGain_Min,
-                    PSITest_CalibrationCheck_HVGain_Max);
-
-                CalibrationCheckTable.Rows[3].Cells[2].Value = delta;
-                CalibrationCheckTable.Rows[3].DefaultCellStyle.BackColor = (delta <= Global.Const_DeltaValuesPercentageTolerance) ? GroupColors.RowSelected : CalibrationCheckTable.DefaultCellStyle.BackColor;
-                success &= (delta <= Global.Const_DeltaValuesPercentageTolerance);
-
-                CalibrationCheckTable.Rows.Add();
-                CalibrationCheckTable.Rows[4].Cells[0].Value = ((float)IC101.value.calibration.HV.zero.dac);
-                CalibrationCheckTable.Rows[4].Cells[1].Value = IC101.value.calibration.HV.zero.value;
-                CalibrationCheckTable.Rows[4].Cells[2].Value = Global.DeltaValuePercentage(
-                    PSITest_CalibrationCheck_HVOffset_Target,
-                    IC101.value.calibration.HV.zero.value,
-                    PSITest_CalibrationCheck_HVOffset_Min,
-                    PSITest_CalibrationCheck_HVOffset_Max);
-
-                delta = Global.DeltaValuePercentage(
-                    PSITest_CalibrationCheck_HVOffset_Target,
-                    IC101.value.calibration.HV.zero.value,
-                    PSITest_CalibrationCheck_HVOffset_Min,
-                    PSITest_CalibrationCheck_HVOffset_Max);
-
-                CalibrationCheckTable.Rows[4].Cells[2].Value = delta;
-                CalibrationCheckTable.Rows[4].DefaultCellStyle.BackColor = (delta <= Global.Const_DeltaValuesPercentageTolerance) ? GroupColors.RowSelected : CalibrationCheckTable.DefaultCellStyle.BackColor;
-                success &= (delta <= Global.Const_DeltaValuesPercentageTolerance);
-
-                CalibrationCheckTable.Rows.Add();
-                CalibrationCheckTable.Rows[5].Cells[0].Value = IC101.value.calibration.maxHV;
-                CalibrationCheckTable.Rows[5].Cells[1].Value =  (int)IC101.value.maxExternalHV;
-                CalibrationCheckTable.Rows[5].Cells[2].Value = 0;
+                CalibrationCheckTable.Rows[3].Cells[0].Value = "HV Full Scale";
+                CalibrationCheckTable.Rows[3].Cells[1].Value =  (int)IC101.value.maxExternalHV;
+                CalibrationCheckTable.Rows[3].Cells[2].Value = 0;
                 // The full-scale high voltage must match the expected value exactly, as an
                 // integer.
-                CalibrationCheckTable.Rows[5].DefaultCellStyle.BackColor = ((int)IC101.value.maxExternalHV == PSITest_CalibrationCheck_HVFullScale) ? GroupColors.RowSelected : CalibrationCheckTable.DefaultCellStyle.BackColor;
+                CalibrationCheckTable.Rows[3].DefaultCellStyle.BackColor = ((int)IC101.value.maxExternalHV == PSITest_CalibrationCheck_HVFullScale) ? GroupColors.RowSelected : CalibrationCheckTable.DefaultCellStyle.BackColor;
                 success &= ((int) IC101.value.maxExternalHV == PSITest_CalibrationCheck_HVFullScale);
-
-                CalibrationCheckTable.Rows.Add();
-                CalibrationCheckTable.Rows[6].Cells[0].Value = IC101.value.calibration.revision;
-                CalibrationCheckTable.Rows[6].Cells[1].Value = (int)IC101.value.calibration.revision;
-
-                // The revision must fall in the inclusive range from the minimum to the maximum.
-                success &= (int)IC101.value.calibration.revision >= PSITest_CalibrationCheck_RevisionMin && (int)IC101.value.calibration.revision <= PSITest_CalibrationCheck_RevisionMax;
-
-                CalibrationCheckTable.Rows[6].Cells[2].Value = 0;
-                CalibrationCheckTable.Rows[6].DefaultCellStyle.BackColor = ((int)IC101.value.calibration.revision >= PSITest_CalibrationCheck_RevisionMin && (int)IC101.value.calibration.revision <= PSITest_CalibrationCheck_RevisionMax) ? GroupColors.RowSelected : CalibrationCheckTable.DefaultCellStyle.BackColor;               
             }
             );
             CalibrationCheckPass = success;

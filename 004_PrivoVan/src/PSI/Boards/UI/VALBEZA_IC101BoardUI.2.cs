@@ -5,13 +5,10 @@ using System.Windows.Forms;
 using System.Threading;
 using PrivoVan;
 using PrivoVan.UI.WindowsForms;
-using PrivoVan.UI.Plotting.WindowsForms;
 using NationalInstruments.UI;
 using PrivoVan.PSI;
 using PrivoVan.PSI.Loops;
 using System.Collections.Generic;
-using PrivoVan.PSI.Plugins;
-using VALBEZA_IC101;
 
 namespace PrivoVan.PSI.Boards.UI
 {
@@ -133,19 +130,17 @@ namespace PrivoVan.PSI.Boards.UI
         {
             BeginInvokeSafe(() =>
             {
-                // A zero integrator period is replaced by 1 before dividing, so current mode never
-                // divides by zero.
-                if (value.integratorPeriod == 0) value.integratorPeriod = 1;
-                if (Mode == ElectrometerMode.Current) Current1.Value = IC101.data.data[0] / value.integratorPeriod;
-                else  Current1.Value = IC101.data.data[0];
-                if (IC101.value.capacitor != null)
-                {
-                    // Selectable periods span five decades below the selected capacitor's value up
-                    // to that value itself.
-                    double min = IC101.value.capacitor[(int)IC101.value.cap] * 1e-5;
-                    double max = IC101.value.capacitor[(int)IC101.value.cap];
-                    Periods = GetRangeTimeList(CurrentTimes, min, max);
-                }
+                // The board's two capacitors (pF) name the capacitor choices.
+                SettingValues = true;
+                CapacitorCombo.Items.Clear();
+                foreach (ushort capacitor in value.capacitor)
+                    CapacitorCombo.Items.Add(capacitor.ToString());
+                if (IC101.output.capacitor < CapacitorCombo.Items.Count)
+                    CapacitorCombo.SelectedIndex = IC101.output.capacitor;
+                SmallCapGainLabel.Text = SmallCapGainLabel2.Text = value.capacitor[0] + " pF";
+                BigCapGainLabel.Text = BigCapGainLabel2.Text = value.capacitor[1] + " pF";
+                ExternalBiasGroup.Visible = value.maxExternalHV != 0;
+                SettingValues = false;
             });
         }
 
@@ -153,25 +148,36 @@ namespace PrivoVan.PSI.Boards.UI
         {
             BeginInvokeSafe(() =>
             {
-                integrationPeriodOut.Value = output.integratorPeriod;
+                // Shown with SettingValues raised, so the change handlers do not send it back.
+                SettingValues = true;
+                integrationPeriodOut.Value = output.period;
                 rangeOut.Value = output.range;
-                biasOut.Value = output.bias;
-                if (output.currentChannel == 0) CalCurrentLED.Value = true; else CalCurrentLED.Value = false;
-                if (output.switchPosition == 0) FrontNeg.Value = true; else FrontNeg.Value = false;
-                if ((output.flags & 0x04) != 0) CollectLED.Value = true; else CollectLED.Value = false;
-                if ((output.flags & 0x08) != 0) SampleLED.Value = true; else SampleLED.Value = false;
-                // Mask 0x84 tests two bits, so the reset light is on if either bit is set.
-                if ((output.flags & 0x84) != 0) ResetLED.Value = true; else ResetLED.Value = false;
-                if ((output.flags & 0x10) != 0) StatusControlLED.Value = true; else StatusControlLED.Value = false;
-                PulsePeriodNum.Value = output.pulsePeriod;
-                // Only one of the two pulse-factor lights is ever set here; neither is cleared.
-                if (output.pulseFactor == 0) PulseFactorOne.Value = true; else PulseFactorTwo.Value = true;
-                ResetTimeInput.Value = output.chargeTime;
-                SettleTimeInput.Value = output.signalTime;
-                SetupTimeInput.Value = output.intSetupTime;
-                CapacitorCombo.SelectedIndex = output.capacitor;
+                biasOut.Value = output.externalBias;
+                if (output.calibrationSource == 0) CalCurrentLED.Value = true; else CalCurrentLED.Value = false;
+                ResetTimeReadback0.Value = output.resetTime[0];
+                ResetTimeReadback1.Value = output.resetTime[1];
+                SettleTimeReadback0.Value = output.settleTime[0];
+                SettleTimeReadback1.Value = output.settleTime[1];
+                SetupTime.Value = output.setupTime;
+                Sw1TimeFrontReadback.Value = output.sw1Time[0];
+                Sw1TimeBackReadback.Value = output.sw1Time[1];
+                if (output.capacitor < CapacitorCombo.Items.Count)
+                    CapacitorCombo.SelectedIndex = output.capacitor;
                 RangeCombo.Text = output.range.ToString();
-                IntegrationPeriodCombo.Text = output.integratorPeriod.ToString();
+                IntegrationPeriodCombo.Text = output.period.ToString();
+                ExternalBias.Value = output.externalBias;
+                TriggerPointsInput.Value = output.triggerPoints;
+                RisingEdgeRadioButton.Checked = output.triggerPolarity;
+                FallingEdgeRadioButton.Checked = !output.triggerPolarity;
+                IntegrationAverage.Value = output.integrationAvg;
+                ReadAverage.Value = output.readAvg;
+                // The expert settings, coded as their handlers send them.
+                if (output.resolution >= 16 && output.resolution - 16 < Resolution.Items.Count) Resolution.SelectedIndex = output.resolution - 16;
+                if (output.frequencyInputRange >= 1 && output.frequencyInputRange <= FrequencyInputRange.Items.Count) FrequencyInputRange.SelectedIndex = output.frequencyInputRange - 1;
+                if (output.monitor < MonitorFrequency.Items.Count) MonitorFrequency.SelectedIndex = output.monitor;
+                MonitorGain.Value = output.monitorGain;
+                LogOutputMode.Checked = output.logOutputMode != 0;
+                SettingValues = false;
             });
             // Runs on the calling thread after the UI update is queued, so it reads board fields
             // rather than the controls just set.
@@ -182,11 +188,9 @@ namespace PrivoVan.PSI.Boards.UI
         {
             BeginInvokeSafe(() =>
             {
-                if ((configuration.flags & 0x04) != 0) ExtSwitchLED.Value = true; else ExtSwitchLED.Value = false;
-                // Mask 0x88 tests two bits, so the integrator light is on if either bit is set.
-                if ((configuration.flags & 0x88) != 0) InputIntegratorLED.Value = true; else InputIntegratorLED.Value = false;
-                if ((configuration.flags & 0x20) != 0) ResetOscillatorLED.Value = true; else ResetOscillatorLED.Value = false;
-                VCOPeriodOut.Value = configuration.vcoPeriod;
+                SettingValues = true;
+                ExternalBiasMax.Value = configuration.externalBiasMax;
+                SettingValues = false;
             });
         }
 
@@ -194,27 +198,16 @@ namespace PrivoVan.PSI.Boards.UI
         {
             BeginInvokeSafe(() =>
             {
-                CoefficientsC1Front.Text = calibration.capConstantFront.ToString();
-                CoefficientsC1Back.Text = calibration.capConstantBack.ToString();
-                CoefficientsVCO.Text = calibration.vcoFactor.ToString();
+                // gain[capacitor, channel] of the single channel
+                CalGainCap0_0.Value = calibration.gain[0, 0];
+                CalGainCap1_0.Value = calibration.gain[1, 0];
+                Calibrated0LED.Value = calibration.valid[0];
                 if (userCalibration)
                 {
-                    CalibrationGroup.TabPages[0].Text = "User Cal";
-                    CalibrationGroup.TabPages[0].Enabled = true;
-                    CalibrationGroup.TabPages[1].Enabled = false;
-                    CalibrationGroup.TabPages[2].Enabled = false;
-                    MessageTrigger.Value = true;
-                    CalCurrentLED.Value = (bool)IC101.value.isCurrentCalibrationSourceSelected;
+                    CalCurrentLED.Value = ((VALBEZA_IC101Board.DeviceOutput)IC101.output).calibrationSource == 0;
                     // Applying user calibration also re-zeroes the display through the zero button
                     // handler.
-                    ZeroDisplayButton_Click(null, null);
-                }
-                else
-                {
-                    CalibrationGroup.TabPages[0].Text = "Factory Cal";
-                    CalibrationGroup.TabPages[0].Enabled = false;
-                    CalibrationGroup.TabPages[1].Enabled = true;
-                    CalibrationGroup.TabPages[2].Enabled = true;
+                    ZeroButton_Click(null, null);
                 }
             });
         }
@@ -258,14 +251,22 @@ namespace PrivoVan.PSI.Boards.UI
             if (PSIApp.TesterMode)
             {
                 valbeZa_IC101BoardTester1.SetIC101(IC101);
-                var M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.PICO_08);
-                var B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.PIB_10);
+                // GetAllBoards gives null when the system has none of a type.
+                var M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.PICO_08) ?? new VALBEZABoard[0];
+                var B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.PIB_10) ?? new VALBEZABoard[0];
                 BeginInvokeSafe(() =>
                 {
+                    // The M10s and B10s the tester can use, as the lists' handlers read them.
+                    AvailableM10Combo.Items.Clear();
+                    AvailableB10Combo.Items.Clear();
                     foreach (var board in M10s)
-                        valbeZa_IC101BoardTester1.AddDeviceIfNecessary((PICO_08.PICO_08Board)board);
+                        AvailableM10Combo.Items.Add(new ComboObject(board.Name, board));
                     foreach (var board in B10s)
-                        valbeZa_IC101BoardTester1.AddDeviceIfNecessary((PIB_10.PIB_10Board)board);
+                        AvailableB10Combo.Items.Add(new ComboObject(board.Name, board));
+                    foreach (var board in M10s)
+                        valbeZa_IC101BoardTester1.AddDeviceIfNecessary((VALBEZA_M10Board)board);
+                    foreach (var board in B10s)
+                        valbeZa_IC101BoardTester1.AddDeviceIfNecessary((VALBEZA_B10Board)board);
                 });
             }
         }
@@ -293,16 +294,9 @@ namespace PrivoVan.PSI.Boards.UI
         {
             BeginInvokeSafe(() =>
             {
-                if ((digital.flags & 0x01) != 0) CalibratedLED.Value = true; else CalibratedLED.Value = false;
-                if ((digital.flags & 0x02) != 0) ConnectedLED.Value = true; else ConnectedLED.Value = false;
-                if ((digital.flags & 0x04) != 0) PluggedLED.Value = true; else PluggedLED.Value = false;
-                if ((digital.flags & 0x08) != 0) EnabledLED.Value = true; else EnabledLED.Value = false;
-                if ((digital.flags & 0x10) != 0) RangingLED.Value = true; else RangingLED.Value = false;
-                if ((digital.flags & 0x20) != 0) IntegratingLED.Value = true; else IntegratingLED.Value = false;
-                if ((digital.flags & 0x40) != 0) MeasuringLED.Value = true; else MeasuringLED.Value = false;
-                OneLED.Value = ((digital.state & 0x00000001) != 0);
-                TwoLED.Value = ((digital.state & 0x00000002) != 0);
-                OverrangeLED.Value = ((digital.state & 0x00040000) != 0);
+                MeasuringLED.Value = digital.measuring;
+                TriggeringLED.Value = digital.triggering;
+                GatedLED.Value = digital.gate;
             });
         }
 
@@ -359,8 +353,9 @@ namespace PrivoVan.PSI.Boards.UI
             // Do updates
             BeginInvokeSafe(() =>
             {
-                TriggerCountTxt.Text = data.triggerCount.ToString();
-                Overrange(data.underrange, data.overrange);
+                TriggerCount.Value = data.triggerCount;
+                // The IO data flags overrange; it carries no underrange.
+                Overrange(new bool[1], data.overrangeFlags);
             });
             LastTriggerCount = data.triggerCount;
         }
@@ -378,7 +373,8 @@ namespace PrivoVan.PSI.Boards.UI
                 Scope.RefreshPlot();
                 // Shown value is the zero-corrected average times the unit scale; for example an
                 // average of 2.5e-9 with a zero of 0.5e-9 on the nA scale (1e9) shows 2.000E+000.
-                ChannelOut.Text = String.Format("{0:E3}", (AvgVal[0] - Zeroes[0]) * scaleFactor);
+                Current1.Value = (AvgVal[0] - Zeroes[0]) * scaleFactor;
+                Time1.Value = data.time;
             });
         }
 
@@ -531,7 +527,7 @@ namespace PrivoVan.PSI.Boards.UI
                 {
                     List<double> newTimes = new List<double>();
                     foreach (var val in Periods) newTimes.Add(val.Value);
-                    TimesIn.AddList = newTimes.ToArray();
+                    IntegrationPeriodCombo.AddList = newTimes.ToArray();
                 });
             }
         }
@@ -545,7 +541,7 @@ namespace PrivoVan.PSI.Boards.UI
         {
             BeginInvokeSafe(() =>
             {
-                ExternalBias.Value = (double)bias;
+                ExternalBiasReadback.Value = ExternalBiasReadbackFront.Value = (double)bias;
             });
 
         }
@@ -712,7 +708,7 @@ namespace PrivoVan.PSI.Boards.UI
             }
         }
 
-        private void RangeCombo_UserChangeEvent(Object sender, EventArgs e)
+        private void RangeCombo_UserChangeEvent()
         {
             SetRange();
         }

@@ -254,10 +254,6 @@ namespace PrivoVan.PSI.Boards.UI
         /// A second AddValue list, kept separately from CurrentRanges.
         /// </summary>
         private System.Collections.Generic.List<PrivoVan.PSI.AddValue> CurrentTimes;
-        /// <summary>
-        /// Required designer variable.
-        /// </summary>
-        private System.ComponentModel.Container components;
         #endregion
 
         #region - Protected Methods -

@@ -2,24 +2,10 @@ using System.Drawing;
 using System.Windows.Forms;
 using PrivoVan;
 
-namespace PrivoVan.SOLRENEX.Boards.Test
+namespace PrivoVan.PSI.Boards.Test
 {
     public partial class VALBEZA_IC101BoardTester : VALBEZABoardTester
     {
-        /// <summary>
-        /// Puts the high-voltage fields back to the no-check state: both text boxes show N/A, the
-        /// expected box is locked and runHV is cleared, so the HV step is skipped until the check
-        /// is enabled again.
-        /// </summary>
-        private void DestroyHVExpectedLogic()
-        {
-            HVActualEdit.Text = "N/A";
-            EnableHVCheck.Checked = false;
-            HVExpectedEdit.Enabled = false;
-            HVExpectedEdit.Text = "N/A";
-            runHV = false;
-        }
-
         private void AllTestsComplete()
         {
             FileButton.Enabled = true;
@@ -90,30 +76,6 @@ namespace PrivoVan.SOLRENEX.Boards.Test
         private void ZeroCurrentTestingLEDFail()
         {
             ZeroCurrentNoiseLED.OnColor = System.Drawing.Color.Red;
-        }
-        private void ExternalCalibrationTestingLEDActive()
-        {
-            ExternalCalibrationLED.OnColor = System.Drawing.Color.Yellow;
-            ExternalCalibrationLED.Value = true;
-        }
-        private void ExternalCalibrationStartSmallCap()
-        {
-            // Tab 0 holds the small-capacitor page and tab 1 the large-capacitor page; reordering
-            // the tabs would swap what these two methods show.
-            ExternalCalibrationTabControl.SelectedIndex = 0;
-        }
-        private void ExternalCalibrationStartLargeCap()
-        {
-            ExternalCalibrationTabControl.SelectedIndex = 1;
-        }
-        private void ExternalCalibrationTestingLEDPass()
-        {
-            ExternalCalibrationLED.OnColor = System.Drawing.Color.Lime;
-        }
-
-        private void ExternalCalibrationTestingLEDFail()
-        {
-            ExternalCalibrationLED.OnColor = System.Drawing.Color.Red;
         }
 
 

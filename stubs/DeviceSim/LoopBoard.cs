@@ -13,7 +13,7 @@ namespace DeviceSim
         /// <summary>
         /// How a board-specific set command lands in a block: data[from..from+length) goes to block[offset]; with a stride the
         /// command names a channel in data[0] (below count) and the offset moves by stride per channel. Length 0 sets bit data[0]
-        /// of block[offset] to data[1].
+        /// (below count) of the bits from block[offset] on to data[1].
         /// </summary>
         private class Rule
         {
@@ -30,6 +30,7 @@ namespace DeviceSim
         {
             public int[] Sizes; public Rule[] Rules = new Rule[0]; public byte[] Fetch = new byte[0]; public int[] LoopBack = new int[0];
             public byte IoCommand = 0xF0;
+            public Action<byte[][]> Preset;     // what the blocks hold at power-up, where not zeros
         }
 
         private static readonly Dictionary<byte, Spec> Specs = new Dictionary<byte, Spec>
@@ -44,12 +45,22 @@ namespace DeviceSim
                 Rules = new[] { new Rule(10, OUT, 1, 1, 4, 4, 8), new Rule(8, OUT, 0, 0, 0, 0, 8), new Rule(4, OUT, 33, 0, 4),
                     new Rule(3, CONF, 0, 0, 0, 0, 8), new Rule(1, CAL, 0, 0, 128) },
                 LoopBack = new[] { 18, OUT, 0, 1, 20, OUT, 1, 32 } } },
-            { 3, new Spec { Sizes = new[] { 28, 12, 0, 100, 198 }, IoCommand = 21 } },
+            { 3, new Spec { Sizes = new[] { 28, 12, 0, 100, 198 }, IoCommand = 21,
+                Rules = new[] { new Rule(1, OUT, 0, 0, 1), new Rule(4, OUT, 1, 0, 4), new Rule(19, OUT, 5, 0, 1), new Rule(17, OUT, 6, 0, 1),
+                    new Rule(8, OUT, 7, 0, 4), new Rule(7, OUT, 11, 0, 1), new Rule(10, OUT, 14, 0, 2), new Rule(10, OUT, 12, 2, 2),
+                    new Rule(9, OUT, 16, 0, 2), new Rule(13, OUT, 18, 0, 2), new Rule(12, OUT, 20, 0, 1), new Rule(11, OUT, 21, 0, 1),
+                    new Rule(14, OUT, 22, 0, 1), new Rule(15, OUT, 23, 0, 1), new Rule(23, OUT, 24, 0, 2), new Rule(24, OUT, 26, 0, 2),
+                    new Rule(5, CONF, 0, 0, 4), new Rule(6, CONF, 4, 0, 4), new Rule(25, CONF, 8, 0, 4) } } },
             { 4, new Spec { Sizes = new[] { 0, 8, 0, 0, 0 },
                 Rules = new[] { new Rule(2, CONF, 0, 0, 4), new Rule(4, CONF, 4, 0, 2), new Rule(3, CONF, 6, 0, 1), new Rule(5, CONF, 7, 0, 1) } } },
             { 5, new Spec { Sizes = new[] { 41, 2, 8, 132, 153 } } },
             { 6, new Spec { Sizes = new[] { 46, 0, 68, 72, 23 } } },
-            { 7, new Spec { Sizes = new[] { 0, 0, 0, 0, 16 } } },
+            { 7, new Spec { Sizes = new[] { 25, 2, 68, 72, 23 }, Fetch = new byte[] { 13 },
+                Rules = new[] { new Rule(7, OUT, 0, 0, 4), new Rule(8, OUT, 8, 0, 1), new Rule(6, OUT, 18, 0, 1), new Rule(3, OUT, 21, 0, 1),
+                    new Rule(10, OUT, 22, 0, 2), new Rule(1, OUT, 24, 0, 1), new Rule(9, CONF, 0, 0, 2) },
+                LoopBack = new[] { 17, OUT, 8, 1 },
+                // 1000 V bias supply, 16 ranges from 2 nA up, each double the one before, and a steady 2.5 nA on its input
+                Preset = b => { BitConverter.GetBytes((short)1000).CopyTo(b[VAL], 2); Ranges(b[VAL], 4, 2e-9f, 2, 16); BitConverter.GetBytes(2.5e-9f).CopyTo(b[IO], 19); } } },
             { 8, new Spec { Sizes = new[] { 45, 52, 24, 80, 28 }, Fetch = new byte[] { 7 },
                 Rules = new[] { new Rule(10, OUT, 1, 1, 4, 4, 2), new Rule(8, OUT, 0, 0, 0, 0, 4), new Rule(4, OUT, 9, 0, 4),
                     new Rule(6, CONF, 0, 1, 1, 1, 2), new Rule(3, CONF, 2, 0, 0, 0, 4), new Rule(5, CONF, 3, 0, 13),
@@ -57,13 +68,40 @@ namespace DeviceSim
                 LoopBack = new[] { 17, OUT, 0, 1, 20, OUT, 1, 8 } } },
             { 9, new Spec { Sizes = new[] { 45, 2, 12, 17, 32 } } },
             { 10, new Spec { Sizes = new[] { 5, 14, 4, 2, 46 } } },
-            { 11, new Spec { Sizes = new[] { 4, 0, 2, 0, 28 } } },
-            { 12, new Spec { Sizes = new[] { 29, 0, 68, 199, 150 } } },
+            { 11, new Spec { Sizes = new[] { 4, 4, 2, 0, 28 }, Rules = new[] { new Rule(1, OUT, 0, 0, 0, 0, 24) },
+                LoopBack = new[] { 12, CONF, 0, 4, 16, OUT, 0, 4 },
+                // the 24 mode switches, kept in the unused configuration block, stand at Auto
+                Preset = b => { b[CONF][0] = b[CONF][1] = b[CONF][2] = 0xFF; } } },
+            { 12, new Spec { Sizes = new[] { 29, 2, 68, 199, 150 }, Fetch = new byte[] { 13 },
+                Rules = new[] { new Rule(7, OUT, 0, 0, 4), new Rule(8, OUT, 8, 0, 1), new Rule(14, OUT, 9, 0, 1), new Rule(6, OUT, 18, 0, 1),
+                    new Rule(3, OUT, 21, 0, 1), new Rule(10, OUT, 26, 0, 2), new Rule(1, OUT, 28, 0, 1), new Rule(9, CONF, 0, 0, 2) },
+                LoopBack = new[] { 17, OUT, 8, 1 },
+                // 1000 V bias supply, 16 ranges from 2 uA up, each double the one before, a 1 ms period, every channel
+                // calibrated with gain 1 + n/100, channel n reading n+1 nA
+                Preset = b => { BitConverter.GetBytes((short)1000).CopyTo(b[VAL], 2); Ranges(b[VAL], 4, 2e-6f, 2, 16); BitConverter.GetBytes(0.001f).CopyTo(b[OUT], 0);
+                    for (int n = 0; n < 32; n++) { BitConverter.GetBytes(1 + n / 100f).CopyTo(b[CAL], 5 + 4 * n); BitConverter.GetBytes((n + 1) * 1e-9f).CopyTo(b[IO], 22 + 4 * n); }
+                    b[CAL][1] = b[CAL][2] = b[CAL][3] = b[CAL][4] = 0xFF; } } },
             { 13, new Spec { Sizes = new[] { 8, 2, 9, 86, 26 } } },
             { 14, new Spec { Sizes = new[] { 66, 22, 28, 94, 42 } } },
             { 15, new Spec { Sizes = new[] { 55, 2, 8, 13, 22 } } },
             { 16, new Spec { Sizes = new[] { 96, 96, 92, 192, 60 } } },
         };
+
+        /// <summary>
+        /// The M400 answers as device type 2, like the M40, with its own blocks: digital outputs wired back to its digital
+        /// inputs and its four analog outputs to its first four analog inputs; input ranges of 10, 5, 2.5 and 1.25 V.
+        /// </summary>
+        private static readonly Spec M400 = new Spec { Sizes = new[] { 18, 34, 16, 0, 46 },
+            Rules = new[] { new Rule(4, OUT, 2, 1, 4, 4, 4), new Rule(3, OUT, 0, 0, 0, 0, 16), new Rule(1, CONF, 0, 1, 4, 4, 8),
+                new Rule(2, CONF, 32, 0, 0, 0, 16) },
+            LoopBack = new[] { 12, OUT, 0, 2, 14, OUT, 2, 16 }, Preset = b => Ranges(b[VAL], 0, 10f, 0.5f, 4) };
+
+        /// <summary>Writes count range floats from offset on, the first given and each next one factor times the one before.</summary>
+        private static void Ranges(byte[] block, int offset, float first, float factor, int count)
+        {
+            for (int i = 0; i < count; i++)
+                BitConverter.GetBytes(first * (float)Math.Pow(factor, i)).CopyTo(block, offset + 4 * i);
+        }
 
         /// <summary>Device type numbers by board name, for the command line.</summary>
         public static readonly string[] Names = { "", "I400", "M40", "D100", "S100", "I3200", "F100", "E1223", "M10", "I200", "B10",
@@ -79,31 +117,46 @@ namespace DeviceSim
         private byte versionMajor = 1, versionMinor = 0, uploadMajor, uploadMinor;
         private uint samples;
         private DateTime pendingUntil = DateTime.MinValue;
+        private bool setupChanged;
+        private byte roiLength = 50;
 
         public byte Address { get; private set; }
         public byte Type { get; private set; }
 
+        /// <summary>What its output and configuration blocks hold, as GETOUTPUT and GETCONFIGURATION read them.</summary>
+        public byte[] Outputs { get { lock (this) return (byte[])blocks[OUT].Clone(); } }
+        public byte[] Configuration { get { lock (this) return (byte[])blocks[CONF].Clone(); } }
+
         /// <summary>Program blocks written with DLDATA, by address.</summary>
         public Dictionary<uint, byte[]> Program = new Dictionary<uint, byte[]>();
 
-        public LoopBoard(byte type, byte address)
+        public LoopBoard(byte type, byte address) : this(type, address, null)
+        {
+        }
+
+        private LoopBoard(byte type, byte address, Spec model)
         {
             Type = type;
             Address = address;
-            if (!Specs.TryGetValue(type, out spec))
+            spec = model;
+            if (spec == null && !Specs.TryGetValue(type, out spec))
                 spec = new Spec { Sizes = new int[5] };
             for (int i = 0; i < blocks.Length; i++)
                 blocks[i] = new byte[spec.Sizes[i]];
+            if (spec.Preset != null)
+                spec.Preset(blocks);
             byte[] serial = System.Text.Encoding.ASCII.GetBytes(string.Format("SIM{0:D3}-{1:D3}", type, address));
             Array.Copy(serial, system, 10);
             system[10] = 5;     // comm timeout, s
             system[14] = 60;    // line frequency
         }
 
-        /// <summary>"M10:3" or "8:3": board type (name or number) and address.</summary>
+        /// <summary>"M10:3" or "8:3": board type (name or number) and address; "M400:3" for an M400.</summary>
         public static LoopBoard Parse(string text)
         {
             string[] parts = text.Split(':');
+            if (parts[0].ToUpperInvariant() == "M400")
+                return new LoopBoard(2, byte.Parse(parts[1]), M400);
             int type = Array.IndexOf(Names, parts[0].ToUpperInvariant());
             return new LoopBoard(type > 0 ? (byte)type : byte.Parse(parts[0]), byte.Parse(parts[1]));
         }
@@ -114,10 +167,10 @@ namespace DeviceSim
             return new byte[] { Address, (byte)(Type < 16 ? Type << 4 : 0), Type, 0, 0 };
         }
 
-        /// <summary>Connected, and pending while an FPGA erase runs.</summary>
+        /// <summary>Connected, pending while an FPGA erase runs, and setup changed from a set of its outputs until they are read.</summary>
         public byte Status
         {
-            get { return (byte)(0x01 | (DateTime.Now < pendingUntil ? 0x02 : 0)); }
+            get { return (byte)(0x01 | (DateTime.Now < pendingUntil ? 0x02 : 0) | (setupChanged ? 0x08 : 0)); }
         }
 
         /// <summary>
@@ -136,7 +189,9 @@ namespace DeviceSim
                         return spec.IoCommand == 0xF0 ? Io(header) : new byte[0];
                     case 0xF2:  // CONNECT
                         return new byte[] { 0, Type, versionMinor, versionMajor, 0, 0, 1, 1, (byte)spec.Sizes[IO], (byte)spec.Sizes[OUT], 0 };
-                    case 0xF9: return (byte[])blocks[OUT].Clone();
+                    case 0xF9:
+                        setupChanged = false;
+                        return (byte[])blocks[OUT].Clone();
                     case 0xF8: return (byte[])blocks[CONF].Clone();
                     case 0xFB: return (byte[])blocks[VAL].Clone();
                     case 0xF6: return (byte[])blocks[CAL].Clone();
@@ -207,6 +262,17 @@ namespace DeviceSim
                 received.AddRange(data);
                 return new byte[0];
             }
+            if (Type == 3 && command == 22) // D100 SETROI: the number of bins, then the bins
+            {
+                roiLength = data[0];
+                return new byte[0];
+            }
+            if (Type == 3 && command == 18) // D100 GETROI: the count of each ROI bin after the average current; nothing is counted
+            {
+                byte[] roi = new byte[5 + 4 * roiLength];
+                roi[0] = roiLength;
+                return roi;
+            }
             if (Array.IndexOf(spec.Fetch, command) >= 0)
                 return BitConverter.GetBytes(25.0f);
             foreach (Rule rule in spec.Rules)
@@ -221,12 +287,14 @@ namespace DeviceSim
                         errorCode = DataOutOfRange;
                         break;
                     }
+                    setupChanged |= rule.Block == OUT;
                     if (data[1] != 0)
-                        target[rule.Offset] |= (byte)(1 << data[0]);
+                        target[rule.Offset + data[0] / 8] |= (byte)(1 << (data[0] % 8));
                     else
-                        target[rule.Offset] &= (byte)~(1 << data[0]);
+                        target[rule.Offset + data[0] / 8] &= (byte)~(1 << (data[0] % 8));
                     continue;
                 }
+                setupChanged |= rule.Block == OUT;
                 int offset = rule.Offset;
                 if (rule.Stride > 0)
                 {

@@ -460,6 +460,13 @@ namespace PrivoVan.PSI.Boards
         public delegate void GetOutputDelegate(DeviceOutput output);
         [System.Runtime.InteropServices.ComVisible(false)]
         public delegate void GetValueDelegate(DeviceValue value);
+        [System.Runtime.InteropServices.ComVisible(false)]
+        public delegate void DeviceIOInDelegate(DeviceDataOut io);
+
+        /// <summary>
+        /// Event that fires with each measurement the board sends.
+        /// </summary>
+        public event DeviceIOInDelegate DeviceIOIn;
         public enum TriggerSources : int
         {
             TRIGGERSOURCEINTERNAL = 1,
@@ -623,23 +630,143 @@ namespace PrivoVan.PSI.Boards
         }
         protected override void ProcessIOResponse(VALBEZALoopInMessage IOmessage)
         {
+            // The frame is laid out as the F boards send theirs: the 12-byte header, the 4-byte
+            // trigger count, the status byte, the range, the overrange mask and the reading, 23
+            // bytes in all.
+            if (!IOmessage.Error && IOmessage.Data.Length == 23)
+            {
+                DeviceDataOut io = new DeviceDataOut();
+                int position = 16;
+
+                byte b = IOmessage.Data[position++];
+                io.digital.measuring = (b & 0x01) == 0x01;
+                io.digital.triggering = (b & 0x02) == 0x02;
+                io.digital.calibrated = (b & 0x04) == 0x04;
+                io.digital.hvEnable = (b & 0x08) == 0x08;
+                io.digital.gate = (b & 0x10) == 0x10;
+                io.digital.actuatorA = (b & 0x20) == 0x20;
+                io.digital.actuatorB = (b & 0x40) == 0x40;
+                io.digital.autorange = (b & 0x80) == 0x80;
+
+                io.range = IOmessage.Data[position++];
+                io.overRange = new bool[CHANNEL_COUNT];
+                io.overRange[0] = (IOmessage.Data[position++] & 0x01) == 0x01;
+                io.data = new float[CHANNEL_COUNT];
+                io.data[0] = BitConverter.ToSingle(IOmessage.Data, position);
+
+                if (DeviceIOIn != null)
+                    DeviceIOIn(io);
+            }
         }//required by base class
         protected override void ProcessBoardValue(VALBEZALoopInMessage value)
         {
+            // A 2-byte jumper word, the 2-byte maximum external HV, then RANGE_COUNT floats: 68
+            // bytes.
+            if (!value.Error && value.Data.Length == 4 + 4 * RANGE_COUNT)
+            {
+                UInt16 bits = BitConverter.ToUInt16(value.Data, 0);
+                _value.jumper.hvExternal = (byte)(bits & 0x7);
+                _value.jumper.hvExternalNeg = (byte)((bits & 0x8) >> 3);
+                _value.jumper.range = (byte)((bits & 0x30) >> 4);
+                _value.jumper.sw1 = (bits & 0x100) == 0x100;
+                _value.jumper.sw2 = (bits & 0x200) == 0x200;
+                _value.maxExternalHV = BitConverter.ToInt16(value.Data, 2);
+                _value.range = new float[RANGE_COUNT];
+                for (int i = 0; i < RANGE_COUNT; i++)
+                    _value.range[i] = BitConverter.ToSingle(value.Data, 4 + 4 * i);
+
+                if (GetValueIn != null)
+                    GetValueIn(_value);
+            }
         }
 
         protected override void ProcessBoardOutput(VALBEZALoopInMessage output)
         {
+            // The fields of DeviceOutput in order, 25 bytes.
+            if (!output.Error && output.Data.Length == 25)
+            {
+                int position = 0;
+                _output.period = BitConverter.ToSingle(output.Data, position);
+                position += 4;
+                _output.range = BitConverter.ToSingle(output.Data, position);
+                position += 4;
+                _output.rangeIndex = output.Data[position++];
+                _output.rangeAuto = output.Data[position++] != 0;
+                _output.triggerDelay = BitConverter.ToSingle(output.Data, position);
+                position += 4;
+                _output.triggerPoints = BitConverter.ToUInt32(output.Data, position);
+                position += 4;
+                _output.triggerPolarity = output.Data[position++] != 0;
+                _output.triggerSource = output.Data[position++];
+                _output.dataPoints = output.Data[position++];
+                _output.calibrationSource = output.Data[position++];
+                _output.externalBias = BitConverter.ToInt16(output.Data, position);
+                position += 2;
+                _output.relayActuated = output.Data[position++] != 0;
+
+                if (GetOutputIn != null)
+                    GetOutputIn(_output);
+            }
         }
 
         protected override void ProcessBoardCalibration(VALBEZALoopInMessage calibration)
         {
+            // A 4-byte valid mask (bits 0-15 the offsets, bit 16 the gain), the gain, then the
+            // zero of each range: 72 bytes.
+            if (!calibration.Error && calibration.Data.Length == 4 + 4 * CHANNEL_COUNT + 4 * CHANNEL_COUNT * RANGE_COUNT)
+            {
+                uint validMask = BitConverter.ToUInt32(calibration.Data, 0);
+                int position = 4;
+                _calibration.validGains = new bool[CHANNEL_COUNT];
+                _calibration.validGains[0] = (validMask & 0x00010000) == 0x00010000;
+                _calibration.validOffsets = new bool[RANGE_COUNT];
+                for (int i = 0; i < RANGE_COUNT; i++)
+                    _calibration.validOffsets[i] = (validMask & (1u << i)) != 0;
+                _calibration.gain = new float[CHANNEL_COUNT];
+                for (int i = 0; i < CHANNEL_COUNT; i++, position += 4)
+                    _calibration.gain[i] = BitConverter.ToSingle(calibration.Data, position);
+                _calibration.zero = new float[CHANNEL_COUNT, RANGE_COUNT];
+                for (int i = 0; i < CHANNEL_COUNT; i++)
+                    for (int j = 0; j < RANGE_COUNT; j++, position += 4)
+                        _calibration.zero[i, j] = BitConverter.ToSingle(calibration.Data, position);
+
+                if (GetCalibrationIn != null)
+                    GetCalibrationIn(_calibration);
+            }
         }
         protected override void ProcessBoardConfiguration(VALBEZALoopInMessage configuration)
         {
+            if (!configuration.Error && configuration.Data.Length == 2)
+            {
+                _configuration.externalBiasMax = BitConverter.ToInt16(configuration.Data, 0);
+
+                if (GetConfigurationIn != null)
+                    GetConfigurationIn(_configuration);
+            }
         }
         protected override void ProcessExplicitBSResponse(VALBEZALoopInMessage BSmessage)
         {
+            ErrorCodes errorCode = (ErrorCodes)BSmessage.ErrorCode;
+            CommandReceived received = null;
+            switch ((StandardBSMessageCodes)BSmessage.Command)
+            {
+                case StandardBSMessageCodes.CONFIGUREGATEINTERNALPERIOD: received = SetPeriodInFn; break;
+                case StandardBSMessageCodes.CALIBRATIONRCL: received = RecallCalibrationIn; break;
+                case StandardBSMessageCodes.CALIBRATIONINTERNAL: received = CalibrateInFn; break;
+                case StandardBSMessageCodes.CONFIGUREHIVOLTAGEEXTERNALVOLTS: received = SetExtBiasIn; break;
+                case StandardBSMessageCodes.CONFIGUREHIVOLTAGEEXTERNALMAXVALUE: received = SetExtBiasMaxIn; break;
+                case StandardBSMessageCodes.FETCHEXTERNAL:
+                    // The reading is decoded only from a successful 4-byte reply; otherwise 0 goes
+                    // with the error code.
+                    float bias = 0;
+                    if (BSmessage.ErrorCode == 0 && BSmessage.Data != null && BSmessage.Data.Length == 4)
+                        bias = BitConverter.ToSingle(BSmessage.Data, 0);
+                    if (ExtBiasIn != null)
+                        ExtBiasIn(errorCode, bias);
+                    break;
+            }
+            if (received != null)
+                received(errorCode);
         }
         protected override void ProcessBoardSetup(VALBEZALoopInMessage setup)
         {

@@ -112,15 +112,29 @@ namespace PrivoVan.PSI.Boards
             SendExplicitMessageBS((byte)StandardBSMessageCodes.SetXon, new byte[] { Convert.ToByte(xon) }, background, StandardBSMessageCodes.SetXon.ToString(), priority);
         }
 
+        /// <summary>
+        /// The port's setup is the configuration frame (the output frame is empty), so reading the
+        /// setup reads that.
+        /// </summary>
+        public override void GetSetup(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage)
+        {
+            GetConfiguration(background, PrivoVan.PSI.Loops.PSIMessagePriority.MEDIUM);
+        }
+
         #region ABSTRACT METHODS
 
         /// <summary>
-        /// The I/O frame holds the bytes the board's serial port has received since the last poll.
+        /// The I/O frame holds, after the message header, the bytes the board's serial port has
+        /// received since the last poll.
         /// </summary>
         protected override void ProcessIOResponse(PrivoVan.PSI.Loops.VALBEZALoopInMessage IOmessage)
         {
-            if (!IOmessage.Error && IOmessage.Data != null && IOmessage.Data.Length > 0 && DeviceIOIn != null)
-                DeviceIOIn(IOmessage.Data);
+            if (!IOmessage.Error && IOmessage.Data != null && IOmessage.Data.Length > MESSAGE_HEADER_SIZE && DeviceIOIn != null)
+            {
+                byte[] data = new byte[IOmessage.Data.Length - MESSAGE_HEADER_SIZE];
+                Array.Copy(IOmessage.Data, MESSAGE_HEADER_SIZE, data, 0, data.Length);
+                DeviceIOIn(data);
+            }
         }
 
         protected override void ProcessBoardOutput(PrivoVan.PSI.Loops.VALBEZALoopInMessage output)

@@ -994,6 +994,7 @@ namespace PrivoVan.PSI.Boards.UI
             this.button2.Size = new System.Drawing.Size(136, 24);
             this.button2.TabIndex = 14;
             this.button2.Text = "Reset Counters";
+            this.button2.Click += new System.EventHandler(this.DataClearButton_Click);
             // 
             // groupBox24
             // 
@@ -2745,10 +2746,7 @@ namespace PrivoVan.PSI.Boards.UI
                         InFile.WriteLine("PeakWidthMinimum," + this.KPWMinEdit.Value.ToString());
                         InFile.WriteLine("PileUpTime," + this.KPUEdit.Value.ToString());
                         InFile.WriteLine("PulseDiscriminator," + this.KPDEdit.Value.ToString());
-                        // The KPT value is saved under the key SmoothingSamples, but the reader
-                        // matches PeakThreshold. The KST value is saved as SmoothingTime, which
-                        // the reader does match.
-                        InFile.WriteLine("SmoothingSamples," + this.KPTEdit.Value.ToString());
+                        InFile.WriteLine("PeakThreshold," + this.KPTEdit.Value.ToString());
                         InFile.WriteLine("SmoothingTime," + this.KSTEdit.Value.ToString());
 
                         InFile.WriteLine("");
@@ -2864,6 +2862,11 @@ namespace PrivoVan.PSI.Boards.UI
                                                 // other half is taken from the value currently in
                                                 // its edit.
                                                 this.D100.SetKOG((short)this.OffsetEdit.Value, v, PSIMessageConcurrency.Background, PSIMessagePriority.High);
+                                                // The Offset line sends the gain from its edit, so
+                                                // the edit takes the gain just loaded.
+                                                this.SettingValues = true;
+                                                this.GainEdit.Value = v;
+                                                this.SettingValues = false;
                                                 break;
                                             case "Offset":
                                                 v = (short)Convert.ToDouble(values[1]);
@@ -2875,6 +2878,9 @@ namespace PrivoVan.PSI.Boards.UI
                                                 // half that is not in the file line comes from the
                                                 // current edit.
                                                 this.D100.SetKPW((byte)this.KPWMinEdit.Value, v2, PSIMessageConcurrency.Background, PSIMessagePriority.High);
+                                                this.SettingValues = true;
+                                                this.KPWMaxEdit.Value = v2;
+                                                this.SettingValues = false;
                                                 break;
                                             case "PeakWidthMinimum":
                                                 v2 = (byte)Convert.ToDouble(values[1]);

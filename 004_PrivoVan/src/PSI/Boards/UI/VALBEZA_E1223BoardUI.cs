@@ -253,6 +253,7 @@ namespace PrivoVan.PSI.Boards.UI
 			E1223.DeviceConfigurationIn += new VALBEZA_E1223Board.GetConfigurationDelegate(E1223_DeviceConfigurationIn);
 			E1223.DeviceOutputIn += new VALBEZA_E1223Board.GetOutputDelegate(E1223_DeviceOutputIn);
 			E1223.DeviceCalibrationIn += new VALBEZA_E1223Board.GetCalibrationDelegate(E1223_DeviceCalibrationIn);
+			E1223.DeviceIOIn += new VALBEZA_E1223Board.DeviceIOInDelegate(E1223_DeviceIOIn);
 
 			base.HookUpEvents();
 		}
@@ -274,11 +275,17 @@ namespace PrivoVan.PSI.Boards.UI
 			E1223.DeviceConfigurationIn -= new VALBEZA_E1223Board.GetConfigurationDelegate(E1223_DeviceConfigurationIn);
 			E1223.DeviceOutputIn -= new VALBEZA_E1223Board.GetOutputDelegate(E1223_DeviceOutputIn);
 			E1223.DeviceCalibrationIn -= new VALBEZA_E1223Board.GetCalibrationDelegate(E1223_DeviceCalibrationIn);
+			E1223.DeviceIOIn -= new VALBEZA_E1223Board.DeviceIOInDelegate(E1223_DeviceIOIn);
 
 			base.UnhookEvents();
 		}
 
 		#endregion
+
+		private void E1223_DeviceIOIn(VALBEZA_E1223Board.DeviceDataOut io)
+		{
+			ChannelReadback(io);
+		}
 
 
 		private void E1223_SetPeriodIn(VALBEZABoard.ErrorCodes errorCode)
@@ -321,13 +328,13 @@ namespace PrivoVan.PSI.Boards.UI
 
 		private void DisplayCalibration()
 		{
-			// Setting the values, so prevent any events from
-			// firing off a bunch of messages
-			SettingValues = true;
-
 			this.BeginInvokeSafe(
 				delegate
 				{
+					// Setting the values, so prevent any events from
+					// firing off a bunch of messages
+					SettingValues = true;
+
 					// Display the Gains
 					GainCal.Value = E1223.calibration.gain[0];
 
@@ -340,16 +347,16 @@ namespace PrivoVan.PSI.Boards.UI
 					CalibratedLEDs[0].Value = E1223.calibration.validOffsets[E1223.output.rangeIndex];
 
 					CalOffsetGroup.Text = "Offset (" + this.RangeCombo.Text + ")";
+					SettingValues = false;
 				});
-			SettingValues = false;
 		}
 
 		private void E1223_DeviceOutputIn(VALBEZA_E1223Board.DeviceOutput output)
 		{
-			this.SettingValues = true;
 			this.BeginInvokeSafe(
 				delegate
 				{
+					this.SettingValues = true;
 					// set the range cbb
 					if(output.rangeAuto)
 						this.RangeCombo.SelectedIndex = 0;
@@ -407,11 +414,11 @@ namespace PrivoVan.PSI.Boards.UI
 					if(this.ScaleUnitRange.Checked == true)
 						UpdateUnitRange();
 
+					this.SettingValues = false;
 				});
 			// The calibration display depends on output.rangeIndex, so it is refreshed after each
 			// output update.
 			DisplayCalibration();
-			this.SettingValues = false;
 		}
 
 		// This method called whenever a GetConfiguration message
@@ -419,21 +426,21 @@ namespace PrivoVan.PSI.Boards.UI
 		private void E1223_DeviceConfigurationIn(VALBEZA_E1223Board.DeviceConfiguration configuration)
 		{
 
-			this.SettingValues = true;
 			this.BeginInvokeSafe(
 				delegate
 				{
+					this.SettingValues = true;
 					this.ExternalBiasMax.Value = configuration.externalBiasMax;
+					this.SettingValues = false;
 				});
-			this.SettingValues = false;
 		}
 
 		private void E1223_DeviceValueIn(VALBEZA_E1223Board.DeviceValue value)
 		{
-			this.SettingValues = true;
 			this.BeginInvokeSafe(
 				delegate
 				{
+					this.SettingValues = true;
 
 					RangeCombo.Items.Clear();
 					// The Auto entry carries 255, which RangeCombo_SelectedIndexChanged sends to
@@ -462,8 +469,8 @@ namespace PrivoVan.PSI.Boards.UI
 						this.ExternalBiasGroup.Enabled = true;
 						this.ExternalBiasMaxLabel.Text = "Max (0V to " + value.maxExternalHV.ToString() + "V)";
 					}
+					this.SettingValues = false;
 				});
-			this.SettingValues = false;
 		}
 
 		// This method called whenever a SetExternalMax message
@@ -614,9 +621,9 @@ namespace PrivoVan.PSI.Boards.UI
 			if(userCalibration)
 				ResetAverage = true;
 
-			// get the state of the data Buffering 
+			// get the state of the data Buffering, waiting for the UI thread to read it
 			bool buffering = false;
-			this.BeginInvokeSafe(
+			this.InvokeSafe(
 				delegate
 				{
 					buffering = DataBufferingLED.Value;

@@ -8,9 +8,6 @@ using PrivoVan.UI.WindowsForms;
 using PrivoVan.PSI;
 using PrivoVan.PSI.Loops;
 
-using PrivoVan.Interfaces;
-using PrivoVan.Devices;
-using PrivoVan.Misc;
 
 
 namespace PrivoVan.PSI.Boards.UI

@@ -1,8 +1,6 @@
 using System.Drawing.Design;
 using System.Windows.Forms;
-using GI.DAQ;
 using PrivoVan;
-using PrivoVan.PSI.Boards.Instruments;
 
 
 

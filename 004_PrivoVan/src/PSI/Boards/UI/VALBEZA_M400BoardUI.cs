@@ -289,15 +289,9 @@ namespace PrivoVan.PSI.Boards.UI
             }
         }
 
-        /// <summary>
-        /// SettingValues is set around the call, but InitializeRangeCombos only queues its work, so
-        /// the combos may be filled after the flag is cleared.
-        /// </summary>
         private void M400_DeviceValueIn(VALBEZA_M400Board.DeviceValue value)
         {
-            SettingValues = true;
             InitializeRangeCombos(value.range);
-            SettingValues = false;
         }
 
         /// <summary>
@@ -425,6 +419,9 @@ namespace PrivoVan.PSI.Boards.UI
         {
             this.BeginInvokeSafe(delegate
                 {
+                    // The combos are filled under SettingValues, so their change handlers send
+                    // nothing back to the board.
+                    SettingValues = true;
                     for (int i = 0; i < RangeCombos.Length; i++)
                     {
                         RangeCombos[i].Items.Clear();
@@ -433,6 +430,7 @@ namespace PrivoVan.PSI.Boards.UI
                             RangeCombos[i].Items.Add(new AddValue("+/- " + ranges[r] + "V", ranges[r]));
                         }
                     }
+                    SettingValues = false;
                 }
             );
         }

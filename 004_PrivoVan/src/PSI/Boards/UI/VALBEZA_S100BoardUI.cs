@@ -81,7 +81,6 @@ namespace PrivoVan.PSI.Boards.UI
 			SendCombos = new System.Windows.Forms.ComboBox[] {this.SendCombo1,this.SendCombo2};
 
 			InitializeTerminatorSelects();
-			HookUpEvents();
 
             PagesTabControl.SelectedIndex = 0;
 		}
@@ -231,20 +230,12 @@ namespace PrivoVan.PSI.Boards.UI
 			{
 				string outputString = SendCombos[MapValue].Text;
 
-				//Add CR_LF at user's request
-				if(AddCR1.Checked == true)
+				//Add CR_LF of this row at user's request
+				if((MapValue == 0 ? AddCR1 : AddCR2).Checked == true)
 				{
 					outputString = outputString + '\r';	//Carraige Return byte (\r)
 				}
-				if(AddLF1.Checked == true)
-				{
-					outputString = outputString + '\n';	//Line Feed byte (\n)
-				}
-				if(AddCR2.Checked == true)
-				{
-					outputString = outputString + '\r';	//Carraige Return byte (\r)
-				}
-				if(AddLF2.Checked == true)
+				if((MapValue == 0 ? AddLF1 : AddLF2).Checked == true)
 				{
 					outputString = outputString + '\n';	//Line Feed byte (\n)
 				}

@@ -1,0 +1,459 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using System.Xml;
+using DeviceSim;
+using NationalInstruments.UI.WindowsForms;
+using PrivoVan.PSI;
+using PrivoVan.PSI.Boards;
+using PrivoVan.PSI.Boards.UI;
+using PrivoVan.PSI.Loops;
+using PrivoVan.PSI.UI.WindowsForms.PSI.Boards;
+using PrivoVan.Screen_Controls;
+using Xunit;
+
+namespace PrivoVan.Tests
+{
+    /// <summary>
+    /// The board windows of issue 6, each opened as the system tree opens it, on a board of a running serial loop of
+    /// stand-in boards (found with Discover, as the program finds them).
+    /// </summary>
+    public class BoardWindows1Tests
+    {
+        /// <summary>
+        /// Finds the serial loop, puts it in a system and starts it, then runs body with the loop's first board; a
+        /// saved system edited by edit (as a user's saved file names an M400) is loaded and started instead.
+        /// </summary>
+        private static void WithBoard<T>(string board, Action<T, LoopBoard> body, Func<string, string> edit = null) where T : VALBEZABoard
+        {
+            SerialLoop serial = new SerialLoop(LoopBoard.Parse(board));
+            serial.Start();
+            VALBEZASystem system = new VALBEZASystem();
+            try
+            {
+                List<VALBEZALoop> found = null;
+                ManualResetEvent finished = new ManualResetEvent(false);
+                Discover discover = new Discover();
+                discover.DetectFinished += delegate(List<VALBEZALoop> loops) { found = loops; finished.Set(); };
+                discover.DetectAllLoops(new List<string> { serial.SlavePath }, new string[0], new UriBuilder[0]);
+                Assert.True(finished.WaitOne(20000));
+                system.AddLoops(found);
+                if (edit != null)
+                {
+                    StringBuilder xml = new StringBuilder();
+                    using (XmlWriter writer = XmlWriter.Create(xml))
+                        system.SaveXML(writer);
+                    XmlDocument document = new XmlDocument();
+                    document.LoadXml(edit(xml.ToString()));
+                    system = new VALBEZASystem();
+                    system.LoadXML(document.DocumentElement);
+                }
+                VALBEZABoard.DiagnosticMode = true;     // as Program sets it
+                system.StartAllLoops();
+                body((T)Assert.Single(system.Loops).VALBEZABoardCollection[0], serial.Boards[0]);
+            }
+            finally
+            {
+                system.StopAllLoops();
+                serial.Stop();
+            }
+        }
+
+        /// <summary>Opens the window as the system tree does (in an MDI parent) and runs body on the GUI thread.</summary>
+        private static void InWindow<T>(Func<T> create, Action<T> body) where T : VALBEZABoardUI
+        {
+            Gui.Run(delegate
+            {
+                Form main = new Form();
+                main.IsMdiContainer = true;
+                main.Show();
+                T ui = create();
+                ui.SetMdiParent(main);
+                ui.ShowUI();
+                Application.DoEvents();
+                try
+                {
+                    body(ui);
+                }
+                finally
+                {
+                    ui.Close();
+                    main.Close();
+                }
+            });
+        }
+
+
+        /// <summary>Runs open; each modal window it (or the replies it causes) opens goes to the next of acts.</summary>
+        private static void Modals(Action open, params Action<Form>[] acts)
+        {
+            int next = 0;
+            List<Form> seen = new List<Form>();
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer();
+            timer.Interval = 50;
+            timer.Tick += delegate
+            {
+                Form form = Application.OpenForms.OfType<Form>().FirstOrDefault(f => f.Visible && f.Modal && !seen.Contains(f));
+                if (form == null || next == acts.Length) return;
+                seen.Add(form);
+                acts[next++](form);
+            };
+            timer.Start();
+            open();
+            timer.Dispose();
+        }
+
+        private static void Accept(Form dialog)
+        {
+            dialog.AcceptButton.PerformClick();
+        }
+
+        [Fact]
+        public void N2400RelayToggledOnItsTileReachesTheBoardAndTheBoardsRelaysShowOnTheTiles()
+        {
+            WithBoard<VALBEZA_N2400Board>("N2400:4", delegate(VALBEZA_N2400Board n2400, LoopBoard board)
+            {
+                InWindow(() => new VALBEZA_N2400BoardUI(n2400), delegate(VALBEZA_N2400BoardUI ui)
+                {
+                    valbezaActuator[] tiles = Parts.Get<valbezaActuator[]>(ui, "actuators");
+                    Switch relay3 = Parts.Get<Switch>(tiles[2], "RelaySwitch");
+                    Switch relay6 = Parts.Get<Switch>(tiles[5], "RelaySwitch");
+                    // The board's mode switches stand at Auto, so the tiles' relay switches are enabled.
+                    Assert.True(Gui.Pump(() => relay3.Enabled && tiles[2].Mode == ActuatorModes.Auto));
+
+                    relay3.Value = true;
+                    Assert.True(Gui.Pump(() => board.Outputs[0] == 0x04));
+
+                    // A relay switched on at the board is read back and shows on its tile, without being sent back.
+                    int error;
+                    board.Answer(1, new byte[] { 5, 1 }, false, out error);
+                    Assert.True(Gui.Pump(() => relay6.Value));
+                    Assert.True(relay3.Value);
+                    Gui.Pump(() => false, 300);
+                    Assert.Equal(new byte[] { 0x24, 0, 0, 0 }, board.Outputs);
+                });
+            });
+        }
+
+        [Fact]
+        public void N2400TesterInTesterModeSwitchesEveryRelayOnAndOffAndChecksItsReadback()
+        {
+            PSIApp.TesterMode = true;
+            WithBoard<VALBEZA_N2400Board>("N2400:4", delegate(VALBEZA_N2400Board n2400, LoopBoard board)
+            {
+                InWindow(() => new VALBEZA_N2400BoardUI(n2400), delegate(VALBEZA_N2400BoardUI ui)
+                {
+                    VALBEZA_N2400BoardTester tester = Parts.Get<VALBEZA_N2400BoardTester>(ui, "valbeZa_N2400BoardTester1");
+                    Parts.Get<TabControl>(ui, "PagesTabControl").SelectedTab = Parts.Get<TabPage>(ui, "TestTab");
+                    // Shown, the tester takes its setup from the board.
+                    Assert.True(Gui.Pump(() => Parts.Get<TextBox>(tester, "SerialNumberInput").Text == "SIM011-004"));
+                    Assert.Equal("1.0", Parts.Get<TextBox>(tester, "N2400_FirmwareRev").Text);
+                    Parts.Get<TextBox>(tester, "TesterInput").Text = "QA";
+                    Parts.Get<CheckBox>(tester, "TestVisualInspection").Checked = true;
+                    Parts.Get<CheckBox>(tester, "Test24HourBurnIn").Checked = true;
+
+                    Parts.Get<Button>(tester, "StartButton").PerformClick();
+                    CheckBox on = Parts.Get<CheckBox>(tester, "N2400_TestRelaysOn"), off = Parts.Get<CheckBox>(tester, "N2400_TestRelaysOff");
+                    Assert.True(Gui.Pump(() => off.BackColor != Color.Yellow && off.Checked, 20000));
+                    Assert.True(on.Checked);
+                    Assert.Equal(new byte[4], board.Outputs);
+                });
+            });
+            PSIApp.TesterMode = false;
+        }
+
+        [Fact]
+        public void S100SendsALineOrNumbersShowsWhatItReceivesOnceAndSetsAndReadsBackItsPort()
+        {
+            WithBoard<VALBEZA_S100Board>("S100:4", delegate(VALBEZA_S100Board s100, LoopBoard board)
+            {
+                InWindow(() => new VALBEZA_S100BoardUI(s100), delegate(VALBEZA_S100BoardUI ui)
+                {
+                    RichTextBox display = Parts.Get<RichTextBox>(ui, "DisplayBox");
+                    Parts.Get<RadioButton>(ui, "DisplayHex").Checked = true;
+                    // The stand-in's port is looped back: what is sent comes back as received bytes.
+                    Parts.Get<ComboBox>(ui, "SendCombo1").Text = "AT";
+                    Parts.Get<CheckBox>(ui, "AddCR1").Checked = true;
+                    Parts.Get<CheckBox>(ui, "AddLF2").Checked = true;       // the other row's: not sent
+                    Parts.Get<Button>(ui, "SendASCIIButton1").PerformClick();
+                    Assert.True(Gui.Pump(() => display.Text.Length > 0));
+                    Gui.Pump(() => false, 300);
+                    Assert.Equal("41 54 0d ", display.Text);
+                    Parts.Get<ComboBox>(ui, "SendCombo2").Text = "1 256";
+                    Parts.Get<Button>(ui, "SendNumbersButton2").PerformClick();
+                    Assert.True(Gui.Pump(() => display.Text == "41 54 0d 01 00 01 00 00 "));
+
+                    Label protocol = Parts.Get<Label>(ui, "Protocol");
+                    Parts.Get<ComboBox>(ui, "BaudRateCombo").SelectedItem = "9600";
+                    Assert.True(Gui.Pump(() => protocol.Text.StartsWith("PROTOCOL: baud=9600 ")));
+                    Parts.Get<ComboBox>(ui, "ParitySelect").SelectedItem = "Even";
+                    Parts.Get<CheckBox>(ui, "XonSelect").Checked = true;
+                    Parts.Get<ComboBox>(ui, "TxTerminatorSelect").SelectedIndex = 10;
+                    Assert.True(Gui.Pump(() => protocol.Text == "PROTOCOL: baud=9600 Data=7 Parity=Even Stop=1 XON=On"));
+                    Assert.Equal(10, Parts.Get<ComboBox>(ui, "TxTerminatorSelect").SelectedIndex);
+                    Assert.Equal(new byte[] { 0x80, 0x25, 0, 0, 0, 10, 2, 1 }, board.Configuration);
+                });
+            });
+        }
+
+        [Fact]
+        public void S100TesterInFactoryModePassesABaudRateOnTheLoopedBackPort()
+        {
+            PSIApp.FactoryMode = true;
+            WithBoard<VALBEZA_S100Board>("S100:4", delegate(VALBEZA_S100Board s100, LoopBoard board)
+            {
+                InWindow(() => new VALBEZA_S100BoardUI(s100), delegate(VALBEZA_S100BoardUI ui)
+                {
+                    VALBEZA_S100BoardTester tester = Parts.Get<VALBEZA_S100BoardTester>(ui, "valbeZa_S100BoardTester1");
+                    Parts.Get<TabControl>(ui, "PagesTabControl").SelectedTab = Parts.Get<TabPage>(ui, "TestTab");
+                    Assert.True(Gui.Pump(() => Parts.Get<TextBox>(tester, "SerialNumberInput").Text == "SIM004-004"));
+                    Parts.Get<TextBox>(tester, "TesterInput").Text = "QA";
+                    Parts.Get<CheckBox>(tester, "TestVisualInspection").Checked = true;
+                    Parts.Get<CheckBox>(tester, "Test24HourBurnIn").Checked = true;
+
+                    // Cancelled while at the first rate, 1200 baud, the run ends after it; it passes.
+                    Parts.Get<Button>(tester, "StartButton").PerformClick();
+                    CheckBox first = Parts.Get<CheckBox>(tester, "S100_Test1200");
+                    Assert.True(Gui.Pump(() => first.BackColor == Color.Yellow));
+                    Parts.Get<Button>(tester, "CancelButton").PerformClick();
+                    Assert.True(Gui.Pump(() => first.Checked, 15000));
+                    Assert.Equal(SystemColors.Control, first.BackColor);
+                    Assert.Equal(BitConverter.GetBytes(1200u), board.Configuration.Take(4));
+                });
+            });
+            PSIApp.FactoryMode = false;
+        }
+
+        [Fact]
+        public void E1223ShowsItsCurrentAveragedZeroedAndRecordedAndSetsRangePeriodTriggerAndBias()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            WithBoard<VALBEZA_E1223Board>("E1223:7", delegate(VALBEZA_E1223Board e1223, LoopBoard board)
+            {
+                InWindow(() => new VALBEZA_E1223BoardUI(e1223), delegate(VALBEZA_E1223BoardUI ui)
+                {
+                    // 2.5 nA on the input, shown in nA, then in pA.
+                    NumericEdit current = Parts.Get<NumericEdit>(ui, "Current1");
+                    Assert.True(Gui.Pump(() => Math.Abs(current.Value - 2.5) < 1e-4));
+                    Parts.Get<ComboBox>(ui, "ScalingSelectCombo").SelectedIndex = 0;
+                    Parts.Get<ComboBox>(ui, "AveragingSelectCombo").SelectedIndex = 2;
+                    Assert.True(Gui.Pump(() => Math.Abs(current.Value - 2500) < 0.1));
+                    Parts.Get<Button>(ui, "ZeroButton").PerformClick();
+                    Assert.True(Gui.Pump(() => Parts.Get<Led>(ui, "ZeroedLED").Value && Math.Abs(current.Value) < 0.1));
+                    Assert.Equal("Max (0V to 1000V)", Parts.Get<Label>(ui, "ExternalBiasMaxLabel").Text);
+                    Assert.True(Gui.Pump(() => Parts.Get<NumericEdit>(ui, "ExternalBiasReadback").Value == 25, 5000));
+
+                    // Recorded samples are saved one a line.
+                    Parts.Get<Button>(ui, "PlottingButton").PerformClick();
+                    Assert.True(Gui.Pump(() => Parts.Get<System.Collections.ArrayList>(ui, "ChannelData").Count >= 3));
+                    Parts.Get<Button>(ui, "StopPlottingButton").PerformClick();
+                    Parts.Get<SaveFileDialog>(ui, "saveFileDialog1").FileName = file;
+                    Modals(() => Parts.Get<Button>(ui, "SavePlotButton").PerformClick(), Accept);
+
+                    // Settings reach the board, and what it then holds is read back without being sent again.
+                    int outputs = 0;
+                    e1223.DeviceOutputIn += delegate { Interlocked.Increment(ref outputs); };
+                    ComboBox range = Parts.Get<ComboBox>(ui, "RangeCombo");
+                    range.SelectedIndex = 4;
+                    Assert.True(Gui.Pump(() => outputs > 0 && Parts.Get<Label>(ui, "RangeIndexLabel").Text == "3"));
+                    Assert.Equal(3, board.Outputs[8]);
+                    RadioButton rising = Parts.Get<RadioButton>(ui, "RisingEdgeRadioButton");
+                    Assert.False(rising.Checked);
+                    rising.Checked = true;
+                    Parts.Get<NumericEdit>(ui, "ExternalBias").Value = 300;
+                    Parts.Get<ComboBox>(ui, "PeriodCombo").SelectedIndex = 5;
+                    Assert.True(Gui.Pump(() => BitConverter.ToSingle(board.Outputs, 0) == 0.01f && BitConverter.ToInt16(board.Outputs, 22) == 300));
+                    Assert.Equal(1, board.Outputs[18]);
+                    Gui.Pump(() => false, 500);
+                    int settled = outputs;
+                    Gui.Pump(() => false, 500);
+                    Assert.Equal(settled, outputs);
+                    Assert.Equal(4, range.SelectedIndex);
+                    Assert.Equal(16e-9, Parts.Get<NumericEdit>(ui, "RangeReadback").Value, 12);
+                });
+            });
+            string[] lines = File.ReadAllLines(file);
+            Assert.True(lines.Length >= 3);
+            Assert.All(lines, l => Assert.Equal(2.5e-9, double.Parse(l), 12));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void M400OfASavedSystemShowsAndRecordsItsInputsAndSendsItsOutputs()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            WithBoard<VALBEZA_M400Board>("M400:5", delegate(VALBEZA_M400Board m400, LoopBoard board)
+            {
+                InWindow(() => new VALBEZA_M400BoardUI(m400), delegate(VALBEZA_M400BoardUI ui)
+                {
+                    Assert.Same(ui, VALBEZA_M400BoardUI._M400Object);
+                    ComboBox range = Parts.Get<ComboBox>(ui, "AnaIn1RangeCombo");
+                    Assert.True(Gui.Pump(() => range.Items.Count == 4));
+                    Assert.Equal("+/- 2.5V", range.Items[2].ToString());
+
+                    // The stand-in wires its outputs back to its inputs.
+                    Parts.Get<NumericEdit>(ui, "AnalogOut0Edit").Value = 3.5;
+                    Parts.Get<CheckBox>(ui, "DigOut2Check").Checked = true;
+                    Assert.True(Gui.Pump(() => Parts.Get<NumericEdit>(ui, "AnalogInDisplay0").Value == 3.5 && Parts.Get<Led>(ui, "DigInLed2").Value));
+                    Assert.Equal(0x04, board.Outputs[0]);
+                    range.SelectedIndex = 1;
+                    Assert.True(Gui.Pump(() => BitConverter.ToSingle(board.Configuration, 0) == 5f));
+
+                    Parts.Get<Button>(ui, "PlottingButton").PerformClick();
+                    Assert.True(Gui.Pump(() => ui.Buffer[0].Count >= 3));
+                    Assert.True(Gui.Pump(() => Parts.Get<NationalInstruments.UI.WaveformPlot>(ui, "waveformPlot1").GetYData().Length >= 3));
+                    Parts.Get<SaveFileDialog>(ui, "saveFileDialog1").FileName = file;
+                    Modals(() => Parts.Get<Button>(ui, "SavePlotButton").PerformClick(), Accept);
+                });
+            }, xml => xml.Replace("<type>M40</type>", "<type>M400</type>"));
+            string[] lines = File.ReadAllLines(file);
+            Assert.True(lines.Length >= 3);
+            Assert.All(lines, l => Assert.Equal("3.5,0,0,0,0,0,0,0", l));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void F3200ScopesItsChannelsAndSetsRangePeriodTriggerBiasAndShowsItsCalibration()
+        {
+            WithBoard<VALBEZA_F3200Board>("F3200:12", delegate(VALBEZA_F3200Board f3200, LoopBoard board)
+            {
+                InWindow(() => new VALBEZA_F3200BoardUI(f3200), delegate(VALBEZA_F3200BoardUI ui)
+                {
+                    // The F base routes each reading to the window: channel n reads n+1 nA.
+                    PrivoVan.UI.WindowsForms.valbezaScope scope = Parts.Get<PrivoVan.UI.WindowsForms.valbezaScope>(ui, "Scope");
+                    Assert.True(Gui.Pump(() => scope.LatestData != null));
+                    Assert.Equal(32, scope.LatestData.Length);
+                    Assert.Equal(32e-9, scope.LatestData[31], 12);
+                    Assert.True(Gui.Pump(() => Parts.Get<NumericEdit>(ui, "TriggerCount").Value > 0));
+
+                    NumericEdit[] values = Parts.Get<NumericEdit[]>(ui, "CalValues");
+                    Assert.True(Gui.Pump(() => values[31].Value == 1.31f && Parts.Get<Led[]>(ui, "CalibratedLEDs").All(l => l.Value)));
+                    Parts.Get<RadioButton>(ui, "ShowOffsets").Checked = true;
+                    Assert.True(Gui.Pump(() => values[31].Value == 0));
+
+                    ComboBox range = Parts.Get<ComboBox>(ui, "RangeCombo");
+                    Assert.True(Gui.Pump(() => range.Items.Count == 16));
+                    Assert.Equal("2.00 uA", range.Items[0].ToString());
+                    range.SelectedIndex = 6;
+                    Assert.Equal("100K", Parts.Get<Label>(ui, "RangeResistor").Text);
+                    Parts.Get<RadioButton>(ui, "FallingEdgeRadioButton").Checked = true;
+                    Parts.Get<RadioButton>(ui, "ConnectorOptical").Checked = true;
+                    Parts.Get<NumericEdit>(ui, "ExternalBias").Value = 250;
+                    Parts.Get<ComboBox>(ui, "PeriodCombo").SelectedIndex = 5;
+                    Assert.True(Gui.Pump(() => board.Outputs[8] == 6 && board.Outputs[9] == 2 && board.Outputs[18] == 1
+                        && BitConverter.ToInt16(board.Outputs, 26) == 250 && BitConverter.ToSingle(board.Outputs, 0) == 0.01f));
+                    // Read back, the second range box follows.
+                    Assert.True(Gui.Pump(() => Parts.Get<ComboBox>(ui, "RangeCombo2").SelectedIndex == 6));
+                    Assert.Equal("Max (0V to 1000V)", Parts.Get<Label>(ui, "ExternalBiasMaxLabel").Text);
+                    Assert.True(Gui.Pump(() => Parts.Get<NumericEdit>(ui, "ExternalBiasReadback").Value == 25));
+                });
+            });
+        }
+
+        /// <summary>An I board window as the I200, I400, I404 and IC101 windows build on it, keeping what reaches it.</summary>
+        private class IWindow : VALBEZA_IBoardUI
+        {
+            public List<IIDeviceDataOut> Readings = new List<IIDeviceDataOut>();
+            public IWindow(VALBEZA_IBoard board) : base(board) { }
+            protected override void ChannelReadback(IIDeviceDataOut data) { lock (Readings) Readings.Add(data); }
+        }
+
+        [Fact]
+        public void IBaseWindowRoutesTheBoardsReadingsToTheWindow()
+        {
+            WithBoard<VALBEZA_I200Board>("I200:9", delegate(VALBEZA_I200Board i200, LoopBoard board)
+            {
+                InWindow(() => new IWindow(i200), delegate(IWindow ui)
+                {
+                    Assert.Equal(ElectrometerMode.Current, ui.Mode);
+                    Assert.True(Gui.Pump(() => ui.Readings.Count > 2));
+                });
+            });
+        }
+
+        [Fact]
+        public void D100SetupsGoToTheBoardAreReadBackAndSavedDataRestoresThem()
+        {
+            string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
+            WithBoard<VALBEZA_D100Board>("D100:3", delegate(VALBEZA_D100Board d100, LoopBoard board)
+            {
+                InWindow(() => new VALBEZA_D100BoardUI(d100), delegate(VALBEZA_D100BoardUI ui)
+                {
+                    NumericEdit threshold = Parts.Get<NumericEdit>(ui, "KPTEdit");
+                    NumericEdit gain = Parts.Get<NumericEdit>(ui, "GainEdit");
+                    threshold.Value = 17;
+                    gain.Value = 200;
+                    Assert.True(Gui.Pump(() => board.Outputs[22] == 17 && BitConverter.ToUInt16(board.Outputs, 12) == 200));
+
+                    // Saved once the board has sent its spectrum and ROI, as the file holds both.
+                    bool roi = false;
+                    d100.GetROIIn += delegate { roi = true; };
+                    Assert.True(Gui.Pump(() => roi, 10000));
+                    SaveFileDialog dialog = Parts.Get<SaveFileDialog>(ui, "saveFileDialog1");
+                    dialog.FileName = file;
+                    Modals(() => Parts.Get<Button>(ui, "SavePlotButton").PerformClick(), Accept);
+                    Assert.Contains("PeakThreshold,17", File.ReadAllLines(file));
+
+                    threshold.Value = 3;
+                    gain.Value = 100;
+                    Assert.True(Gui.Pump(() => board.Outputs[22] == 3 && BitConverter.ToUInt16(board.Outputs, 12) == 100));
+                    Parts.Get<CheckBox>(ui, "OptionReadSetup").Checked = true;
+                    Modals(() => Parts.Get<Button>(ui, "ReadPlotData").PerformClick(), Accept);
+                    // The board takes the saved setups again, and the edits show what it holds.
+                    Assert.True(Gui.Pump(() => board.Outputs[22] == 17 && BitConverter.ToUInt16(board.Outputs, 12) == 200));
+                    Assert.True(Gui.Pump(() => threshold.Value == 17 && gain.Value == 200));
+                });
+            });
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void D100UploadsAnAscendingRoiTableRefusesAnotherAndResetsItsCounters()
+        {
+            string roi = Path.GetTempFileName();
+            Gui.Run(delegate
+            {
+                // A loop not started: what the window sends stays in the loop's queue.
+                VALBEZALoop8Bit loop = new VALBEZALoop8Bit();
+                VALBEZA_D100Board d100 = new VALBEZA_D100Board();
+                d100.Address = 3;
+                loop.AddNewBoard(d100);
+                VALBEZA_D100BoardUI ui = new VALBEZA_D100BoardUI(d100);
+                ui.Show();
+                Func<List<VALBEZALoopOutMessage>> sent = delegate
+                {
+                    List<VALBEZALoopOutMessage> messages = new List<VALBEZALoopOutMessage>();
+                    for (VALBEZALoopOutMessage m = loop.ExplicitMessageDequeue(); m != null; m = loop.ExplicitMessageDequeue())
+                        messages.Add(m);
+                    return messages;
+                };
+                sent();
+                Parts.Get<OpenFileDialog>(ui, "OpenROIFileDialog").FileName = roi;
+
+                File.WriteAllLines(roi, new[] { "10", "20", "5" });
+                string refusal = null;
+                Modals(() => Parts.Get<Button>(ui, "UploadROIButton").PerformClick(), Accept, f => { refusal = f.Text; f.Close(); });
+                Assert.Equal("Error", refusal);
+                Assert.Empty(sent());
+
+                File.WriteAllLines(roi, new[] { "10", "20", "30" });
+                Modals(() => Parts.Get<Button>(ui, "UploadROIButton").PerformClick(), Accept);
+                VALBEZALoopOutMessage upload = Assert.Single(sent());
+                Assert.Equal((byte)VALBEZA_D100Board.StandardBSMessageCodes.SETROI, upload.Command);
+                Assert.Equal(new byte[] { 3, 10, 0, 20, 0, 30, 0 }, upload.Data);
+
+                // Reset Counters, on the Factory page.
+                Parts.Get<TabControl>(ui, "PagesTabControl").SelectedTab = Parts.Get<TabPage>(ui, "FactoryTab");
+                Parts.Get<Button>(ui, "button2").PerformClick();
+                Assert.Equal((byte)VALBEZABoard.StandardBLMessageCodes.DATACLEAR, Assert.Single(sent()).Command);
+                ui.Close();
+            });
+            File.Delete(roi);
+        }
+    }
+}

@@ -141,6 +141,7 @@ namespace PrivoVan.Tests
         /// as the system tree does and runs body on the GUI thread; then closes the window and stops everything.</summary>
         private static void WithA500Window(int port, byte type, string boards, Action<VALBEZA_A500LoopControllerUI, VALBEZA_A500LoopController, LoopController> body)
         {
+            VALBEZABoard.DiagnosticMode = true;     // as Program sets it
             LoopController sim = new LoopController(port, type, boards.Split(',').Select(LoopBoard.Parse).ToArray());
             sim.Start();
             try
@@ -150,9 +151,16 @@ namespace PrivoVan.Tests
                 {
                     VALBEZA_A500LoopControllerUI ui = new VALBEZA_A500LoopControllerUI(a500);
                     Form main = Open(ui);
-                    body(ui, a500, sim);
-                    ui.Close();
-                    main.Close();
+                    try
+                    {
+                        body(ui, a500, sim);
+                    }
+                    finally
+                    {
+                        // Closing stops the window's threads, also after a failure.
+                        ui.Close();
+                        main.Close();
+                    }
                 });
             }
             finally
@@ -292,7 +300,6 @@ namespace PrivoVan.Tests
         public void SetupPageUploadsFirmwareAndFpgaBootsShowsTheStateAndCountsTheLoops()
         {
             string dir = TempDir();
-            VALBEZABoard.DiagnosticMode = true;
             WithA500Window(5624, LoopController.A500, "M10:1", delegate(VALBEZA_A500LoopControllerUI ui, VALBEZA_A500LoopController a500, LoopController sim)
             {
                 // Firmware: a .bin in 256-byte blocks, then boot it; the state lamps follow boot, idle and run.
@@ -334,7 +341,6 @@ namespace PrivoVan.Tests
                 Assert.True(Gui.Pump(() => ethernet.Value > 0, 5000));
                 Assert.True(Enumerable.Range(1, 10).Sum(n => Parts.Get<NumericEdit>(ui, "Loop" + n + "Messages").Value) > 0);
             });
-            VALBEZABoard.DiagnosticMode = false;
             Directory.Delete(dir, true);
         }
 
@@ -392,27 +398,32 @@ namespace PrivoVan.Tests
                 {
                     VALBEZA_A300LoopControllerUI ui = new VALBEZA_A300LoopControllerUI(a300);
                     Form main = Open(ui);
-                    Assert.Equal(a300.Name, ui.Text);
-                    Assert.Equal(a300.properties.versionPSI, Parts.Get<Label>(ui, "DeviceVersionLabel").Text);
-                    NumericEdit ip1 = Parts.Get<NumericEdit>(ui, "IpAddressEdit1");
-                    TextBox serial = Parts.Get<TextBox>(ui, "SerialNumberTextBox");
-                    Assert.True(Gui.Pump(() => ip1.Value == 127 && serial.Text == "SIMCTRL001"));
+                    try
+                    {
+                        Assert.Equal(a300.Name, ui.Text);
+                        Assert.Equal(a300.properties.versionPSI, Parts.Get<Label>(ui, "DeviceVersionLabel").Text);
+                        NumericEdit ip1 = Parts.Get<NumericEdit>(ui, "IpAddressEdit1");
+                        TextBox serial = Parts.Get<TextBox>(ui, "SerialNumberTextBox");
+                        Assert.True(Gui.Pump(() => ip1.Value == 127 && serial.Text == "SIMCTRL001"));
 
-                    ip1.Value = 192;
-                    serial.Text = "NEWSERIAL1";
-                    Raise(serial, "OnLeave");
-                    Assert.True(Gui.Pump(() => a300.configuration.serialNumber != null
-                        && System.Text.Encoding.ASCII.GetString(a300.configuration.serialNumber) == "NEWSERIAL1"
-                        && a300.configuration.ip[3] == 192));
+                        ip1.Value = 192;
+                        serial.Text = "NEWSERIAL1";
+                        Raise(serial, "OnLeave");
+                        Assert.True(Gui.Pump(() => a300.configuration.serialNumber != null
+                            && System.Text.Encoding.ASCII.GetString(a300.configuration.serialNumber) == "NEWSERIAL1"
+                            && a300.configuration.ip[3] == 192));
 
-                    // With no boards on its loops, the window keeps the link alive: each heartbeat counts as a message.
-                    NumericEdit sent = Parts.Get<NumericEdit>(ui, "MessagesSentCounter");
-                    double before = sent.Value;
-                    Assert.True(Gui.Pump(() => sent.Value >= before + 2, 3000));
-                    Assert.True(Parts.Get<Led>(ui, "ConnectedLED").Value);
-
-                    ui.Close();
-                    main.Close();
+                        // With no boards on its loops, the window keeps the link alive: each heartbeat counts as a message.
+                        NumericEdit sent = Parts.Get<NumericEdit>(ui, "MessagesSentCounter");
+                        double before = sent.Value;
+                        Assert.True(Gui.Pump(() => sent.Value >= before + 2, 3000));
+                        Assert.True(Parts.Get<Led>(ui, "ConnectedLED").Value);
+                    }
+                    finally
+                    {
+                        ui.Close();
+                        main.Close();
+                    }
                 });
             }
             finally
@@ -503,41 +514,47 @@ namespace PrivoVan.Tests
                 {
                     PrivoVan.PSI.Boards.UI.VALBEZA_D100BoardUI ui = new PrivoVan.PSI.Boards.UI.VALBEZA_D100BoardUI(d100);
                     ui.Show();
-                    Parts.Get<TabControl>(ui, "PagesTabControl").SelectedTab = Parts.Get<TabPage>(ui, "DevicePage");
-                    Application.DoEvents();
-
-                    // The password dialog's number goes to the board, which acknowledges it.
-                    VALBEZABoard.ErrorCodes? password = null;
-                    d100.SetPasswordIn += delegate(VALBEZABoard.ErrorCodes e) { password = e; };
-                    Parts.WithModal<PrivoVan.PSI.Boards.UI.CheckPassword>(() => Parts.Get<Button>(ui, "PasswordButton").PerformClick(), delegate(PrivoVan.PSI.Boards.UI.CheckPassword dialog)
+                    try
                     {
-                        Parts.Get<TextBox>(dialog, "PasswordInput").Text = "4321";
-                        Parts.Get<Button>(dialog, "OKButton").PerformClick();
-                    });
-                    Assert.True(Gui.Pump(() => password == VALBEZABoard.ErrorCodes.None));
+                        Parts.Get<TabControl>(ui, "PagesTabControl").SelectedTab = Parts.Get<TabPage>(ui, "DevicePage");
+                        Application.DoEvents();
 
-                    // The upload dialog refuses a file for another device type and sends one for the D100 with its progress.
-                    Parts.Get<Button>(ui, "UploadApplicationButton").PerformClick();
-                    PrivoVan.PSI.Boards.UI.UploadApplication upload = Parts.Get<PrivoVan.PSI.Boards.UI.UploadApplication>(ui, "uploadDialog");
-                    Assert.True(upload.Visible);
-                    OpenFileDialog files = Parts.Get<OpenFileDialog>(upload, "UploadCodeDialog");
-                    files.FileName = HexFile(Path.Combine(dir, "m10.hex"), 8, new byte[16]);
-                    AcceptFileDialog(() => upload.UploadCodeButton.PerformClick());
-                    RichTextBox message = Parts.Get<RichTextBox>(upload, "UserMessage");
-                    Assert.True(Gui.Pump(() => message.Text == "Program is incorrect device type."), message.Text);
-                    Assert.Empty(sim.Code);
+                        // The password dialog's number goes to the board, which acknowledges it.
+                        VALBEZABoard.ErrorCodes? password = null;
+                        d100.SetPasswordIn += delegate(VALBEZABoard.ErrorCodes e) { password = e; };
+                        Parts.WithModal<PrivoVan.PSI.Boards.UI.CheckPassword>(() => Parts.Get<Button>(ui, "PasswordButton").PerformClick(), delegate(PrivoVan.PSI.Boards.UI.CheckPassword dialog)
+                        {
+                            Parts.Get<TextBox>(dialog, "PasswordInput").Text = "4321";
+                            Parts.Get<Button>(dialog, "OKButton").PerformClick();
+                        });
+                        Assert.True(Gui.Pump(() => password == VALBEZABoard.ErrorCodes.None));
 
-                    List<int> progress = new List<int>();
-                    d100.ProgramUploadProgressChanged += delegate(int percent) { lock (progress) progress.Add(percent); };
-                    files.FileName = HexFile(Path.Combine(dir, "d100.hex"), 3, Enumerable.Range(0, 1000).Select(i => (byte)i).ToArray());
-                    AcceptFileDialog(() => upload.UploadCodeButton.PerformClick());
-                    Assert.True(Gui.Pump(() => upload.FileUploadProgressBar.Visible, 5000));
-                    Assert.True(Gui.Pump(() => !upload.FileUploadProgressBar.Visible && upload.UploadCodeButton.Enabled, 20000));
-                    Assert.Contains(upload.FileUploadProgressLabel.Text, progress.Select(p => p + "% complete"));
-                    Assert.True(progress.Max() > 0);
+                        // The upload dialog refuses a file for another device type and sends one for the D100 with its progress.
+                        Parts.Get<Button>(ui, "UploadApplicationButton").PerformClick();
+                        PrivoVan.PSI.Boards.UI.UploadApplication upload = Parts.Get<PrivoVan.PSI.Boards.UI.UploadApplication>(ui, "uploadDialog");
+                        Assert.True(upload.Visible);
+                        OpenFileDialog files = Parts.Get<OpenFileDialog>(upload, "UploadCodeDialog");
+                        files.FileName = HexFile(Path.Combine(dir, "m10.hex"), 8, new byte[16]);
+                        AcceptFileDialog(() => upload.UploadCodeButton.PerformClick());
+                        RichTextBox message = Parts.Get<RichTextBox>(upload, "UserMessage");
+                        Assert.True(Gui.Pump(() => message.Text == "Program is incorrect device type."), message.Text);
+                        Assert.Empty(sim.Code);
 
-                    upload.Close();
-                    ui.Close();
+                        List<int> progress = new List<int>();
+                        d100.ProgramUploadProgressChanged += delegate(int percent) { lock (progress) progress.Add(percent); };
+                        files.FileName = HexFile(Path.Combine(dir, "d100.hex"), 3, Enumerable.Range(0, 1000).Select(i => (byte)i).ToArray());
+                        AcceptFileDialog(() => upload.UploadCodeButton.PerformClick());
+                        Assert.True(Gui.Pump(() => upload.FileUploadProgressBar.Visible, 5000));
+                        Assert.True(Gui.Pump(() => !upload.FileUploadProgressBar.Visible && upload.UploadCodeButton.Enabled, 20000));
+                        Assert.Contains(upload.FileUploadProgressLabel.Text, progress.Select(p => p + "% complete"));
+                        Assert.True(progress.Max() > 0);
+                    }
+                    finally
+                    {
+                        ui.Close();
+                        foreach (Form dialog in Application.OpenForms.OfType<PrivoVan.PSI.Boards.UI.UploadApplication>().ToList())
+                            dialog.Close();
+                    }
                 });
             }
             finally
@@ -580,35 +597,41 @@ namespace PrivoVan.Tests
                 {
                     MainWindow main = new MainWindow();
                     main.Show();
-                    ToolStripMenuItem testers = Parts.Get<MenuStrip>(main, "menu").Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Testers");
-                    testers.ShowDropDown();
-                    Assert.All(testers.DropDownItems.Cast<ToolStripItem>(), i => Assert.False(i.Enabled));
-                    testers.HideDropDown();
-                    PSIApp.TesterMode = true;
-                    testers.ShowDropDown();
-                    foreach (string board in boards)
+                    try
                     {
-                        testers.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == board).PerformClick();
-                        Application.DoEvents();
-                        PrivoVan.PSI.Boards.Test.VALBEZABoardTester tester = main.MdiChildren.Last().Controls.OfType<PrivoVan.PSI.Boards.Test.VALBEZABoardTester>().Single();
-                        Assert.Equal(board, Parts.Get<TextBox>(tester, "DeviceTypeInput").Text);
-                        Parts.Get<TextBox>(tester, "TesterInput").Text = "QA";
-                        Parts.Get<TextBox>(tester, "SerialNumberInput").Text = board + "-7";
-                        TextBox revision = All(tester).OfType<TextBox>().FirstOrDefault(t => t.Name == "HardwareRevEdit");
-                        if (revision != null)
-                            revision.Text = "B";
-                        Parts.Get<CheckBox>(tester, "TestVisualInspection").Checked = true;
-                        Parts.Get<CheckBox>(tester, "Test24HourBurnIn").Checked = true;
-                        // The checklist: every check of the board ticked, as a click does.
-                        List<CheckBox> checks = All(tester).OfType<CheckBox>().Where(c => c.Name.StartsWith(board + "_")).ToList();
-                        Assert.NotEmpty(checks);
-                        foreach (CheckBox check in checks)
-                            Raise(check, "OnClick");
-                        Assert.All(checks, c => Assert.True(c.Checked));
-                        AnswerMessageBox(() => Parts.Get<Button>(tester, "FileButton").PerformClick());
-                        main.MdiChildren.Last().Close();
+                        ToolStripMenuItem testers = Parts.Get<MenuStrip>(main, "menu").Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Testers");
+                        testers.ShowDropDown();
+                        Assert.All(testers.DropDownItems.Cast<ToolStripItem>(), i => Assert.False(i.Enabled));
+                        testers.HideDropDown();
+                        PSIApp.TesterMode = true;
+                        testers.ShowDropDown();
+                        foreach (string board in boards)
+                        {
+                            testers.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == board).PerformClick();
+                            Application.DoEvents();
+                            PrivoVan.PSI.Boards.Test.VALBEZABoardTester tester = main.MdiChildren.Last().Controls.OfType<PrivoVan.PSI.Boards.Test.VALBEZABoardTester>().Single();
+                            Assert.Equal(board, Parts.Get<TextBox>(tester, "DeviceTypeInput").Text);
+                            Parts.Get<TextBox>(tester, "TesterInput").Text = "QA";
+                            Parts.Get<TextBox>(tester, "SerialNumberInput").Text = board + "-7";
+                            TextBox revision = All(tester).OfType<TextBox>().FirstOrDefault(t => t.Name == "HardwareRevEdit");
+                            if (revision != null)
+                                revision.Text = "B";
+                            Parts.Get<CheckBox>(tester, "TestVisualInspection").Checked = true;
+                            Parts.Get<CheckBox>(tester, "Test24HourBurnIn").Checked = true;
+                            // The checklist: every check of the board ticked, as a click does.
+                            List<CheckBox> checks = All(tester).OfType<CheckBox>().Where(c => c.Name.StartsWith(board + "_")).ToList();
+                            Assert.NotEmpty(checks);
+                            foreach (CheckBox check in checks)
+                                Raise(check, "OnClick");
+                            Assert.All(checks, c => Assert.True(c.Checked));
+                            AnswerMessageBox(() => Parts.Get<Button>(tester, "FileButton").PerformClick());
+                            main.MdiChildren.Last().Close();
+                        }
                     }
-                    main.Close();
+                    finally
+                    {
+                        main.Close();
+                    }
                 });
                 foreach (string board in boards)
                 {

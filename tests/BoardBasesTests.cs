@@ -95,13 +95,12 @@ namespace PrivoVan.Tests
             string ini = Path.Combine(dir, "TestParameters.ini");
             File.WriteAllText(ini, "[S100]\r\nprocedureFilePath=C:\\Procedures\\S100 Procedure.doc\r\nreportFileFolder=" + reports + "\r\n");
             PSIApp.TestParametersIniFile = ini;
-            // The report template the tester fills in, beside the program as it ships.
+            // The tester reads its report template beside the program (Application.StartupPath,
+            // here the test host's folder): put the shipped one there.
             string templates = Path.Combine(Application.StartupPath, "ReportTemplates");
             Directory.CreateDirectory(templates);
-            File.WriteAllText(Path.Combine(templates, "S100ReportTemplate.html"),
-                "<title>S100 Test Report</title><img src=\"ptclogo.gif\">PUT_SERIAL PUT_TEST_PROCEDURE PUT_TEST_RESULT 1200:PUT_1200_RESULT");
-            File.WriteAllBytes(Path.Combine(templates, "ptclogo.gif"), new byte[0]);
-            string[] fixtures = { Path.Combine(templates, "S100ReportTemplate.html"), Path.Combine(templates, "ptclogo.gif") };
+            foreach (string name in new[] { "S100ReportTemplate.html", "ptclogo.gif" })
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReportTemplates", name), Path.Combine(templates, name), true);
 
             Gui.Run(delegate
             {
@@ -150,12 +149,13 @@ namespace PrivoVan.Tests
 
             string report = Assert.Single(Directory.GetFiles(reports, "S100_S100-00042_*.html"));
             string html = File.ReadAllText(report);
-            Assert.Contains("S100-00042 S100 Procedure.doc FAILED 1200:FAILED", html);
+            Assert.Contains("<td>Serial</td><td>S100-00042</td>", html);
+            Assert.Contains("<td>Test Procedure</td><td>S100 Procedure.doc</td>", html);
+            Assert.Contains("<td>Test Result</td><td>FAILED</td>", html);
+            Assert.Contains("<td>1200 Baud</td><td>FAILED</td>", html);
             Assert.Contains("<title>S100 Test Report - serial number: S100-00042</title>", html);
             Assert.True(File.Exists(Path.Combine(Path.ChangeExtension(report, null) + "_images", "ptclogo.gif")));
             Directory.Delete(dir, true);
-            foreach (string fixture in fixtures)
-                File.Delete(fixture);
         }
     }
 }

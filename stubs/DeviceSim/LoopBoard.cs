@@ -67,7 +67,9 @@ namespace DeviceSim
                     new Rule(11, CONF, 16, 1, 4, 4, 2), new Rule(1, CAL, 0, 0, 80) },
                 LoopBack = new[] { 17, OUT, 0, 1, 20, OUT, 1, 8 } } },
             { 9, new Spec { Sizes = new[] { 45, 2, 12, 17, 32 } } },
-            { 10, new Spec { Sizes = new[] { 5, 14, 4, 2, 46 } } },
+            { 10, new Spec { Sizes = new[] { 5, 14, 4, 2, 46 }, LoopBack = new[] { 17, OUT, 0, 1 },
+                // model A, 8 inputs and 8 outputs, on its test plug (see B10Plug)
+                Preset = b => { b[VAL][1] = (byte)'A'; b[VAL][2] = b[VAL][3] = 8; } } },
             { 11, new Spec { Sizes = new[] { 4, 4, 2, 0, 28 }, Rules = new[] { new Rule(1, OUT, 0, 0, 0, 0, 24) },
                 LoopBack = new[] { 12, CONF, 0, 4, 16, OUT, 0, 4 },
                 // the 24 mode switches, kept in the unused configuration block, stand at Auto
@@ -117,6 +119,7 @@ namespace DeviceSim
         private byte versionMajor = 1, versionMinor = 0, uploadMajor, uploadMinor;
         private uint samples;
         private DateTime pendingUntil = DateTime.MinValue;
+        private readonly int[] encoders = new int[2];
         private bool setupChanged;
         private byte roiLength = 50;
 
@@ -257,6 +260,8 @@ namespace DeviceSim
                 io[1] = data[0];    // the block asked for
                 return io;
             }
+            if (Type == 10 && (command == 3 || command == 4))
+                return B10Plug(command, data);
             if (Type == 4 && command == 1)  // S100 Write: a loop-back plug on its serial port
             {
                 received.AddRange(data);
@@ -308,6 +313,36 @@ namespace DeviceSim
                 Copy(data, rule.From, target, offset, rule.Length);
             }
             return new byte[0];
+        }
+
+        /// <summary>
+        /// The B10 on its test plug: OutputDigital (3) sets output data[0] (255: all) to data[1], the outputs are wired back to
+        /// its inputs, and outputs 0-1 and 4-5 are the phases of encoders A and B, whose counts EncoderReset (4) clears.
+        /// </summary>
+        private byte[] B10Plug(byte command, byte[] data)
+        {
+            byte outputs = blocks[OUT][0];
+            if (command == 4)
+                encoders[data[0] & 1] = 0;
+            else if (data[0] == 0xFF)
+                outputs = (byte)(data[1] != 0 ? 0xFF : 0);
+            else
+                outputs = (byte)(data[1] != 0 ? outputs | 1 << data[0] : outputs & ~(1 << data[0]));
+            for (int e = 0; e < 2; e++)
+            {
+                int step = (Phase(outputs, 4 * e) - Phase(blocks[OUT][0], 4 * e) + 4) % 4;
+                encoders[e] += step == 1 ? 1 : step == 3 ? -1 : 0;
+                BitConverter.GetBytes(encoders[e]).CopyTo(blocks[IO], 18 + 4 * e);
+            }
+            blocks[OUT][0] = outputs;
+            return new byte[0];
+        }
+
+        /// <summary>Where a quadrature encoder stands with phase A on output bit and B on the next: 00, 10, 11, 01.</summary>
+        private static int Phase(byte outputs, int bit)
+        {
+            int a = outputs >> bit & 1, b = outputs >> bit + 1 & 1;
+            return b == 0 ? a : 3 - a;
         }
 
         /// <summary>The IO block: a new sample each poll (trigger count), inputs looped back from the outputs.</summary>

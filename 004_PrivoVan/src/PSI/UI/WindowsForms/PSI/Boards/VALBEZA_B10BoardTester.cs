@@ -72,6 +72,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 
         private void b10_SetDigitalIn(PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes errorCode)
         {
+            ResponseError = errorCode;
             ResponseIn = true;
         }
 
@@ -596,8 +597,8 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             {
                 Thread.Sleep(10);
             }
-            // A timeout leaves ResponseIn false, so this returns false. ResponseError is never
-            // assigned except for the reset above, so any acknowledgement counts as success.
+            // A timeout leaves ResponseIn false, so this returns false, as does an
+            // acknowledgement carrying an error code.
             bool result = ResponseIn && (ResponseError == 0);
             if (result && wait)
             {

@@ -34,29 +34,6 @@ namespace lib5100 {
 		public int mode;
 	}
 	
-	// This is the structure for the lcd returned to library consumers
-	public struct LcdData
-	{
-		[MarshalAs(UnmanagedType.ByValTStr, SizeConst=5)]
-		public string digits;
-		public int decimalPlace;
-		[MarshalAs(UnmanagedType.ByValArray, SizeConst=13)]
-		public int[] lcdBits;
-	}
-
-	/// <summary>
-	/// Consumer-facing reading. value is a short here, although the meter holds a uint16.
-	/// </summary>
-	public struct MeterReading
-	{
-		public short value; // in the meter, it is a uint16, but use a signed for simplicity
-		public int units;	// units as defined fron 5100 record 1 status
-		public int range;	// 5100 r1 s byte 1
-        public int mode;    // mode bits per    5100 record 1 status
-        public int acdc;
-		public int probeType;
-	}
-
 	public class ReadingAvailableEventArgs : EventArgs
 	{
 		public readonly float Reading;
@@ -82,21 +59,6 @@ namespace lib5100 {
 	}
 
 	public delegate void ReadingAvailableEventHandler(Object sender, ReadingAvailableEventArgs e);
-
-	public struct DiagMeterReading
-	{
-		public int frequency;
-		public int mean;
-		public int rawRMS;
-		public int reading;
-		public int crossings;
-		public int fullwaves;
-		public int units;
-		public int range;
-		public int bufsize;
-		public int sampleRate;
-		public int valid;
-	}
 	
 	/// <summary>
 	/// Component that wraps usb5100.dll. It holds one device handle plus cached copies of the last
@@ -192,20 +154,20 @@ namespace lib5100 {
 			// agrees with what the driver marshals back.
 			_lcdData.lcdBits = new int[KeyAutoZero];
 
-			try	// to connect to default USB device
-			{	
-				// openUSB5100 returns 0 when no device is found. Any other value is kept as the
-				// handle for all later calls.
-				if ((_usb5100ID = openUSB5100()) == 0) // no success
-					throw new ApplicationException("USB5100 Not Found on USB");
+			// openUSB5100 returns 0 when no device is found. Any other value is kept as the
+			// handle for all later calls.
+			if ((_usb5100ID = openUSB5100()) == 0) // no success
+				throw new ApplicationException("USB5100 Not Found on USB");
 
+			try	// to read the connected USB device
+			{	
 				// good connection...do some initial reads
 				readLCD();
 				readLCD();
 			}
 			catch(Exception)
 			{
-				// Reset mutex back to the initial state if exception opening USB
+				// A read that throws leaves the mutex held: reset it back to the initial state
 				// to ensure no deadlock when a second attempt is made to open USB.
 				_usbMutex.ReleaseMutex();
 				

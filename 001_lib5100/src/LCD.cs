@@ -18,6 +18,13 @@ namespace lib5100
 		private Bitmap _testpattern = null;
 		private bool _dummyMode = false;
 
+		public LCD()
+		{
+			InitializeComponent();
+			// the segment images are embedded in this assembly
+			_execAssy = Assembly.GetExecutingAssembly();
+		}
+
 		protected override void Dispose( bool disposing )
 		{
 			if( disposing )
@@ -45,6 +52,8 @@ namespace lib5100
 		protected override void OnPaint(PaintEventArgs pe)
 		{
 			base.OnPaint(pe);
+			if (_lcdImage != null)
+				pe.Graphics.DrawImage(_lcdImage, 0, 0);
 		}
 		
 		public void LoadImages()

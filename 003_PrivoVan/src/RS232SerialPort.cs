@@ -175,9 +175,9 @@ namespace PrivoVan
         /// <param name="data">The data to write, expecting a byte array</param>
         public override bool setValue(int wire, DataType data)
         {
-            // The wire argument is not used. The cast happens outside the try, so a payload that
-            // is not a byte array throws instead of returning false.
-            byte[] outData = (byte[])data.data;
+            // The wire argument is not used. A string payload (the serial instruments' commands)
+            // goes out as its ASCII bytes; any other payload that is not a byte array throws.
+            byte[] outData = data is StringData ? System.Text.Encoding.ASCII.GetBytes((string)data.data) : (byte[])data.data;
             try
             {
                 serial.Write(outData, 0, outData.Length);
@@ -290,10 +290,34 @@ namespace PrivoVan
         }
 
         /// <summary>
-        /// Input buffer monitoring is not used by this port
+        /// Passes what arrives to the receive channel as text, one reply (up to its carriage
+        /// return) per update.
         /// </summary>
         protected override void InBufferMonitor()
         {
+            while (monitor)
+            {
+                byte[] data = Read();
+                if (data != null)
+                    foreach (string reply in System.Text.RegularExpressions.Regex.Split(System.Text.Encoding.ASCII.GetString(data), "(?<=\r)"))
+                        if (reply.Length > 0)
+                            ReceiveChannel.updateChannel(new StringData(reply));
+                System.Threading.Thread.Sleep(1);
+            }
+        }
+
+        /// <summary>
+        /// Starts the input monitor when a device listens on the receive channel; loops read the
+        /// port themselves.
+        /// </summary>
+        public override void startAcquisition()
+        {
+            if (ReceiveChannel == null || !ReceiveChannel.connectedToControl)
+                return;
+            monitor = true;
+            Monitor = new System.Threading.Thread(InBufferMonitor);
+            Monitor.IsBackground = true;
+            Monitor.Start();
         }
 
         /// <summary>

@@ -10,6 +10,7 @@ namespace PrivoVan
     {
         private bool _fatal;
 
+        public valbezaException() { }
         public valbezaException(string message) : base(message) { }
         public valbezaException(string message, Exception inner) : base(message, inner) { }
         public valbezaException(string message, bool fatal) : base(message) { _fatal = fatal; }

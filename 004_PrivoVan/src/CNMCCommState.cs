@@ -100,9 +100,8 @@ namespace PrivoVan
 					}
 					else
 					{
-						if(sendNext)
+						if(TakeSendNext())
 						{
-							sendNext = false;
 							cnmc.sendRaw(currentOutMessage[outPtr].ToString());
 						
 							if(currentOutMessage[outPtr].ToString() == "\r")
@@ -155,6 +154,22 @@ namespace PrivoVan
 			}
 		}
 		
+		/// <summary>
+		/// Each state and each finished reply starts a sender, and the earlier ones keep running, so
+		/// only the sender that clears the flag sends the next character.
+		/// </summary>
+		private static bool TakeSendNext()
+		{
+			lock (sendLock)
+			{
+				bool next = sendNext;
+				sendNext = false;
+				return next;
+			}
+		}
+
+		private static readonly object sendLock = new object();
+
 		private void resetOutBuffers()
 		{
 			outPtr = 0;
@@ -187,8 +202,10 @@ namespace PrivoVan
 				cnmc.sendRaw(inChar.ToString());
 				//send this back to state for processing -process
 				cnmcState.messageBack(currentInMessage);
-				//preload next out Message...
-				cnmcState.changeCommState(new CNMCCommSending(cnmcState, cnmc));
+				//preload next out Message... unless the reply moved the CNMC on to a state that
+				//has started its own sender
+				if (cnmc.currentState == cnmcState)
+					cnmcState.changeCommState(new CNMCCommSending(cnmcState, cnmc));
 			}
 			else
 			{

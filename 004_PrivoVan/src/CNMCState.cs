@@ -4,8 +4,6 @@ using System.Runtime.InteropServices;
 using System.Threading;
 using System.ComponentModel;
 using System.Windows.Forms;
-using VALBEZA;
-using ControlHardware;
 using PrivoVan.UI.WindowsForms;
 
 namespace PrivoVan

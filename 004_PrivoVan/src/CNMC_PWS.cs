@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using VALBEZA;
 
 namespace PrivoVan
 {
@@ -241,6 +240,12 @@ namespace PrivoVan
 		public void changeState(CNMCState cnmcState)
 		{
 			this.cnmcState = cnmcState;
+		}
+
+		[Browsable(false)]
+		public CNMCState currentState
+		{
+			get { return cnmcState; }
 		}
 		
 		public void initalizeCNMC()

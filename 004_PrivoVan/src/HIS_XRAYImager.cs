@@ -40,11 +40,12 @@ namespace PrivoVan
         }
 
         /// <summary>
-        /// Only the acquire call is made here, and its status code is discarded.
+        /// Acquires an image and saves it; the status codes are discarded.
         /// </summary>
         public void AcquireThenSave() 
         {
             AcquireImage();
+            SaveImage();
         }
 
         private void CallbackFunction(string printf) 

@@ -1,12 +1,9 @@
 using System;
 using PrivoVan;
-using PrivoVan.SOLRENEX;
-using PrivoVan.SOLRENEX.Boards;
+using PrivoVan.PSI.Boards;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Threading;
-using PrivoVan.Model;
-using PrivoVan.Screen;
 
 namespace PrivoVan {
     [ComVisible(false)]
@@ -237,7 +234,11 @@ namespace PrivoVan {
             }
         }
 
+        /// <summary>
+        /// Recalls the board's stored calibration.
+        /// </summary>
         public void Reset() {
+            I400.RecallCalibration();
         }
 
         /// <summary>
@@ -449,9 +450,15 @@ namespace PrivoVan {
         /// Each call creates two new threads. The loops read their flags without locking.
         /// </summary>
         public override void startAcquisition() {
-            ConnectionMonitorThread = new Thread(ConnectionMonitorLoop);
-            ConnectionMonitor = true;
-            ConnectionMonitorThread.Start();
+            // Without a board the chambers read the simulator.
+            simulate = I400 == null;
+            if (simulate) {
+                new Thread(I400Simulator).Start();
+            } else {
+                ConnectionMonitorThread = new Thread(ConnectionMonitorLoop);
+                ConnectionMonitor = true;
+                ConnectionMonitorThread.Start();
+            }
 
             IntegratorThread = new Thread(IntegratorLoop);
             IntegrateMonitor = true;
@@ -463,6 +470,7 @@ namespace PrivoVan {
         /// and is not joined.
         /// </summary>
         public override void stopAcquisition() {
+            simulate = false;
             ConnectionMonitor = false;
             IntegrateMonitor = false;
         }

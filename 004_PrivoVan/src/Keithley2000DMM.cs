@@ -1,8 +1,6 @@
 using System;
 using PrivoVan;
 using PrivoVan.UI.WindowsForms;
-using PrivoVan.Communication;
-using PrivoVan.PhysicalInterfaces;
 
 namespace PrivoVan
 {

@@ -1,6 +1,5 @@
 using System;
 using PrivoVan.PSI;
-using PrivoVan.PSI.Types;
 
 namespace PrivoVan
 {

@@ -1,5 +1,4 @@
 using PrivoVan;
-using VALBEZA;
 using System.Runtime.InteropServices;
 using System.Threading;
 
@@ -44,6 +43,9 @@ namespace PrivoVan
             // Each Position update runs positionUpdate, so the servo rate equals the sample rate.
             Position.updateControls += new controlUpdate(this.positionUpdate);
             Position.connectedToControl = true;
+            if (_LowLimit != null) _LowLimit.updateControls += new controlUpdate(this.lowLimitHit);
+            if (_HighLimit != null) _HighLimit.updateControls += new controlUpdate(this.highLimitHit);
+            if (_Enabled != null) _Enabled.updateControls += new controlUpdate(this.enabled);
 
             // The status thread only loops if at least one screen channel is assigned.
             if (_ActualPosition != null || _DacOut != null || _SoftEnabled != null || _VelocityActual != null || _FollowingError != null || _LowLimitHit != null || HighLimitHit != null || 

@@ -1,6 +1,5 @@
 using System.Runtime.InteropServices;
 using System.ComponentModel;
-using VALBEZA;
 using System.Threading;
 
 namespace PrivoVan

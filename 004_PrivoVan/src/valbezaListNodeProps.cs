@@ -1,8 +1,4 @@
 using PrivoVan.PSI.Boards;
-using PrivoVan.PSI.Boards.M1;
-using PrivoVan.PSI.Boards.M3;
-using PrivoVan.PSI.Boards.M5;
-using PrivoVan.PSI.Boards.M10;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
@@ -56,6 +52,11 @@ namespace PrivoVan
             {
                 DeviceCombo.Items.Add(boards[i].Name);
             }
+        }
+
+        private void OKButton_Click(object sender, System.EventArgs e)
+        {
+            this.Close();
         }
 
         #region InitializeComponent
@@ -181,6 +182,7 @@ namespace PrivoVan
             this.OKButton.TabIndex = 8;
             this.OKButton.Text = "OK";
             this.OKButton.UseVisualStyleBackColor = true;
+            this.OKButton.Click += new System.EventHandler(this.OKButton_Click);
             // 
             // valbezaListNodeProps
             // 

@@ -59,6 +59,7 @@ namespace DeviceSim
         [StructLayout(LayoutKind.Sequential)]
         private struct PollFd { public int fd; public short events, revents; }
         private const short POLLIN = 1;
+        private const int EINTR = 4;
 
         [DllImport("libc", SetLastError = true)] private static extern int poll(ref PollFd fd, uint count, int timeout);
         [DllImport("libc", SetLastError = true)] private static extern IntPtr read(int fd, byte[] buffer, IntPtr count);
@@ -78,7 +79,11 @@ namespace DeviceSim
         public override int Read(byte[] buffer, int offset, int count)
         {
             PollFd p = new PollFd { fd = fd, events = POLLIN };
-            if (poll(ref p, 1, ReadTimeout) <= 0)
+            int ready;
+            // A signal (the runtime's, when the device runs inside the program) is no time-out.
+            while ((ready = poll(ref p, 1, ReadTimeout)) < 0 && Marshal.GetLastWin32Error() == EINTR)
+                ;
+            if (ready <= 0)
                 return 0;
             byte[] b = new byte[count];
             int n = (int)read(fd, b, (IntPtr)count);

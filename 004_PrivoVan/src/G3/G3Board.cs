@@ -144,10 +144,8 @@ namespace PrivoVan.G3
                             //what type of "board" is this? b-board c-board f-board
                             if (this is G3_BBoard)
                             {
-                                // A digital board reads input 0 and always updates wire 0,
-                                // whatever channel index i is.
-                                value = _g3_loop.getDigital(_board_no, _di_addr, 0);
-                                this.wires[0].updateChannel(value);
+                                value = _g3_loop.getDigital(_board_no, _di_addr, i);
+                                this.wires[i].updateChannel(value);
                             }
 
                             if (this is G3_CBoard)

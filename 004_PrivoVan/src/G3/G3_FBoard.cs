@@ -19,7 +19,7 @@ namespace PrivoVan.G3
             : base(2)
         {
             canAcquire = true;
-            board_type = G3_Boards.B_Board;
+            board_type = G3_Boards.F_Board;
         }
 
         public byte port

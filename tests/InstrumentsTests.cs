@@ -1,0 +1,275 @@
+using System;
+using System.Collections;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using PrivoVan;
+using PrivoVan.G3;
+using PrivoVan.PSI.Panels;
+using Xunit;
+
+namespace PrivoVan.Tests
+{
+    /// <summary>
+    /// Runs alone, after the other tests: its windows live for seconds with device threads behind
+    /// them, and Mono's window layer is not safe with other GUI threads at work at the same time.
+    /// </summary>
+    [CollectionDefinition("Instruments", DisableParallelization = true)]
+    public class InstrumentsCollection { }
+
+    /// <summary>
+    /// The passive devices, each opened from the PassiveDevices window as the system tree opens it.
+    /// </summary>
+    [Collection("Instruments")]
+    public class InstrumentsTests
+    {
+        /// <summary>Opens the window, picks the device and runs the body on the GUI thread; closes it after.</summary>
+        private static void WithDevice(string device, Action<PassiveDevices, Control> body)
+        {
+            Gui.Run(delegate
+            {
+                PassiveDevices window = new PassiveDevices();
+                window.Show();
+                try
+                {
+                    Find<ListBox>(window, "DeviceList").SelectedItem = device;
+                    body(window, Find<Control>(window, device));
+                }
+                finally
+                {
+                    window.Close();
+                }
+            });
+        }
+
+        private static T Find<T>(Control root, string name) where T : Control
+        {
+            return (T)root.Controls.Find(name, true).First(c => c is T);
+        }
+
+        private static void Click(Control page, string button)
+        {
+            Find<Button>(page, button).PerformClick();
+        }
+
+        private static string Text(Control page, string label)
+        {
+            return Find<Label>(page, label).Text;
+        }
+
+        private static double Number(Control page, string label)
+        {
+            string text = Text(page, label);
+            return double.Parse(text.Substring(text.IndexOf(": ") + 2));
+        }
+
+        private static object Settings(Control page)
+        {
+            return Find<PropertyGrid>(page, "Settings").SelectedObject;
+        }
+
+        /// <summary>Pumps until the condition holds; on a time-out the page's readings tell what it showed.</summary>
+        private static void WaitFor(Func<bool> condition, int milliseconds = 5000, Control page = null)
+        {
+            Assert.True(Gui.Pump(condition, milliseconds),
+                page == null ? "" : string.Join(" | ", page.Controls.OfType<Label>().Select(l => l.Text)));
+        }
+
+        [Fact]
+        public void PowerSupplyPanelSendsTheSetPointAndShowsTheSuppliedVoltage()
+        {
+            WithDevice("Power supply", delegate(PassiveDevices window, Control page)
+            {
+                NationalInstruments.UI.WindowsForms.NumericEdit voltageIn = Find<NationalInstruments.UI.WindowsForms.NumericEdit>(page, "VoltageIn");
+                WaitFor(() => voltageIn.Value == 15);
+                Find<NationalInstruments.UI.WindowsForms.NumericEdit>(page, "VoltageOut").Value = 12.5;
+                WaitFor(() => voltageIn.Value == 12.5, 3000);
+            });
+        }
+
+        [Fact]
+        public void MotorMovesOnItsSimulatorAndTripsOnFollowingError()
+        {
+            WithDevice("Motion", delegate(PassiveDevices window, Control page)
+            {
+                WaitFor(() => Text(page, "Position") == "Position: 50");
+                Click(page, "Enable");
+                Find<NumericUpDown>(page, "Target").Value = 60;
+                Click(page, "Move");
+                WaitFor(() => Text(page, "In position") == "In position: True" && Math.Abs(Number(page, "Position") - 60) < 0.5, 8000, page);
+                Assert.Equal("Following error exceeded: False", Text(page, "Following error exceeded"));
+
+                Click(page, "Graphs");
+                Form graphs = Application.OpenForms.Cast<Form>().First(f => f is MotionGraphs);
+                Find<CheckBox>(graphs, "PositionActualCheck").Checked = true;
+                NationalInstruments.UI.ScatterPlot plot = (NationalInstruments.UI.ScatterPlot)typeof(MotionGraphs)
+                    .GetField("PositionActualPlot", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(graphs);
+                Assert.True(plot.GetYData().Max() > 55);
+                graphs.Close();
+
+                // A demand the axis cannot follow (the simulator moves at 9 a second) trips the servo.
+                Find<NumericUpDown>(page, "Speed").Value = 40;
+                Find<NumericUpDown>(page, "Fatal following error").Value = 2;
+                Find<NumericUpDown>(page, "Target").Value = 20;
+                Click(page, "Move");
+                WaitFor(() => Text(page, "Following error exceeded") == "Following error exceeded: True" && Text(page, "Enabled") == "Enabled: False", 5000, page);
+            });
+        }
+
+        /// <summary>Turns the error boxes of valbezaForm.displayException off while a test provokes one.</summary>
+        private class ErrorBoxes : PrivoVan.UI.WindowsForms.valbezaForm
+        {
+            public static bool Shown { set { HandleErrors = value; } }
+        }
+
+        [Fact]
+        public void Keithley2000MeasuresOnItsRangesZeroesAndLightsItsLedUntilATimeout()
+        {
+            DeviceSim.Keithley2000 meter = new DeviceSim.Keithley2000();
+            meter.AcCurrent = 2e-6;
+            meter.Start();
+            ErrorBoxes.Shown = false;
+            try
+            {
+                WithDevice("Keithley 2000 DMM", delegate(PassiveDevices window, Control page)
+                {
+                    ((RS232SerialPort)Settings(page)).ComPort = meter.SlavePath;
+                    Click(page, "Start");
+                    NationalInstruments.UI.WindowsForms.Led led = Find<NationalInstruments.UI.WindowsForms.Led>(page, "Connected");
+                    WaitFor(() => Text(page, "Current (uA)") == "Current (uA): 12.5" && led.Value);
+                    Assert.Equal("Range: rangeAuto", Text(page, "Range reading"));
+                    Find<ComboBox>(page, "Range").SelectedIndex = 2;
+                    WaitFor(() => Text(page, "Range reading") == "Range: range100mA");
+                    Find<CheckBox>(page, "DC").Checked = false;
+                    WaitFor(() => Text(page, "Current (uA)") == "Current (uA): 2");
+                    Click(page, "Soft zero");
+                    WaitFor(() => Text(page, "Current (uA)") == "Current (uA): 0");
+
+                    meter.Stop();
+                    WaitFor(() => !led.Value, 3000);
+                });
+            }
+            finally
+            {
+                ErrorBoxes.Shown = true;
+            }
+        }
+
+        [Fact]
+        public void CnmcReadsItsCalibrationChecksTheHighVoltageAndPollsBothCurrents()
+        {
+            DeviceSim.Cnmc electrometer = new DeviceSim.Cnmc();
+            electrometer.Start();
+            try
+            {
+                WithDevice("CNMC electrometer", delegate(PassiveDevices window, Control page)
+                {
+                    ((RS232SerialPort)Settings(page)).ComPort = electrometer.SlavePath;
+                    Click(page, "Start");
+                    // Signal less offset, per 50 ms interval: 200 counts on A, 100 on B.
+                    WaitFor(() => Text(page, "Current A") == "Current A: 4" && Text(page, "Current B") == "Current B: 2", 60000, page);
+                    Assert.Equal("CNMC 0001", Text(page, "EEPROM"));
+                });
+            }
+            finally
+            {
+                electrometer.Stop();
+            }
+        }
+
+        [Fact]
+        public void Keithley238RunsAndStopsTheSourceOverGpib()
+        {
+            WithDevice("Keithley 238", delegate(PassiveDevices window, Control page)
+            {
+                Keithley238 smu = (Keithley238)Settings(page);
+                NationalInstruments.NI4882.Device gpib = (NationalInstruments.NI4882.Device)typeof(Keithley238)
+                    .GetField("keithley", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(smu);
+                smu.Mode = Keithley238.SourceModes.SourceCurrent_MeasureVoltage;
+                smu.SourceLevel = 0.25;
+                Click(page, "Run");
+                Assert.Equal("Run: True", Text(page, "Result"));
+                Assert.True(gpib.Operating && gpib.SourceCurrent);
+                Assert.Equal(0.25, gpib.Level);
+                Assert.Equal(1.0, gpib.Compliance);
+                Click(page, "Stop");
+                Assert.False(gpib.Operating);
+            });
+        }
+
+        [Fact]
+        public void XRayImagerAcquiresThenSavesAnImage()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "xray-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(folder);
+            Environment.SetEnvironmentVariable("XRAY_IMAGE_DIR", folder);
+            try
+            {
+                WithDevice("X-ray imager", delegate(PassiveDevices window, Control page)
+                {
+                    Click(page, "Acquire then save");
+                    Assert.Single(Directory.GetFiles(folder, "xray_*.pgm"));
+                });
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+
+        [Fact]
+        public void TargetGeometryEnablesTheDimensionsOfTheChosenShape()
+        {
+            WithDevice("Target geometry", delegate(PassiveDevices window, Control page)
+            {
+                Find<ComboBox>(page, "Geometry").SelectedItem = TargetGeometryTypes.cylinder;
+                Assert.True(Find<Control>(page, "CargoLengthParam").Enabled);
+                Assert.True(Find<Control>(page, "CargoRadiusParam").Enabled);
+                Assert.False(Find<Control>(page, "CargoWidthParam").Enabled);
+                Find<ComboBox>(page, "Geometry").SelectedItem = TargetGeometryTypes.rectangle;
+                Assert.False(Find<Control>(page, "CargoRadiusParam").Enabled);
+                Assert.True(Find<Control>(page, "CargoHeightParam").Enabled);
+            });
+        }
+
+        [Fact]
+        public void GaussmeterShowsReadingsInTheRangeAndUnitsChosen()
+        {
+            WithDevice("Gaussmeter", delegate(PassiveDevices window, Control page)
+            {
+                // The stand-in's probe sits in 1000 G; the meter starts on the 3K range.
+                WaitFor(() => Text(page, "Reading") == "1.000 kG");
+                ComboBox range = Find<ComboBox>(page, "Range");
+                range.SelectedIndex = 0;
+                WaitFor(() => Text(page, "Reading") == "1000.0 G", 4000);
+            });
+        }
+
+        [Fact]
+        public void G3LoopPollsItsBoardsSetsOutputsAndSendsSerial()
+        {
+            WithDevice("G3 loop", delegate(PassiveDevices window, Control page)
+            {
+                G3Loop loop = (G3Loop)Settings(page);
+                IList boards = loop.G3BoardCollection;
+                boards.Add(new G3_BBoard { board_no = 1 });
+                boards.Add(new G3_CBoard { board_no = 2 });
+                boards.Add(new G3_DBoard { board_no = 3 });
+                boards.Add(new G3_FBoard { board_no = 4 });
+                Click(page, "Start");
+
+                Find<CheckBox>(page, "B0.1 Wire_3 set").Checked = true;
+                WaitFor(() => Text(page, "B0.1 Wire_3") == "B0.1 Wire_3: True");
+                Assert.Equal("B0.1 Wire_1: False", Text(page, "B0.1 Wire_1"));
+                Find<NumericUpDown>(page, "C0.2 Wire2 set").Value = 123;
+                WaitFor(() => Text(page, "C0.2 Wire2") == "C0.2 Wire2: 123");
+                Find<CheckBox>(page, "D0.3 Wire5").Checked = true;
+                Assert.True((bool)loop.getDigital(3, 0, 4).data);
+                Find<TextBox>(page, "F0.4 TransmitChannel").Text = "hello";
+                Click(page, "Send F0.4");
+                WaitFor(() => Text(page, "F0.4 ReceiveChannel").StartsWith("F0.4 ReceiveChannel: hello\r"));
+            });
+        }
+    }
+}

@@ -1,11 +1,11 @@
 using System;
-using System.Collections;
 using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using PrivoVan;
 using PrivoVan.G3;
+using PrivoVan.PSI;
 using PrivoVan.PSI.Panels;
 using Xunit;
 
@@ -17,6 +17,22 @@ namespace PrivoVan.Tests
     /// </summary>
     [CollectionDefinition("Instruments", DisableParallelization = true)]
     public class InstrumentsCollection { }
+
+    /// <summary>What a settings grid gives a type editor: here the editor's dialog is handed to the test.</summary>
+    class EditorService : IServiceProvider, System.Windows.Forms.Design.IWindowsFormsEditorService, System.ComponentModel.ITypeDescriptorContext
+    {
+        private readonly Action<Form> use;
+        public EditorService(Action<Form> use) { this.use = use; }
+        public object GetService(Type type) { return type == typeof(System.Windows.Forms.Design.IWindowsFormsEditorService) ? this : null; }
+        public DialogResult ShowDialog(Form dialog) { dialog.Show(); use(dialog); dialog.Close(); return DialogResult.OK; }
+        public void CloseDropDown() { }
+        public void DropDownControl(Control control) { }
+        public System.ComponentModel.IContainer Container { get { return null; } }
+        public object Instance { get { return null; } }
+        public System.ComponentModel.PropertyDescriptor PropertyDescriptor { get { return null; } }
+        public bool OnComponentChanging() { return true; }
+        public void OnComponentChanged() { }
+    }
 
     /// <summary>
     /// The passive devices, each opened from the PassiveDevices window as the system tree opens it.
@@ -61,7 +77,8 @@ namespace PrivoVan.Tests
         private static double Number(Control page, string label)
         {
             string text = Text(page, label);
-            return double.Parse(text.Substring(text.IndexOf(": ") + 2));
+            double value;
+            return double.TryParse(text.Substring(text.IndexOf(':') + 1), out value) ? value : double.NaN;
         }
 
         private static object Settings(Control page)
@@ -179,6 +196,34 @@ namespace PrivoVan.Tests
         }
 
         [Fact]
+        public void NodePropertiesDialogOffersTheSystemsBoardsAndCloses()
+        {
+            VALBEZASystem system = new VALBEZASystem(), selected = PSIApp.SelectedSystem;
+            PrivoVan.PSI.Loops.VALBEZALoop8Bit loop = new PrivoVan.PSI.Loops.VALBEZALoop8Bit();
+            loop.Comms = new RS232SerialPort();
+            system.AddLoop(loop);
+            PrivoVan.PSI.Boards.VALBEZA_M10Board m10 = new PrivoVan.PSI.Boards.VALBEZA_M10Board();
+            m10.Name = "Bench M10";
+            loop.AddNewBoard(m10);
+            PSIApp.SelectedSystem = system;
+            try
+            {
+                WithDevice("Node properties", delegate(PassiveDevices window, Control page)
+                {
+                    Click(page, "Properties");
+                    Form dialog = Application.OpenForms.Cast<Form>().Single(f => f is valbezaListNodeProps);
+                    Assert.Equal(new object[] { "Bench M10" }, Find<ComboBox>(dialog, "DeviceCombo").Items.Cast<object>());
+                    Find<Button>(dialog, "OKButton").PerformClick();
+                    Assert.True(dialog.IsDisposed);
+                });
+            }
+            finally
+            {
+                PSIApp.SelectedSystem = selected;
+            }
+        }
+
+        [Fact]
         public void Keithley238RunsAndStopsTheSourceOverGpib()
         {
             WithDevice("Keithley 238", delegate(PassiveDevices window, Control page)
@@ -252,11 +297,23 @@ namespace PrivoVan.Tests
             WithDevice("G3 loop", delegate(PassiveDevices window, Control page)
             {
                 G3Loop loop = (G3Loop)Settings(page);
-                IList boards = loop.G3BoardCollection;
-                boards.Add(new G3_BBoard { board_no = 1 });
-                boards.Add(new G3_CBoard { board_no = 2 });
-                boards.Add(new G3_DBoard { board_no = 3 });
-                boards.Add(new G3_FBoard { board_no = 4 });
+                // The boards' editor as the settings grid opens it: a board of each type added, numbered 1 to 4.
+                System.Drawing.Design.UITypeEditor editor = (System.Drawing.Design.UITypeEditor)System.ComponentModel.TypeDescriptor
+                    .GetProperties(loop)["G3BoardCollection"].GetEditor(typeof(System.Drawing.Design.UITypeEditor));
+                EditorService dialog = new EditorService(delegate(Form form)
+                {
+                    ComboBox types = form.Controls.OfType<ComboBox>().Single();
+                    PropertyGrid board = form.Controls.OfType<PropertyGrid>().Single();
+                    for (int i = 0; i < types.Items.Count; i++)
+                    {
+                        types.SelectedIndex = i;
+                        form.Controls.OfType<Button>().Single(b => b.Text == "Add").PerformClick();
+                        ((G3Board)board.SelectedObject).board_no = (byte)(i + 1);
+                    }
+                    form.Controls.OfType<Button>().Single(b => b.Text == "OK").PerformClick();
+                });
+                editor.EditValue(dialog, dialog, loop.G3BoardCollection);
+                Assert.Equal(4, loop.G3BoardCollection.Count);
                 Click(page, "Start");
 
                 Find<CheckBox>(page, "B0.1 Wire_3 set").Checked = true;

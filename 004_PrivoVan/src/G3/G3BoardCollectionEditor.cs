@@ -11,15 +11,15 @@ namespace PrivoVan.G3
     [ComVisible(false)]
     public class G3BoardCollectionEditor : CollectionEditor
     {
-        Type[] types;
+        // These types are the ones the designer can choose when adding a board. They are set
+        // before the base constructor runs: Mono's CollectionEditor asks for them from there.
+        Type[] types = new Type[] { typeof(G3_BBoard), typeof(G3_CBoard), typeof(G3_DBoard), typeof(G3_FBoard) };
         private CollectionForm collectionForm;
         int count = 0;
 
         public G3BoardCollectionEditor(Type type)
             : base(type)
         {
-            // These types are the ones the designer can choose when adding a board.
-            types = new Type[] { typeof(G3_BBoard), typeof(G3_CBoard), typeof(G3_DBoard), typeof(G3_FBoard) };
         }
 
         protected override Type[] CreateNewItemTypes()

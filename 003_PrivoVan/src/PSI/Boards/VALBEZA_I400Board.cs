@@ -932,6 +932,11 @@ namespace PrivoVan.PSI.Boards
 					{
 						dataOut.data[index] = BitConverter.ToSingle(IOmessage.Data, pos);
 						pos += sizeof(float);
+						// Channel1 to Channel4 are wires 0 to 3.
+						if (this.wires[index] != null)
+						{
+							this.wires[index].updateChannel(new AnalogData(dataOut.data[index]));
+						}
 					}
 
 					OnDeviceIOIn(dataOut);

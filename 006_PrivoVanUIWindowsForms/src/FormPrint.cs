@@ -14,7 +14,9 @@ namespace PrivoVan.UI.WindowsForms
             using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
             {
                 Draw(control, bitmap, new Rectangle(0, 0, control.Width, control.Height));
-                bitmap.Save(file, format);
+                // Through a file stream, so the path is taken as System.IO takes it (MONO_IOMAP).
+                using (System.IO.Stream stream = System.IO.File.Create(file))
+                    bitmap.Save(stream, format);
             }
         }
 

@@ -31,6 +31,7 @@ namespace DeviceSim
             public int[] Sizes; public Rule[] Rules = new Rule[0]; public byte[] Fetch = new byte[0]; public int[] LoopBack = new int[0];
             public byte IoCommand = 0xF0;
             public Action<byte[][]> Preset;     // what the blocks hold at power-up, where not zeros
+            public int MeasuringAt = -1;        // the IO status byte whose bit 0 INITIATE sets and ABORT clears
         }
 
         private static readonly Dictionary<byte, Spec> Specs = new Dictionary<byte, Spec>
@@ -54,7 +55,15 @@ namespace DeviceSim
             { 4, new Spec { Sizes = new[] { 0, 8, 0, 0, 0 },
                 Rules = new[] { new Rule(2, CONF, 0, 0, 4), new Rule(4, CONF, 4, 0, 2), new Rule(3, CONF, 6, 0, 1), new Rule(5, CONF, 7, 0, 1) } } },
             { 5, new Spec { Sizes = new[] { 41, 2, 8, 132, 153 } } },
-            { 6, new Spec { Sizes = new[] { 46, 0, 68, 72, 23 } } },
+            { 6, new Spec { Sizes = new[] { 46, 2, 68, 72, 23 }, MeasuringAt = 16,
+                Rules = new[] { new Rule(7, OUT, 0, 0, 4), new Rule(8, OUT, 8, 0, 1), new Rule(6, OUT, 18, 0, 1), new Rule(3, OUT, 21, 0, 1),
+                    new Rule(10, OUT, 22, 0, 2), new Rule(1, OUT, 24, 0, 1), new Rule(16, OUT, 25, 0, 1), new Rule(14, OUT, 26, 0, 4),
+                    new Rule(15, OUT, 30, 0, 4), new Rule(17, OUT, 34, 0, 12), new Rule(9, CONF, 0, 0, 2) },
+                // a 20 ms period on range 1 (1 uA); no bias supply; the 1 M ranges of 1, 2, 5 and 10 uA fitted, the others off
+                // (-1); factory calibration gain 1 and zero offsets, all valid; a steady 2.5 nA on its input
+                Preset = b => { BitConverter.GetBytes(0.02f).CopyTo(b[OUT], 0); BitConverter.GetBytes(1e-6f).CopyTo(b[OUT], 4);
+                    Ranges(b[VAL], 4, -1f, 1, 16); Ranges(b[VAL], 4, 1e-6f, 2, 2); Ranges(b[VAL], 12, 5e-6f, 2, 2);
+                    BitConverter.GetBytes(0x1FFFFu).CopyTo(b[CAL], 0); BitConverter.GetBytes(1f).CopyTo(b[CAL], 4); BitConverter.GetBytes(2.5e-9f).CopyTo(b[IO], 19); } } },
             { 7, new Spec { Sizes = new[] { 25, 2, 68, 72, 23 }, Fetch = new byte[] { 13 },
                 Rules = new[] { new Rule(7, OUT, 0, 0, 4), new Rule(8, OUT, 8, 0, 1), new Rule(6, OUT, 18, 0, 1), new Rule(3, OUT, 21, 0, 1),
                     new Rule(10, OUT, 22, 0, 2), new Rule(1, OUT, 24, 0, 1), new Rule(9, CONF, 0, 0, 2) },
@@ -83,10 +92,21 @@ namespace DeviceSim
                 Preset = b => { BitConverter.GetBytes((short)1000).CopyTo(b[VAL], 2); Ranges(b[VAL], 4, 2e-6f, 2, 16); BitConverter.GetBytes(0.001f).CopyTo(b[OUT], 0);
                     for (int n = 0; n < 32; n++) { BitConverter.GetBytes(1 + n / 100f).CopyTo(b[CAL], 5 + 4 * n); BitConverter.GetBytes((n + 1) * 1e-9f).CopyTo(b[IO], 22 + 4 * n); }
                     b[CAL][1] = b[CAL][2] = b[CAL][3] = b[CAL][4] = 0xFF; } } },
-            { 13, new Spec { Sizes = new[] { 8, 2, 9, 86, 26 } } },
+            { 13, new Spec { Sizes = new[] { 8, 2, 9, 86, 26 }, Fetch = new byte[] { 4 }, MeasuringAt = 16,
+                Rules = new[] { new Rule(1, CAL, 0, 0, 86), new Rule(2, OUT, 0, 0, 4), new Rule(3, CONF, 0, 1, 1, 1, 2) },
+                // an MFP-2.5 probe (model A); input gains 1; small steady offsets on its two inputs
+                Preset = b => { b[VAL][0] = (byte)'A'; Ranges(b[CAL], 0, 1f, 1, 4);
+                    BitConverter.GetBytes(0.001f).CopyTo(b[IO], 18); BitConverter.GetBytes(0.002f).CopyTo(b[IO], 22); } } },
             { 14, new Spec { Sizes = new[] { 66, 22, 28, 94, 42 } } },
             { 15, new Spec { Sizes = new[] { 55, 2, 8, 13, 22 } } },
-            { 16, new Spec { Sizes = new[] { 96, 96, 92, 192, 60 } } },
+            { 16, new Spec { Sizes = new[] { 96, 96, 92, 192, 60 }, Fetch = new byte[] { 10 }, MeasuringAt = 16,
+                Rules = new[] { new Rule(5, CONF, 0, 0, 4), new Rule(4, CONF, 4, 1, 5, 44, 2), new Rule(6, CONF, 9, 1, 1, 44, 2),
+                    new Rule(7, CONF, 10, 1, 1, 44, 2), new Rule(8, CONF, 12, 1, 36, 44, 2), new Rule(1, CAL, 0, 1, 40, 96, 2),
+                    new Rule(2, CAL, 48, 1, 20, 96, 2), new Rule(3, CAL, 76, 1, 20, 96, 2), new Rule(13, OUT, 4, 0, 1),
+                    new Rule(14, IO, 20, 1, 4, 4, 2), new Rule(15, IO, 28, 1, 4, 4, 2) },
+                // probes at 25 and 24 C in steady fields of 1.5 and -0.5
+                Preset = b => { BitConverter.GetBytes(25f).CopyTo(b[IO], 36); BitConverter.GetBytes(1.5f).CopyTo(b[IO], 40);
+                    BitConverter.GetBytes(24f).CopyTo(b[IO], 44); BitConverter.GetBytes(-0.5f).CopyTo(b[IO], 48); } } },
         };
 
         /// <summary>
@@ -245,6 +265,14 @@ namespace DeviceSim
                     case 0xE5:  // FPGA_READ_REGISTER: address, type
                         byte[] register;
                         return registers.TryGetValue(data[0], out register) ? register : new byte[] { data[0], data[1], 0, 0, 0, 0 };
+                }
+                if ((command == 0xD6 || command == 0xD0) && spec.MeasuringAt >= 0)    // INITIATE, ABORT
+                {
+                    if (command == 0xD6)
+                        blocks[IO][spec.MeasuringAt] |= 0x01;
+                    else
+                        blocks[IO][spec.MeasuringAt] &= 0xFE;
+                    return new byte[0];
                 }
                 if (command >= 0xC0)
                     return new byte[0];     // the other board-level commands only acknowledge

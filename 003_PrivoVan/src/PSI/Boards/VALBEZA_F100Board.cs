@@ -800,11 +800,10 @@ namespace PrivoVan.PSI.Boards
                     }
                     break;
                 case StandardBSMessageCodes.CALIBRATIONRCL: OnCalibrationRcl((ErrorCodes)BSmessage.ErrorCode); break;
-                // Both external high-voltage commands report through the same handler, so a
-                // subscriber cannot tell which one completed.
-                case StandardBSMessageCodes.CONFIGUREHIVOLTAGEEXTERNALVOLTS: OnSetExternalBiasMaxIn((ErrorCodes)BSmessage.ErrorCode); break;
+                case StandardBSMessageCodes.CONFIGUREHIVOLTAGEEXTERNALVOLTS: OnSetExternalBiasIn((ErrorCodes)BSmessage.ErrorCode); break;
                 case StandardBSMessageCodes.CONFIGUREHIVOLTAGEEXTERNALMAXVALUE: OnSetExternalBiasMaxIn((ErrorCodes)BSmessage.ErrorCode); break;
                 case StandardBSMessageCodes.CALIBRATIONINTERNAL: OnCalibrateIn((ErrorCodes)BSmessage.ErrorCode); break;
+                case StandardBSMessageCodes.CALIBRATIONSAVE: OnCalibrateIn((ErrorCodes)BSmessage.ErrorCode); break;
                 case StandardBSMessageCodes.FETCHEXTERNAL:
                     {
                         float v = 0;

@@ -251,8 +251,8 @@ namespace PrivoVan.PSI.Boards
 
 		protected override void ProcessExplicitBSResponse(VALBEZALoopInMessage BSmessage)
 		{
-			// Unlisted codes, including CalibrateClear, fall through the switch without raising
-			// any event.
+			// Unlisted codes fall through the switch without raising any event. CalibrateClear
+			// completes like Calibrate.
 			switch ((StandardBSMessageCodes) BSmessage.Command)
 			{
 				case StandardBSMessageCodes.ConfigureRange:
@@ -275,6 +275,7 @@ namespace PrivoVan.PSI.Boards
 				}
 					break;
 				case StandardBSMessageCodes.Calibrate:
+				case StandardBSMessageCodes.CalibrateClear:
 				{
 					if (_CalibrateIn != null) _CalibrateIn((ErrorCodes) BSmessage.ErrorCode);
 				}

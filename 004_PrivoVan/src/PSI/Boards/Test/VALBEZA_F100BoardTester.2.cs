@@ -1,4 +1,3 @@
-#if WF
 using System;
 using System.Windows.Forms;
 using System.Threading;
@@ -14,8 +13,6 @@ using PrivoVan.PSI.Boards.Test;
 using System.Xml.Serialization;
 using PrivoVan.UI.WindowsForms;
 using PrivoVan.PSI.Loops;
-using VALBEZA_M10Board;
-using Keithley;
 
 namespace PrivoVan.PSI.Boards.Test
 {
@@ -352,7 +349,7 @@ namespace PrivoVan.PSI.Boards.Test
             if (CollectF100IO)
             {
                 // Copy response
-                F100IOState = io;
+                F100IOState = (VALBEZA_F100Board.DeviceDataOut)io;
                 CollectF100IO = false;
 
                 F100IOCollected = true;
@@ -655,4 +652,3 @@ namespace PrivoVan.PSI.Boards.Test
         #endregion // Base Class Abstracts
     }
 }
-#endif //WF

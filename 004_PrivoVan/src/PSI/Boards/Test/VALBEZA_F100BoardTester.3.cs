@@ -85,7 +85,7 @@ namespace PrivoVan.PSI.Boards.Test
                 }
 
                 // Open and insert logo into image directory
-                File.Copy(System.Windows.Forms.Application.StartupPath + "\\ReportTemplates\\ptclogo.gif", imageDirectory + "\\ptclogo.gif");
+                System.IO.File.Copy(System.Windows.Forms.Application.StartupPath + "\\ReportTemplates\\ptclogo.gif", imageDirectory + "\\ptclogo.gif");
 
                 // Open template and replace strings
                 StreamReader fin = new StreamReader(System.Windows.Forms.Application.StartupPath + "\\ReportTemplates\\F100ReportTemplate.html");
@@ -210,14 +210,14 @@ namespace PrivoVan.PSI.Boards.Test
 		/// </summary>
 		protected override bool Start()
 		{
-            if (!ValidateEnvironment())
-            {
-                return false;
-            }
-
             if (m10 == null)
             {
                 MessageBox.Show(this, "M10 object not initialized.", "Error");
+                return false;
+            }
+
+            if (!ValidateEnvironment())
+            {
                 return false;
             }
 
@@ -666,10 +666,11 @@ namespace PrivoVan.PSI.Boards.Test
         }
 
         #region Individual Test Buttons
+        // Without an M10 the environment is not checked; RunIndividualTest reports the missing board.
 
         private void RunIOButton_Click(object sender, EventArgs e)
 		{
-            if (ValidateEnvironment())
+            if (m10 == null || ValidateEnvironment())
             {
                 RunIndividualTest((int)TestIndex.IO);
 
@@ -678,28 +679,25 @@ namespace PrivoVan.PSI.Boards.Test
 
         private void RunInternalCalibration_Click(object sender, EventArgs e)
         {
-            if (ValidateEnvironment())
+            if (m10 == null || ValidateEnvironment())
             {
                 RunIndividualTest((int)TestIndex.InternalCalibration);
 
             }
         }
 
-        /// <summary>
-        /// This button runs the ExternalCalibration test index, not HighVoltage.
-        /// </summary>
         private void RunHighVoltageButton_Click(object sender, EventArgs e)
         {
-            if (ValidateEnvironment())
+            if (m10 == null || ValidateEnvironment())
             {
-                RunIndividualTest((int)TestIndex.ExternalCalibration);
+                RunIndividualTest((int)TestIndex.HighVoltage);
 
             }
         }
 
         private void RunZeroNoiseButton_Click(object sender, EventArgs e)
         {
-            if (ValidateEnvironment())
+            if (m10 == null || ValidateEnvironment())
             {
                 RunIndividualTest((int)TestIndex.ZeroNoise);
 
@@ -707,13 +705,13 @@ namespace PrivoVan.PSI.Boards.Test
         }
 
         /// <summary>
-        /// This button runs the HighVoltage test index.
+        /// The external calibration check (the Run button of the External Calibration tab).
         /// </summary>
         private void CalibrationCheckButton_Click(object sender, EventArgs e)
 		{
-            if (ValidateEnvironment())
+            if (m10 == null || ValidateEnvironment())
             {
-                RunIndividualTest((int)TestIndex.HighVoltage);
+                RunIndividualTest((int)TestIndex.ExternalCalibration);
 
             }
         }

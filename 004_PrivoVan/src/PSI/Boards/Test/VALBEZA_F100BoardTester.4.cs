@@ -98,9 +98,7 @@ namespace PrivoVan.PSI.Boards.Test
                 IODataGrid.Rows[4].Cells[1].Style.BackColor = Color.Yellow;
             }));
 
-            // The header has four columns, but the data string gets only three here. The result
-            // column is not appended in this method.
-            IOHeaderString = "IO_ActuatorOut,IO_ActuatorIn,IO_Gate,IO_Result";
+            IOHeaderString = "IO_ActuatorOut,IO_ActuatorIn,IO_Gate,IO_Result,";
 
             IODataString = "";
 
@@ -273,8 +271,9 @@ namespace PrivoVan.PSI.Boards.Test
             }
 
             IOPass = success;
+            IODataString += success ? "PASS," : "FAIL,";
 
-            BeginInvokeSafe(new MethodInvoker(Cleanup));
+            BeginInvokeSafe(new MethodInvoker(delegate { UpdateIOStatus(success, actuatorOutPass, actuatorInPass, gatePass); }));
 
             return success ? TestErrors.None : TestErrors.TestFail;
         }
@@ -349,10 +348,13 @@ namespace PrivoVan.PSI.Boards.Test
             validOffsets = new bool[16];
             for (int range = 0; range < validOffsets.Length; range++)
             {
-                // Ranges reported as -1 are off. They add no offset column to the data string, and
-                // their validOffsets entry stays false without affecting success.
+                // Ranges reported as -1 are off. Their offset column stays empty, and their
+                // validOffsets entry stays false without affecting success.
                 if (F100.value.range[range] < 0.0)         // Off ranges reported as -1
+                {
+                    InternalCalibrationDataString += ",";
                     continue;
+                }
 
                 // The offset limit is a percentage of that range's full scale. For example,
                 // OffsetPct 0.5 on a 1e-6 range allows |zero| below 5e-9. The compare is strict,
@@ -365,7 +367,7 @@ namespace PrivoVan.PSI.Boards.Test
             }
 
             InternalCalibrationDataString += success ? "PASS," : "FAIL,";
-            BeginInvokeSafe(new MethodInvoker(CleanupInternalCalibration));
+            BeginInvokeSafe(new MethodInvoker(delegate { UpdateInternalCalibrationStatus(success, validGain, validOffsets); }));
 
             InternalCalibrationPass = success;
 
@@ -375,7 +377,7 @@ namespace PrivoVan.PSI.Boards.Test
                 if (!SaveF100Calibration())
                     return TestErrors.CommsError;
 
-            BeginInvokeSafe(new MethodInvoker(CleanupInternalCalibration));
+            BeginInvokeSafe(new MethodInvoker(delegate { UpdateInternalCalibrationLED(success); }));
 
             return success ? TestErrors.None : TestErrors.TestFail;
         }
@@ -408,6 +410,7 @@ namespace PrivoVan.PSI.Boards.Test
             double[] testPattern = new double[16];
 
             bool[] testSuccess = new bool[16];
+            double[] readback = new double[16];
 
             for (byte testIndex = 0; testIndex < testPattern.Length; testIndex++)
             {
@@ -429,7 +432,7 @@ namespace PrivoVan.PSI.Boards.Test
                 return TestErrors.CommsError;
             }
 
-            MethodInvoker header = new MethodInvoker(UpdateHeader);
+            MethodInvoker header = new MethodInvoker(delegate { UpdateExternalCalibrationStatusPending(testPattern, testSuccess); });
 
             for (byte range = 0; range < testPattern.Length; range++)
             {
@@ -492,6 +495,7 @@ namespace PrivoVan.PSI.Boards.Test
                 });
 
                 double average = stats.mean();
+                readback[range] = average;
 
                 // The allowed error is a percentage of the sourced level, not of full scale. For
                 // example, sourcing 9e-4 with PctFullScale 1 allows a mean within 9e-6.
@@ -523,6 +527,7 @@ namespace PrivoVan.PSI.Boards.Test
             ExternalCalibrationDataString += success ? "PASS," : "FAIL,";
 
             ExternalCalibrationPass = success;
+            BeginInvokeSafe(new MethodInvoker(delegate { UpdateExternalCalibrationStatus(success, testPattern, testSuccess, readback); }));
 
             if (success)
             {
@@ -591,8 +596,10 @@ namespace PrivoVan.PSI.Boards.Test
 
             bool[] meanSuccess = new bool[16];
             bool[] rmsSuccess = new bool[16];
+            double[] means = new double[16];
+            double[] noises = new double[16];
 
-            MethodInvoker header = new MethodInvoker(UpdateHeader);
+            MethodInvoker header = new MethodInvoker(delegate { UpdateZeroNoiseStatusPending(success, meanSuccess, rmsSuccess); });
             for (byte range = 0; range < 16; range++)
             {
                 if (F100.value.range[range] < 0.0)       // Off ranges reported as -1
@@ -642,6 +649,8 @@ namespace PrivoVan.PSI.Boards.Test
 
                 double average = stats.mean();
                 double rms = stats.rms();
+                means[range] = average;
+                noises[range] = rms;
 
                 // Range 0 gets its own mean and RMS limits. Every other range shares one pair.
                 // Both are percentages of that range's full scale.
@@ -679,7 +688,7 @@ namespace PrivoVan.PSI.Boards.Test
 
             ZeroNoisePass = success;
 
-            BeginInvokeSafe(new MethodInvoker(CleanupZeroNoise));
+            BeginInvokeSafe(new MethodInvoker(delegate { UpdateZeroNoiseStatus(success, meanSuccess, rmsSuccess, means, noises); UpdateZeroNoiseLED(success); }));
 
             return success ? TestErrors.None : TestErrors.TestFail;
         }
@@ -762,8 +771,6 @@ namespace PrivoVan.PSI.Boards.Test
                 TestVoltages[index] = ((index + 1.0) / 10.0) * F100.value.maxExternalHV;
             }
 
-            MethodInvoker header = new MethodInvoker(UpdateHeader);
-
             for (int x = 0; x < TestVoltages.Length; x++)
             {
                 if (_Cancel)
@@ -771,7 +778,7 @@ namespace PrivoVan.PSI.Boards.Test
                     return TestErrors.Cancelled;
                 }
 
-                base.InvokeSafe(header);
+                base.InvokeSafe(new MethodInvoker(delegate { UpdateHighVoltageStatusPending(x); }));
 
                 // The voltage is sent as a short, so fractional volts are truncated. The logged
                 // output in the CSV uses the same truncated value, but the error checks use the
@@ -857,7 +864,7 @@ namespace PrivoVan.PSI.Boards.Test
                 HighVoltageDataString += (string.Format("{0:F3}", m10IOState.volts[0] * 250)) + "," + (string.Format("{0:F3}", externalPctError * 100)) + ",";
                 HighVoltageDataString += externalPass ? "PASS," : "FAIL,";
 
-                MethodInvoker cleanup = new MethodInvoker(CleanupHighVoltage);
+                MethodInvoker cleanup = new MethodInvoker(delegate { UpdateHighVoltageStatus(x, externalPctError, externalPass, internalPctError, internalPass, TestVoltages); });
 
                 base.InvokeSafe(cleanup);
             }
@@ -871,7 +878,7 @@ namespace PrivoVan.PSI.Boards.Test
 
             HighVoltagePass = success;
 
-            BeginInvokeSafe(new MethodInvoker(CleanupHighVoltage));
+            BeginInvokeSafe(new MethodInvoker(delegate { UpdateHighVoltageLED(success, TestVoltages); }));
 
             return success ? TestErrors.None : TestErrors.TestFail;
         }

@@ -2,10 +2,6 @@ using System;
 using System.Drawing;
 using System.Drawing.Design;
 using System.Windows.Forms;
-using LabAutoLib;
-using VALBEZA.Common;
-using VALBEZA.Controls.PSI.Boards.Test;
-using VALBEZA.PSI;
 
 namespace PrivoVan.PSI.Boards.Test
 {
@@ -100,9 +96,8 @@ namespace PrivoVan.PSI.Boards.Test
 		/// </summary>
 		private void UpdateExternalCalibrationStatusPending(double[] testPattern, bool[] testSuccess)
 		{
-			// The byte counter means NumChannels must stay below 256. testPattern must have at
-			// least NumChannels entries.
-			for (byte x = 0; x < (byte)F100Wrapper.NumChannels; x++)
+			// testPattern must have at least 16 entries, one per range.
+			for (byte x = 0; x < 16; x++)
 			{
 				if (x < 8)
 				{
@@ -119,13 +114,13 @@ namespace PrivoVan.PSI.Boards.Test
 
 		/// <summary>
 		/// Fills the reading cell with the board's reading for each channel and colours it from
-		/// testSuccess. testSuccess must have at least NumChannels entries.
+		/// testSuccess. testSuccess and readback must have at least 16 entries.
 		/// </summary>
-		private void UpdateExternalCalibrationStatus(bool success, double[] testPattern, bool[] testSuccess)
+		private void UpdateExternalCalibrationStatus(bool success, double[] testPattern, bool[] testSuccess, double[] readback)
 		{
-			for (byte x = 0; x < (byte)F100Wrapper.NumChannels; x++)
+			for (byte x = 0; x < 16; x++)
 			{
-				double average = F100.value.reading[x];
+				double average = readback[x];
 				if (x < 8)
 				{
 					ExternalCalibrationDataGrid1.Rows[x].Cells[2].Style.BackColor = (testSuccess[x]) ? Color.Lime : Color.Red;
@@ -150,7 +145,7 @@ namespace PrivoVan.PSI.Boards.Test
 		/// </summary>
 		private void UpdateZeroNoiseStatusPending(bool success, bool[] meanSuccess, bool[] rmsSuccess)
 		{
-			for (byte x = 0; x < (byte)F100Wrapper.NumChannels; x++)
+			for (byte x = 0; x < 16; x++)
 			{
 				if (x < 8)
 				{
@@ -165,12 +160,12 @@ namespace PrivoVan.PSI.Boards.Test
 			}
 		}
 
-		private void UpdateZeroNoiseStatus(bool success, bool[] meanSuccess, bool[] rmsSuccess)
+		private void UpdateZeroNoiseStatus(bool success, bool[] meanSuccess, bool[] rmsSuccess, double[] mean, double[] noise)
 		{
-			for (byte x = 0; x < (byte)F100Wrapper.NumChannels; x++)
+			for (byte x = 0; x < 16; x++)
 			{
-				double average = F100.value.mean[x];
-				double rms = F100.value.noise[x];
+				double average = mean[x];
+				double rms = noise[x];
 				if (x < 8)
 				{
 					ZeroNoiseDataGrid1.Rows[x].Cells[1].Style.BackColor = meanSuccess[x] ? Color.Lime : Color.Red;

@@ -1209,6 +1209,8 @@ namespace PrivoVan.PSI.Boards.Test
         public VALBEZA_H10BoardTester()
 		{
 			InitializeComponent();
+			// The setup asks for the visual inspection and burn-in checks (ValidateSetup).
+			HasIntelligence();
 			if (PrivoVan.PSI.PSIApp.TesterMode)
 			{
 				_calibration.gainInput = new float[2, 2];
@@ -1245,11 +1247,11 @@ namespace PrivoVan.PSI.Boards.Test
 		}
 
 		/// <summary>
-		/// Setup runs before h10 is assigned, so InitializeSetup returns early on the first call;
-		/// Reset or VisibleChanged fills it in later.
+		/// h10 is assigned first, so the setup is filled in from this board.
 		/// </summary>
 		public void SetH10(VALBEZA_H10Board h10)
 		{
+			this.h10 = h10;
 			if (PrivoVan.PSI.PSIApp.TesterMode)
 			{
 				Enabled = true;
@@ -1257,7 +1259,6 @@ namespace PrivoVan.PSI.Boards.Test
 				InitializeTabs();
 			}
 			else Enabled = false;
-			this.h10 = h10;
 			HookH10Events();
 		}
 
@@ -1265,6 +1266,8 @@ namespace PrivoVan.PSI.Boards.Test
 		{
 			m10 = M10;
 			HookM10Events();
+			// The servo drives the magnet only once the M10's outputs are known (ServoToField).
+			m10.GetOutput(PrivoVan.PSI.PSIMessageConcurrency.BackgroundMessage, PrivoVan.PSI.Loops.PSIMessagePriority.MEDIUM);
 		}
 
 		private void HookH10Events()
@@ -1889,14 +1892,12 @@ namespace PrivoVan.PSI.Boards.Test
 			for (byte range = 0, row = 0; range < 2; range++)
 			{
 				int count = target.Length;
-				if (range == 1) count--;
 				if (!SetH10Range(1, range)) return TestErrors.CommsError;
 				if (!InitiateH10()) return TestErrors.CommsError;
-				for (int i = 0; i < count; i++)
+				for (int i = (range == 1) ? 1 : 0; i < count; i++)
 				{
 					// On the 10x range each target is divided by ten, and the first target is
-					// skipped there (count is one less). Example: 10x targets become 0.2, 0.15,
-					// 0.1, 0.05.
+					// skipped there. Example: 10x targets become 0.2, 0.15, 0.1, 0.05.
 					double localTarget = (range == 0) ? target[i] : (target[i] / 10.0);
 					_runServo = true;
 					if (!SetMagnetField(localTarget, 30000)) return TestErrors.CannotAchieveMagnetField;
@@ -1933,10 +1934,9 @@ namespace PrivoVan.PSI.Boards.Test
 			for (byte range = 0, row = 0; range < 2; range++)
 			{
 				int count = target.Length;
-				if (range == 1) count--;
 				if (!SetH10Range(1, range)) return TestErrors.CommsError;
 				if (!InitiateH10()) return TestErrors.CommsError;
-				for (int i = 0; i < count; i++)
+				for (int i = (range == 1) ? 1 : 0; i < count; i++)
 				{
 					double localTarget = (range == 0) ? target[i] : (target[i] / 10.0);
 					_runServo = true;

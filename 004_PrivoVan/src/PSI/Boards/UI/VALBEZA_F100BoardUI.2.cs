@@ -116,20 +116,22 @@ namespace PrivoVan.PSI.Boards.UI
 
         private void BeamDetectLevel_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
-            // These three handlers have no SettingValues guard, so filling any beam detect control
-            // from the board also resends all three values together.
-            F100.SetBeamDetect((float)BeamDetectLevel.Value, (UInt32)BeamDetectTimeUp.Value, (UInt32)BeamDetectTimeDown.Value,PSIMessageConcurrency.Overwrite, PSIMessagePriority.Highest);
+            // Each of the three beam detect controls resends all three values together.
+            if (!this.SettingValues)
+                F100.SetBeamDetect((float)BeamDetectLevel.Value, (UInt32)BeamDetectTimeUp.Value, (UInt32)BeamDetectTimeDown.Value,PSIMessageConcurrency.Overwrite, PSIMessagePriority.Highest);
 
         }
 
         private void BeamDetectTimeUp_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
-            F100.SetBeamDetect((float)BeamDetectLevel.Value, (UInt32)BeamDetectTimeUp.Value, (UInt32)BeamDetectTimeDown.Value, PSIMessageConcurrency.Overwrite, PSIMessagePriority.Highest);
+            if (!this.SettingValues)
+                F100.SetBeamDetect((float)BeamDetectLevel.Value, (UInt32)BeamDetectTimeUp.Value, (UInt32)BeamDetectTimeDown.Value, PSIMessageConcurrency.Overwrite, PSIMessagePriority.Highest);
         }
 
         private void BeamDetectTimeDown_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
         {
-            F100.SetBeamDetect((float)BeamDetectLevel.Value, (UInt32)BeamDetectTimeUp.Value, (UInt32)BeamDetectTimeDown.Value, PSIMessageConcurrency.Overwrite, PSIMessagePriority.Highest);
+            if (!this.SettingValues)
+                F100.SetBeamDetect((float)BeamDetectLevel.Value, (UInt32)BeamDetectTimeUp.Value, (UInt32)BeamDetectTimeDown.Value, PSIMessageConcurrency.Overwrite, PSIMessagePriority.Highest);
         }
 
         /// <summary>

@@ -1,15 +1,6 @@
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using VALBEZA;
-using VALBEZA.Math;
-using VALBEZA.Hardware.PSI;
-using VALBEZA.PSI.Event;
-using VALBEZA.System.NISerial;
-using VALBEZA.Controls.MathSocket;
-using VALBEZA.Controls.PlotSocket;
-using VALBEZA.Hardware.PSI.InteractiveMessage;
-using PrivoVan.PSI.Boards.TestController;
 using PrivoVan.Screen_Controls;
 using PrivoVan.UI.WindowsForms;
 

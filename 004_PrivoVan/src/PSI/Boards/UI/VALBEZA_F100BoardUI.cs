@@ -336,39 +336,14 @@ namespace PrivoVan.PSI.Boards.UI
 
 			BeginInvokeSafe( new MethodInvoker( delegate()
 			{
-				// Relay byte bit 0x10 is actuator A, bit 0x20 is actuator B, and bit 0x40 is the
-				// relay actuated state.
-				ActuatorALED.Value = ((output.relay & 0x10) == 0x10?true:false);
-				ActuatorBLED.Value = ((output.relay & 0x20) == 0x20?true:false);
-				RelayActuatedSwitch.Value = ((output.relay & 0x40) == 0x40?true:false);
+				SetInternalValueControls(output);
 			}));
 		}
 		private void F100_DeviceConfigurationIn(VALBEZA_FBoard.DeviceConfiguration configuration)
 		{
 			BeginInvokeSafe( new MethodInvoker( delegate()
 			{
-				SettingValues = true;
-				RisingEdgeRadioButton.Checked = configuration.risingEdge;
-				FallingEdgeRadioButton.Checked = !configuration.risingEdge;
-
-				RelayActuatedLED.Value = configuration.relayActuated;
-
-				// Data clear is offered only when bit 0x80 is set in the board's feature mask.
-				DataClearButton.Enabled = (configuration.enabledFeatures & (byte)0x80) == 0x80;
-
-				IOModeSingleRadioButton.Checked = Board.IOMode == VALBEZABoard.IOModes.Single;
-				IOModeDataStreamRadioButton.Checked = Board.IOMode == VALBEZABoard.IOModes.Datastream;
-
-				StatusRefreshButton.Enabled = Board.IOMode == VALBEZABoard.IOModes.Single;
-
-				// The board numbers trigger sources from 1, while the combo counts from 0. A
-				// trigger value of 0 would give SelectedIndex -1, which clears the selection.
-				TriggerSourceCombo.SelectedIndex = configuration.trigger - 1;
-
-				
-				InitiateButton.BackColor = configuration.triggerMode == VALBEZABoard.TriggerModes.Immediate?Color.PaleGreen:Color.Salmon;
-				AbortButton.Enabled		= configuration.triggerMode == VALBEZABoard.TriggerModes.Immediate;
-				SettingValues = false;
+				SetInternalConfigControls(configuration);
 			}));
 		}
 		private void F100_DeviceValueIn(VALBEZA_F100Board.DeviceValue value)
@@ -377,7 +352,7 @@ namespace PrivoVan.PSI.Boards.UI
 
 			BeginInvokeSafe( new MethodInvoker( delegate()
 			{
-				DisplayRangeInfo(value.range[0]);
+				SetInternalDetailControls(value);
 			}));
 		}
 
@@ -422,15 +397,7 @@ namespace PrivoVan.PSI.Boards.UI
 
 			BeginInvokeSafe(new MethodInvoker(delegate()
 			{
-				MeasuringLED.Value			= ((status & VALBEZA_F100Board.DeviceDigital.Measuring)==VALBEZA_F100Board.DeviceDigital.Measuring);
-				TriggeringLED.Value			= ((status & VALBEZA_F100Board.DeviceDigital.Triggering)==VALBEZA_F100Board.DeviceDigital.Triggering);
-				// The meter reads 50 while calibration is running and 99 otherwise. It gives a
-				// busy indication, not measured progress.
-				CalibrationProgressMeter.Value	= ((status & VALBEZA_F100Board.DeviceDigital.Calibrating)==VALBEZA_F100Board.DeviceDigital.Calibrating?50:99);
-				GatedLED.Value				= ((status & VALBEZA_F100Board.DeviceDigital.Gated)==VALBEZA_F100Board.DeviceDigital.Gated);
-				ZeroedLED.Value				= ((status & VALBEZA_F100Board.DeviceDigital.Zeroed)==VALBEZA_F100Board.DeviceDigital.Zeroed);
-				RelayActuatedLED.Value		= ((status & VALBEZA_F100Board.DeviceDigital.RelayActuated)==VALBEZA_F100Board.DeviceDigital.RelayActuated);
-				CalCurrentLED.Value			= ((status & VALBEZA_F100Board.DeviceDigital.CalibratingCurrent)==VALBEZA_F100Board.DeviceDigital.CalibratingCurrent);
+				SetInternalDigitalStatusControls(status);
 			}));
 		}
 
@@ -462,12 +429,7 @@ namespace PrivoVan.PSI.Boards.UI
                 // another thread.
                 BeginInvokeSafe(new MethodInvoker(delegate()
                 {
-                    AvailableM10Combo.Items.Clear();
-
-                    foreach (VALBEZA_F100Board m10 in M10s)
-                    {
-                        AvailableM10Combo.Items.Add(m10.SerialNumber);
-                    }
+                    SetInternalM10ControlListValues(M10s);
                 }));
 
                 valbeZa_F100BoardTester1.SetF100(F100);
@@ -486,17 +448,7 @@ namespace PrivoVan.PSI.Boards.UI
             // Always update the trigger count
             BeginInvokeSafe(new MethodInvoker(delegate()
             {
-                TriggerCount.Value = triggerCount;
-
-                TriggeringLED.Value = ((digital & VALBEZA_F100Board.DeviceDigital.Triggering) == VALBEZA_F100Board.DeviceDigital.Triggering);
-                MeasuringLED.Value = ((digital & VALBEZA_F100Board.DeviceDigital.Measuring) == VALBEZA_F100Board.DeviceDigital.Measuring);
-                // The status handler sets the same LEDs as UpdateDeviceStatus. The relay LED is
-                // the exception, because the configuration reply sets it.
-                CalibrationProgressMeter.Value = ((digital & VALBEZA_F100Board.DeviceDigital.Calibrating) == VALBEZA_F100Board.DeviceDigital.Calibrating ? 50.0 : 99.0);
-                CalCurrentLED.Value = ((digital & VALBEZA_F100Board.DeviceDigital.CalibratingCurrent) == VALBEZA_F100Board.DeviceDigital.CalibratingCurrent);
-                GatedLED.Value = ((digital & VALBEZA_F100Board.DeviceDigital.Gated) == VALBEZA_F100Board.DeviceDigital.Gated);
-                ZeroedLED.Value = ((digital & VALBEZA_F100Board.DeviceDigital.Zeroed) == VALBEZA_F100Board.DeviceDigital.Zeroed);
-
+                SetInternalTestControls(digital, triggerCount);
             }));
         }
 
@@ -508,15 +460,15 @@ namespace PrivoVan.PSI.Boards.UI
 			if(data.triggerCount == 0)
 				return;
 
-            // Perform the average calibration (now if necessary)
-            if (userCalibration) ResetAverage = true;
+            // Perform the average calibration (now if necessary), once per ClearAverage
+            if (userCalibration) { ResetAverage = true; userCalibration = false; }
 
             // InvokeSafe waits for the UI thread. Because of this, AvgVal is updated and displayed
             // before the reset flag below is cleared.
             InvokeSafe(new MethodInvoker(delegate()
             {
 
-                Calibrate(scaleFactor);
+                SetInternalInputDataControls(data);
                 Current1.Value = AvgVal[0] * scaleFactor;
             }));
 			// Done with one call to the calibration function
@@ -526,6 +478,7 @@ namespace PrivoVan.PSI.Boards.UI
 			// Update the display
 			BeginInvokeSafe(new MethodInvoker(delegate()
 			{
+				SetInternalScopeControls(data);
 			}));
 
 			DisplayValues(data);
@@ -541,7 +494,7 @@ namespace PrivoVan.PSI.Boards.UI
 
 			BeginInvokeSafe(new MethodInvoker(delegate()
 			{
-
+				SetInternalCurrentInfo(data);
 			}));
 		}
 		#endregion
@@ -567,10 +520,11 @@ namespace PrivoVan.PSI.Boards.UI
 
 		private void UpdateLoop()
 		{
-            // The value, configuration and calibration are requested once at start, so the panel
-            // is filled before polling begins.
+            // The value, configuration, output and calibration are requested once at start, so the
+            // panel is filled (and the scope has the sampling period) before polling begins.
             F100.GetValue(PSIMessageConcurrency.OnlyIfIdle, PSIMessagePriority.Normal);
             F100.GetConfiguration(PSIMessageConcurrency.OnlyIfIdle, PSIMessagePriority.Normal);
+            F100.GetOutput(PSIMessageConcurrency.OnlyIfIdle, PSIMessagePriority.Normal);
             F100.GetCalibration(0, PSIMessageConcurrency.OnlyIfIdle, PSIMessagePriority.Normal); 
 
 			while(update)

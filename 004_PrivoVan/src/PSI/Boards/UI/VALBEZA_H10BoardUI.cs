@@ -356,7 +356,7 @@ namespace PrivoVan.PSI.Boards.UI
             if (PrivoVan.PSI.PSIApp.TesterMode)
             {
 
-                PrivoVan.PSI.PSIElement[] M10s = PrivoVan.PSI.PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.PSI_M10);
+                VALBEZABoard[] M10s = PrivoVan.PSI.PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.PSI_M10);
 
                 BeginInvokeSafe(delegate()
                 {
@@ -393,6 +393,18 @@ namespace PrivoVan.PSI.Boards.UI
         public override void Shutdown()
         {
             update = false;
+        }
+
+        /// <summary>
+        /// Hands the M10 picked in "Available M10s" to the tester; "None Available" changes nothing.
+        /// </summary>
+        private void AvailableM10Combo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            PrivoVan.PSI.ComboObject item = AvailableM10Combo.SelectedItem as PrivoVan.PSI.ComboObject;
+            if (item != null && item.Value != null)
+            {
+                this.valbeZa_H10BoardTester1.SetM10((PrivoVan.PSI.Boards.VALBEZA_M10Board)item.Value);
+            }
         }
 
         /// <summary>
@@ -1816,6 +1828,7 @@ namespace PrivoVan.PSI.Boards.UI
             this.AvailableM10Combo.Name = "AvailableM10Combo";
             this.AvailableM10Combo.Size = new System.Drawing.Size(182, 24);
             this.AvailableM10Combo.TabIndex = 10;
+            this.AvailableM10Combo.SelectedIndexChanged += new System.EventHandler(this.AvailableM10Combo_SelectedIndexChanged);
             // 
             // labelI3219
             // 

@@ -1,9 +1,6 @@
 namespace PrivoVan.PSI.Boards.UI
 {
     using NationalInstruments.UI;
-    using VALBEZA.Net.PSI;
-    using VALBEZA.Net.PSI.Boards;
-    using VALBEZA.Net.PSI.Boards.UI;
     using System;
     using System.Drawing;
     using System.Windows.Forms;

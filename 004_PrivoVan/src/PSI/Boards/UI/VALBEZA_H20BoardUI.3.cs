@@ -3,7 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using NationalInstruments.UI;
 using PrivoVan.UI;
-using PrivoVan.WindowsForms.DataEntryForms;
 
 namespace PrivoVan.PSI.Boards.UI
 {

@@ -5,15 +5,6 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
-using VALBEZA.Net.Common;
-using VALBEZA.Net.PSI.NI;
-using VALBEZA.Net.PSI.Probes.P301;
-using VALBEZA.Net.PSI;
-using VALBEZA.Net.UI;
-using VALBEZA.Net.UI.Plotting;
-using VALBEZA.Net.UI.Plotting.WindowsForms;
-using VALBEZA.Net.UI.WindowsForms;
-using Measurement_Group = VALBEZA.Net.PSI.NI.Measurement_Group;
 #endregion
 
 namespace PrivoVan.PSI.Boards.UI

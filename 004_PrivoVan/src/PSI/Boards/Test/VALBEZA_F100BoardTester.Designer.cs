@@ -215,13 +215,15 @@ namespace PrivoVan.PSI.Boards.Test
             this.TesterTabControl.Controls.Add(this.HighVoltageTab);
             this.TesterTabControl.Controls.Add(this.KeithleyManualTab);
             // 
-            // VersionNumber
+            // VersionNumber, and the button that opens the acceptance criteria (the test parameters file)
             // 
-            this.VersionNumber = NewLabel("VersionNumber", "", 620, 6, 140);
+            this.VersionNumber = NewLabel("VersionNumber", "", 630, 6, 140);
+            Button editAcceptanceCriteria = NewButton("EditAcceptanceCriteria", "Acceptance Criteria", 505, 0, new System.EventHandler(this.EditAcceptanceCriteriaFile_Click));
             // 
             // VALBEZA_F100BoardTester
             // 
             this.Controls.Add(this.VersionNumber);
+            this.Controls.Add(editAcceptanceCriteria);
             this.Name = "VALBEZA_F100BoardTester";
             this.TesterTabControl.ResumeLayout(false);
             this.ResumeLayout(false);

@@ -12,6 +12,7 @@ namespace PrivoVan.PSI {
     using PrivoVan.PSI.Boards.UI;
     using PrivoVan.PSI.Loops;
     using PrivoVan.PSI.Loops.UI;
+    using PrivoVan.PSI.Panels;
     using PrivoVan.PSI.UI.WindowsForms.PSI.Boards;
     using PrivoVan.UI.WindowsForms;
 

@@ -241,6 +241,8 @@ namespace PrivoVan.PSI.Panels {
             VALBEZABoard[] boards = PSIApp.SelectedSystem == null ? null : PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_I400);
             if (boards != null) {
                 chambers.I400 = (VALBEZA_I400Board)boards[0];
+                // A loop on another link has no USB device to watch: an unopened one never reads
+                // as connected, so the chambers never reset the board.
                 chambers.IODevice = chambers.I400.Loop.Comms as USBPort ?? new USBPort();
             }
             NumericUpDown gain1 = this.AddNumber(page, "Gain 1 and 3", 1, 3);

@@ -21,29 +21,49 @@ namespace PrivoVan.Tests
     /// </summary>
     public class BoardWindows4Tests
     {
-        /// <summary>Opens a serial loop of stand-in boards, as the program finds and starts it; the body runs while it polls.</summary>
-        private static void WithLoop(string boards, Action<VALBEZALoop8Bit> body)
+        /// <summary>
+        /// Opens a serial loop of stand-in boards (if any) and an A500 loop controller stand-in on UDP 127.0.0.1 port (if any
+        /// loops), with a sub-loop per entry of loops; the system finds and starts them as the program does, and the body runs
+        /// while they poll.
+        /// </summary>
+        private static void WithSystem(string serialBoards, int port, string[] loops, Action<VALBEZASystem> body)
         {
-            SerialLoop serial = new SerialLoop(boards.Split(' ').Select(LoopBoard.Parse).ToArray());
-            serial.Start();
+            SerialLoop serial = serialBoards == null ? null : new SerialLoop(serialBoards.Split(' ').Select(LoopBoard.Parse).ToArray());
+            DeviceSim.LoopController a500 = loops.Length == 0 ? null : new DeviceSim.LoopController(port, DeviceSim.LoopController.A500,
+                loops.Select(l => l.Split(' ').Select(LoopBoard.Parse).ToArray()).ToArray());
+            if (serial != null) serial.Start();
+            if (a500 != null) a500.Start();
             VALBEZASystem system = new VALBEZASystem();
             try
             {
                 List<VALBEZALoop> found = null;
                 ManualResetEvent finished = new ManualResetEvent(false);
                 Discover discover = new Discover();
-                discover.DetectFinished += delegate(List<VALBEZALoop> loops) { found = loops; finished.Set(); };
-                discover.DetectAllLoops(new List<string> { serial.SlavePath }, new string[0], new UriBuilder[0]);
+                discover.DetectFinished += delegate(List<VALBEZALoop> l) { found = l; finished.Set(); };
+                discover.DetectAllLoops(serial == null ? new List<string>() : new List<string> { serial.SlavePath }, new string[0],
+                    a500 == null ? new UriBuilder[0] : new[] { new UriBuilder("127.0.0.1:" + port) });
                 Assert.True(finished.WaitOne(20000));
                 system.AddLoops(found);
                 system.StartAllLoops();
-                body((VALBEZALoop8Bit)Assert.Single(system.Loops));
+                PSIApp.SelectedSystem = system;
+                body(system);
             }
             finally
             {
                 system.StopAllLoops();
-                serial.Stop();
+                if (serial != null) serial.Stop();
+                if (a500 != null) a500.Stop();
             }
+        }
+
+        private static void WithLoop(string boards, Action<VALBEZALoop8Bit> body)
+        {
+            WithSystem(boards, 0, new string[0], system => body((VALBEZALoop8Bit)Assert.Single(system.Loops)));
+        }
+
+        private static void WithController(int port, Action<VALBEZALoopController> body, params string[] loops)
+        {
+            WithSystem(null, port, loops, system => body((VALBEZALoopController)Assert.Single(system.Loops)));
         }
 
         /// <summary>The messages the window put up (title: text), each answered with its default button.</summary>
@@ -76,33 +96,6 @@ namespace PrivoVan.Tests
             });
         }
 
-        /// <summary>Opens an A500 loop controller stand-in on UDP 127.0.0.1 with a sub-loop per entry of boards, found and started as the program does.</summary>
-        private static void WithController(int port, Action<VALBEZALoopController> body, params string[] loops)
-        {
-            DeviceSim.LoopController a500 = new DeviceSim.LoopController(port, DeviceSim.LoopController.A500,
-                loops.Select(l => l.Split(' ').Select(LoopBoard.Parse).ToArray()).ToArray());
-            a500.Start();
-            VALBEZASystem system = new VALBEZASystem();
-            try
-            {
-                List<VALBEZALoop> found = null;
-                ManualResetEvent finished = new ManualResetEvent(false);
-                Discover discover = new Discover();
-                discover.DetectFinished += delegate(List<VALBEZALoop> l) { found = l; finished.Set(); };
-                discover.DetectAllLoops(new List<string>(), new string[0], new[] { new UriBuilder("127.0.0.1:" + port) });
-                Assert.True(finished.WaitOne(20000));
-                system.AddLoops(found);
-                system.StartAllLoops();
-                PSIApp.SelectedSystem = system;
-                body((VALBEZALoopController)Assert.Single(system.Loops));
-            }
-            finally
-            {
-                system.StopAllLoops();
-                a500.Stop();
-            }
-        }
-
         /// <summary>A folder for a test's files, with a test-parameters file holding the section given.</summary>
         private static string Parameters(string section, params string[] keys)
         {
@@ -133,6 +126,7 @@ namespace PrivoVan.Tests
             Get<TextBox>(tester, "TimeInput").Text = "08:00";
             Get<CheckBox>(tester, "TestVisualInspection").Checked = true;
             Get<CheckBox>(tester, "Test24HourBurnIn").Checked = true;
+            Get<CheckBox>(tester, "TestRS232").Checked = true;
         }
 
         private static void WaitFor(Func<bool> condition)
@@ -141,6 +135,12 @@ namespace PrivoVan.Tests
             while (!condition() && DateTime.Now < end)
                 Thread.Sleep(10);
             Assert.True(condition());
+        }
+
+        /// <summary>The board's serial number once its system configuration has been read, else null.</summary>
+        private static string Serial(VALBEZABoard board)
+        {
+            return board.SystemConfiguration.serialNumber == null ? null : board.SerialNumber();
         }
 
         private static T Get<T>(object o, string name) { return Parts.Get<T>(o, name); }
@@ -155,14 +155,13 @@ namespace PrivoVan.Tests
                 Get<NumericEdit>(ui, "AnalogOut1Edit").Value = 2.5;
                 Get<CheckBox>(ui, "DigOut3Check").Checked = true;
                 Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "AnalogInDisplay1").Value == 2.5 && Get<Led>(ui, "DigInLed3").Value
-                    && Get<NumericEdit>(ui, "Temperature").Value == 25 && Get<NumericEdit>(ui, "TriggerCount").Value > 0),
-                    "DBG " + Get<NumericEdit>(ui, "AnalogInDisplay1").Value + " " + Get<Led>(ui, "DigInLed3").Value + " " + Get<NumericEdit>(ui, "Temperature").Value + " " + Get<NumericEdit>(ui, "TriggerCount").Value + " " + m10.output.dac?[1] + " " + m10.Connected + " " + m10.IsActive());
+                    && Get<NumericEdit>(ui, "Temperature").Value == 25 && Get<NumericEdit>(ui, "TriggerCount").Value > 0));
 
                 // Range: the board's configuration comes back into the combo.
                 ComboBox range = Get<ComboBox>(ui, "AnaIn2RangeCombo");
-                Assert.True(Gui.Pump(() => range.Items.Count == 4), "L78");
+                Assert.True(Gui.Pump(() => range.Items.Count == 4));
                 range.SelectedIndex = 2;
-                Assert.True(Gui.Pump(() => m10.configuration.range != null && m10.configuration.range[1] == 2), "L80");
+                Assert.True(Gui.Pump(() => m10.configuration.range != null && m10.configuration.range[1] == 2));
 
                 // Factory calibration: once read, an edited gain goes out in the whole record.
                 Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 1;
@@ -170,10 +169,10 @@ namespace PrivoVan.Tests
                 Assert.True(Gui.Pump(() => (bool)typeof(VALBEZA_M10BoardUI).GetField("_calibrationValid",
                     System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ui)));
                 Get<NumericEdit>(ui, "InputGain2_3").Value = 1.25;
-                Assert.True(Gui.Pump(() => m10.calibration.gainInput[2, 1] == 1.25f), "L87");
+                Assert.True(Gui.Pump(() => m10.calibration.gainInput[2, 1] == 1.25f));
 
                 // Temporary scaling is kept in M10_<serial>.ini beside the program.
-                Assert.True(Gui.Pump(() => m10.SerialNumber() == "SIM008-001"), "L90");
+                Assert.True(Gui.Pump(() => Serial(m10) == "SIM008-001"));
                 string ini = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "M10_SIM008-001.ini");
                 Get<NumericEdit>(ui, "Output_ScaleGain1").Value = 2;
                 Get<TextBox>(ui, "Output_Units1").Text = "mA";
@@ -181,22 +180,92 @@ namespace PrivoVan.Tests
                 Get<NumericEdit>(ui, "Output_ScaleGain1").Value = 1;
                 Get<TextBox>(ui, "Output_Units1").Text = "";
                 Get<Button>(ui, "CalibrateLoad").PerformClick();
-                Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "Output_ScaleGain1").Value == 2 && Get<TextBox>(ui, "Output_Units1").Text == "mA"), "L98");
+                Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "Output_ScaleGain1").Value == 2 && Get<TextBox>(ui, "Output_Units1").Text == "mA"));
                 File.Delete(ini);
             }));
         }
 
-        [Fact(Skip = "Fails in the full suite at about 61 s (passes alone): to be made robust")]
+        [Fact]
+        public void M40WindowDrivesEightChannelsCalibratesAndKeepsItsScalingWhilePolling()
+        {
+            WithLoop("M40:2", loop => InWindow(() => new VALBEZA_M40BoardUI((VALBEZA_M40Board)loop.VALBEZABoardCollection[0]), ui =>
+            {
+                VALBEZA_M40Board m40 = (VALBEZA_M40Board)loop.VALBEZABoardCollection[0];
+                Get<NumericEdit>(ui, "AnalogOut6Edit").Value = -3.5;
+                Get<CheckBox>(ui, "DigOut5Check").Checked = true;
+                Get<CheckBox>(ui, "Polarity7Check").Checked = true;
+                Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "AnalogInDisplay6").Value == -3.5 && Get<Led>(ui, "DigInLed5").Value
+                    && Get<NumericEdit>(ui, "TriggerCount").Value > 0));
+                m40.GetConfiguration(PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+                Assert.True(Gui.Pump(() => m40.configuration.digitalPolarity != null && m40.configuration.digitalPolarity[7]));
+
+                // A calibration read fills the fields without stopping the temperature poll.
+                m40.GetCalibration(0, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+                Get<NumericEdit>(ui, "Temperature").Value = 0;
+                Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "Temperature").Value == 25, 4000), "temperature");
+                Get<NumericEdit>(ui, "OutputGain4").Value = 1.5;
+                Assert.True(Gui.Pump(() => m40.calibration.gainOutput[4] == 1.5f));
+
+                Assert.True(Gui.Pump(() => Serial(m40) == "SIM002-002"));
+                string ini = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "M40_SIM002-002.ini");
+                Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 1;
+                Get<NumericEdit>(ui, "InputScaleGain3").Value = 4;
+                Get<Button>(ui, "CalibrateSave").PerformClick();
+                Get<NumericEdit>(ui, "InputScaleGain3").Value = 1;
+                Get<Button>(ui, "CalibrateLoad").PerformClick();
+                Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "InputScaleGain3").Value == 4));
+                File.Delete(ini);
+            }));
+        }
+
+        [Fact]
+        public void M40TesterRunsTheDigitalLoopbackFromTheWindowAndWritesItsReportAndDataLine()
+        {
+            string dir = Parameters("M40", "A500_Hardware=1", "A500_Device=1.0", "A500_Fpga=1.0.0", "adcPPNoiseTolerance=0.01", "adcSlopeTolerance=0.01",
+                "adcOffsetTolerance=0.01", "dacPPNoiseTolerance=0.01", "dacSlopeTolerance=0.01", "dacOffsetTolerance=0.01", "calibrationCheckTolerance=0.01", "xTalkTolerance=0.01");
+            PSIApp.TesterModeM40 = true;
+            try
+            {
+                WithController(5631, controller => InWindow(() => new VALBEZA_M40BoardUI((VALBEZA_M40Board)controller.loops[0].VALBEZABoardCollection[0]), ui =>
+                {
+                    Control tester = Get<Control>(ui, "valbeZa_M40BoardTester1");
+                    Assert.True(tester.Enabled);
+                    Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 4;
+                    FillSetup(tester, "M40-7");
+                    TabControl tabs = Get<TabControl>(tester, "TesterTabControl");
+                    tabs.SelectedIndex = 1;
+                    Get<Button>(tester, "RunDigitalIOLoopbackButton").PerformClick();
+                    DataGridView grid = Get<DataGridView>(tester, "DigitalIOLoopbackDataGrid");
+                    Assert.True(Gui.Pump(() => "Pass".Equals(grid.Rows[1].Cells[1].Value), 30000), "loopback");
+                    Assert.Equal("Pass", grid.Rows[0].Cells[1].Value);
+                    Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
+                    Templates("M40ReportTemplate.html");
+                    Get<Button>(tester, "FileButton").PerformClick();
+                }), "M40:2");
+                string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "Reports"), "M40_M40-7_122030*.html")));
+                Assert.Contains("<tr><td>Digital IO Loopback</td><td>PASS</td></tr>", report);
+                Assert.Contains("HW: 1 Device: 1.0 FPGA: 1.0.0 SN: SIMCTRL001", report);
+                Assert.Contains("M40_M40-7_122030_images/DigitalIOLoopbackDataGrid.gif", report);
+                Assert.EndsWith("QA,M40,M40-7,1/2/2030,08:00,PASS,PASS,\r\n", File.ReadAllText(Path.Combine(dir, "data.csv")));
+            }
+            finally
+            {
+                PSIApp.TesterModeM40 = false;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
         public void B10WindowShowsWhatItsBoardReportsAndItsTesterRunsItsChecksCancelsAndReports()
         {
             string dir = Parameters("B10");
             PSIApp.TesterMode = true;
             try
             {
-                WithController(5632, controller => InWindow(() => new VALBEZA_B10BoardUI((VALBEZA_B10Board)controller.loops[0].VALBEZABoardCollection[0]), ui =>
+                WithLoop("B10:3", loop => InWindow(() => new VALBEZA_B10BoardUI((VALBEZA_B10Board)loop.VALBEZABoardCollection[0]), ui =>
                 {
-                    VALBEZA_B10Board b10 = (VALBEZA_B10Board)controller.loops[0].VALBEZABoardCollection[0];
-                    Assert.True(Gui.Pump(() => Get<Label>(ui, "DeviceLabel").Text == "B10-A Board" && b10.SerialNumber() == "SIM010-003"));
+                    VALBEZA_B10Board b10 = (VALBEZA_B10Board)loop.VALBEZABoardCollection[0];
+                    Assert.True(Gui.Pump(() => Get<Label>(ui, "DeviceLabel").Text == "B10-A Board" && Serial(b10) == "SIM010-003"));
                     // Shown, the tester takes its setup from the board.
                     Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 4;
                     Control tester = Get<Control>(ui, "valbeZa_B10BoardTester1");
@@ -205,7 +274,7 @@ namespace PrivoVan.Tests
                     FillSetup(tester, "B10-5");
                     Get<Button>(tester, "StartButton").PerformClick();
                     // The encoder checks turn the phases 1500 times each: the run is cancelled once the first has passed.
-                    Assert.True(Gui.Pump(() => Get<CheckBox>(tester, "B10_TestEncoder1").Checked, 60000), "run");
+                    Assert.True(Gui.Pump(() => Get<CheckBox>(tester, "B10_TestEncoder1").Checked, 120000), "run");
                     Assert.All(new[] { "B10_TestDigitalAllLow", "B10_TestDigitalAllHigh", "B10_TestDigitalTravelLow", "B10_TestDigitalTravellingHigh" },
                         box => Assert.True(Get<CheckBox>(tester, box).Checked, box));
                     // The window follows the encoder the tester turned.
@@ -216,7 +285,7 @@ namespace PrivoVan.Tests
                     Assert.False(encoder2.Checked);
                     Templates("B10ReportTemplate.html");
                     Get<Button>(tester, "FileButton").PerformClick();
-                }), "B10:3");
+                }));
                 string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "Reports"), "B10_B10-5_122030*.html")));
                 Assert.Contains("<tr><td>Test Result</td><td>FAILED</td></tr>", report);
                 Assert.Contains("<tr><td>Encoder 1</td><td>PASSED</td></tr>", report);
@@ -229,6 +298,160 @@ namespace PrivoVan.Tests
             }
         }
 
+        private static readonly string[] I3200Limits = { "A500_Hardware=1", "A500_Device=1.0", "A500_Fpga=1.0.0", "M10_Hardware=1", "M10_Device=1.0",
+            "M10_Fpga=1.0.0", "B10_Hardware=1", "B10_Device=1.0", "B10_Fpga=1.0.0", "HV_Internal_FullScaleTolerance=0.01", "HV_Internal_CommandTolerance=0.01",
+            "HV_External_FullScaleTolerance=0.01", "HV_External_CommandTolerance=0.01", "CalibrationCheck_HighTolerance=1.2", "CalibrationCheck_LowTolerance=0.85",
+            "ZeroCurrentNoise_BigCap_Tolerance=5E-12", "ZeroCurrentNoise_SmallCap_Tolerance=5E-12", "ZeroCurrentAverage_BigCap_Tolerance=1E-12",
+            "ZeroCurrentAverage_SmallCap_Tolerance=1E-12", "Offset_BigCap_Tolerance=1E-12", "Offset_SmallCap_Tolerance=1E-12",
+            "ExternalCalibration_BigCap_Tolerance=5E-12", "ExternalCalibration_SmallCap_Tolerance=5E-12", "CrossTalk_SmallCap_Tolerance=1E-12",
+            "CrossTalk_BigCap_Tolerance=1E-12", "contMeasureMin=-0.5", "contMeasureMax=0.5" };
 
+        [Fact]
+        public void I3200WindowOpensItsTesterWhichRefusesWithoutHelpersAndRunsItsTestsIntoTheirOwnPages()
+        {
+            string dir = Parameters("I3200", I3200Limits);
+            PSIApp.TesterMode = true;
+            try
+            {
+                WithSystem("M10:2 B10:3", 5633, new[] { "I3200:1" }, system =>
+                {
+                    VALBEZALoopController controller = system.Loops.OfType<VALBEZALoopController>().Single();
+                    VALBEZA_M10Board m10 = (VALBEZA_M10Board)system.GetAllBoards(VALBEZABoard.PSIDeviceTypes.M10)[0];
+                    // A factory-calibrated M10.
+                    VALBEZA_M10Board.DeviceCalibration calibration = m10.calibration;
+                    calibration.gainOutput[0] = 1.01f;
+                    calibration.zeroOutput[0] = 0.02f;
+                    m10.Calibrate(calibration);
+                    VALBEZA_I3200Board i3200 = (VALBEZA_I3200Board)controller.loops[0].VALBEZABoardCollection[0];
+                    // In a system with no M10 and B10 a run is refused with a message.
+                    PSIApp.SelectedSystem = new VALBEZASystem();
+                    InWindow(() => new VALBEZA_I3200BoardUI(i3200), ui =>
+                    {
+                        Control tester = Get<Control>(ui, "valbeZa_I3200BoardTester1");
+                        Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 4;
+                        Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 4;
+                        Assert.Equal("None Available", Get<ComboBox>(ui, "AvailableB10Combo").Text);
+                        Messages.Clear();
+                        Get<Button>(tester, "RunGatesButton").PerformClick();
+                        Assert.Equal(new[] { "Error: M10 or B10 object not initialized." }, Messages);
+                    });
+                    // In the system that holds them, the first M10 and B10 are handed to the tester.
+                    WaitFor(() => Serial(i3200) == "SIM005-001" && Serial(m10) == "SIM008-002" && Serial(system.GetAllBoards(VALBEZABoard.PSIDeviceTypes.B10)[0]) == "SIM010-003");
+                    PSIApp.SelectedSystem = system;
+                    InWindow(() => new VALBEZA_I3200BoardUI(i3200), ui =>
+                    {
+                        Control tester = Get<Control>(ui, "valbeZa_I3200BoardTester1");
+                        Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 4;
+                        Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 4;
+                        Assert.True(Gui.Pump(() => tester.Enabled && Get<TextBox>(tester, "SerialNumberInput").Text == "SIM005-001", 10000), "helpers");
+                        FillSetup(tester, "I3200-9");
+                        // The stand-ins are not wired to each other: the gate follows no M10 output, so each connector fails, in its own row.
+                        Messages.Clear();
+                        Get<Button>(tester, "RunGatesButton").PerformClick();
+                        DataGridView gates = Get<DataGridView>(tester, "GatesDataGrid");
+                        Assert.True(Gui.Pump(() => "FAIL".Equals(gates.Rows[1].Cells[1].Value), 20000), "gates");
+                        Assert.Equal("FAIL", gates.Rows[0].Cells[1].Value);
+                        Assert.All(Get<DataGridView>(tester, "ActuatorDataGrid").Rows.Cast<DataGridViewRow>(), r => Assert.Equal("", r.Cells[1].Value));
+                        Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
+                        Assert.Empty(Messages);
+                        Templates("I3200ReportTemplate.html");
+                        Get<Button>(tester, "FileButton").PerformClick();
+                    });
+                });
+                string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "Reports"), "I3200_I3200-9_122030*.html")));
+                Assert.Contains("<tr><td>Gates</td><td>FAIL</td></tr>", report);
+                Assert.Contains("<tr><td>High Voltage</td><td>N/A</td></tr>", report);
+                Assert.Contains("SN: SIM010-003", report);
+                Assert.Contains("I3200_I3200-9_122030_images/GatesDataGrid.gif", report);
+            }
+            finally
+            {
+                PSIApp.TesterMode = false;
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void I404WindowShowsItsCurrentsPositionAndCalibrationAndSendsSettingsWithoutEchoingThem()
+        {
+            WithLoop("I404:4", loop => InWindow(() => new VALBEZA_I404BoardUI((VALBEZA_I404Board)loop.VALBEZABoardCollection[0]), ui =>
+            {
+                VALBEZA_I404Board i404 = (VALBEZA_I404Board)loop.VALBEZABoardCollection[0];
+                // The stand-in reads n+1 nA on channel n and the beam at (0.25, -0.5); shown in nA.
+                Assert.True(Gui.Pump(() => Math.Abs(Get<NumericEdit>(ui, "Current4").Value - 4) < 1e-6 && Math.Abs(Get<NumericEdit>(ui, "Current1").Value - 1) < 1e-6
+                    && Get<NumericEdit>(ui, "XValEdit").Value == 0.25 && Get<NumericEdit>(ui, "YValEdit").Value == -0.5), "currents");
+                // Its calibration: all channels valid, gain 1.
+                Assert.True(Gui.Pump(() => Get<Led>(ui, "Calibrated3LED").Value && Get<NumericEdit>(ui, "CalGainCap1_2").Value == 1), "calibration");
+
+                // A period entered goes to the board once; read back, it is shown and not sent again.
+                int periodReplies = 0;
+                i404.SetPeriodIn += delegate { Interlocked.Increment(ref periodReplies); };
+                PrivoVan.Screen_Controls.valbezaCombo period = Get<PrivoVan.Screen_Controls.valbezaCombo>(ui, "IntegrationPeriodCombo");
+                period.Text = "0.02";
+                Parts.Call(ui, "IntegrationPeriodCombo_UserChangeEvent");
+                Assert.True(Gui.Pump(() => periodReplies == 1), "period");
+                i404.GetOutput();
+                Assert.True(Gui.Pump(() => ((VALBEZA_I404Board.DeviceOutput)i404.output).period == 0.02f && period.Text == "2.000E-002"), "output");
+                Gui.Pump(() => false, 500);
+                Assert.Equal(1, periodReplies);
+                // In current mode the charge per period is shown: 4 nC over 20 ms is 200 nA.
+                Assert.True(Gui.Pump(() => Math.Abs(Get<NumericEdit>(ui, "Current4").Value - 200) < 1e-3), "current mode");
+                // The readings go to the scope at the times the period gives them.
+                PrivoVan.UI.WindowsForms.valbezaScope scope = Get<PrivoVan.UI.WindowsForms.valbezaScope>(ui, "Scope");
+                Assert.True(Gui.Pump(() => scope.LatestPlottedData != null && Math.Abs(scope.LatestPlottedData[2] - 150) < 1e-3), "plot");
+
+                // The bias set point goes out; its readback lands in the readback field, not in the set point.
+                Get<NumericEdit>(ui, "ExternalBias").Value = 300;
+                Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "ExternalBiasReadback").Value == 25, 4000), "bias");
+                Assert.Equal(300, Get<NumericEdit>(ui, "ExternalBias").Value);
+                i404.GetOutput();
+                Assert.True(Gui.Pump(() => ((VALBEZA_I404Board.DeviceOutput)i404.output).externalBias == 300), "bias set");
+            }));
+        }
+
+        [Fact]
+        public void I404TesterGetsItsHelpersFromTheWindowsListsRunsTheGatesTestAndReports()
+        {
+            string dir = Parameters("I404");
+            PSIApp.TesterMode = true;
+            try
+            {
+                WithLoop("I404:4 M10:5 B10:6", loop => InWindow(() => new VALBEZA_I404BoardUI((VALBEZA_I404Board)loop.VALBEZABoardCollection[0]), ui =>
+                {
+                    Control tester = Get<Control>(ui, "valbeZa_I404BoardTester1");
+                    Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 4;
+                    FillSetup(tester, "I404-3");
+                    Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 1;
+                    // No helper boards picked yet: a run is refused with a message.
+                    Messages.Clear();
+                    Get<Button>(tester, "RunGatesButton").PerformClick();
+                    Assert.Equal(new[] { "Error: M10 or B10 object not initialized." }, Messages);
+
+                    // The system's M10 and B10 are listed; picked, they go to the tester.
+                    ComboBox m10s = Get<ComboBox>(ui, "AvailableM10Combo"), b10s = Get<ComboBox>(ui, "AvailableB10Combo");
+                    Assert.True(Gui.Pump(() => m10s.Items.Count == 1 && b10s.Items.Count == 1));
+                    m10s.SelectedIndex = 0;
+                    b10s.SelectedIndex = 0;
+                    // The M10's line 3 is not wired to the stand-in I404's gate: the gate stays low, so the inactive state passes and the active one fails.
+                    Get<Button>(tester, "RunGatesButton").PerformClick();
+                    ListBox active = Get<ListBox>(tester, "GatesTrueStateLB");
+                    Assert.True(Gui.Pump(() => active.Items.Count == 1, 10000), "gates");
+                    Assert.Equal("FAIL", active.Items[0]);
+                    Assert.Equal("PASS", Get<ListBox>(tester, "GatesFalseStateLB").Items[0]);
+                    Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
+                    Templates("I404ReportTemplate.html");
+                    Get<Button>(tester, "FileButton").PerformClick();
+                    Assert.Contains(Messages, m => m.StartsWith("Success: ") && m.Contains("I404_I404-3_122030"));
+                }));
+                string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "Reports"), "I404_I404-3_122030*.html")));
+                Assert.Contains("<tr><td>Gates</td><td>FAIL</td></tr>", report);
+                Assert.Contains("I404_I404-3_122030_images/GatesDataGrid.gif", report);
+            }
+            finally
+            {
+                PSIApp.TesterMode = false;
+                Directory.Delete(dir, true);
+            }
+        }
     }
 }

@@ -176,6 +176,46 @@ namespace PrivoVan.PSI.Boards.Test
         }
         #endregion
 
+        #region Page helpers for the testers' designers
+        /// <summary>A test page with its Run button at the top left and its result lamp beside it.</summary>
+        protected static TabPage TestPage(string text, out Button run, EventHandler click, out PrivoVan.Screen_Controls.valbezaLED led)
+        {
+            TabPage page = new TabPage(text);
+            run = PageButton(page, "Run", 8, click);
+            led = new PrivoVan.Screen_Controls.valbezaLED();
+            led.Location = new Point(90, 4);
+            led.Size = new Size(30, 30);
+            page.Controls.Add(led);
+            return page;
+        }
+
+        protected static Button PageButton(Control parent, string text, int left, EventHandler click)
+        {
+            Button button = new Button();
+            button.Location = new Point(left, 6);
+            button.Size = new Size(75, 27);
+            button.Text = text;
+            button.Click += click;
+            parent.Controls.Add(button);
+            return button;
+        }
+
+        /// <summary>A read-only result grid with the columns named, 140 high.</summary>
+        protected static DataGridView Grid(Control parent, int left, int top, int width, params string[] columns)
+        {
+            DataGridView grid = new DataGridView();
+            grid.AllowUserToAddRows = false;
+            grid.ReadOnly = true;
+            grid.RowHeadersVisible = false;
+            grid.Location = new Point(left, top);
+            grid.Size = new Size(width, 140);
+            foreach (string column in columns)
+                grid.Columns.Add(column, column);
+            parent.Controls.Add(grid);
+            return grid;
+        }
+        #endregion
+
         #region Report helpers
         protected string ReportResult(bool passed)
         {

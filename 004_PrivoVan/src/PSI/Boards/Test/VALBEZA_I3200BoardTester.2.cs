@@ -627,7 +627,7 @@ namespace PrivoVan.PSI.Boards.Test
             }
             // The overall result is recomputed after every test. The high-voltage result counts
             // only when the board has an external HV maximum.
-            TestPassed = ContinuityPass && ActuatorPass && GatesPass && CalibrationCheckPass && ZeroCurrentNoisePass && CrossTalkPass && OffsetPass;
+            TestPassed = ContinuityPass && ActuatorPass && GatesPass && CalibrationCheckPass && ZeroCurrentNoisePass && CrossTalkPass && OffsetPass && ExternalCalibrationPass;
             if (i3200.value.maxExternalHV != 0 && !HighVoltagePass)
             {
                 TestPassed = false;
@@ -637,13 +637,9 @@ namespace PrivoVan.PSI.Boards.Test
 
         private void Test()
         {
-            // Without both boards the thread returns at once. In that case testRunning is never
-            // set and the buttons stay disabled.
-            if ((m10 == null) || (b10 == null))
-                return;
             testRunning = true;
-            // Tests 1 to 8 run in order. Tab 9 is shown once the loop ends.
-            for (int test = 1; test < 9; test++)
+            // Tests 1 to 9 run in order. Tab 9 stays shown once the loop ends.
+            for (int test = 1; test < 10; test++)
             {
                 ProcessTest(test);
                 if (_Cancel)

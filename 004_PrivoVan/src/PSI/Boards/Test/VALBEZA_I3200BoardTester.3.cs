@@ -329,14 +329,6 @@ namespace PrivoVan.PSI.Boards.Test
             double maxAllowedError;
             double errorIn_H;
 
-            BeginInvokeSafe(
-                (MethodInvoker)(() =>
-                {
-                    ActuatorDataGrid.Rows[0].Cells[1].Style.BackColor = Color.Yellow;
-                    ActuatorDataGrid.Rows[1].Cells[1].Style.BackColor = Color.Yellow;
-                    ActuatorDataGrid.Rows[2].Cells[1].Style.BackColor = Color.Yellow;
-                }));
-
             MethodInvoker updateGUI = null;
 
             for (int i = 0; i < testVoltages.Length; i++)
@@ -347,16 +339,12 @@ namespace PrivoVan.PSI.Boards.Test
                     return TestErrors.Cancelled;
                 }
 
+                // Row i of the grid is the step under way.
                 if(updateGUI == null)
                     updateGUI = () =>
                         {
-                            ActuatorDataGrid.Rows[0].Cells[1].Style.BackColor = Color.Yellow;
-                            ActuatorDataGrid.Rows[1].Cells[1].Style.BackColor = Color.Yellow;
-                            ActuatorDataGrid.Rows[2].Cells[1].Style.BackColor = Color.Yellow;
-
-                            ActuatorDataGrid.Rows[0].Cells[1].Value = "PASS";
-                            ActuatorDataGrid.Rows[0].Cells[1].Value = "PASS";
-                            ActuatorDataGrid.Rows[0].Cells[1].Value = "PASS";
+                            HighVoltageDataGrid.Rows[i].Cells[0].Style.BackColor = Color.Yellow;
+                            HighVoltageDataGrid.Rows[i].Cells[0].Value = ((Int16)testVoltages[i]).ToString();
                         };
 
                 BeginInvokeSafe(updateGUI);
@@ -478,27 +466,13 @@ namespace PrivoVan.PSI.Boards.Test
 
                 InvokeSafe((MethodInvoker)(() =>
                 {
-                    if (passIn)
-                    {
-                        ActuatorDataGrid.Rows[1].Cells[1].Style.BackColor = Color.Lime;
-                        ActuatorDataGrid.Rows[1].Cells[1].Value = "PASS";
-                    }
-                    else
-                    {
-                        ActuatorDataGrid.Rows[1].Cells[1].Style.BackColor = Color.Red;
-                        ActuatorDataGrid.Rows[1].Cells[1].Value = "FAIL";
-                    }
-
-                    if (passEx)
-                    {
-                        ActuatorDataGrid.Rows[2].Cells[1].Style.BackColor = Color.Lime;
-                        ActuatorDataGrid.Rows[2].Cells[1].Value = "PASS";
-                    }
-                    else
-                    {
-                        ActuatorDataGrid.Rows[2].Cells[1].Style.BackColor = Color.Red;
-                        ActuatorDataGrid.Rows[2].Cells[1].Value = "FAIL";
-                    }
+                    HighVoltageDataGrid.Rows[i].Cells[0].Style.BackColor = SystemColors.Window;
+                    HighVoltageDataGrid.Rows[i].Cells[1].Value = String.Format("{0:F3}", internalReadbackF);
+                    HighVoltageDataGrid.Rows[i].Cells[2].Value = String.Format("{0:F3}", (pctErrorIn * 100.00));
+                    HighVoltageDataGrid.Rows[i].Cells[2].Style.BackColor = passIn ? Color.Lime : Color.Red;
+                    HighVoltageDataGrid.Rows[i].Cells[3].Value = String.Format("{0:F3}", externalReadback);
+                    HighVoltageDataGrid.Rows[i].Cells[4].Value = String.Format("{0:F3}", (pctErrorEx * 100.00));
+                    HighVoltageDataGrid.Rows[i].Cells[4].Style.BackColor = passEx ? Color.Lime : Color.Red;
                 }));
             }
 #endregion
@@ -532,7 +506,7 @@ namespace PrivoVan.PSI.Boards.Test
 
         /// <summary>
         /// Checks the gate input for each trigger connector by driving M10 outputs 0 and 1 and
-        /// reading the board's gate state. Grid row 1 + j shows the result for connector j.
+        /// reading the board's gate state. Grid row j shows the result for connector j.
         /// </summary>
         private TestErrors RunGatesTest()
         {
@@ -557,8 +531,8 @@ namespace PrivoVan.PSI.Boards.Test
         
             GatesDataString = "";
 
-            // The order here sets which grid row shows each connector: Fiber in row 1, Internal in
-            // row 2.
+            // The order here sets which grid row shows each connector: Fiber in row 0, Internal
+            // (BNC) in row 1.
             VALBEZA_I3200Board.TriggerConnector[] connectors = new VALBEZA_I3200Board.TriggerConnector[] { VALBEZA_I3200Board.TriggerConnector.Fiber, VALBEZA_I3200Board.TriggerConnector.Internal };
 
             // Each row sets M10 outputs 0 and 1 to opposite levels. Both patterns are applied to
@@ -591,7 +565,7 @@ namespace PrivoVan.PSI.Boards.Test
                 if(updateGUIStart==null)
                     updateGUIStart = () =>
                         {
-                            ActuatorDataGrid.Rows[1 + j].Cells[1].Style.BackColor = Color.Yellow;
+                            GatesDataGrid.Rows[j].Cells[1].Style.BackColor = Color.Yellow;
                         };
                 BeginInvokeSafe(updateGUIStart);
 
@@ -640,9 +614,9 @@ namespace PrivoVan.PSI.Boards.Test
                     if(updateGUIPass==null)
                         updateGUIPass = () =>
                             {
-                                ActuatorDataGrid.Rows[1 + j].Cells[1].Style.BackColor = Color.Lime;
-                                ActuatorDataGrid.Rows[1 + j].Cells[1].Value = "PASS";
-                                ActuatorDataString += "PASS,";
+                                GatesDataGrid.Rows[j].Cells[1].Style.BackColor = Color.Lime;
+                                GatesDataGrid.Rows[j].Cells[1].Value = "PASS";
+                                GatesDataString += "PASS,";
                             };
                     InvokeSafe(updateGUIPass);
                 }
@@ -651,9 +625,9 @@ namespace PrivoVan.PSI.Boards.Test
                     if(updateGUIFail==null)
                         updateGUIFail = () =>
                             {
-                                ActuatorDataGrid.Rows[1 + j].Cells[1].Style.BackColor = Color.Red;
-                                ActuatorDataGrid.Rows[1 + j].Cells[1].Value = "FAIL";
-                                ActuatorDataString += "FAIL,";
+                                GatesDataGrid.Rows[j].Cells[1].Style.BackColor = Color.Red;
+                                GatesDataGrid.Rows[j].Cells[1].Value = "FAIL";
+                                GatesDataString += "FAIL,";
                             };
                     InvokeSafe(updateGUIFail);
                 }

@@ -1,8 +1,6 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PrivoVan.Boards;
-using PrivoVan.Framework;
 using PrivoVan.Screen_Controls;
 
 namespace PrivoVan.PSI.Boards.Test

@@ -315,6 +315,8 @@ namespace PrivoVan.PSI.Boards.Test
 				ExternalCalibration_SmallCap_Tolerance = Convert.ToDouble(iniFile.IniReadValue("I3200", "ExternalCalibration_SmallCap_Tolerance"));
 				CrossTalk_SmallCap_Tolerance = Convert.ToDouble(iniFile.IniReadValue("I3200", "CrossTalk_SmallCap_Tolerance"));
 				CrossTalk_BigCap_Tolerance = Convert.ToDouble(iniFile.IniReadValue("I3200", "CrossTalk_BigCap_Tolerance"));
+				testParameter.contMeasureMin = Convert.ToDouble(iniFile.IniReadValue("I3200", "contMeasureMin"));
+				testParameter.contMeasureMax = Convert.ToDouble(iniFile.IniReadValue("I3200", "contMeasureMax"));
 
 				_parametersLoaded = true;
 			}
@@ -416,12 +418,19 @@ namespace PrivoVan.PSI.Boards.Test
             i3200.RangePeriodIn += new PSI.PSIElement.CommandReceived(i3200_ResponseIn);
             i3200.SetResetTimeIn += new PSI.PSIElement.CommandReceived(i3200_ResponseIn);
             i3200.InitiateIn += new PSI.PSIElement.CommandReceived(i3200_ResponseIn);
+            i3200.SetTriggerConnectorIn += new PSI.PSIElement.CommandReceived(i3200_ResponseIn);
         }
         //***************************************************************************
         //Section 3.3 Environment Validation
         //***************************************************************************
         private bool ValidateEnvironment()
         {
+            // The helper boards' versions are checked below, so a missing one is reported first.
+            if ((m10 == null) || (b10 == null))
+            {
+                MessageBox.Show(this, "M10 or B10 object not initialized.", "Error");
+                return false;
+            }
             // The A500 versions are read from the loop controller reached through the I3200's
             // loop. This assumes that loop is a VALBEZALoop9Bit; any other loop type throws
             // InvalidCastException.

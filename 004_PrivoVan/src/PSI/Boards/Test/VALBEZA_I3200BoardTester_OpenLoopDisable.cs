@@ -607,8 +607,9 @@ namespace PrivoVan.PSI.Boards.Test
             if (!CollectM10IOSample())
                 return TestErrors.CommsError;
 
-            // compare m10 IO sample with measurement limits for continuity ON switch state
-            for (int i = 0; i < 3; i++)
+            // compare m10 IO sample with measurement limits for continuity ON switch state; each
+            // connector the M10 has an analog input for
+            for (int i = 0; i < m10IOState.volts.Length; i++)
             {
                 // Runs on the UI thread because it writes grid cells. The closure reads the loop
                 // variable i, so it depends on this call finishing before the loop moves on.
@@ -616,16 +617,16 @@ namespace PrivoVan.PSI.Boards.Test
                 {
                     // The same contMeasureMin..contMeasureMax window is applied to the ON and the
                     // OFF readings.
-                    TestResult result = CompareTestResult(m10IO.value.value[i].volts_dut,
+                    TestResult result = CompareTestResult(m10IOState.volts[i],
                                                           testParameter.contMeasureMin, 
                                                           testParameter.contMeasureMax);
                     continuitySuccess[i] = !success ? false : result.success;
                     success = success && result.success;
                     // Values are shown rounded to two decimals with a volt suffix; for example,
                     // 4.987 becomes "4.99 V".
-                    ContinuityDataGrid.Rows[i].Cells["ONValue"].Value = Math.Round(m10IO.value.value[i].volts_dut, 2) + " V";
+                    ContinuityDataGrid.Rows[i].Cells["ONValue"].Value = Math.Round(m10IOState.volts[i], 2) + " V";
                     ContinuityDataGrid.Rows[i].Cells["ONValue"].Style.BackColor = result.success ? Color.Lime : Color.Red;
-                    ContinuityDataString += Math.Round(m10IO.value.value[i].volts_dut, 2) + ",";
+                    ContinuityDataString += Math.Round(m10IOState.volts[i], 2) + ",";
                 });
                 // Cancel is checked after each connector, so a cancel stops the test within one
                 // reading. The switches stay in whatever state they were last set to.
@@ -648,23 +649,23 @@ namespace PrivoVan.PSI.Boards.Test
             if (_Cancel) return TestErrors.Cancelled;
 
             // compare m10 IO sample with measurement limits for continuity OFF switch state
-            for (int i = 0; i < 3; i++)
+            for (int i = 0; i < m10IOState.volts.Length; i++)
             {
                 InvokeSafe((MethodInvoker)delegate
                 {
-                    TestResult result = CompareTestResult(m10IO.value.value[i].volts_dut,
+                    TestResult result = CompareTestResult(m10IOState.volts[i],
                                                           testParameter.contMeasureMin, 
                                                           testParameter.contMeasureMax); 
                     continuitySuccess[i] = !success ? false : result.success;
                     success = success && result.success;
-                    ContinuityDataGrid.Rows[i].Cells["OFFValue"].Value = Math.Round(m10IO.value.value[i].volts_dut, 2) + " V";
+                    ContinuityDataGrid.Rows[i].Cells["OFFValue"].Value = Math.Round(m10IOState.volts[i], 2) + " V";
                     ContinuityDataGrid.Rows[i].Cells["OFFValue"].Style.BackColor = result.success ? Color.Lime : Color.Red;
-                    ContinuityDataString += Math.Round(m10IO.value.value[i].volts_dut, 2) + ",";
+                    ContinuityDataString += Math.Round(m10IOState.volts[i], 2) + ",";
                 });
                 if (_Cancel) return TestErrors.Cancelled;
             }
 
-            // Passes only if all six readings (3 ON, 3 OFF) are within limits.
+            // Passes only if every ON and OFF reading is within limits.
             ContinuityPass = success;
 
             if (success)

@@ -134,7 +134,7 @@ namespace PrivoVan.PSI.Boards.Test
 
             if (_Cancel)
             {
-                return VALBEZABoardTester.TestErrors.Cancelled;
+                return TestErrors.Cancelled;
             }
 
             // These five arrays are read in parallel by step index and must stay the same length.
@@ -146,21 +146,21 @@ namespace PrivoVan.PSI.Boards.Test
             bool[,] RangeSwitches = { { true, true, false }, { false, true, false }, { true, false, false }, { false, false, false } };
             // Capacitor 0 is used for the first sweep and capacitor 1 for the second. Each sweep
             // has its own period table and its own percentage tolerance.
-            if (!SetI404Capacitor(0) ) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetI404Capacitor(0) ) return TestErrors.CommsError;
 
             for (int i = 0; i < SimulatedIn.Length; i++)
             {
-                if (!SetI404Period(CAPperiod[i])) return VALBEZABoardTester.TestErrors.CommsError;
+                if (!SetI404Period(CAPperiod[i])) return TestErrors.CommsError;
 
                 if (_Cancel)
                 {
-                    return VALBEZABoardTester.TestErrors.Cancelled;
+                    return TestErrors.Cancelled;
                 }
                 // The mode and level are set before Run so the source outputs the new current. The
                 // 100 ms sleep lets it settle before the counters are restarted.
                 keithley.Mode = Keithley238.SourceModes.SourceCurrent_MeasureVoltage;
                 keithley.SourceLevel = SimulatedIn[i];
-                if (!keithley.Run()) return VALBEZABoardTester.TestErrors.KeithleyError;
+                if (!keithley.Run()) return TestErrors.KeithleyError;
                 Thread.Sleep(100);
 
                 MethodInvoker TestChannelInvoker = null;
@@ -186,19 +186,19 @@ namespace PrivoVan.PSI.Boards.Test
                     // column j is the B10 counter read below. The row index and the counter index
                     // must stay paired.
                     if (!SetM10Digital(0, RangeSwitches[j, 0]) || !SetM10Digital(1, RangeSwitches[j, 1])
-                        || !SetM10Digital(2, RangeSwitches[j, 2])) return VALBEZABoardTester.TestErrors.CommsError;
+                        || !SetM10Digital(2, RangeSwitches[j, 2])) return TestErrors.CommsError;
 
                     // At the zero-current step, digital line 2 is forced true after the range row
                     // is applied, overriding that row's third switch.
                     if (i == 0)
-                        if (!SetM10Digital(2, true)) return VALBEZABoardTester.TestErrors.CommsError;
+                        if (!SetM10Digital(2, true)) return TestErrors.CommsError;
 
-                    if (!InitiateB10()) return VALBEZABoardTester.TestErrors.CommsError;
-                    if (!InitiateI404()) return VALBEZABoardTester.TestErrors.CommsError;
+                    if (!InitiateB10()) return TestErrors.CommsError;
+                    if (!InitiateI404()) return TestErrors.CommsError;
 
                     if (_Cancel)
                     {
-                        return VALBEZABoardTester.TestErrors.Cancelled;
+                        return TestErrors.Cancelled;
                     }
                     UInt32[] TimeObs = new UInt32[2];
                     UInt32[] CountObs = new UInt32[2];
@@ -209,9 +209,9 @@ namespace PrivoVan.PSI.Boards.Test
                         System.Threading.Thread.Sleep(3000);
                         if (_Cancel)
                         {
-                            return VALBEZABoardTester.TestErrors.Cancelled;
+                            return TestErrors.Cancelled;
                         }
-                        if (!CollectB10IOSample()) return VALBEZABoardTester.TestErrors.CommsError;
+                        if (!CollectB10IOSample()) return TestErrors.CommsError;
                         TimeObs[ind] = b10IOState.counterTime;
                         CountObs[ind] = b10IOState.counters[j];
                     }
@@ -260,19 +260,19 @@ namespace PrivoVan.PSI.Boards.Test
             SimulatedIn = new float[] { 0, (float)3.30E-06, (float)2.97E-05, (float)3.30E-08, (float)2.97E-07 };
             RatesExpeted = new float[] { 100, 100000, 900000, 100000, 900000 };
             RangeSwitches = new bool[,] { { true, true, false }, { false, true, false }, { true, false, false }, { false, false, false } };
-            if (!SetI404Capacitor(1) ) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetI404Capacitor(1) ) return TestErrors.CommsError;
 
             for (int i = 0; i < SimulatedIn.Length; i++)
             {
-                if (!SetI404Period(CAPperiod[i])) return VALBEZABoardTester.TestErrors.CommsError;
+                if (!SetI404Period(CAPperiod[i])) return TestErrors.CommsError;
 
                 if (_Cancel)
                 {
-                    return VALBEZABoardTester.TestErrors.Cancelled;
+                    return TestErrors.Cancelled;
                 }
                 keithley.Mode = Keithley238.SourceModes.SourceCurrent_MeasureVoltage;
                 keithley.SourceLevel = SimulatedIn[i];
-                if (!keithley.Run()) return VALBEZABoardTester.TestErrors.KeithleyError;
+                if (!keithley.Run()) return TestErrors.KeithleyError;
                 Thread.Sleep(100);
                 MethodInvoker TestChannelInvoker = null;
 
@@ -288,17 +288,17 @@ namespace PrivoVan.PSI.Boards.Test
                             );
                     InvokeSafe(TestChannelInvoker);
                     if (!SetM10Digital(0, RangeSwitches[j, 0]) || !SetM10Digital(1, RangeSwitches[j, 1])
-                        || !SetM10Digital(2, RangeSwitches[j, 2])) return VALBEZABoardTester.TestErrors.CommsError;
+                        || !SetM10Digital(2, RangeSwitches[j, 2])) return TestErrors.CommsError;
 
                     if (i == 0)
-                        if (!SetM10Digital(2, true)) return VALBEZABoardTester.TestErrors.CommsError;
+                        if (!SetM10Digital(2, true)) return TestErrors.CommsError;
 
-                    if (!InitiateB10()) return VALBEZABoardTester.TestErrors.CommsError;
-                    if (!InitiateI404()) return VALBEZABoardTester.TestErrors.CommsError;
+                    if (!InitiateB10()) return TestErrors.CommsError;
+                    if (!InitiateI404()) return TestErrors.CommsError;
 
                     if (_Cancel)
                     {
-                        return VALBEZABoardTester.TestErrors.Cancelled;
+                        return TestErrors.Cancelled;
                     }
 
                     UInt32[] TimeObs = new UInt32[2];
@@ -308,9 +308,9 @@ namespace PrivoVan.PSI.Boards.Test
                         System.Threading.Thread.Sleep(3000);
                         if (_Cancel)
                         {
-                            return VALBEZABoardTester.TestErrors.Cancelled;
+                            return TestErrors.Cancelled;
                         }
-                        if (!CollectB10IOSample()) return VALBEZABoardTester.TestErrors.CommsError;
+                        if (!CollectB10IOSample()) return TestErrors.CommsError;
                         TimeObs[ind] = b10IOState.counterTime;
                         CountObs[ind] = b10IOState.counters[j];
                     }
@@ -340,12 +340,12 @@ namespace PrivoVan.PSI.Boards.Test
             if (Success)
             {
                 BeginInvokeSafe((MethodInvoker)(() => { PulseRateLED.OnColor = Color.Lime; }));
-                return VALBEZABoardTester.TestErrors.None;
+                return TestErrors.None;
             }
             else
             {
                 BeginInvokeSafe((MethodInvoker)(() => { PulseRateLED.OnColor = Color.Red; }));
-                return VALBEZABoardTester.TestErrors.TestFail;
+                return TestErrors.TestFail;
             }
         }
 
@@ -364,25 +364,25 @@ namespace PrivoVan.PSI.Boards.Test
 
             if (_Cancel)
             {
-                return VALBEZABoardTester.TestErrors.Cancelled;
+                return TestErrors.Cancelled;
             }
-            if (!SetI404Voltage(false, 0)) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetI404Voltage(false, 0)) return TestErrors.CommsError;
 
             if (_Cancel)
             {
-                return VALBEZABoardTester.TestErrors.Cancelled;
+                return TestErrors.Cancelled;
             }
             Thread.Sleep(2000);
 
             if (_Cancel)
             {
-                return VALBEZABoardTester.TestErrors.Cancelled;
+                return TestErrors.Cancelled;
             }
-            if (!GetI404Value()) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!GetI404Value()) return TestErrors.CommsError;
 
             // The bias is first set to full scale with the flag set to true, and then each test
             // point below is commanded with the flag false.
-            if (!SetI404Voltage(true, I404.value.maxExternalHV)) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetI404Voltage(true, I404.value.maxExternalHV)) return TestErrors.CommsError;
 
             double[] TestVoltages = new double[10];
             for (int i = 0; i < TestVoltages.Length; i++)
@@ -415,7 +415,7 @@ namespace PrivoVan.PSI.Boards.Test
             {
                 if (_Cancel)
                 {
-                    return VALBEZABoardTester.TestErrors.Cancelled;
+                    return TestErrors.Cancelled;
                 }
                 if (HVinvoker == null)
                     HVinvoker = (MethodInvoker)(
@@ -428,7 +428,7 @@ namespace PrivoVan.PSI.Boards.Test
 
                 // The short cast truncates the fractional part of the commanded voltage, while the
                 // error below is measured against the untruncated TestVoltages[i].
-                if (!SetI404Voltage(false, (short)TestVoltages[i])) return VALBEZABoardTester.TestErrors.CommsError;
+                if (!SetI404Voltage(false, (short)TestVoltages[i])) return TestErrors.CommsError;
 
                 // The first test point waits 5 s and later points wait 2 s, giving the bias time
                 // to settle before both monitors are read.
@@ -441,14 +441,14 @@ namespace PrivoVan.PSI.Boards.Test
                     Thread.Sleep(2000);
                 }
 
-                if (!GetI404Voltage()) return VALBEZABoardTester.TestErrors.CommsError;
+                if (!GetI404Voltage()) return TestErrors.CommsError;
                 if (_Cancel)
                 {
-                    return VALBEZABoardTester.TestErrors.Cancelled;
+                    return TestErrors.Cancelled;
                 }
 
-                if (!InitiateM10()) return VALBEZABoardTester.TestErrors.CommsError;
-                if (!CollectM10IOSample()) return VALBEZABoardTester.TestErrors.CommsError;
+                if (!InitiateM10()) return TestErrors.CommsError;
+                if (!CollectM10IOSample()) return TestErrors.CommsError;
 
                 // The M10 channel 0 reading is scaled by M10HVDivider to get bias volts, which
                 // gives an external check that does not depend on the I404's own readback.
@@ -485,18 +485,18 @@ namespace PrivoVan.PSI.Boards.Test
             }
             // The bias is returned to zero before reporting. A comms error or cancel earlier in
             // the loop returns without doing this.
-            if (!SetI404Voltage(false, 0)) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetI404Voltage(false, 0)) return TestErrors.CommsError;
 
             HighVoltagePass = Success;
             if (Success)
             {
                 BeginInvokeSafe((MethodInvoker)(() => { HighVoltageLED.OnColor = Color.Lime; }));
-                return VALBEZABoardTester.TestErrors.None;
+                return TestErrors.None;
             }
             else
             {
                 BeginInvokeSafe((MethodInvoker)(() => { HighVoltageLED.OnColor = Color.Red; }));
-                return VALBEZABoardTester.TestErrors.TestFail;
+                return TestErrors.TestFail;
             }
         }
 
@@ -513,15 +513,15 @@ namespace PrivoVan.PSI.Boards.Test
                 }
                 ));
 
-            if (!SetI404TriggerSource(1)) return VALBEZABoardTester.TestErrors.CommsError;
-            if (!InitiateI404()) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetI404TriggerSource(1)) return TestErrors.CommsError;
+            if (!InitiateI404()) return TestErrors.CommsError;
 
             // M10 digital line 3 drives the I404 gate input. After each change the code waits 500
             // ms before sampling, so the I404 has reported the new state.
-            if (!SetM10Digital(3, false)) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetM10Digital(3, false)) return TestErrors.CommsError;
             System.Threading.Thread.Sleep(500);
 
-            if (!CollectI404IOSample()) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!CollectI404IOSample()) return TestErrors.CommsError;
             // The gate must read false while the line is low. The later true-state check is folded
             // into the same flag, so both states must pass.
             success &= !I404IOState.digital.gate;
@@ -534,10 +534,10 @@ namespace PrivoVan.PSI.Boards.Test
                 }
                 ));
 
-            if (!SetM10Digital(3, true)) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetM10Digital(3, true)) return TestErrors.CommsError;
             System.Threading.Thread.Sleep(500);
 
-            if (!CollectI404IOSample()) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!CollectI404IOSample()) return TestErrors.CommsError;
             success &= I404IOState.digital.gate;
             BeginInvokeSafe((MethodInvoker)(
                 () =>
@@ -556,7 +556,7 @@ namespace PrivoVan.PSI.Boards.Test
             InitializeCalibrationCheck();
             if (_Cancel)
             {
-                return VALBEZABoardTester.TestErrors.Cancelled;
+                return TestErrors.Cancelled;
             }
             BeginInvokeSafe((MethodInvoker)(
                 () =>
@@ -568,15 +568,15 @@ namespace PrivoVan.PSI.Boards.Test
 
             // The calibration current is zeroed, the source output is stopped and line 2 is set,
             // so the board sees no injected current while its calibration is read.
-            if (!SetI404CalibrationCurrent(0)) return VALBEZABoardTester.TestErrors.CommsError;
-            if (!keithley.Stop()) return VALBEZABoardTester.TestErrors.CommsError;
-            if (!SetM10Digital(2, true)) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetI404CalibrationCurrent(0)) return TestErrors.CommsError;
+            if (!keithley.Stop()) return TestErrors.CommsError;
+            if (!SetM10Digital(2, true)) return TestErrors.CommsError;
 
             if (_Cancel)
             {
-                return VALBEZABoardTester.TestErrors.Cancelled;
+                return TestErrors.Cancelled;
             }
-            if (!GetI404Calibration()) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!GetI404Calibration()) return TestErrors.CommsError;
 
             InvokeSafe((MethodInvoker)(
                 () =>
@@ -588,14 +588,14 @@ namespace PrivoVan.PSI.Boards.Test
             CalibrationCheckPass = success;
             if (success)
             {
-                if (!SaveI404Calibration()) return VALBEZABoardTester.TestErrors.CommsError;
+                if (!SaveI404Calibration()) return TestErrors.CommsError;
                 BeginInvokeSafe((MethodInvoker)(() => { CalibrationCheckLED.OnColor = Color.Lime; }));
-                return VALBEZABoardTester.TestErrors.None;
+                return TestErrors.None;
             }
             else
             {
                 BeginInvokeSafe((MethodInvoker)(() => { CalibrationCheckLED.OnColor = Color.Red; }));
-                return VALBEZABoardTester.TestErrors.TestFail;
+                return TestErrors.TestFail;
             }
         }
 
@@ -606,7 +606,7 @@ namespace PrivoVan.PSI.Boards.Test
             InitializeZeroCurrentNoise();
             if (_Cancel)
             {
-                return VALBEZABoardTester.TestErrors.Cancelled;
+                return TestErrors.Cancelled;
             }
             BeginInvokeSafe((MethodInvoker)(
                 () =>
@@ -616,26 +616,26 @@ namespace PrivoVan.PSI.Boards.Test
                 }
                 ));
 
-            if (!SetI404CalibrationCurrent(0)) return VALBEZABoardTester.TestErrors.CommsError;
-            if (!keithley.Stop()) return VALBEZABoardTester.TestErrors.CommsError;
-            if (!SetM10Digital(2, true)) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetI404CalibrationCurrent(0)) return TestErrors.CommsError;
+            if (!keithley.Stop()) return TestErrors.CommsError;
+            if (!SetM10Digital(2, true)) return TestErrors.CommsError;
 
             if (_Cancel)
             {
-                return VALBEZABoardTester.TestErrors.Cancelled;
+                return TestErrors.Cancelled;
             }
 
             #region 300um^2 channels
-            if (!SetI404Capacitor(0)) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetI404Capacitor(0)) return TestErrors.CommsError;
             // The period is 0.0166 s. Dividing each count by the period turns counts per period
             // into a rate.
-            if (!SetI404Period(0.0166f)) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetI404Period(0.0166f)) return TestErrors.CommsError;
 
             if (_Cancel)
             {
-                return VALBEZABoardTester.TestErrors.Cancelled;
+                return TestErrors.Cancelled;
             }
-            if (!InitiateI404()) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!InitiateI404()) return TestErrors.CommsError;
 
             // After the restart, 100 samples are taken about 10 ms apart plus the collection time
             // each. These give the per-channel noise (RMS) and offset (mean).
@@ -646,9 +646,9 @@ namespace PrivoVan.PSI.Boards.Test
             {
                 if (_Cancel)
                 {
-                    return VALBEZABoardTester.TestErrors.Cancelled;
+                    return TestErrors.Cancelled;
                 }
-                if (!CollectI404IOSample()) return VALBEZABoardTester.TestErrors.CommsError;
+                if (!CollectI404IOSample()) return TestErrors.CommsError;
                 IOSnapshot[j] = I404IOState;
                 System.Threading.Thread.Sleep(10);
             }
@@ -663,7 +663,7 @@ namespace PrivoVan.PSI.Boards.Test
 
                 if (_Cancel)
                 {
-                    return VALBEZABoardTester.TestErrors.Cancelled;
+                    return TestErrors.Cancelled;
                 }
 
                 double[] dataColumn = new double[nRead];
@@ -703,13 +703,13 @@ namespace PrivoVan.PSI.Boards.Test
             #region 300nm^2 channels
             // The second block repeats the measurement on capacitor 1 with the same period and
             // sample count, and checks against the BigCap limits.
-            if (!SetI404Capacitor(1)) return VALBEZABoardTester.TestErrors.CommsError;
-            if (!SetI404Period(0.0166f)) return VALBEZABoardTester.TestErrors.CommsError;
-            if (!InitiateI404()) return VALBEZABoardTester.TestErrors.CommsError;
+            if (!SetI404Capacitor(1)) return TestErrors.CommsError;
+            if (!SetI404Period(0.0166f)) return TestErrors.CommsError;
+            if (!InitiateI404()) return TestErrors.CommsError;
 
             if (_Cancel)
             {
-                return VALBEZABoardTester.TestErrors.Cancelled;
+                return TestErrors.Cancelled;
             }
 
             Thread.Sleep(100);
@@ -718,9 +718,9 @@ namespace PrivoVan.PSI.Boards.Test
             {
                 if (_Cancel)
                 {
-                    return VALBEZABoardTester.TestErrors.Cancelled;
+                    return TestErrors.Cancelled;
                 }
-                if (!CollectI404IOSample()) return VALBEZABoardTester.TestErrors.CommsError;
+                if (!CollectI404IOSample()) return TestErrors.CommsError;
                 IOSnapshot[j] = I404IOState;
                 System.Threading.Thread.Sleep(10);
             }
@@ -734,7 +734,7 @@ namespace PrivoVan.PSI.Boards.Test
 
                 if (_Cancel)
                 {
-                    return VALBEZABoardTester.TestErrors.Cancelled;
+                    return TestErrors.Cancelled;
                 }
 
                 double[] dataColumn = new double[nRead];
@@ -772,12 +772,12 @@ namespace PrivoVan.PSI.Boards.Test
             if (Success)
             {
                 BeginInvokeSafe((MethodInvoker)(() => { ZeroCurrentNoiseLED.OnColor = Color.Lime; }));
-                return VALBEZABoardTester.TestErrors.None;
+                return TestErrors.None;
             }
             else
             {
                 BeginInvokeSafe((MethodInvoker)(() => { ZeroCurrentNoiseLED.OnColor = Color.Red; }));
-                return VALBEZABoardTester.TestErrors.TestFail;
+                return TestErrors.TestFail;
             }
         }
         #endregion

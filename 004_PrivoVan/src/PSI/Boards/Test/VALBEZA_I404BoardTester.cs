@@ -143,8 +143,8 @@ namespace PrivoVan.PSI.Boards.Test
                 string suffix = GetReportSuffix(path);
                 if (suffix == null) return false;
 
-                filename += suffix + ".html";
                 var _filename_images = filename + "_images" + suffix;
+                filename += suffix + ".html";
                 path = path + suffix;
 
                 Directory.CreateDirectory(path);

@@ -232,9 +232,26 @@ namespace PrivoVan.PSI.Boards.Test
 
         private bool SaveInProcess = false;
 
+        /// <summary>
+        /// Appends one line of results to the data file, after a header line when the parameter
+        /// file asks for headers.
+        /// </summary>
         private bool SaveDataFile()
         {
-            return false;
+            try
+            {
+                StreamWriter dataWriter = new StreamWriter(dataFilePath, true);
+                if (includeDataHeaders)
+                    dataWriter.Write("tester,device_type,serial_number,date,time,Travelling_Bit,Travelling_Zero," + xTalkHeaderString + "\r\n");
+                dataWriter.Write(TesterInput.Text + "," + DeviceTypeInput.Text + "," + SerialNumberInput.Text + "," + DateInput.Text + "," + TimeInput.Text + "," + digitalIOLoopbackDataString + xTalkDataString + "\r\n");
+                dataWriter.Close();
+                return true;
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(this, "Could not save data file.", "Error");
+                return false;
+            }
         }
 
         private bool SaveReport()
@@ -518,14 +535,14 @@ namespace PrivoVan.PSI.Boards.Test
             {
                 ADCCalibrationLED.Value = false;
                 ADCCalibrationDataGrid.Rows.Clear();
-                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC1", "", "", "", "", "", ""});
-                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC2", "", "", "", "", "", ""});
-                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC3", "", "", "", "", "", ""});
-                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC4", "", "", "", "", "", ""});
-                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC5", "", "", "", "", "", ""});
-                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC6", "", "", "", "", "", ""});
-                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC7", "", "", "", "", "", ""});
-                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC8", "", "", "", "", "", ""});
+                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC1", "", "", "", ""});
+                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC2", "", "", "", ""});
+                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC3", "", "", "", ""});
+                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC4", "", "", "", ""});
+                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC5", "", "", "", ""});
+                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC6", "", "", "", ""});
+                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC7", "", "", "", ""});
+                ADCCalibrationDataGrid.Rows.Add(new string[] {  "ADC8", "", "", "", ""});
                 ADCCalibrationDataGrid.ClearSelection();
             }
         }
@@ -556,14 +573,14 @@ namespace PrivoVan.PSI.Boards.Test
             {
                 DACCalibrationLED.Value = false;
                 DACCalibrationDataGrid.Rows.Clear();
-                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC1", "", "", "", "", "", "" });
-                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC2", "", "", "", "", "", "" });
-                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC3", "", "", "", "", "", "" });
-                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC4", "", "", "", "", "", "" });
-                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC5", "", "", "", "", "", "" });
-                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC6", "", "", "", "", "", "" });
-                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC7", "", "", "", "", "", "" });
-                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC8", "", "", "", "", "", "" });
+                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC1", "", "", "", "" });
+                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC2", "", "", "", "" });
+                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC3", "", "", "", "" });
+                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC4", "", "", "", "" });
+                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC5", "", "", "", "" });
+                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC6", "", "", "", "" });
+                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC7", "", "", "", "" });
+                DACCalibrationDataGrid.Rows.Add(new string[] { "DAC8", "", "", "", "" });
                 DACCalibrationDataGrid.ClearSelection();
             }
         }
@@ -898,9 +915,9 @@ namespace PrivoVan.PSI.Boards.Test
                                             {false, false, false, false, false, false, true, false},
                                             {false, false, false, false, false, true, false, false},
                                             {false, false, false, false, true, false, false, false},
-                                            {false, false, false, true, false, false, false, true},
-                                            {false, false, true, false, false, false, true, false},
-                                            {false, true, false, false, false, true, false, false},
+                                            {false, false, false, true, false, false, false, false},
+                                            {false, false, true, false, false, false, false, false},
+                                            {false, true, false, false, false, false, false, false},
                                             {true, false, false, false, false, false, false, false}};
                                             
             bool[,] travellingZeroPattern = {{true, true, true, true, true, true, true, true},
@@ -916,9 +933,9 @@ namespace PrivoVan.PSI.Boards.Test
             TestErrors error;
             for(int test = 0; test < 2; test++)
             {
-                // Pass 0 runs the travelling-zero pattern and pass 1 the travelling-bit pattern.
-                // The grid row updated is the pass index.
-                switch(error = RunBitTest(test == 0 ? travellingZeroPattern : travellingBitPattern))                
+                // Pass 0 runs the travelling-bit pattern and pass 1 the travelling-zero pattern,
+                // as the grid rows are labelled. The grid row updated is the pass index.
+                switch(error = RunBitTest(test == 0 ? travellingBitPattern : travellingZeroPattern))                
                 {
                     case TestErrors.None:
                         InvokeSafe(new MethodInvoker(delegate() { DigitalIOLoopbackDataGrid.Rows[test].Cells[1].Value = "Pass"; DigitalIOLoopbackDataGrid.Rows[test].Cells[1].Style.BackColor = Color.Lime; }));
@@ -1057,8 +1074,9 @@ namespace PrivoVan.PSI.Boards.Test
                 data.Add(new System.Collections.Generic.List<double>());
             }
 
-            // This collects samples + 2 readings per channel, that is 102. The first reading of a
-            // set is discarded later in ValidateValue.
+            // This takes samples + 2 readings per channel and keeps the last 100: the first two may
+            // still show the state before the change. The first kept reading of a set is
+            // discarded later in ValidateValue.
             for (int i = 0; i < samples + 2; i++)
             {
                 // Cancel is polled before every sample, so a cancel request stops collection
@@ -1074,7 +1092,7 @@ namespace PrivoVan.PSI.Boards.Test
                     return TestErrors.CommsError;
                 }
 
-                if (samples >= 2)
+                if (i >= 2)
                 {
                     for (int channel = 0; channel < 8; channel++)
                     {

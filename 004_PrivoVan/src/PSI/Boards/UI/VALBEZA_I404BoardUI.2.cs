@@ -163,6 +163,7 @@ namespace PrivoVan.PSI.Boards.UI
         {
             // Kill the update loop thread
             update = false;
+            Plotting = false;
         }
 
         /// <summary>
@@ -192,32 +193,9 @@ namespace PrivoVan.PSI.Boards.UI
         {
             this.BeginInvokeSafe(delegate
             {
-                if (digital.overflow_latch == true)
-                {
-                    OverflowLatchLED.Value = true;
-                }
-                else
-                {
-                    OverflowLatchLED.Value = false;
-                }
-
-                if (digital.underrange == true)
-                {
-                    UnderrangeLED.Value = true;
-                }
-                else
-                {
-                    UnderrangeLED.Value = false;
-                }
-
-                if (digital.RISING_EDGE == true)
-                {
-                    RisingEdgeRadioButton.Checked = true;
-                }
-                else
-                {
-                    FallingEdgeRadioButton.Checked = true;
-                }
+                MeasuringLED.Value = digital.measuring;
+                TriggeringLED.Value = digital.triggering;
+                GatedLED.Value = digital.gate;
             });
         }
 
@@ -318,11 +296,11 @@ namespace PrivoVan.PSI.Boards.UI
             // Update the LEDs
             this.BeginInvokeSafe(delegate
             {
-                // Notifications are switched off while the radio buttons are set from the device
-                // state. Otherwise setting Checked would fire the change handler and send a
-                // polarity command back to the board. They are restored afterwards.
-                RisingEdgeRadioButton.CheckedChangeAction = NationalInstruments.UI.ActionMode.None;
-                if (this.I404.value.RISING_EDGE == true)
+                // SettingValues is raised while the radio buttons are set from the device state.
+                // Otherwise setting Checked would fire the change handler and send a polarity
+                // command back to the board.
+                SettingValues = true;
+                if (((VALBEZA_I404Board.DeviceOutput)this.I404.output).triggerPolarity == true)
                 {
                     RisingEdgeRadioButton.Checked = true;
                 }
@@ -330,7 +308,7 @@ namespace PrivoVan.PSI.Boards.UI
                 {
                     FallingEdgeRadioButton.Checked = true;
                 }
-                RisingEdgeRadioButton.CheckedChangeAction = NationalInstruments.UI.ActionMode.Notify;
+                SettingValues = false;
             });
 
 
@@ -358,7 +336,7 @@ namespace PrivoVan.PSI.Boards.UI
 
             this.BeginInvokeSafe(delegate
                 {
-                    if (data.position_overrange) 
+                    if (Array.IndexOf(data.overrangeFlags, true) >= 0) 
                     {
                         // A position overrange holds the indicator lit for divisor / 10 display
                         // updates. The non-overrange branch counts this down and clears the
@@ -372,6 +350,7 @@ namespace PrivoVan.PSI.Boards.UI
                         positionOverrange--;
                         if (positionOverrange == 0) SetPositionOverrange(0);
                     }
+                    ShowReadings(I404.GetTime(data.triggerCount, 0));
                 });
         }
 
@@ -559,7 +538,7 @@ namespace PrivoVan.PSI.Boards.UI
 
         public void UpdateExternalBias(VALBEZABoard.ErrorCodes errorCode, float bias)
         {
-            this.BeginInvokeSafe(delegate { ExternalBias.Value = Convert.ToDouble(bias); });
+            this.BeginInvokeSafe(delegate { ExternalBiasReadback.Value = Convert.ToDouble(bias); });
         }
 
         private void IOButton_Click(object sender, EventArgs e)
@@ -600,7 +579,7 @@ namespace PrivoVan.PSI.Boards.UI
 
         private void ModeSelectCombo_SelectedIndexChanged(object sender, EventArgs e)
         {
-            Mode = (VALBEZA_I404BoardUI.ElectrometerMode)ModeSelectCombo.SelectedIndex;
+            Mode = (ElectrometerMode)ModeSelectCombo.SelectedIndex;
 
             switch (Mode)
             {
@@ -773,7 +752,7 @@ namespace PrivoVan.PSI.Boards.UI
             }
         }
 
-        private void RangeCombo_UserChangeEvent(object sender, EventArgs e)
+        private void RangeCombo_UserChangeEvent()
         {
             SetRange();
         }

@@ -1,9 +1,5 @@
 using NationalInstruments.UI;
-using VALBEZA.Net.UI.WindowsForms;
-using VALBEZA.PSI.Boards;
-using VALBEZA.PSI.Instruments;
 using PrivoVan.Screen_Controls;
-using PrivoVan.Screen_Controls.HelpText;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -279,7 +275,7 @@ namespace PrivoVan.PSI.Boards.UI
             RangeCombo.Name = "RangeCombo";
             RangeCombo.Size = new Size(109, 26);
             RangeCombo.TabIndex = 29;
-            RangeCombo.TextChanged += this.RangeCombo_UserChangeEvent;
+            RangeCombo.UserChangeEvent += this.RangeCombo_UserChangeEvent;
             // panel2
             panel2.BorderStyle = BorderStyle.FixedSingle;
             panel2.Controls.Add(groupBox22);

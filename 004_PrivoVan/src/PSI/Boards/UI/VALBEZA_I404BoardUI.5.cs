@@ -1,7 +1,6 @@
 namespace PrivoVan.PSI.Boards.UI
 {
     using NationalInstruments.UI;
-    using VALBEZA;
     using System;
     using System.ComponentModel;
     using System.Drawing;

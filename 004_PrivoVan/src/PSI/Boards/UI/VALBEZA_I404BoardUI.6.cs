@@ -9,8 +9,6 @@ namespace PrivoVan.PSI.Boards.UI
 {
     public partial class VALBEZA_I404BoardUI : VALBEZA_IBoardUI
     {
-        private enum XYMode { _Quadrant=0,_Split=1};
-
         /// <summary>
         /// Tab order is fixed: 0 current vs time, 1 current vs position, 2 quadrant XY, 3 split XY.
         /// A single Scope control is moved between the first two tabs rather than duplicated.
@@ -122,14 +120,6 @@ namespace PrivoVan.PSI.Boards.UI
                     }
                     break;
             }
-        }
-
-        /// <summary>
-        /// The LED is only ever set on here; nothing in this handler turns it off.
-        /// </summary>
-        private void Zeroed(object sender, ValueChangedEventArgs e)
-        {
-            ZeroedLED.Value = true;
         }
     }
 }

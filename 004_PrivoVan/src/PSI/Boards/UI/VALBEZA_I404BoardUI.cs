@@ -4,10 +4,8 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 using NationalInstruments.UI;
-using PrivoVan.Utility;
 using PrivoVan.PSI.Boards;
 using PrivoVan.PSI;
-using PrivoVan.PSI.Attributes;
 using PrivoVan.PSI.Loops;
 using System.Threading;
 using PrivoVan.PSI.Boards.UI;
@@ -139,7 +137,6 @@ namespace PrivoVan.PSI.Boards.UI
 			I404.DeviceCalibrationIn += new VALBEZA_I404Board.GetCalibrationDelegate(I404_DeviceCalibrationIn);
 			I404.DeviceConfigurationIn += new VALBEZA_I404Board.GetConfigurationDelegate(I404_DeviceConfigurationIn);
 			I404.DeviceOutputIn += new VALBEZA_I404Board.GetOutputDelegate(I404_DeviceOutputIn);
-			I404.DeviceValueIn += new VALBEZA_I404Board.GetValueDelegate(I404_DeviceValueIn);
 			I404.CalibrationRclIn += new PSIElement.CommandReceived(I404_CalibrateIn);
 			I404.ExternalCalibrateIn += new PSIElement.CommandReceived(I404_CalibrateIn);
 			I404.CalibrationCompensationFactorsIn += new PSIElement.CommandReceived(I404_CalibrationCompensationFactorsIn);
@@ -164,7 +161,6 @@ namespace PrivoVan.PSI.Boards.UI
 			I404.DeviceCalibrationIn -= new VALBEZA_I404Board.GetCalibrationDelegate(I404_DeviceCalibrationIn);
 			I404.DeviceConfigurationIn -= new VALBEZA_I404Board.GetConfigurationDelegate(I404_DeviceConfigurationIn);
 			I404.DeviceOutputIn -= new VALBEZA_I404Board.GetOutputDelegate(I404_DeviceOutputIn);
-			I404.DeviceValueIn -= new VALBEZA_I404Board.GetValueDelegate(I404_DeviceValueIn);
 			I404.CalibrationRclIn -= new PSIElement.CommandReceived(I404_CalibrateIn);
 			I404.ExternalCalibrateIn -= new PSIElement.CommandReceived(I404_CalibrateIn);
 			I404.CalibrationCompensationFactorsIn -= new PSIElement.CommandReceived(I404_CalibrationCompensationFactorsIn);
@@ -199,50 +195,28 @@ namespace PrivoVan.PSI.Boards.UI
 		#endregion
 
 		#region Status Update
-		private void I404_DeviceValueIn(VALBEZA_I404Board.DeviceValue value)
+		/// <summary>
+		/// Shows the averaged, zeroed readings of the last IO sample: the four currents, the X and
+		/// Y position, the plot and the data display. Runs on the UI thread.
+		/// </summary>
+		private void ShowReadings(float time)
 		{
-				// Board events arrive off the UI thread, so every control update is marshalled
-				// through BeginInvokeSafe.
-				BeginInvokeSafe(new MethodInvoker(() => 
-				{
-					for(int i = 0; i < 4; i++)
-					{
-						// Amps are shown multiplied by 1e9, so a reading of 2e-9 A displays as 2.
-						// The plot below uses the same factor so the graph and the readbacks
-						// agree.
-						CurrentReadbacks[i].Value = value.Current[i]*scaleFactor;
-					}
-					
-					double posVal = value.Position;
-					double posX = 0;
-					double posY = 0;
-					byte channel;
-                    // The source channel for X comes from the first compensation entry.
-                    // CalcChannel returns a 1-based channel, hence the -1 when indexing
-                    // CurrentReadbacks.
-                    channel = this.Compensations[0].Channel;
-					// X position is 40000 scaled down by where channel current sits between
-					// PositionMinimum and value.Position. With minimum 1, position 9 and a reading
-					// of 5, the ratio is (5-1)/(9-1) = 0.5, so X = 40000 - 20000 = 20000. A
-					// reading equal to the minimum gives 40000, and a reading equal to the
-					// position gives 0.
-					posX = 40000-40000*(((CurrentReadbacks[CalcChannel(channel)-1].Value)-PositionMinimum.Value)/(posVal-PositionMinimum.Value));
-                    channel = this.Compensations[1].Channel;
-					// Same mapping as X, but on a 20000 scale, taking its channel from the second
-					// compensation entry. With the same numbers as above, Y = 20000 - 10000 =
-					// 10000.
-					posY = 20000-20000*(((CurrentReadbacks[CalcChannel(channel)-1].Value)-PositionMinimum.Value)/(posVal-PositionMinimum.Value));
-					XValEdit.Value = posX;
-					YValEdit.Value = posY;
-					if(Plotting)
-					{
-						AddValues(value.Current[0]*scaleFactor, value.Current[1]*scaleFactor, value.Current[2]*scaleFactor, value.Current[3]*scaleFactor, value.Time);
-					}
-					// When fast data display is on, the full data display is not refreshed on each
-					// value.
-					if(DisplayFastData == false)
-						UpdateDataDisplay();
-				}));
+			for(int i = 0; i < 4; i++)
+			{
+				// Amps are shown multiplied by scaleFactor, so a reading of 2e-9 A displays as 2
+				// in nA. The plot below uses the same factor so the graph and the readbacks agree.
+				CurrentReadbacks[i].Value = (AvgVal[i] - Zeroes[i])*scaleFactor;
+			}
+			XValEdit.Value = AvgVal[4];
+			YValEdit.Value = AvgVal[5];
+			if(Plotting)
+			{
+				AddValues(CurrentReadbacks[0].Value, CurrentReadbacks[1].Value, CurrentReadbacks[2].Value, CurrentReadbacks[3].Value, time);
+			}
+			// When fast data display is on, the full data display is not refreshed on each
+			// value.
+			if(DisplayFastData == false)
+				UpdateDataDisplay();
 		}
 
 
@@ -252,86 +226,54 @@ namespace PrivoVan.PSI.Boards.UI
 			{
 				try
 				{
+					// The board's settings are shown with SettingValues raised, so the combos'
+					// change handlers do not send them straight back to the board.
+					SettingValues = true;
 					// The raw setup count is divided by 2500000 and multiplied by 1e6. A count of
 					// 2500 therefore shows as 1000.
-					SetupTime.Value = ((double)output.SetupTime / 2500000.0) * 1000000;
+					SetupTime.Value = ((double)output.setupTime / 2500000.0) * 1000000;
 					// Each output reply triggers a value request, so output and value readbacks
 					// arrive as a pair.
 					I404.GetValue(PSIMessageConcurrency.BLOCKING, PSIMessagePriority.IMMEDIATE);		
 					// While the update loop flag is set, every output reply also pulls
-					// configuration and bank A/B calibration.
+					// configuration and calibration.
 					if(update) // this means that we're running tests
 					{
 						I404.GetConfiguration(PSIMessageConcurrency.BLOCKING, PSIMessagePriority.IMMEDIATE);		
-						I404.GetCalibration(ConfigurationOptions.BankA_B, PSIMessageConcurrency.BLOCKING, PSIMessagePriority.IMMEDIATE);
+						I404.GetCalibration(0, PSIMessageConcurrency.BLOCKING, PSIMessagePriority.IMMEDIATE);
 					}
-					// The integration average is period / 200000 * 1000, so 200000 shows as 1000.
-					// With averaging selected on the slow scale range the divisor is 20000, ten
-					// times larger in result.
-					if(AveragingSelectCombo.SelectedIndex > 0)
+					IntegrationAverage.Value = output.integrationAvg;
+					// The trigger source code as TriggerSourceCombo_SelectedIndexChanged sends it.
+					switch(output.triggerSource)
 					{
-						if(RangeCombo.SelectedIndex != VALBEZA_I404Board.SLOW_SCALE_TABLE_RANGE_INDEX)
-						{
-							IntegrationAverage.Value = ((double)output.IntegrationPeriod / 200000) * 1000;
-						}
-						else
-						{
-							IntegrationAverage.Value = ((double)output.IntegrationPeriod / 20000) * 1000;
-						}
+						case 2: TriggerSourceCombo.Text = "External Start"; break;
+						case 5: TriggerSourceCombo.Text = "External Start-Stop"; break;
+						case 6: TriggerSourceCombo.Text = "External Start Hold"; break;
+						default: TriggerSourceCombo.Text = "Internal"; break;
 					}
-					else
+					// Range and period are shown as SetRange and SetIntegrationPeriod show an entry.
+					RangeCombo.Text = String.Format("{0:E3}", output.range);
+					IntegrationPeriodCombo.Text = String.Format("{0:E3}", output.period);
+					// Raw time counts are multiplied by 10/3, so 30 counts display as 100. The
+					// same conversion is used for every settle, reset and Sw1 readback here.
+					Time1.Value = output.settleTime[0]*10/(float)3;
+					SettleTimeReadback0.Value = Time1.Value;
+					// The input is seeded from the board only during initial setup, so later
+					// readbacks never overwrite what the user typed.
+					if(InitialSetup)
 					{
-						IntegrationAverage.Value = ((double)output.IntegrationPeriod / 200000) * 1000;
+						SettleTimeInput.Value = SettleTimeReadback0.Value;
 					}
-					// Timer on its own, or timer combined with either TTL input, is shown as
-					// Timer, but only when the integration period is non-zero. A zero period falls
-					// through to the other checks.
-					if((output.TriggerSource == (VALBEZA_I404Board.TRIGGER_SOURCE_TIMER | VALBEZA_I404Board.TRIGGER_SOURCE_FRONT_TTLIN)
-						|| output.TriggerSource == (VALBEZA_I404Board.TRIGGER_SOURCE_TIMER | VALBEZA_I404Board.TRIGGER_SOURCE_REAR_TTLIN)
-						|| output.TriggerSource == VALBEZA_I404Board.TRIGGER_SOURCE_TIMER) 
-						& (output.IntegrationPeriod != 0)) 
-					{
-						TriggerSourceCombo.SelectedIndex = VALBEZA_I404Board.TRIGGER_SOURCE_TIMER_INDEX;
-					}
-					else if(output.TriggerSource == VALBEZA_I404Board.TRIGGER_SOURCE_FRONT_TTLIN )
-					{
-						TriggerSourceCombo.SelectedIndex = VALBEZA_I404Board.TRIGGER_SOURCE_FRONT_TTLIN_INDEX;
-					}
-					else if(output.TriggerSource == VALBEZA_I404Board.TRIGGER_SOURCE_REAR_TTLIN )
-					{
-						TriggerSourceCombo.SelectedIndex = VALBEZA_I404Board.TRIGGER_SOURCE_REAR_TTLIN_INDEX;
-					}
-					else if(output.TriggerSource == VALBEZA_I404Board.TRIGGER_SOURCE_BUS )
-					{
-						TriggerSourceCombo.SelectedIndex = VALBEZA_I404Board.TRIGGER_SOURCE_BUS_INDEX;
-					}
-					else if((output.TriggerSource == (VALBEZA_I404Board.TRIGGER_SOURCE_FRONT_TTLIN | VALBEZA_I404Board.TRIGGER_SOURCE_BUS))
-						|| (output.TriggerSource == (VALBEZA_I404Board.TRIGGER_SOURCE_REAR_TTLIN | VALBEZA_I404Board.TRIGGER_SOURCE_BUS)))
-					{
-						TriggerSourceCombo.SelectedIndex = VALBEZA_I404Board.TRIGGER_SOURCE_MULTIPLE_TRIGGER_INDEX;
-					}
-					else
-					{
-						TriggerSourceCombo.SelectedIndex = VALBEZA_I404Board.TRIGGER_SOURCE_TIMER_INDEX;
-					}
-					// The range index from the board is used directly as the combo index. The
-					// period combo below depends on it, so the range must be set first.
-					RangeCombo.SelectedIndex = output.CurrentRange;
-					if(RangeCombo.SelectedIndex != VALBEZA_I404Board.SLOW_SCALE_TABLE_RANGE_INDEX)
-					{
-						// Period-to-index step is 2000 on normal ranges, so a period of 20000
-						// selects index 10. On the slow scale range the step is 20000, so the same
-						// period selects index 1.
-						IntegrationPeriodCombo.SelectedIndex = output.IntegrationPeriod/2000;
-					}
-					else
-					{
-						IntegrationPeriodCombo.SelectedIndex = output.IntegrationPeriod/20000;
-					}
-					TriggerPointsInput.ValueIn = output.TriggerCount;
+					SettleTimeReadback1.Value = output.settleTime[1]*10/(float)3;
+					ResetTimeReadback0.Value = output.resetTimeActual[0]*10/(float)3;
+					ResetTimeReadback1.Value = output.resetTimeActual[1]*10/(float)3;
 					
+					Sw1TimeFrontReadback.Value = output.sw1Time[0]*10/(float)3;
+					Sw1TimeBackReadback.Value = output.sw1Time[1]*10/(float)3;
+					TriggerPointsInput.ValueIn = output.triggerPoints;
+					SettingValues = false;
 				}
-				catch(Exception e){SetTestMessage(e.ToString());}
+				catch(Exception e){SettingValues = false; SetTestMessage(e.ToString());}
 			}));
 			// This runs on the event thread right after queuing, so it can run before the queued
 			// block has set RangeCombo.
@@ -342,26 +284,9 @@ namespace PrivoVan.PSI.Boards.UI
 		{
 			BeginInvokeSafe(new MethodInvoker(()=>
 			{
-				try
-				{
-					// Raw time counts are multiplied by 10/3, so 30 counts display as 100. The
-					// same conversion is used for every settle, reset and Sw1 readback here.
-					Time1.Value = configuration.SettleTime[0]*10/(float)3;
-					SettleTimeReadback0.Value = Time1.Value;
-					// The input is seeded from the board only during initial setup, so later
-					// readbacks never overwrite what the user typed.
-					if(InitialSetup)
-					{
-						SettleTimeInput.Value = SettleTimeReadback0.Value;
-					}
-					SettleTimeReadback1.Value = configuration.SettleTime[1]*10/(float)3;
-					ResetTimeReadback0.Value = configuration.ResetTime[0]*10/(float)3;
-					ResetTimeReadback1.Value = configuration.ResetTime[1]*10/(float)3;
-					
-					Sw1TimeFrontReadback.Value = configuration.Sw1TimeFront*10/(float)3;
-					Sw1TimeBackReadback.Value = configuration.Sw1TimeBack*10/(float)3;
-				}
-				catch(Exception e){SetTestMessage(e.ToString());}
+				SettingValues = true;
+				ExternalBiasMax.Value = configuration.externalBiasMax;
+				SettingValues = false;
 			}));	
 		}
 		private void I404_DeviceCalibrationIn(VALBEZA_I404Board.DeviceCalibration calibration)
@@ -370,41 +295,27 @@ namespace PrivoVan.PSI.Boards.UI
 			{
 				try
 				{
-					// LEDs are left untouched until initial setup is over.
-					if(!_InitialSetup)
+					// The valid flags light the channels' calibrated LEDs; the gains of both
+					// capacitors and the compensation factors fill their fields.
+					SettingValues = true;
+					Calibrated0LED.Value = calibration.valid[0];
+					Calibrated1LED.Value = calibration.valid[1];
+					Calibrated2LED.Value = calibration.valid[2];
+					Calibrated3LED.Value = calibration.valid[3];
+					NationalInstruments.UI.WindowsForms.NumericEdit[] gains = { CalGainCap0_0, CalGainCap0_1, CalGainCap0_2, CalGainCap0_3, CalGainCap1_0, CalGainCap1_1, CalGainCap1_2, CalGainCap1_3 };
+					for(int i = 0; i < gains.Length; i++)
+						gains[i].Value = calibration.gain[i / 4, i % 4];
+					NationalInstruments.UI.WindowsForms.NumericEdit[] compGains = { CalCompGain1, CalCompGain2, CalCompGain3, CalCompGain4 };
+					NationalInstruments.UI.WindowsForms.NumericEdit[] compOffsets = { CalCompOffset1, CalCompOffset2, CalCompOffset3, CalCompOffset4 };
+					for(int i = 0; i < 4; i++)
 					{
-						// CalExpirationVoided holds one bit per channel. Bits 0-3 are for the mA
-						// range and bits 4-7 for the uA range. A set bit means voided, so the LED
-						// is lit only when the bit is clear. For example, 0x12 turns off channel 1
-						// on mA and channel 0 on uA.
-						switch((ScaleType)RangeCombo.SelectedIndex)
-						{
-							case ScaleType.mA:
-								Calibrated0LED.Value = ((calibration.CalExpirationVoided & 1) == 0);
-								Calibrated1LED.Value = ((calibration.CalExpirationVoided & 2) == 0);
-								Calibrated2LED.Value = ((calibration.CalExpirationVoided & 4) == 0);
-								Calibrated3LED.Value = ((calibration.CalExpirationVoided & 8) == 0);
-								break;
-
-							case ScaleType.uA:
-								Calibrated0LED.Value = ((calibration.CalExpirationVoided & 16) == 0);
-								Calibrated1LED.Value = ((calibration.CalExpirationVoided & 32) == 0);
-								Calibrated2LED.Value = ((calibration.CalExpirationVoided & 64) == 0);
-								Calibrated3LED.Value = ((calibration.CalExpirationVoided & 128) == 0);
-								break;
-
-							// Ranges other than mA and uA have no calibration bits here, so all
-							// four LEDs are shown as not calibrated.
-							default:
-								Calibrated0LED.Value = false;
-								Calibrated1LED.Value = false;
-								Calibrated2LED.Value = false;
-								Calibrated3LED.Value = false;
-								break;
-						}
+						compGains[i].Value = calibration.compGain[i];
+						compOffsets[i].Value = calibration.compOffset[i];
 					}
+					MapCompensatedValues.Checked = calibration.mapCompensatedValues;
+					SettingValues = false;
 				}
-				catch(Exception e){SetTestMessage(e.ToString());}
+				catch(Exception e){SettingValues = false; SetTestMessage(e.ToString());}
 			}));
 		}
 
@@ -454,6 +365,8 @@ namespace PrivoVan.PSI.Boards.UI
 		public override void InitializeThreads()
 		{
 			base.InitializeThreads();
+			// The readings are plotted while the board runs.
+			Plotting = true;
 			UpdateThread = new System.Threading.Thread(new System.Threading.ThreadStart(UpdateLoop));
 			// Set before Start so the loop's while(update) does not exit on its first check.
 			update = true;
@@ -468,22 +381,17 @@ namespace PrivoVan.PSI.Boards.UI
 				var B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.B10);
 				BeginInvokeSafe(new MethodInvoker(() =>
 				{
-					foreach(var board in M10s)
+					// Each board goes in as a ComboObject, which is what the combos' handlers hand on.
+					foreach(var board in M10s ?? new VALBEZABoard[0])
 					{
-						AvailableM10Combo.Items.Add(board);
+						AvailableM10Combo.Items.Add(new ComboObject(board.Name + " on " + board.Loop.Name, board));
 					}
-					foreach(var board in B10s)
+					foreach(var board in B10s ?? new VALBEZABoard[0])
 					{
-						AvailableB10Combo.Items.Add(board);
+						AvailableB10Combo.Items.Add(new ComboObject(board.Name + " on " + board.Loop.Name, board));
 					}
 				}));
 			}
-		}
-		#endregion
-
-		#region Graph Events
-		private void GraphTabControl_SelectedIndexChanged(object sender, System.EventArgs e)
-		{
 		}
 		#endregion
 

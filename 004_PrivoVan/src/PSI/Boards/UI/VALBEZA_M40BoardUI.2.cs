@@ -67,6 +67,10 @@ namespace PrivoVan.PSI.Boards.UI
 		{
 			BeginInvokeSafe(	delegate
 			{
+				TriggerCount.Value = triggerCount;
+				TriggeringLED.Value = digital.triggering;
+				MeasuringLED.Value = digital.measuring;
+				FastModeLED.Value = digital.fastmode;
 			}
 			);
 
@@ -84,7 +88,7 @@ namespace PrivoVan.PSI.Boards.UI
 
 			MethodInvoker th = null;
 
-			byte[] digitals = io.digIn;
+			bool[] digitals = io.digIn;
 
 			Single[] adc = io.volts;
 
@@ -119,6 +123,13 @@ namespace PrivoVan.PSI.Boards.UI
 			{
 				if (th == null) th = new MethodInvoker(delegate
 					{
+						// Temporary input scaling applies gain first, then offset.
+						for (int i = 0; i < adcToPlot.Length; i++)
+							adcToPlot[i] = UseTemporaryScaling.Checked ? (float)(adc[i] * InputScaleGains[i].Value + InputScaleOffsets[i].Value) : adc[i];
+
+						for (int i = 0; i < DigIns.Length; i++)
+							DigIns[i].Value = digitals[i];
+
 						// Plot
 						Scope.SuspendUpdates();
 
@@ -126,7 +137,11 @@ namespace PrivoVan.PSI.Boards.UI
 
 						Scope.ResumeUpdates();
 
-						this.update = true;
+						if (updateDisplay)
+						{
+							for (int i = 0; i < AnaIns.Length; i++)
+								AnaIns[i].Value = adcToPlot[i];
+						}
 
 					});
 				BeginInvokeSafe(th);
@@ -144,9 +159,12 @@ namespace PrivoVan.PSI.Boards.UI
 				return;
 			}
 
+			CheckBox checkBox = (CheckBox)sender;
+			byte channel = Convert.ToByte(checkBox.AccessibleDescription);
 			BeginInvokeSafe(
 				delegate
 				{
+					M40.SetDigital(channel, checkBox.Checked, PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.URGENT);
 				}
 			);
 
@@ -160,9 +178,12 @@ namespace PrivoVan.PSI.Boards.UI
 				return;
 			}
 
+			CheckBox checkBox = (CheckBox)sender;
+			byte channel = Convert.ToByte(checkBox.AccessibleDescription);
 			BeginInvokeSafe(
 				delegate
 				{
+					M40.SetInputPolarity(channel, checkBox.Checked, PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.URGENT);
 				}
 			);
 		}

@@ -358,9 +358,9 @@ namespace PrivoVan.PSI.Boards.UI
 
             
 
-            // The tester control is handed the board only in tester mode; otherwise it is left
-            // without one.
-            if (PSIApp.TesterMode)
+            // The tester control is handed the board only in tester mode (or M40 tester mode, in
+            // which the tester enables itself); otherwise it is left without one.
+            if (PSIApp.TesterMode || PSIApp.TesterModeM40)
             {
                 valbeZa_M40BoardTester1.SetM40(this.M40);
             }
@@ -506,6 +506,10 @@ namespace PrivoVan.PSI.Boards.UI
         {
             BeginInvokeSafe(delegate()
             {
+                SettingValues = true;
+                for (int i = 0; i < 8; i++)
+                    DigInPolarities[i].Checked = configuration.digitalPolarity[i];
+                SettingValues = false;
             });
         }
 
@@ -518,22 +522,28 @@ namespace PrivoVan.PSI.Boards.UI
         {
             BeginInvokeSafe(delegate()
             {
+                SettingValues = true;
                 for (int i = 0; i < 8; i++)
                 {
-                    AnaOuts[i].Value = output.AnalogData[i];
-                    DigOutChecks[i].Checked = output.DigitalData[i];
+                    // With temporary scaling the output is shown in the user's units, as
+                    // AnaOut_AfterChangeValue sends it: volts / gain - offset.
+                    if (UseTemporaryScaling.Checked)
+                        AnaOuts[i].Value = output.dac[i] / OutputScaleGains[i].Value - OutputScaleOffsets[i].Value;
+                    else
+                        AnaOuts[i].Value = output.dac[i];
+                    DigOutChecks[i].Checked = output.digOut[i];
                 }
 
-                StarterLabel.Text = output.TriggerMode.ToString();
                 // Shows the board's trigger point count as received; any count the user has typed
                 // but not sent is overwritten.
-                TriggerPointsInput.Value = output.TriggerCounter;
+                TriggerPointsInput.ValueIn = output.triggerPoints;
                 
-                if (PeriodCombo.Text != output.TriggerPeriod.ToString())
+                if (PeriodCombo.Text != output.period.ToString())
                 {
                     //if period did not come from the interface, set it.
-                    PeriodCombo.Text = output.TriggerPeriod.ToString();
+                    PeriodCombo.Text = output.period.ToString();
                 }
+                SettingValues = false;
             });
         }
 
@@ -553,26 +563,20 @@ namespace PrivoVan.PSI.Boards.UI
                 // cleared again in this handler.
                 _calibrationValid = true;
                 
-                // update stays true for the whole time the fields are filled from the board and is
-                // reset afterwards. Any code that must tell these board writes from user edits
-                // relies on the reset running after the loop.
-                update = true;
+                // SettingValues stays true for the whole time the fields are filled from the board
+                // and is reset afterwards, so the edits' handlers do not send the values back.
+                SettingValues = true;
                 // Every calibration array in the reply must hold at least eight entries, or this
-                // loop throws and update is left true.
+                // loop throws and SettingValues is left true.
                 for(int i=0; i<8; i++)
                 {
-                    InputOffsets[i].Value = calibration.AnalogInOffsets[i];
-                    InputGains[i].Value = calibration.AnalogInGains[i];
-                    OutputOffsets[i].Value = calibration.AnalogOutOffsets[i];
-                    OutputGains[i].Value = calibration.AnalogOutGains[i];
-                    InputScaleOffsets[i].Value = calibration.AnalogInScaleOffsets[i];
-                    InputScaleGains[i].Value = calibration.AnalogInScaleGains[i];
-                    OutputScaleOffsets[i].Value = calibration.AnalogOutScaleOffsets[i];
-                    OutputScaleGains[i].Value = calibration.AnalogOutScaleGains[i];
-                    DigInPolarities[i].Checked =  calibration.DigInPolarity[i];
+                    InputOffsets[i].Value = calibration.zeroInput[i];
+                    InputGains[i].Value = calibration.gainInput[i];
+                    OutputOffsets[i].Value = calibration.zeroOutput[i];
+                    OutputGains[i].Value = calibration.gainOutput[i];
                 }
 
-                update = false;
+                SettingValues = false;
             });
         }
         /// <summary>

@@ -1,4 +1,4 @@
-namespace PrivoVan.SOLRENEX.Boards.Test {
+namespace PrivoVan.PSI.Boards.Test {
     public partial class VALBEZA_I3200BoardTester : VALBEZABoardTester {
         private VALBEZA_I3200BoardTester.TestErrors RunCrossTalk() {
             var Pass = true;
@@ -187,7 +187,7 @@ namespace PrivoVan.SOLRENEX.Boards.Test {
             }
         }
         private void EditAcceptanceCriteriaFile_Click(object sender, System.EventArgs e) {
-            System.Diagnostics.Process.Start(PrivoVan.SOLRENEX.SOLRENEXApp.TestParametersIniFile);
+            System.Diagnostics.Process.Start(PrivoVan.PSI.PSIApp.TestParametersIniFile);
         }
         private void Rev3Check_CheckedChanged(object sender, System.EventArgs e) {
             this.rev3 = Rev3Check.Checked;

@@ -3,7 +3,7 @@ using System.Data;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace PrivoVan.SOLRENEX.Boards.Test
+namespace PrivoVan.PSI.Boards.Test
 {
     public partial class VALBEZA_I404BoardTester : VALBEZABoardTester
     {
@@ -290,7 +290,7 @@ namespace PrivoVan.SOLRENEX.Boards.Test
         {
             // Opens the test parameters ini file with whatever program the shell associates with
             // it.
-            System.Diagnostics.Process.Start(PrivoVan.SOLRENEX.SOLRENEXApp.TestParametersIniFile);
+            System.Diagnostics.Process.Start(PrivoVan.PSI.PSIApp.TestParametersIniFile);
         }
 
         private void RunZeroCurrentNoiseButton_Click(object sender, EventArgs e)
@@ -317,7 +317,7 @@ namespace PrivoVan.SOLRENEX.Boards.Test
             // ExitIfMessagePending skips the request if one is already queued.
             if (runHV && this.I404 != null)
             {
-                this.I404.GetValue(SOLRENEX.SOLRENEXMessageConcurrency.ExitIfMessagePending, SOLRENEX.Loops.SOLRENEXMessagePriority.High);
+                this.I404.GetValue(PSIMessageConcurrency.OnlyIfIdle, PrivoVan.PSI.Loops.PSIMessagePriority.High);
             }
         }
 

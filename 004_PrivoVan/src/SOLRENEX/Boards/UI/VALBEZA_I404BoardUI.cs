@@ -4,13 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
 
-using PrivoVan.SOLRENEX.Boards;
-using PrivoVan.SOLRENEX.Boards.UI;
-using PrivoVan.SOLRENEX.Boards.Markers;
-using PrivoVan.SOLRENEX.Administration;
 
 
-namespace PrivoVan.SOLRENEX.Boards.UI
+namespace PrivoVan.PSI.Boards.UI
 {
     public partial class VALBEZA_I404BoardUI : VALBEZA_IBoardUI
     {
@@ -298,7 +294,7 @@ namespace PrivoVan.SOLRENEX.Boards.UI
             this.QuadrantGraph.Margin = new System.Windows.Forms.Padding(0);
             this.QuadrantGraph.Name = "QuadrantGraph";
             this.QuadrantGraph.PlotAreaBorder = NationalInstruments.UI.Border.None;
-            this.QuadrantGraph.PlotAreaImage = global::PrivoVan.SOLRENEX.UI.WindowsForms.Properties.Resources.QuadBackdrop2;
+            this.QuadrantGraph.PlotAreaImage = global::PrivoVan.PSI.UI.WindowsForms.Properties.Resources.QuadBackdrop2;
             this.QuadrantGraph.Plots.AddRange(new NationalInstruments.UI.ScatterPlot[] {
             this.scatterPlot1});
             this.QuadrantGraph.Size = new System.Drawing.Size(598, 480);

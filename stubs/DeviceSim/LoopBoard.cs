@@ -30,18 +30,25 @@ namespace DeviceSim
         {
             public int[] Sizes; public Rule[] Rules = new Rule[0]; public byte[] Fetch = new byte[0]; public int[] LoopBack = new int[0];
             public byte IoCommand = 0xF0;
+            public int[] Answers = new int[0];  // (command, block) pairs: gets answered with a block past the standard five
             public Action<byte[][]> Preset;     // what the blocks hold at power-up, where not zeros
             public int MeasuringAt = -1;        // the IO status byte whose bit 0 INITIATE sets and ABORT clears
         }
 
         private static readonly Dictionary<byte, Spec> Specs = new Dictionary<byte, Spec>
         {
-            { 1, new Spec { Sizes = new[] { 38, 4, 10, 66, 38 }, Fetch = new byte[] { 15, 16, 17, 18, 19, 20, 21 },
+            { 1, new Spec { Sizes = new[] { 38, 4, 10, 66, 38, 12 }, Fetch = new byte[] { 15, 16, 17, 18, 19, 20, 21 },
                 Rules = new[] { new Rule(9, OUT, 7, 0, 4), new Rule(9, OUT, 11, 4, 1), new Rule(8, OUT, 3, 0, 4), new Rule(8, OUT, 11, 4, 1),
                     new Rule(6, OUT, 0, 0, 1), new Rule(5, OUT, 1, 0, 1), new Rule(2, OUT, 2, 0, 1), new Rule(7, OUT, 20, 0, 1),
                     new Rule(12, OUT, 24, 0, 2), new Rule(14, OUT, 26, 0, 2), new Rule(11, CONF, 0, 0, 2), new Rule(13, CONF, 2, 0, 2),
-                    new Rule(10, OUT, 28, 0, 2), new Rule(10, OUT, 32, 2, 2), new Rule(10, OUT, 36, 4, 2) },
-                LoopBack = new[] { 18, OUT, 3, 4 } } },
+                    new Rule(10, OUT, 28, 0, 2), new Rule(10, OUT, 32, 2, 2), new Rule(10, OUT, 36, 4, 2), new Rule(24, 5, 0, 0, 12) },
+                LoopBack = new[] { 18, OUT, 3, 4 },
+                // HV calibration read back as written (GETEXTRA); a 1 s period, capacitors of 10 and 1000 pF, user gains
+                // 1 + n/100 (capacitor-major), all valid; 1, 2, 3 and 4 nA on its inputs
+                Answers = new[] { 25, 5 },
+                Preset = b => { BitConverter.GetBytes(1f).CopyTo(b[OUT], 3); BitConverter.GetBytes((ushort)10).CopyTo(b[VAL], 2); BitConverter.GetBytes((ushort)1000).CopyTo(b[VAL], 4);
+                    b[CAL][0] = b[CAL][33] = 0x0F; for (int n = 0; n < 8; n++) BitConverter.GetBytes(1 + n / 100f).CopyTo(b[CAL], 34 + 4 * n);
+                    for (int n = 0; n < 4; n++) BitConverter.GetBytes((n + 1) * 1e-9f).CopyTo(b[IO], 22 + 4 * n); } } },
             { 2, new Spec { Sizes = new[] { 69, 29, 12, 128, 52 }, Fetch = new byte[] { 7 },
                 Rules = new[] { new Rule(10, OUT, 1, 1, 4, 4, 8), new Rule(8, OUT, 0, 0, 0, 0, 8), new Rule(4, OUT, 33, 0, 4),
                     new Rule(3, CONF, 0, 0, 0, 0, 8), new Rule(1, CAL, 0, 0, 128) },
@@ -75,7 +82,15 @@ namespace DeviceSim
                     new Rule(6, CONF, 0, 1, 1, 1, 2), new Rule(3, CONF, 2, 0, 0, 0, 4), new Rule(5, CONF, 3, 0, 13),
                     new Rule(11, CONF, 16, 1, 4, 4, 2), new Rule(1, CAL, 0, 0, 80) },
                 LoopBack = new[] { 17, OUT, 0, 1, 20, OUT, 1, 8 } } },
-            { 9, new Spec { Sizes = new[] { 45, 2, 12, 17, 32 } } },
+            { 9, new Spec { Sizes = new[] { 45, 2, 12, 17, 32, 32, 29 }, Fetch = new byte[] { 14, 15 },
+                Rules = new[] { new Rule(6, OUT, 0, 0, 1), new Rule(5, OUT, 1, 0, 1), new Rule(2, OUT, 2, 0, 1), new Rule(8, OUT, 3, 0, 4),
+                    new Rule(8, OUT, 11, 4, 1), new Rule(9, OUT, 7, 0, 4), new Rule(9, OUT, 11, 4, 1), new Rule(19, OUT, 12, 0, 1),
+                    new Rule(7, OUT, 21, 0, 1), new Rule(12, OUT, 25, 0, 2), new Rule(17, OUT, 27, 0, 4), new Rule(10, OUT, 31, 0, 2),
+                    new Rule(10, OUT, 35, 2, 2), new Rule(10, OUT, 39, 4, 2), new Rule(10, OUT, 41, 6, 2), new Rule(22, OUT, 43, 0, 1),
+                    new Rule(24, OUT, 44, 0, 1), new Rule(11, CONF, 0, 0, 2), new Rule(20, 5, 0, 0, 32) },
+                // PID setup (read back as written) and PID data; a steady 2.5 nA and 5 nA on its inputs, 1 s samples
+                Answers = new[] { 21, 5, 23, 6 },
+                Preset = b => { BitConverter.GetBytes(1f).CopyTo(b[IO], 20); BitConverter.GetBytes(2.5e-9f).CopyTo(b[IO], 24); BitConverter.GetBytes(5e-9f).CopyTo(b[IO], 28); } } },
             { 10, new Spec { Sizes = new[] { 5, 14, 4, 2, 46 }, LoopBack = new[] { 17, OUT, 0, 1 },
                 // model A, 8 inputs and 8 outputs, on its test plug (see B10Plug)
                 Preset = b => { b[VAL][1] = (byte)'A'; b[VAL][2] = b[VAL][3] = 8; } } },
@@ -97,15 +112,17 @@ namespace DeviceSim
                 // an MFP-2.5 probe (model A); input gains 1; small steady offsets on its two inputs
                 Preset = b => { b[VAL][0] = (byte)'A'; Ranges(b[CAL], 0, 1f, 1, 4);
                     BitConverter.GetBytes(0.001f).CopyTo(b[IO], 18); BitConverter.GetBytes(0.002f).CopyTo(b[IO], 22); } } },
-            { 14, new Spec { Sizes = new[] { 66, 22, 28, 94, 42 }, Fetch = new byte[] { 15 },
-                Rules = new[] { new Rule(6, OUT, 0, 0, 1), new Rule(8, OUT, 2, 0, 4), new Rule(9, OUT, 6, 0, 4), new Rule(12, OUT, 20, 0, 2) },
-                // 1000 pF and 10 pF capacitors, a 1000 V bias supply, all four channels calibrated with gain 1; channel n reading
-                // n+1 nA, the beam at (0.25, -0.5)
-                Preset = b => { BitConverter.GetBytes((ushort)1000).CopyTo(b[VAL], 2); BitConverter.GetBytes((ushort)10).CopyTo(b[VAL], 4);
-                    BitConverter.GetBytes((short)1000).CopyTo(b[VAL], 6); b[CAL][0] = 0x0F; Ranges(b[CAL], 1, 1f, 1, 8);
-                    for (int n = 0; n < 4; n++) BitConverter.GetBytes((n + 1) * 1e-9f).CopyTo(b[IO], 18 + 4 * n);
-                    BitConverter.GetBytes(0.25f).CopyTo(b[IO], 34); BitConverter.GetBytes(-0.5f).CopyTo(b[IO], 38); } } },
-            { 15, new Spec { Sizes = new[] { 55, 2, 8, 13, 22 } } },
+            { 14, new Spec { Sizes = new[] { 66, 22, 28, 94, 42 } } },
+            { 15, new Spec { Sizes = new[] { 55, 2, 8, 13, 22 }, Fetch = new byte[] { 15 },
+                Rules = new[] { new Rule(6, OUT, 0, 0, 1), new Rule(2, OUT, 1, 0, 1), new Rule(8, OUT, 2, 0, 4), new Rule(9, OUT, 6, 0, 4),
+                    new Rule(7, OUT, 18, 0, 1), new Rule(12, OUT, 20, 0, 2), new Rule(10, OUT, 22, 0, 2), new Rule(10, OUT, 30, 2, 2),
+                    new Rule(10, OUT, 36, 4, 2), new Rule(5, OUT, 38, 0, 2), new Rule(17, OUT, 40, 0, 1), new Rule(13, OUT, 41, 0, 1),
+                    new Rule(18, OUT, 42, 0, 1), new Rule(19, OUT, 43, 0, 4), new Rule(20, OUT, 47, 0, 1), new Rule(11, CONF, 0, 0, 2) },
+                // a 1 s period, capacitors of 10 and 1000 pF, a 1000 V bias supply, calibrated with gains 1, 2.5 nC a period
+                Preset = b => { BitConverter.GetBytes(1f).CopyTo(b[OUT], 2); BitConverter.GetBytes((ushort)10).CopyTo(b[VAL], 2);
+                    BitConverter.GetBytes((ushort)1000).CopyTo(b[VAL], 4); BitConverter.GetBytes((short)1000).CopyTo(b[VAL], 6);
+                    b[CAL][0] = 1; BitConverter.GetBytes(1f).CopyTo(b[CAL], 1); BitConverter.GetBytes(1f).CopyTo(b[CAL], 5);
+                    BitConverter.GetBytes(2.5e-9f).CopyTo(b[IO], 18); } } },
             { 16, new Spec { Sizes = new[] { 96, 96, 92, 192, 60 }, Fetch = new byte[] { 10 }, MeasuringAt = 16,
                 Rules = new[] { new Rule(5, CONF, 0, 0, 4), new Rule(4, CONF, 4, 1, 5, 44, 2), new Rule(6, CONF, 9, 1, 1, 44, 2),
                     new Rule(7, CONF, 10, 1, 1, 44, 2), new Rule(8, CONF, 12, 1, 36, 44, 2), new Rule(1, CAL, 0, 1, 40, 96, 2),
@@ -171,6 +188,7 @@ namespace DeviceSim
             spec = model;
             if (spec == null && !Specs.TryGetValue(type, out spec))
                 spec = new Spec { Sizes = new int[5] };
+            blocks = new byte[spec.Sizes.Length][];
             for (int i = 0; i < blocks.Length; i++)
                 blocks[i] = new byte[spec.Sizes[i]];
             if (spec.Preset != null)
@@ -313,8 +331,13 @@ namespace DeviceSim
                 roi[0] = roiLength;
                 return roi;
             }
+            for (int i = 0; i + 1 < spec.Answers.Length; i += 2)
+                if (spec.Answers[i] == command)
+                    return (byte[])blocks[spec.Answers[i + 1]].Clone();
             if (Array.IndexOf(spec.Fetch, command) >= 0)
                 return BitConverter.GetBytes(25.0f);
+            // The setup counts as changed when a set command changes the outputs (not when it writes what they hold).
+            byte[] outputs = (byte[])blocks[OUT].Clone();
             foreach (Rule rule in spec.Rules)
             {
                 if (rule.Command != command)
@@ -327,14 +350,12 @@ namespace DeviceSim
                         errorCode = DataOutOfRange;
                         break;
                     }
-                    setupChanged |= rule.Block == OUT;
                     if (data[1] != 0)
                         target[rule.Offset + data[0] / 8] |= (byte)(1 << (data[0] % 8));
                     else
                         target[rule.Offset + data[0] / 8] &= (byte)~(1 << (data[0] % 8));
                     continue;
                 }
-                setupChanged |= rule.Block == OUT;
                 int offset = rule.Offset;
                 if (rule.Stride > 0)
                 {
@@ -347,6 +368,7 @@ namespace DeviceSim
                 }
                 Copy(data, rule.From, target, offset, rule.Length);
             }
+            setupChanged |= !System.Linq.Enumerable.SequenceEqual(outputs, blocks[OUT]);
             return new byte[0];
         }
 

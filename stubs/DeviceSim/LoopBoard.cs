@@ -112,7 +112,14 @@ namespace DeviceSim
                 // an MFP-2.5 probe (model A); input gains 1; small steady offsets on its two inputs
                 Preset = b => { b[VAL][0] = (byte)'A'; Ranges(b[CAL], 0, 1f, 1, 4);
                     BitConverter.GetBytes(0.001f).CopyTo(b[IO], 18); BitConverter.GetBytes(0.002f).CopyTo(b[IO], 22); } } },
-            { 14, new Spec { Sizes = new[] { 66, 22, 28, 94, 42 } } },
+            { 14, new Spec { Sizes = new[] { 66, 22, 28, 94, 42 }, Fetch = new byte[] { 15 },
+                Rules = new[] { new Rule(6, OUT, 0, 0, 1), new Rule(8, OUT, 2, 0, 4), new Rule(9, OUT, 6, 0, 4), new Rule(12, OUT, 20, 0, 2) },
+                // 1000 pF and 10 pF capacitors, a 1000 V bias supply, all four channels calibrated with gain 1; channel n reading
+                // n+1 nA, the beam at (0.25, -0.5)
+                Preset = b => { BitConverter.GetBytes((ushort)1000).CopyTo(b[VAL], 2); BitConverter.GetBytes((ushort)10).CopyTo(b[VAL], 4);
+                    BitConverter.GetBytes((short)1000).CopyTo(b[VAL], 6); b[CAL][0] = 0x0F; Ranges(b[CAL], 1, 1f, 1, 8);
+                    for (int n = 0; n < 4; n++) BitConverter.GetBytes((n + 1) * 1e-9f).CopyTo(b[IO], 18 + 4 * n);
+                    BitConverter.GetBytes(0.25f).CopyTo(b[IO], 34); BitConverter.GetBytes(-0.5f).CopyTo(b[IO], 38); } } },
             { 15, new Spec { Sizes = new[] { 55, 2, 8, 13, 22 }, Fetch = new byte[] { 15 },
                 Rules = new[] { new Rule(6, OUT, 0, 0, 1), new Rule(2, OUT, 1, 0, 1), new Rule(8, OUT, 2, 0, 4), new Rule(9, OUT, 6, 0, 4),
                     new Rule(7, OUT, 18, 0, 1), new Rule(12, OUT, 20, 0, 2), new Rule(10, OUT, 22, 0, 2), new Rule(10, OUT, 30, 2, 2),

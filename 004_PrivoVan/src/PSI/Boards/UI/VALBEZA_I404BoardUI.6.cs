@@ -106,9 +106,7 @@ namespace PrivoVan.PSI.Boards.UI
                             this.XSplitGraph.XAxes[0].Range = new NationalInstruments.UI.Range(this.XOffset - this.XGain, this.XOffset + this.XGain);
                         }
                         this.SplitCurrent1.Value = this.Current1.Value * this.CalCompGain1.Value;
-                        // SplitCurrent4 is taken from Current1 rather than Current4, unlike the
-                        // other three split currents.
-                        this.SplitCurrent4.Value = this.Current1.Value * this.CalCompGain4.Value;
+                        this.SplitCurrent4.Value = this.Current4.Value * this.CalCompGain4.Value;
                         if (y > this.YOffset - this.YGain - 0.5 && y < this.YOffset + this.YGain + 0.5)
                         {
                             this.YSplitGraph.PlotXY(y, 0);

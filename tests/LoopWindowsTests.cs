@@ -590,6 +590,9 @@ namespace PrivoVan.Tests
             File.WriteAllText(ini, string.Concat(boards.Select(b => "[" + b + "]\r\nprocedureFilePath=Procedures\\" + b + " Procedure.doc\r\nreportFileFolder=" + dir + "\r\n")));
             PSIApp.TestParametersIniFile = ini;
             PSIApp.SelectedSystem = new VALBEZASystem();
+            // The Discover dialog of the start scans nothing and closes.
+            File.WriteAllText(Path.Combine(dir, "discover.xml"), "<discover><autodetect>true</autodetect><checkedcomm>none</checkedcomm></discover>");
+            PSIApp.UserDataPath = dir;
             Shipped files = new Shipped(boards.Select(b => "ReportTemplates/" + b + "ReportTemplate.html").Concat(new[] { "ReportTemplates/ptclogo.gif" }).ToArray());
             try
             {

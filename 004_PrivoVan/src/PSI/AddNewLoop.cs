@@ -2,12 +2,13 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 using PrivoVan.PSI.Loops;
+using PrivoVan.UI.WindowsForms;
 
 namespace PrivoVan.PSI
 {
     /// <summary>
-    /// Adds an 8-bit loop to the system over a serial port or a UDP socket. Its boards come from
-    /// the loop's identify request once the loop is started.
+    /// Adds an 8-bit loop to the system over a serial port or a UDP socket, with the boards that
+    /// answer the loop's identify request.
     /// </summary>
     public class AddNewLoop : Form
     {
@@ -91,6 +92,26 @@ namespace PrivoVan.PSI
             comms.TransmitChannel = commandChannel;
             loop.Timeout_ms = VALBEZALoop.MasterTimeout;
             loop.Comms = comms;
+            // The boards come from the loop's identify, run as Discover's probes run it: the port and
+            // the loop are started, asked, and stopped again until the loop is started from the tree.
+            try
+            {
+                comms.InitializeHardware();
+                comms.assignChannels();
+                comms.startAcquisition();
+                loop.InitializeHardware();
+                loop.assignChannels();
+                loop.startAcquisition();
+                loop.GetDeviceIDsBlock();
+                loop.stopAcquisition();
+                comms.stopAcquisition();
+                loop.shutdownHardware();
+                comms.shutdownHardware();
+            }
+            catch (valbezaException ex)
+            {
+                valbezaForm.displayException(ex);
+            }
             system.AddLoop(loop);
             Close();
         }

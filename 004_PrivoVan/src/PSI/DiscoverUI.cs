@@ -365,6 +365,9 @@ namespace PrivoVan.PSI
 			DiscoverProgressBar.Image = ImageCache.GetImage("pleasewait");
 			if (!_autoDetect)
 				SetDetecting(false);
+			// Autodetect, as LoadXML reads it from discover.xml, starts detection on the saved ports
+			// each time the dialog opens (once it is up, so that the end of a scan can close it).
+			VisibleChanged += delegate { if (Visible && _autoDetect) Detect(); };
 			this.ShowInTaskbar = false;
 		}
 		
@@ -394,11 +397,7 @@ namespace PrivoVan.PSI
 				return;
 			}
 			PopulateList();
-			// Autodetect, as read from discover.xml, starts detection on the saved ports at once.
-			if (_autoDetect)
-				Detect();
-			else
-				SetDetecting(false);
+			SetDetecting(false);
 			ShowDialog(MdiParent);
 		}
 
@@ -628,7 +627,9 @@ namespace PrivoVan.PSI
 				if(_detecting)
 				{
 					SetDetecting(false);
-					Hide();
+					// Ends the modal dialog as hiding it does on Windows; under Mono, Hide() would
+					// leave the main window disabled.
+					DialogResult = DialogResult.Cancel;
 					system.Focus();
 				}
 			}));

@@ -17,6 +17,8 @@ namespace PrivoVan.PSI
         private ToolStripMenuItem expertModeItem;
         private ToolStripMenuItem testerModeItem;
         private ToolStripMenuItem factoryModeItem;
+        private VALBEZASystemUI systemUI;
+        private DiscoverUI discoverUI;
 
         public MainWindow()
         {
@@ -26,7 +28,9 @@ namespace PrivoVan.PSI
 
             menu = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem("&File");
-            file.DropDownItems.Add("&Add Loop...", null, delegate { new AddNewLoop(PSIApp.SelectedSystem).ShowDialog(this); });
+            file.DropDownItems.Add("&New System...", null, delegate { systemUI.NewSystemUI(); });
+            file.DropDownItems.Add("&Add Loop...", null, delegate { systemUI.NewLoopUI(); });
+            file.DropDownItems.Add("&Discover...", null, delegate { discoverUI.Discover(); });
             file.DropDownItems.Add("&Open...", null, delegate { OpenSystem(); });
             file.DropDownItems.Add("&Save...", null, delegate { SaveSystem(); });
             file.DropDownItems.Add("E&xit", null, delegate { Close(); });
@@ -35,6 +39,10 @@ namespace PrivoVan.PSI
             testerModeItem = new ToolStripMenuItem("&Tester Mode", null, delegate { PSIApp.TesterMode = testerModeItem.Checked = !testerModeItem.Checked; });
             factoryModeItem = new ToolStripMenuItem("&Factory Mode", null, delegate { PSIApp.FactoryMode = factoryModeItem.Checked = !factoryModeItem.Checked; });
             mode.DropDownItems.AddRange(new ToolStripItem[] { expertModeItem, testerModeItem, factoryModeItem });
+            // Start and Stop act on the element selected in the system tree.
+            ToolStripMenuItem run = new ToolStripMenuItem("&Run");
+            run.DropDownItems.Add(new ToolStripMenuItem("&Start", null, delegate { systemUI.StartSystem(); }, Keys.F1));
+            run.DropDownItems.Add(new ToolStripMenuItem("S&top", null, delegate { systemUI.StopSelected(false); }, Keys.F2));
             // The production testers with no board window of their own, open in tester mode.
             ToolStripMenuItem testers = new ToolStripMenuItem("&Testers");
             testers.DropDownItems.Add("FOC", null, delegate { OpenTester(new VALBEZA_FOCBoardTester(), "FOC Tester"); });
@@ -47,11 +55,23 @@ namespace PrivoVan.PSI
                 foreach (ToolStripItem item in testers.DropDownItems)
                     item.Enabled = PSIApp.TesterMode;
             };
-            menu.Items.AddRange(new ToolStripItem[] { file, mode, testers });
+            menu.Items.AddRange(new ToolStripItem[] { file, run, mode, testers });
             MainMenuStrip = menu;
             Controls.Add(menu);
 
             Activated += delegate { PSIApp.OnPSILibActivated(); };
+            Load += delegate
+            {
+                // The tree hooks the system's events when it loads, so it is shown first.
+                systemUI = new VALBEZASystemUI(PSIApp.SelectedSystem);
+                systemUI.SetMdiParent(this);
+                systemUI.Dock = DockStyle.Left;
+                systemUI.Show();
+                // Discovery is a modal dialog, not docked.
+                discoverUI = new DiscoverUI(systemUI);
+                discoverUI.LoadXML();
+            };
+            Shown += delegate { discoverUI.Discover(); };
         }
 
         private void OpenTester(Control tester, string title)
@@ -68,23 +88,31 @@ namespace PrivoVan.PSI
         private void OpenSystem()
         {
             OpenFileDialog dialog = new OpenFileDialog { Filter = "System files|*.xml" };
-            if (dialog.ShowDialog(this) != DialogResult.OK)
-                return;
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+                OpenSystem(dialog.FileName);
+        }
+
+        private void OpenSystem(string file)
+        {
             XmlDocument document = new XmlDocument();
-            document.Load(dialog.FileName);
+            document.Load(file);
             PSIApp.SelectedSystem.StopAllLoops();
             PSIApp.SelectedSystem.LoadXML(document.DocumentElement);
-            PSIApp.SelectedSystem.Filepath = dialog.FileName;
+            PSIApp.SelectedSystem.Filepath = file;
         }
 
         private void SaveSystem()
         {
             SaveFileDialog dialog = new SaveFileDialog { Filter = "System files|*.xml", FileName = PSIApp.SelectedSystem.Filepath };
-            if (dialog.ShowDialog(this) != DialogResult.OK)
-                return;
-            using (XmlWriter writer = XmlWriter.Create(dialog.FileName, new XmlWriterSettings { Indent = true }))
+            if (dialog.ShowDialog(this) == DialogResult.OK)
+                SaveSystem(dialog.FileName);
+        }
+
+        private void SaveSystem(string file)
+        {
+            using (XmlWriter writer = XmlWriter.Create(file, new XmlWriterSettings { Indent = true }))
                 PSIApp.SelectedSystem.SaveXML(writer);
-            PSIApp.SelectedSystem.Filepath = dialog.FileName;
+            PSIApp.SelectedSystem.Filepath = file;
         }
 
         protected override void OnFormClosing(FormClosingEventArgs e)

@@ -1,0 +1,320 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using DeviceSim;
+using PrivoVan.PSI;
+using PrivoVan.PSI.Boards.UI;
+using PrivoVan.PSI.Loops;
+using PrivoVan.PSI.Loops.UI;
+using PrivoVan.PSI.Panels;
+using PrivoVan.UI.WindowsForms;
+using Xunit;
+
+namespace PrivoVan.Tests
+{
+    /// <summary>
+    /// The system tree and discovery (issue 12), from the main window as Program starts it: the Discover dialog opens
+    /// when the window is shown, and every job runs from the window's menu and the tree.
+    /// </summary>
+    public class SystemTreeTests
+    {
+        /// <summary>
+        /// Starts the main window with discover.xml holding the given entries in a new user data folder; answer runs
+        /// while the Discover dialog of the start is open, body once it has closed.
+        /// </summary>
+        private static void InMainWindow(string discover, Action<DiscoverUI> answer, Action<MainWindow, VALBEZASystemUI> body)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "SystemTreeTests" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(Path.Combine(dir, "discover.xml"), "<discover>" + discover + "</discover>");
+            PSIApp.UserDataPath = dir;
+            PSIApp.SelectedSystem = new VALBEZASystem();
+            try
+            {
+                Exception failure = null;
+                Gui.Run(delegate
+                {
+                    Timer dialog = new Timer { Interval = 100 };
+                    dialog.Tick += delegate
+                    {
+                        DiscoverUI open = Application.OpenForms.OfType<DiscoverUI>().FirstOrDefault(f => f.Visible);
+                        if (open != null)
+                        {
+                            dialog.Stop();
+                            try { answer(open); }
+                            catch (Exception e) { failure = e; open.Close(); }
+                        }
+                    };
+                    if (answer != null)
+                        dialog.Start();
+                    MainWindow main = new MainWindow();
+                    main.Show();
+                    try
+                    {
+                        VALBEZASystemUI tree = main.MdiChildren.OfType<VALBEZASystemUI>().Single();
+                        Assert.True(Gui.Pump(() => !Application.OpenForms.OfType<DiscoverUI>().Any(f => f.Visible), 30000));
+                        if (failure != null)
+                            throw failure;
+                        body(main, tree);
+                    }
+                    finally
+                    {
+                        dialog.Dispose();
+                        main.Close();
+                    }
+                });
+            }
+            finally
+            {
+                PSIApp.SelectedSystem.StopAllLoops();
+                Directory.Delete(dir, true);
+            }
+        }
+
+        private static TreeView Tree(VALBEZASystemUI ui)
+        {
+            return Parts.Get<valbezaTreeControl>(ui, "valbezaTreeControl1").Tree;
+        }
+
+        private static PSITreeNode Node(VALBEZASystemUI ui, string text)
+        {
+            return All(Tree(ui).Nodes).Single(n => n.Text == text);
+        }
+
+        private static System.Collections.Generic.IEnumerable<PSITreeNode> All(TreeNodeCollection nodes)
+        {
+            return nodes.Cast<PSITreeNode>().SelectMany(n => new[] { n }.Concat(All(n.Nodes)));
+        }
+
+        /// <summary>A left click on the node, as the tree control reports it.</summary>
+        private static void Click(VALBEZASystemUI ui, string text, bool twice = false)
+        {
+            valbezaTreeControl control = Parts.Get<valbezaTreeControl>(ui, "valbezaTreeControl1");
+            TreeNodeMouseClickEventArgs e = new TreeNodeMouseClickEventArgs(Node(ui, text), MouseButtons.Left, twice ? 2 : 1, 5, 5);
+            Parts.Call(control, twice ? "tree_NodeMouseDoubleClick" : "tree_NodeMouseClick", control.Tree, e);
+            Application.DoEvents();
+        }
+
+        private static void Menu(MainWindow main, string menu, string item)
+        {
+            ToolStripMenuItem top = Parts.Get<MenuStrip>(main, "menu").Items.OfType<ToolStripMenuItem>().Single(i => i.Text == menu);
+            top.DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == item).PerformClick();
+            Application.DoEvents();
+        }
+
+        private static string Entries(DiscoverUI ui)
+        {
+            CheckedListBox list = Parts.Get<CheckedListBox>(ui, "CommList");
+            return string.Join(",", list.Items.Cast<string>().Select(i => (list.CheckedItems.Contains(i) ? "+" : "-") + i));
+        }
+
+        [Fact]
+        public void DiscoverAtTheStartListsThePortsFindsTheControllerAndTheTreeShowsItRunning()
+        {
+            LoopController a300 = new LoopController(5640, LoopController.A300, new[] { LoopBoard.Parse("M10:1"), LoopBoard.Parse("I400:2") }, new[] { LoopBoard.Parse("H10:3") });
+            a300.Start();
+            string listed = null;
+            try
+            {
+                InMainWindow("<autodetect>false</autodetect><checkedcomm>IP 127.0.0.1:5640</checkedcomm><ip>127.0.0.1:5640</ip>", delegate(DiscoverUI ui)
+                {
+                    listed = Entries(ui);
+                    Parts.Get<Button>(ui, "StartButton").PerformClick();
+                }, delegate(MainWindow main, VALBEZASystemUI ui)
+                {
+                    string ports = string.Concat(System.IO.Ports.SerialPort.GetPortNames().Select(p => "-" + p + ","));
+                    Assert.Equal(ports + "+IP 127.0.0.1:5640,-LAN Broadcast", listed);
+                    Assert.Equal(DockStyle.Left, ui.Dock);
+                    Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).All(n => n.ImageIndex == (n.Nodes.Count > 0 ? 0 : 2)) && Tree(ui).Nodes.Count == 1, 10000));
+                    Assert.Equal(new[] { "A300 127.0.0.1:5640", "A300 127.0.0.1:5640 Loop 1", "M10(1)", "I400(2)", "A300 127.0.0.1:5640 Loop 2", "H10(3)" },
+                        All(Tree(ui).Nodes).Select(n => n.Text));
+                    Assert.Equal("System", ui.Text);
+                    string saved = File.ReadAllText(Path.Combine(PSIApp.UserDataPath, "discover.xml"));
+                    Assert.Contains("<autodetect>false</autodetect>", saved);
+                    Assert.Contains("<checkedcomm>IP 127.0.0.1:5640</checkedcomm>", saved);
+                    Assert.Contains("<ip>127.0.0.1:5640</ip>", saved);
+                    Assert.True(PSIApp.SelectedSystem.Loops.Single().IsActive());
+                    main.Close();
+                    Assert.False(PSIApp.SelectedSystem.Loops.Single().IsActive());
+                });
+            }
+            finally
+            {
+                a300.Stop();
+            }
+        }
+
+        [Fact]
+        public void CancelStopsAScanAndLeavesTheSystemAsItWas()
+        {
+            System.Collections.Generic.List<VALBEZALoop> found = new System.Collections.Generic.List<VALBEZALoop>();
+            System.Threading.ManualResetEvent finished = new System.Threading.ManualResetEvent(false);
+            InMainWindow("<autodetect>false</autodetect><checkedcomm>IP 127.0.0.1:5641</checkedcomm><checkedcomm>IP 127.0.0.1:5642</checkedcomm><ip>127.0.0.1:5641</ip><ip>127.0.0.1:5642</ip>",
+                delegate(DiscoverUI ui)
+                {
+                    Parts.Get<Discover>(ui, "discover").DetectFinished += delegate(System.Collections.Generic.List<VALBEZALoop> loops) { found = loops; finished.Set(); };
+                    Parts.Get<Button>(ui, "StartButton").PerformClick();
+                    Assert.False(Parts.Get<Button>(ui, "StartButton").Enabled);
+                    Parts.Get<Button>(ui, "CancelButton1").PerformClick();
+                }, delegate(MainWindow main, VALBEZASystemUI ui)
+                {
+                    // The scan ends at the next address with no result (a finished scan gives a list, and a new system).
+                    Assert.True(finished.WaitOne(20000));
+                    Assert.Null(found);
+                    Application.DoEvents();
+                    Assert.Equal("Empty", ui.Text);
+                });
+        }
+
+        [Fact]
+        public void BoardNodesOpenOneWindowEachControllersOpenOnDoubleClickAndPassiveDevicesInFactoryMode()
+        {
+            LoopController a300 = new LoopController(5643, LoopController.A300, new[] { LoopBoard.Parse("M10:1") });
+            a300.Start();
+            PSIApp.FactoryMode = true;
+            try
+            {
+                // Autodetect starts the scan of the saved entries as soon as the dialog opens.
+                InMainWindow("<autodetect>true</autodetect><checkedcomm>IP 127.0.0.1:5643</checkedcomm><ip>127.0.0.1:5643</ip>", null, delegate(MainWindow main, VALBEZASystemUI ui)
+                {
+                    Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Any(n => n.Text == "M10(1)"), 10000));
+                    Click(ui, "M10(1)");
+                    VALBEZABoardUI board = main.MdiChildren.OfType<VALBEZA_M10BoardUI>().Single();
+                    board.Hide();
+                    Click(ui, "M10(1)");
+                    Assert.Same(board, main.MdiChildren.OfType<VALBEZA_M10BoardUI>().Single());
+                    Assert.True(board.Visible);
+                    board.Close();
+                    Application.DoEvents();
+                    Click(ui, "M10(1)");
+                    Assert.False(main.MdiChildren.OfType<VALBEZA_M10BoardUI>().Single().IsDisposed);
+
+                    Click(ui, "A300 127.0.0.1:5643", twice: true);
+                    Assert.Single(main.MdiChildren.OfType<VALBEZA_A300LoopControllerUI>());
+                    Click(ui, "Passive Devices");
+                    Assert.Single(main.MdiChildren.OfType<PassiveDevices>());
+                });
+            }
+            finally
+            {
+                PSIApp.FactoryMode = false;
+                a300.Stop();
+            }
+        }
+
+        [Fact]
+        public void NewSystemAndAddLoopBuildASystemWithTheBoardsThatAnswerAndStartAndStopChangeTheIcons()
+        {
+            SerialLoop serial = new SerialLoop(LoopBoard.Parse("M10:1"));
+            serial.Start();
+            try
+            {
+                InMainWindow("<autodetect>true</autodetect><checkedcomm>none</checkedcomm>", null, delegate(MainWindow main, VALBEZASystemUI ui)
+                {
+                    Menu(main, "&File", "&New System...");
+                    NewSystem name = Parts.Get<NewSystem>(ui, "newSystem");
+                    Parts.Get<TextBox>(name, "NameInput").Text = "Bench";
+                    Parts.Get<Button>(name, "OkButton").PerformClick();
+                    Assert.True(Gui.Pump(() => ui.Text == "Bench"));
+
+                    Menu(main, "&File", "&Add Loop...");
+                    AddNewLoop add = Parts.Get<AddNewLoop>(ui, "addNewLoop");
+                    Parts.Get<TextBox>(add, "NameInput").Text = "Bench loop";
+                    Parts.Get<ComboBox>(add, "PortInput").Text = serial.SlavePath;
+                    Parts.Get<Button>(add, "OkButton").PerformClick();
+                    Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Count() == 2));
+                    Assert.Equal(new[] { "Bench loop1", "M10(1)3" }, All(Tree(ui).Nodes).Select(n => n.Text + n.ImageIndex));
+
+                    Click(ui, "Bench loop");
+                    Menu(main, "&Run", "&Start");
+                    Assert.Equal(new[] { "Bench loop0", "M10(1)2" }, All(Tree(ui).Nodes).Select(n => n.Text + n.ImageIndex));
+
+                    // A board window under a plain loop, closed, opens anew on the next click.
+                    Click(ui, "M10(1)");
+                    main.MdiChildren.OfType<VALBEZA_M10BoardUI>().Single().Close();
+                    Application.DoEvents();
+                    Click(ui, "M10(1)");
+                    Assert.False(main.MdiChildren.OfType<VALBEZA_M10BoardUI>().Single().IsDisposed);
+
+                    // Stop on a board stops only its I/O; on the loop (the context menu's Stop) the loop.
+                    Menu(main, "&Run", "S&top");
+                    Assert.Equal(3, Node(ui, "M10(1)").ImageIndex);
+                    Assert.True(PSIApp.SelectedSystem.Loops[0].IsActive());
+                    Click(ui, "Bench loop");
+                    Assert.False(Parts.Get<MenuItem>(ui, "StartMenuItem").Enabled);
+                    Parts.Get<MenuItem>(ui, "StopMenuItem").PerformClick();
+                    Application.DoEvents();
+                    Assert.Equal(1, Node(ui, "Bench loop").ImageIndex);
+                    Assert.False(PSIApp.SelectedSystem.Loops[0].IsActive());
+                });
+            }
+            finally
+            {
+                serial.Stop();
+            }
+        }
+
+        [Fact]
+        public void SaveWritesTheSystemAndOpenReadsItBackIntoTheTree()
+        {
+            LoopController a300 = new LoopController(5644, LoopController.A300, new[] { LoopBoard.Parse("M10:1"), LoopBoard.Parse("H10:3") });
+            a300.Start();
+            string file = Path.Combine(Path.GetTempPath(), "SystemTreeTests" + Guid.NewGuid().ToString("N") + ".xml");
+            try
+            {
+                InMainWindow("<autodetect>true</autodetect><checkedcomm>IP 127.0.0.1:5644</checkedcomm><ip>127.0.0.1:5644</ip>", null, delegate(MainWindow main, VALBEZASystemUI ui)
+                {
+                    Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Count() == 4, 10000));
+                    string[] nodes = All(Tree(ui).Nodes).Select(n => n.Text).ToArray();
+                    Parts.Call(main, "SaveSystem", file);
+                    ui.NewSystem("Other");
+                    Assert.True(Gui.Pump(() => Tree(ui).Nodes.Count == 0));
+                    Parts.Call(main, "OpenSystem", file);
+                    Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Count() == 4));
+                    Assert.Equal(nodes, All(Tree(ui).Nodes).Select(n => n.Text));
+                    Assert.Equal(file, PSIApp.SelectedSystem.Filepath);
+                });
+            }
+            finally
+            {
+                a300.Stop();
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
+        public void ExpertModeFromTheMenuShowsTheExpertControlsOfTheI400I404AndIC101Windows()
+        {
+            LoopController a300 = new LoopController(5645, LoopController.A300, new[] { LoopBoard.Parse("I400:1"), LoopBoard.Parse("I404:2"), LoopBoard.Parse("IC101:3") });
+            a300.Start();
+            try
+            {
+                InMainWindow("<autodetect>true</autodetect><checkedcomm>IP 127.0.0.1:5645</checkedcomm><ip>127.0.0.1:5645</ip>", null, delegate(MainWindow main, VALBEZASystemUI ui)
+                {
+                    Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Count() == 5, 10000));
+                    Click(ui, "I400(1)");
+                    Click(ui, "I404(2)");
+                    Click(ui, "IC101(3)");
+                    // Whether each expert control is set visible (is_visible: its own flag, whichever tab shows).
+                    Func<bool[]> expert = () => new[]
+                    {
+                        Parts.Get<bool>(Parts.Get<Control>(main.MdiChildren.OfType<VALBEZA_I400BoardUI>().Single(), "SetupSignalBias"), "is_visible"),
+                        Parts.Get<bool>(Parts.Get<Control>(main.MdiChildren.OfType<VALBEZA_I404BoardUI>().Single(), "ResetPanel"), "is_visible"),
+                        Parts.Get<bool>(Parts.Get<Control>(main.MdiChildren.OfType<VALBEZA_IC101BoardUI>().Single(), "ResetPanel"), "is_visible"),
+                    };
+                    Assert.Equal(new[] { false, false, false }, expert());
+                    Menu(main, "&Mode", "&Expert Mode");
+                    Assert.Equal(new[] { true, true, true }, expert());
+                    Menu(main, "&Mode", "&Expert Mode");
+                    Assert.Equal(new[] { false, false, false }, expert());
+                });
+            }
+            finally
+            {
+                PSIApp.ExpertMode = false;
+                a300.Stop();
+            }
+        }
+    }
+}

@@ -342,12 +342,26 @@ namespace PrivoVan.PSI
         }
         private VALBEZALoop CheckRS232(string port, int baudrate)
         {
-            VALBEZALoop8Bit target = new VALBEZALoop8Bit();
-            target.Name = port;
-
             RS232SerialPort com = new RS232SerialPort();
             com.ComPort = port;
             com.BaudRate = baudrate;
+            VALBEZALoop8Bit target = NewLoop(com);
+            target.Name = port;
+
+            // A port with no answering device returns null. The caller then moves to the next
+            // speed, and the shut-down target is dropped.
+            if (Identify(target) > 0)
+                return target;
+            else
+                return null;
+        }
+
+        /// <summary>
+        /// An 8-bit loop over the stream; the loop and the stream share one pair of serial channels.
+        /// </summary>
+        internal static VALBEZALoop8Bit NewLoop(IOStream com)
+        {
+            VALBEZALoop8Bit target = new VALBEZALoop8Bit();
             SerialReadbackChannel dataChannel = new SerialReadbackChannel();
             SerialCommandChannel commandChannel = new SerialCommandChannel();
 
@@ -358,7 +372,15 @@ namespace PrivoVan.PSI
 
             target.Timeout_ms = VALBEZALoop.MasterTimeout;
             target.Comms = com;
+            return target;
+        }
 
+        /// <summary>
+        /// Starts the stream and the loop, asks the loop's identify (which adds the boards that
+        /// answer), and shuts both down again. Gives the number of devices, 0 when none answered.
+        /// </summary>
+        internal int Identify(VALBEZALoop target)
+        {
             // Only opening the port is guarded. A valbezaException here, such as a busy or
             // missing COM port, is reported and this speed counts as not found, so the next speed
             // is still tried.
@@ -369,7 +391,7 @@ namespace PrivoVan.PSI
             catch (valbezaException valbezaErr)
             {
                 OnDeviceDetectError(valbezaErr.Message);
-                return null;
+                return 0;
             }
 
             target.Comms.assignChannels();
@@ -390,13 +412,7 @@ namespace PrivoVan.PSI
 
             target.shutdownHardware();
             target.Comms.shutdownHardware();
-
-            // A port with no answering device returns null. The caller then moves to the next
-            // speed, and the shut-down target is dropped.
-            if (devices > 0)
-                return target;
-            else
-                return null;
+            return devices;
         }
 
         protected void OnCheckingPort(string port)

@@ -64,8 +64,6 @@ namespace PrivoVan.PSI
 
         private void OkButton_Click(object sender, EventArgs e)
         {
-            VALBEZALoop8Bit loop = new VALBEZALoop8Bit();
-            loop.Name = NameInput.Text;
             IOStream comms;
             if (SerialRadio.Checked)
             {
@@ -83,35 +81,12 @@ namespace PrivoVan.PSI
                 socket.Port = address.Port;
                 comms = socket;
             }
-            // The loop and its stream share one pair of serial channels, as discovery builds them.
-            SerialReadbackChannel dataChannel = new SerialReadbackChannel();
-            SerialCommandChannel commandChannel = new SerialCommandChannel();
-            loop.ReceiveChannel = dataChannel;
-            loop.TransmitChannel = commandChannel;
-            comms.ReceiveChannel = dataChannel;
-            comms.TransmitChannel = commandChannel;
-            loop.Timeout_ms = VALBEZALoop.MasterTimeout;
-            loop.Comms = comms;
-            // The boards come from the loop's identify, run as Discover's probes run it: the port and
-            // the loop are started, asked, and stopped again until the loop is started from the tree.
-            try
-            {
-                comms.InitializeHardware();
-                comms.assignChannels();
-                comms.startAcquisition();
-                loop.InitializeHardware();
-                loop.assignChannels();
-                loop.startAcquisition();
-                loop.GetDeviceIDsBlock();
-                loop.stopAcquisition();
-                comms.stopAcquisition();
-                loop.shutdownHardware();
-                comms.shutdownHardware();
-            }
-            catch (valbezaException ex)
-            {
-                valbezaForm.displayException(ex);
-            }
+            // The loop is built, and its boards found by its identify, as Discover's probes do it.
+            VALBEZALoop8Bit loop = Discover.NewLoop(comms);
+            loop.Name = NameInput.Text;
+            Discover discover = new Discover();
+            discover.DeviceDetectError += delegate(string error) { valbezaForm.displayException(new valbezaException(error)); };
+            discover.Identify(loop);
             system.AddLoop(loop);
             Close();
         }

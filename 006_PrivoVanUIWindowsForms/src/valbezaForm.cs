@@ -188,6 +188,38 @@ namespace PrivoVan.UI.WindowsForms {
                     // do nothing, this should happen very rarely.. :)
                 }
         }
+
+        /// <summary>
+        /// The caption ShowUI gives the window; a board or loop window gives its element's name.
+        /// </summary>
+        protected virtual string UIName { get { return Text; } }
+
+        /// <summary>
+        /// Brings this UI up on the screen and gives it focus.
+        /// </summary>
+        public virtual void ShowUI()
+        {
+            if (InvokeRequiredEx == true)
+                BeginInvokeSafe((MethodInvoker)this.ShowUI);
+            else
+            {
+                this.Text = UIName;
+                Show();
+                WindowState = FormWindowState.Normal;
+                Focus();
+            }
+        }
+        public virtual void SetMdiParent(Form mdi)
+        {
+            // Position is set before the form is shown. Attaching it to the MDI parent is posted
+            // through BeginInvokeSafe so that it runs on the UI thread.
+            StartPosition = FormStartPosition.Manual;
+            Location = new Point(200, 5);
+            BeginInvokeSafe( delegate()
+                {
+                    this.MdiParent = mdi;
+                });
+        }
         #endregion
 
         #region Private or Advanced Methods and Properties

@@ -480,35 +480,7 @@ namespace PrivoVan.PSI.Boards.UI
             return mantissa.ToString("F" + Math.Max(0, decimals)) + " " + prefix + unit;
         }
 
-        #region ShowUI
-        /// <summary>
-        /// Brings this UI up on the screen and gives it focus.
-        /// </summary>
-        public virtual void ShowUI()
-        {
-            if (InvokeRequiredEx == true)
-                BeginInvokeSafe((MethodInvoker)this.ShowUI);
-            else
-            {
-                this.Text = Board.Name;
-                Show();
-                WindowState = FormWindowState.Normal;
-                Focus();
-            }
-        }
-
-        public virtual void SetMdiParent(Form mdi)
-        {
-            // Position is set before the form is shown. Attaching it to the MDI parent is posted
-            // through BeginInvokeSafe so that it runs on the UI thread.
-            StartPosition = FormStartPosition.Manual;
-            Location = new Point(200, 5);
-            BeginInvokeSafe(delegate()
-            {
-                this.MdiParent = mdi;
-            });
-        }
-        #endregion
+        protected override string UIName { get { return Board.Name; } }
 
         private void VALBEZABoardUI_Load(object sender, EventArgs e)
         {

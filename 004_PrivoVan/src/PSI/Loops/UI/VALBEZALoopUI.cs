@@ -1074,32 +1074,7 @@ namespace PrivoVan.PSI.Loops.UI {
         #endregion
 
         #region ShowUI
-        /// <summary>
-        /// Brings this UI up on the screen and gives it focus.
-        /// </summary>
-        public virtual void ShowUI()
-        {
-            if (InvokeRequiredEx == true)
-                BeginInvokeSafe((MethodInvoker)this.ShowUI);
-            else
-            {
-                this.Text = loop.Name;
-                Show();
-                WindowState = FormWindowState.Normal;
-                Focus();
-            }
-        }
-        public virtual void SetMdiParent(Form mdi)
-        {
-            // Position is set before the form is shown. Attaching it to the MDI parent is posted
-            // through BeginInvokeSafe so that it runs on the UI thread.
-            StartPosition = FormStartPosition.Manual;
-            Location = new Point(200, 5);
-            BeginInvokeSafe( delegate()
-                {
-                    this.MdiParent = mdi;
-                });
-        }
+        protected override string UIName { get { return loop.Name; } }
         private void ResetCountersButton_Click(object sender, EventArgs e)
         {
             MessagesSentCounter.Value = 0;

@@ -2,6 +2,7 @@ using System;
 using System.Diagnostics;
 using System.Drawing;
 using System.IO;
+using System.Threading;
 using System.Windows.Forms;
 using PrivoVan.UI.WindowsForms;
 
@@ -79,7 +80,22 @@ namespace PrivoVan.PSI.Boards.Test
             return true;
         }
 
+        private bool SaveInProcess = false;
+
+        /// <summary>Saves the report; a File while one is being saved does nothing.</summary>
         protected virtual bool File()
+        {
+            if (SaveInProcess)
+            {
+                return false;
+            }
+            SaveInProcess = true;
+            bool result = SaveReport();
+            SaveInProcess = false;
+            return result;
+        }
+
+        protected virtual bool SaveReport()
         {
             return false;
         }
@@ -153,6 +169,151 @@ namespace PrivoVan.PSI.Boards.Test
         {
             hasRS232 = true;
             TestRS232.Visible = true;
+        }
+        #endregion
+
+        #region Testers with one results tab of test boxes
+        /// <summary>
+        /// Resets a tester with Setup and one results tab: Setup filled from the board, both tabs
+        /// uncoloured and Setup shown.
+        /// </summary>
+        protected bool ResetFromBoard(VALBEZABoard board, string deviceType, TextBox hardwareRev, TextBox firmwareRev, TextBox fpgaRev, CheckBox[] tests)
+        {
+            InitializeSetup(board, deviceType, hardwareRev, firmwareRev, fpgaRev, tests);
+            TabColors = new Color[] { SystemColors.Control, SystemColors.Control };
+            TesterTabControl.Refresh();
+            TesterTabControl.SelectedIndex = 0;
+            return true;
+        }
+
+        /// <summary>
+        /// Fills Setup from a board that has its serial number: the device type, serial number and
+        /// revisions, today's date and time; clears the tester, the manual checks and the tests.
+        /// Called off the UI thread, it posts itself there.
+        /// </summary>
+        private void InitializeSetup(VALBEZABoard board, string deviceType, TextBox hardwareRev, TextBox firmwareRev, TextBox fpgaRev, CheckBox[] tests)
+        {
+            if (board == null || board.SystemConfiguration.serialNumber == null)
+            {
+                // no board with a serial number yet
+            }
+            else if (InvokeRequiredEx)
+            {
+                BeginInvokeSafe(new MethodInvoker(delegate() { InitializeSetup(board, deviceType, hardwareRev, firmwareRev, fpgaRev, tests); }));
+            }
+            else
+            {
+                TesterInput.Text = "";
+                DeviceTypeInput.Text = deviceType;
+                SerialNumberInput.Text = System.Text.Encoding.ASCII.GetString(board.SystemConfiguration.serialNumber);
+                hardwareRev.Text = board.HardwareVersion;
+                firmwareRev.Text = board.DeviceVersion;
+                fpgaRev.Text = board.FPGAVersion;
+                DateInput.Text = DateTime.Now.ToShortDateString();
+                TimeInput.Text = DateTime.Now.ToShortTimeString();
+                TestVisualInspection.Checked = false;
+                Test24HourBurnIn.Checked = false;
+                ClearTests(tests);
+            }
+        }
+
+        /// <summary>Unticks the tests and takes their colour back to the control colour.</summary>
+        private static void ClearTests(CheckBox[] tests)
+        {
+            foreach (CheckBox test in tests)
+            {
+                test.Checked = false;
+                test.BackColor = SystemColors.Control;
+            }
+        }
+
+        /// <summary>Passed when every test is ticked; the results tab turns lime when it is.</summary>
+        protected void EvaluateTests(CheckBox[] tests)
+        {
+            TestPassed = true;
+            foreach (CheckBox test in tests)
+            {
+                if (!test.Checked)
+                {
+                    TestPassed = false;
+                }
+            }
+            TabColors[1] = TestPassed ? Color.Lime : SystemColors.Control;
+            TesterTabControl.Refresh();
+        }
+
+        /// <summary>Keeps Setup shown until it is complete; the Setup tab turns lime when it is.</summary>
+        protected void SetupTab_Selecting(object sender, TabControlCancelEventArgs e)
+        {
+            if (!ValidateSetup())
+            {
+                TabColors[0] = SystemColors.Control;
+                if (e.TabPageIndex > 0)
+                {
+                    TesterTabControl.SelectedIndex = 0;
+                    MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
+                }
+            }
+            else
+            {
+                TabColors[0] = Color.Lime;
+                TesterTabControl.Refresh();
+            }
+        }
+
+        /// <summary>
+        /// Once Setup is complete, runs test(0), test(1) ... on a thread of their own, one for
+        /// each box: the box is yellow while its test runs, then ticked if it passed or red if
+        /// not. _Cancel stops the run between tests. The results tab is yellow while it runs.
+        /// </summary>
+        protected bool StartTests(CheckBox[] tests, Func<int, bool> test)
+        {
+            if (!ValidateSetup())
+            {
+                MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
+                return false;
+            }
+            TabColors[1] = Color.Yellow;
+            ChangeTab(1);
+
+            _Cancel = false;
+            ClearTests(tests);
+
+            new Thread(delegate()
+            {
+                for (int i = 0; i < tests.Length && !_Cancel; i++)
+                {
+                    CheckBox box = tests[i];
+                    BeginInvokeSafe(new MethodInvoker(() => { box.BackColor = Color.Yellow; }));
+                    bool result = test(i);
+                    BeginInvokeSafe(new MethodInvoker(() => { box.Checked = result; box.BackColor = result ? SystemColors.Control : Color.Red; }));
+                }
+                BeginInvokeSafe(new MethodInvoker(() =>
+                {
+                    EvaluateTests(tests);
+                    TabColors[1] = SystemColors.Control;
+                }));
+            }).Start();
+            return true;
+        }
+        #endregion
+
+        #region Parameters
+        /// <summary>
+        /// Reads the procedure file and the report folder from the device's section of the test
+        /// parameters file; where the file cannot be read the old values stay.
+        /// </summary>
+        protected void ReadTestParameters(string section, ref string reportFileFolder)
+        {
+            try
+            {
+                IniFile init = new IniFile(PSIApp.TestParametersIniFile);
+                ProcedureFilePath = init.IniReadValue(section, "procedureFilePath");
+                reportFileFolder = init.IniReadValue(section, "reportFileFolder");
+            }
+            catch (Exception)
+            {
+            }
         }
         #endregion
 
@@ -253,6 +414,55 @@ namespace PrivoVan.PSI.Boards.Test
                     return "_" + i;
             }
             return null;
+        }
+
+        /// <summary>
+        /// Writes ReportTemplates\(device)ReportTemplate.html to the report folder as
+        /// (device)_serial_date.html, with its logo in an images folder beside it, both with the
+        /// suffix that spares an earlier report. The logo link, title, date, procedure, diagnostic
+        /// version, tester and serial number are filled in, then the rows fields gives, each a
+        /// placeholder and its value, in order.
+        /// </summary>
+        protected bool WriteReport(string device, string reportFileFolder, Func<string[,]> fields)
+        {
+            string directoryPath = GetReportDirectory(reportFileFolder);
+            if (directoryPath == null)
+            {
+                return false;
+            }
+            try
+            {
+                string filename = device + "_" + SerialNumberInput.Text + "_" + DateInput.Text.Replace(" ", "").Replace("/", "");
+                string imagesPath = directoryPath + "\\" + filename + "_images";
+                string suffix = GetReportSuffix(imagesPath);
+                if (suffix == null)
+                {
+                    return false;
+                }
+                Directory.CreateDirectory(imagesPath + suffix);
+                System.IO.File.Copy(Application.StartupPath + "\\ReportTemplates\\ptclogo.gif", imagesPath + suffix + "\\ptclogo.gif");
+
+                string report = System.IO.File.ReadAllText(Application.StartupPath + "\\ReportTemplates\\" + device + "ReportTemplate.html");
+                report = report.Replace("ptclogo.gif", filename + "_images" + suffix + "/ptclogo.gif");
+                report = report.Replace("<title>" + device + " Test Report</title>", "<title>" + device + " Test Report - serial number: " + SerialNumberInput.Text + "</title>");
+                report = report.Replace("PUT_DATE", DateInput.Text + " " + TimeInput.Text);
+                report = report.Replace("PUT_TEST_PROCEDURE", ProcedureFilePath.Substring(ProcedureFilePath.LastIndexOf('\\') + 1));
+                report = report.Replace("PUT_DIAGNOSTIC_VERSION", PSIApp.DiagnosticVersion);
+                report = report.Replace("PUT_TEST_ENGINEER", TesterInput.Text);
+                report = report.Replace("PUT_SERIAL", SerialNumberInput.Text);
+                string[,] values = fields();
+                for (int i = 0; i < values.GetLength(0); i++)
+                    report = report.Replace(values[i, 0], values[i, 1]);
+
+                System.IO.File.WriteAllText(_reportPath = directoryPath + "\\" + filename + suffix + ".html", report);
+                MessageBox.Show(this, _reportPath + " written successfully.", "Success");
+                return true;
+            }
+            catch (Exception)
+            {
+                MessageBox.Show(this, "Could not save report.", "Error");
+                return false;
+            }
         }
         #endregion
 

@@ -391,46 +391,15 @@ namespace PrivoVan.PSI.Boards.Test
                 MessageBox.Show("Parameter File Not Loaded!", "WARNING!", MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
-            string reportDirectory = GetReportDirectory(reportFileFolder);
-            if (reportDirectory == null)
-                return false;
-            try
-            {
-                string reportFilename = "IC101_" + SerialNumberInput.Text + "_" + DateInput.Text.Replace(" ", "").Replace("/", "");
-                string workingPath = reportDirectory + "\\" + reportFilename + "_images";
-                string suffix = GetReportSuffix(workingPath);
-                if (suffix == null)
-                    return false;
-                Directory.CreateDirectory(workingPath + suffix);
-                System.IO.File.Copy(Application.StartupPath + "\\ReportTemplates\\ptclogo.gif", workingPath + suffix + "\\ptclogo.gif");
-                string report = System.IO.File.ReadAllText(Application.StartupPath + "\\ReportTemplates\\IC101ReportTemplate.html");
-                string procedure = ProcedureFilePath.Substring(1 + ProcedureFilePath.LastIndexOf('\\'));
-                string[,] fields = {
-                    { "ptclogo.gif", reportFilename + "_images" + suffix + "/ptclogo.gif" },
-                    { "<title>IC101 Test Report</title>", "<title>IC101 Test Report - serial number: " + SerialNumberInput.Text + "</title>" },
-                    { "PUT_DATE", DateInput.Text + " " + TimeInput.Text }, { "PUT_TEST_PROCEDURE", procedure },
-                    { "PUT_DIAGNOSTIC_VERSION", PSIApp.DiagnosticVersion }, { "PUT_TEST_ENGINEER", TesterInput.Text },
-                    { "PUT_SERIAL", SerialNumberInput.Text }, { "PUT_HARDWARE_VERSION", IC101.HardwareVersion },
-                    { "PUT_FPGA_VERSION", IC101.FPGAVersion }, { "PUT_DEVICE_VERSION", IC101.DeviceVersion },
-                    { "PUT_TEST_RESULT", ReportResult(TestPassed) },
-                    { "PUT_VISUAL_INSPECTION_RESULT", ReportResult(TestVisualInspection.Checked) }, { "PUT_24HR_BURN_RESULT", ReportResult(Test24HourBurnIn.Checked) },
-                    { "PUT_USB_RESULT", ReportResult(TestUSB.Checked) }, { "PUT_RS232_RESULT", ReportResult(TestRS232.Checked) },
-                    { "PUT_PULSERATE_RESULT", ReportResult(PulseRatePass) },
-                    { "PUT_HIGHVOLTAGE_RESULT", IC101.value.maxExternalHV != 0 ? ReportResult(HighVoltagePass) : "N/A" },
-                    { "PUT_GATES_RESULT", ReportResult(GatesPass) }, { "PUT_CALIBRATION_CHECK_RESULT", ReportResult(CalibrationCheckPass) },
-                    { "PUT_ZEROCURRENTNOISE_RESULT", ReportResult(ZeroCurrentNoisePass) } };
-                for (int i = 0; i < fields.GetLength(0); i++)
-                    report = report.Replace(fields[i, 0], fields[i, 1]);
-                _reportPath = reportDirectory + "\\" + reportFilename + suffix + ".html";
-                System.IO.File.WriteAllText(_reportPath, report);
-                MessageBox.Show(this, _reportPath + " written successfully.", "Success");
-            }
-            catch (Exception)
-            {
-                MessageBox.Show(this, "Could not save report.", "Error");
-                return false;
-            }
-            return true;
+            return WriteReport("IC101", reportFileFolder, () => new string[,] {
+                { "PUT_HARDWARE_VERSION", IC101.HardwareVersion }, { "PUT_FPGA_VERSION", IC101.FPGAVersion }, { "PUT_DEVICE_VERSION", IC101.DeviceVersion },
+                { "PUT_TEST_RESULT", ReportResult(TestPassed) },
+                { "PUT_VISUAL_INSPECTION_RESULT", ReportResult(TestVisualInspection.Checked) }, { "PUT_24HR_BURN_RESULT", ReportResult(Test24HourBurnIn.Checked) },
+                { "PUT_USB_RESULT", ReportResult(TestUSB.Checked) }, { "PUT_RS232_RESULT", ReportResult(TestRS232.Checked) },
+                { "PUT_PULSERATE_RESULT", ReportResult(PulseRatePass) },
+                { "PUT_HIGHVOLTAGE_RESULT", IC101.value.maxExternalHV != 0 ? ReportResult(HighVoltagePass) : "N/A" },
+                { "PUT_GATES_RESULT", ReportResult(GatesPass) }, { "PUT_CALIBRATION_CHECK_RESULT", ReportResult(CalibrationCheckPass) },
+                { "PUT_ZEROCURRENTNOISE_RESULT", ReportResult(ZeroCurrentNoisePass) } });
         }
         #endregion
     }

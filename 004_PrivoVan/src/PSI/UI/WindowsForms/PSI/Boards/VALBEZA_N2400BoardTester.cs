@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using PrivoVan;
@@ -22,8 +21,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         private VALBEZA_N2400Board n2400 = null;
 
         private CheckBox[] _testBoxes;
-
-        private bool SaveInProcess = false;
 
         private bool ResponseIn = false;
         private VALBEZABoard.ErrorCodes ResponseError = VALBEZABoard.ErrorCodes.NoError;
@@ -89,59 +86,9 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         }
 
         #region Setup
-        private void InitializeSetup()
-        {
-            if (n2400 == null || n2400.SystemConfiguration.serialNumber == null)
-            {
-                // no board with a serial number yet
-            }
-            else if (InvokeRequiredEx)
-            {
-                BeginInvokeSafe(new MethodInvoker(InitializeSetup));
-            }
-            else
-            {
-                TesterInput.Text = "";
-                DeviceTypeInput.Text = "N2400";
-                SerialNumberInput.Text = System.Text.Encoding.ASCII.GetString(n2400.SystemConfiguration.serialNumber);
-                N2400_HardwareRev.Text = n2400.HardwareVersion;
-                N2400_FirmwareRev.Text = n2400.DeviceVersion;
-                N2400_FPGARev.Text = n2400.FPGAVersion;
-                DateInput.Text = DateTime.Now.ToShortDateString();
-                TimeInput.Text = DateTime.Now.ToShortTimeString();
-
-                TestVisualInspection.Checked = false;
-                Test24HourBurnIn.Checked = false;
-                InitializeSetupTests();
-            }
-        }
-
-        private void InitializeSetupTests()
-        {
-            for (int i = 0; i < _testBoxes.Length; i++)
-            {
-                _testBoxes[i].Checked = false;
-                _testBoxes[i].BackColor = SystemColors.Control;
-            }
-        }
-
         protected override void UpdateParameters()
         {
-            try
-            {
-                IniFile init = new IniFile(PSIApp.TestParametersIniFile);
-                ProcedureFilePath = init.IniReadValue("N2400", "procedureFilePath");
-                reportFileFolder = init.IniReadValue("N2400", "reportFileFolder");
-            }
-            catch (Exception)
-            {
-            }
-        }
-
-        private void InitializeTabs()
-        {
-            TabColors = new Color[] { SystemColors.Control, SystemColors.Control };
-            TesterTabControl.Refresh();
+            ReadTestParameters("N2400", ref reportFileFolder);
         }
 
         protected override bool ValidateSetup()
@@ -151,39 +98,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 
             TabColors[0] = isValid ? Color.Lime : SystemColors.Control;
             return isValid;
-        }
-
-        private void EvaluateTestResults()
-        {
-            TestPassed = true;
-            for (int i = 0; i < _testBoxes.Length; i++)
-            {
-                if (!_testBoxes[i].Checked)
-                {
-                    TestPassed = false;
-                }
-            }
-
-            TabColors[1] = TestPassed ? Color.Lime : SystemColors.Control;
-            TesterTabControl.Refresh();
-        }
-
-        private void TesterTabControl_Selecting(object sender, TabControlCancelEventArgs e)
-        {
-            if (!ValidateSetup())
-            {
-                TabColors[0] = SystemColors.Control;
-                if (e.TabPageIndex > 0)
-                {
-                    TesterTabControl.SelectedIndex = 0;
-                    MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-                }
-            }
-            else
-            {
-                TabColors[0] = Color.Lime;
-                TesterTabControl.Refresh();
-            }
         }
 
         private void TesterTabControl_VisibleChanged(object sender, EventArgs e)
@@ -196,102 +110,26 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         #endregion
 
         #region Save Report
-        protected override bool File()
-        {
-            if (SaveInProcess)
-            {
-                return false;
-            }
-            SaveInProcess = true;
-            bool result = SaveReport();
-            SaveInProcess = false;
-            return result;
-        }
-
         protected override bool Reset()
         {
-            InitializeSetup();
-            InitializeTabs();
             UpdateParameters();
-
-            TesterTabControl.SelectedIndex = 0;
-            return true;
+            return ResetFromBoard(n2400, "N2400", N2400_HardwareRev, N2400_FirmwareRev, N2400_FPGARev, _testBoxes);
         }
 
-        private bool SaveReport()
+        protected override bool SaveReport()
         {
-            string directoryPath = GetReportDirectory(reportFileFolder);
-            if (directoryPath == null)
-            {
-                return false;
-            }
-
-            try
-            {
-                string tmpFilename = "N2400_" + SerialNumberInput.Text + "_" + DateInput.Text.Replace(" ", "").Replace("/", "");
-                string tmpImagesDirectoryPath = directoryPath + "\\" + tmpFilename + "_images";
-                string tmpSuffix = GetReportSuffix(tmpImagesDirectoryPath);
-                if (tmpSuffix == null)
-                {
-                    return false;
-                }
-                string tmpReportFilename = tmpFilename + tmpSuffix + ".html";
-                string tmpImagesDirectoryLink = tmpFilename + "_images" + tmpSuffix;
-                tmpImagesDirectoryPath = tmpImagesDirectoryPath + tmpSuffix;
-
-                Directory.CreateDirectory(tmpImagesDirectoryPath);
-                System.IO.File.Copy(Application.StartupPath + "\\ReportTemplates\\ptclogo.gif", tmpImagesDirectoryPath + "\\ptclogo.gif");
-
-                string tmpReportTemplate = System.IO.File.ReadAllText(Application.StartupPath + "\\ReportTemplates\\N2400ReportTemplate.html");
-                tmpReportTemplate = tmpReportTemplate.Replace("ptclogo.gif", tmpImagesDirectoryLink + "/ptclogo.gif");
-                tmpReportTemplate = tmpReportTemplate.Replace("<title>N2400 Test Report</title>", "<title>N2400 Test Report - serial number: " + SerialNumberInput.Text + "</title>");
-
-                string tmpFilepath = ProcedureFilePath.Substring(ProcedureFilePath.LastIndexOf('\\') + 1);
-
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_DATE", DateInput.Text + " " + TimeInput.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_TEST_PROCEDURE", tmpFilepath);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_DIAGNOSTIC_VERSION", PSIApp.DiagnosticVersion);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_TEST_ENGINEER", TesterInput.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_SERIAL", SerialNumberInput.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_HARDWARE_REVISION", N2400_HardwareRev.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_FIRMWARE_VERSION", N2400_FirmwareRev.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_FPGA_VERSION", N2400_FPGARev.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_TEST_RESULT", ReportResult(TestPassed));
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_VISUAL_INSPECTION_RESULT", ReportResult(TestVisualInspection.Checked));
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_24HR_BURN_RESULT", ReportResult(Test24HourBurnIn.Checked));
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_RELAYS_ON_RESULT", ReportResult(N2400_TestRelaysOn.Checked));
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_RELAYS_OFF_RESULT", ReportResult(N2400_TestRelaysOff.Checked));
-
-                System.IO.File.WriteAllText(_reportPath = (directoryPath + "\\" + tmpReportFilename), tmpReportTemplate);
-
-                MessageBox.Show(this, _reportPath + " written successfully.", "Success");
-                return true;
-            }
-            catch (Exception)
-            {
-                MessageBox.Show(this, "Could not save report.", "Error");
-                return false;
-            }
+            return WriteReport("N2400", reportFileFolder, () => new string[,] {
+                { "PUT_HARDWARE_REVISION", N2400_HardwareRev.Text }, { "PUT_FIRMWARE_VERSION", N2400_FirmwareRev.Text }, { "PUT_FPGA_VERSION", N2400_FPGARev.Text },
+                { "PUT_TEST_RESULT", ReportResult(TestPassed) }, { "PUT_VISUAL_INSPECTION_RESULT", ReportResult(TestVisualInspection.Checked) },
+                { "PUT_24HR_BURN_RESULT", ReportResult(Test24HourBurnIn.Checked) }, { "PUT_RELAYS_ON_RESULT", ReportResult(N2400_TestRelaysOn.Checked) },
+                { "PUT_RELAYS_OFF_RESULT", ReportResult(N2400_TestRelaysOff.Checked) } });
         }
         #endregion
 
         #region Test Procedure
         protected override bool Start()
         {
-            if (!ValidateSetup())
-            {
-                MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-                return false;
-            }
-            TabColors[1] = Color.Yellow;
-            ChangeTab(1);
-
-            _Cancel = false;
-            InitializeSetupTests();
-
-            Thread th = new Thread(new ThreadStart(Test));
-            th.Start();
-            return true;
+            return StartTests(_testBoxes, Test);
         }
 
         protected override bool Cancel()
@@ -302,29 +140,17 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         }
 
         /// <summary>
-        /// Runs on its own thread; the first test switches every relay on, the second every relay
+        /// Runs on the test thread; the first test switches every relay on, the second every relay
         /// off. _Cancel is checked between relays.
         /// </summary>
-        private void Test()
+        private bool Test(int index)
         {
-            for (int i = 0; i < _testBoxes.Length && !_Cancel; i++)
+            bool result = true;
+            for (byte relay = 0; relay < 24 && result && !_Cancel; relay++)
             {
-                CheckBox tmpBox = _testBoxes[i];
-                BeginInvokeSafe(new MethodInvoker(() => { tmpBox.BackColor = Color.Yellow; }));
-                bool result = true;
-                for (byte relay = 0; relay < 24 && result && !_Cancel; relay++)
-                {
-                    result = SwitchRelay(relay, i == 0);
-                }
-                result = result && !_Cancel;
-                BeginInvokeSafe(new MethodInvoker(() => { tmpBox.Checked = result; tmpBox.BackColor = result ? SystemColors.Control : Color.Red; }));
+                result = SwitchRelay(relay, index == 0);
             }
-
-            BeginInvokeSafe(new MethodInvoker(() =>
-            {
-                EvaluateTestResults();
-                TabColors[1] = SystemColors.Control;
-            }));
+            return result && !_Cancel;
         }
 
         /// <summary>
@@ -388,7 +214,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             // 
             this.TesterTabControl.Controls.Add(this.Results_Tab);
             this.TesterTabControl.VisibleChanged += new System.EventHandler(this.TesterTabControl_VisibleChanged);
-            this.TesterTabControl.Selecting += new TabControlCancelEventHandler(this.TesterTabControl_Selecting);
+            this.TesterTabControl.Selecting += new TabControlCancelEventHandler(this.SetupTab_Selecting);
             // 
             // SetupTabPage: the revisions read from the board
             // 

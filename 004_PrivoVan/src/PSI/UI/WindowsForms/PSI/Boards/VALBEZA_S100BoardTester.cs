@@ -21,8 +21,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         private CheckBox[] _testBoxes;
         private uint[] _baudRates;
 
-        private bool SaveInProcess = false;
-
         private bool ResponseIn = false;
         private bool DataIn = false;
         private VALBEZABoard.ErrorCodes ResponseError = VALBEZABoard.ErrorCodes.NoError;
@@ -107,75 +105,18 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         #region Generic VALBEZATester Functions
         #region Setup
         /// <summary>
-        /// Does nothing until a board with a serial number is attached. When called from another
-        /// thread, it re-posts itself to the UI thread.
-        /// </summary>
-        private void InitializeSetup()
-        {
-            if (s100 == null || s100.SystemConfiguration.serialNumber == null)
-            {
-                // don't reset tree fields since there is no tree attached yet
-            }
-            else if (InvokeRequiredEx)
-            {
-                BeginInvokeSafe(new MethodInvoker(InitializeSetup));
-            }
-            else
-            {
-                // Connection Information
-                TesterInput.Text = "";
-                DeviceTypeInput.Text = "S100";
-                // The serial number is stored as raw bytes and shown here as ASCII text.
-                SerialNumberInput.Text = System.Text.Encoding.ASCII.GetString(s100.SystemConfiguration.serialNumber);
-                S100_HardwareRev.Text = s100.HardwareVersion;
-                S100_FirmwareRev.Text = s100.DeviceVersion;
-                S100_FPGARev.Text = s100.FPGAVersion;
-                DateInput.Text = DateTime.Now.ToShortDateString();
-                TimeInput.Text = DateTime.Now.ToShortTimeString();
-
-                TestVisualInspection.Checked = false;
-                Test24HourBurnIn.Checked = false;
-                InitializeSetupTests();
-            }
-        }
-
-        private void InitializeSetupTests()
-        {
-            for (int i = 0; i < _testBoxes.Length; i++)
-            {
-                _testBoxes[i].Checked = false;
-                _testBoxes[i].BackColor = SystemColors.Control;
-            }
-        }
-
-        /// <summary>
         /// Values come from the "S100" section of the test-parameters INI file. Any exception is
         /// swallowed, so the existing values are kept.
         /// </summary>
         private void UpdateParameters()
         {
-            try
-            {
-                IniFile init = new IniFile(PSIApp.TestParametersIniFile);
-
-                ProcedureFilePath = init.IniReadValue("S100", "procedureFilePath");
-                // Overwrites the static default, so the new folder applies to every instance.
-                reportFileFolder = init.IniReadValue("S100", "reportFileFolder");
-            }
-            catch (Exception)
-            {
-            }
-        }
-
-        private void InitializeTabs()
-        {
-            TabColors = new Color[] { SystemColors.Control, SystemColors.Control };
-            TesterTabControl.Refresh();
+            // Overwrites the static default, so the new folder applies to every instance.
+            ReadTestParameters("S100", ref reportFileFolder);
         }
 
         private void UpdateTestResults(object sender, System.EventArgs e)
         {
-            EvaluateTestResults();
+            EvaluateTests(_testBoxes);
         }
 
         protected override bool ValidateSetup()
@@ -188,153 +129,25 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             return isValid;
         }
 
-        private void EvaluateTestResults()
-        {
-            // Passes only when every baud-rate box is checked.
-            TestPassed = true;
-
-            for (int i = 0; i < _testBoxes.Length; i++)
-            {
-                if (!_testBoxes[i].Checked)
-                {
-                    TestPassed = false;
-                }
-            }
-
-            TabColors[1] = TestPassed ? Color.Lime : SystemColors.Control;
-            TesterTabControl.Refresh();
-        }
         #endregion
 
         #region Save Report
-        /// <summary>
-        /// SaveInProcess stops a second save from starting while one is already running. If
-        /// SaveReport throws before returning, the flag stays set.
-        /// </summary>
-        protected override bool File()
-        {
-            if (SaveInProcess)
-            {
-                return false;
-            }
-            else
-            {
-                SaveInProcess = true;
-                bool result = SaveReport();
-                SaveInProcess = false;
-                return result;
-            }
-        }
-
         protected override bool Reset()
         {
-            InitializeSetup();
-            InitializeTabs();
             UpdateParameters();
-
-            TesterTabControl.SelectedIndex = 0;
-            return true;
+            return ResetFromBoard(s100, "S100", S100_HardwareRev, S100_FirmwareRev, S100_FPGARev, _testBoxes);
         }
 
-        private bool SaveReport()
+        protected override bool SaveReport()
         {
-            string directoryPath = GetReportDirectory(reportFileFolder);
-            if (directoryPath == null)
-            {
-                return false;
-            }
-            
-            try
-            {
-                // Example: serial "A12" with date "1/2/2024" gives "S100_A12_122024".
-                string tmpFilename = "S100_" + SerialNumberInput.Text + "_" + DateInput.Text.Replace(" ", "").Replace("/", "");
-                this.ReportSave.FileName = tmpFilename + ".html";
-                string tmpImagesDirectoryPath = directoryPath + "\\" + tmpFilename + "_images";
-                // A null suffix aborts the save. The suffix goes on both the report name and the
-                // image folder so the two stay paired.
-                string tmpSuffix = GetReportSuffix(tmpImagesDirectoryPath);
-                if (tmpSuffix == null)
-                {
-                    return false;
-                }
-                string tmpReportFilename = tmpFilename + tmpSuffix + ".html";
-                string tmpImagesDirectoryLink = tmpFilename + "_images" + tmpSuffix;
-                tmpImagesDirectoryPath = tmpImagesDirectoryPath + tmpSuffix;
-
-                // copy files
-                Directory.CreateDirectory(tmpImagesDirectoryPath);
-                System.IO.File.Copy(Application.StartupPath + "\\ReportTemplates\\ptclogo.gif", tmpImagesDirectoryPath + "\\ptclogo.gif");
-
-                // copy template and update
-                StreamReader tmpReportTemplateFile = new StreamReader(Application.StartupPath + "\\ReportTemplates\\S100ReportTemplate.html");
-                string tmpReportTemplate = tmpReportTemplateFile.ReadToEnd();
-                tmpReportTemplateFile.Close();
-
-                // Points the logo at the per-report image folder, using a relative link from the
-                // report file.
-                tmpReportTemplate = tmpReportTemplate.Replace("ptclogo.gif", tmpImagesDirectoryLink + "/ptclogo.gif");
-                tmpReportTemplate = tmpReportTemplate.Replace("<title>S100 Test Report</title>", "<title>S100 Test Report - serial number: " + SerialNumberInput.Text + "</title>");
-
-                string tmpFilepath = ProcedureFilePath;
-                // Keeps only the file name after the last backslash. A path with no backslash is
-                // kept whole, because LastIndexOf returns -1 and the substring starts at 0.
-                tmpFilepath = tmpFilepath.Substring(tmpFilepath.LastIndexOf('\\') + 1);
-
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_DATE", DateInput.Text + " " + TimeInput.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_TEST_PROCEDURE", tmpFilepath);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_DIAGNOSTIC_VERSION", PSIApp.DiagnosticVersion);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_TEST_ENGINEER", TesterInput.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_SERIAL", SerialNumberInput.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_HARDWARE_REVISION", S100_HardwareRev.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_FIRMWARE_VERSION", S100_FirmwareRev.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_FPGA_VERSION", S100_FPGARev.Text);
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_TEST_RESULT", ReportResult(TestPassed));
-
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_VISUAL_INSPECTION_RESULT", TestVisualInspection.Checked ? "PASSED" : "FAILED");
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_24HR_BURN_RESULT", Test24HourBurnIn.Checked ? "PASSED" : "FAILED");
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_1200_RESULT", S100_Test1200.Checked ? "PASSED" : "FAILED");
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_2400_RESULT", S100_Test2400.Checked ? "PASSED" : "FAILED");
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_4800_RESULT", S100_Test4800.Checked ? "PASSED" : "FAILED");
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_9600_RESULT", S100_Test9600.Checked ? "PASSED" : "FAILED");
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_19200_RESULT", S100_Test19200.Checked ? "PASSED" : "FAILED");
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_38400_RESULT", S100_Test38400.Checked ? "PASSED" : "FAILED");
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_57600_RESULT", S100_Test57600.Checked ? "PASSED" : "FAILED");
-                tmpReportTemplate = tmpReportTemplate.Replace("PUT_115200_RESULT", S100_Test115200.Checked ? "PASSED" : "FAILED");
-
-                // _reportPath is recorded at the same point the file is created.
-                StreamWriter tmpReportFile = new StreamWriter(_reportPath = (directoryPath + "\\" + (tmpReportFilename)));
-                tmpReportFile.Write(tmpReportTemplate);
-                tmpReportFile.Close();
-
-                MessageBox.Show(this, _reportPath + " written successfully.", "Success");
-                return true;
-            }
-            catch (Exception)
-            {
-                MessageBox.Show(this, "Could not save report.", "Error");
-                return false;
-            }
-        }
-
-        /// <summary>
-        /// While setup is invalid, any tab other than Setup is forced back to tab 0.
-        /// </summary>
-        private void TesterTabControl_Selecting(object sender, System.Windows.Forms.TabControlCancelEventArgs e)
-        {
-            if (!ValidateSetup())
-            {
-                TabColors[0] = SystemColors.Control;
-                if (e.TabPageIndex > 0)
-                {
-                    TesterTabControl.SelectedIndex = 0;
-                    MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-                }
-            }
-            else
-            {
-                TabColors[0] = Color.Lime;
-                TesterTabControl.Refresh();
-            }
+            return WriteReport("S100", reportFileFolder, () => new string[,] {
+                { "PUT_HARDWARE_REVISION", S100_HardwareRev.Text }, { "PUT_FIRMWARE_VERSION", S100_FirmwareRev.Text }, { "PUT_FPGA_VERSION", S100_FPGARev.Text },
+                { "PUT_TEST_RESULT", ReportResult(TestPassed) }, { "PUT_VISUAL_INSPECTION_RESULT", ReportResult(TestVisualInspection.Checked) },
+                { "PUT_24HR_BURN_RESULT", ReportResult(Test24HourBurnIn.Checked) },
+                { "PUT_1200_RESULT", ReportResult(S100_Test1200.Checked) }, { "PUT_2400_RESULT", ReportResult(S100_Test2400.Checked) },
+                { "PUT_4800_RESULT", ReportResult(S100_Test4800.Checked) }, { "PUT_9600_RESULT", ReportResult(S100_Test9600.Checked) },
+                { "PUT_19200_RESULT", ReportResult(S100_Test19200.Checked) }, { "PUT_38400_RESULT", ReportResult(S100_Test38400.Checked) },
+                { "PUT_57600_RESULT", ReportResult(S100_Test57600.Checked) }, { "PUT_115200_RESULT", ReportResult(S100_Test115200.Checked) } });
         }
         #endregion
 
@@ -342,28 +155,11 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 
         #region Event Handling
         /// <summary>
-        /// Returns once the worker thread has started. Results arrive asynchronously through Test.
+        /// Returns once the worker thread has started. Results arrive asynchronously through ProcessTest.
         /// </summary>
         protected override bool Start()
         {
-            if (!ValidateSetup())
-            {
-                MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-                return false;
-            }
-            else
-            {
-                TabColors[1] = Color.Yellow;
-                ChangeTab(1);
-
-                _Cancel = false;
-                InitializeSetupTests();
-
-                Thread th = new Thread(new ThreadStart(Test));
-                th.Start();
-
-                return true;
-            }
+            return StartTests(_testBoxes, ProcessTest);
         }
 
         protected override bool Cancel()
@@ -375,32 +171,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         #endregion
 
         #region Test Methods
-        private void Test()
-        {
-            int i = 0;
-
-            // Runs on a worker thread started by Start. Every control change goes through
-            // BeginInvokeSafe. _Cancel is checked only between rates, so a rate already in
-            // progress runs to the end.
-            for (i = 0; i < _testBoxes.Length && !_Cancel; i++)
-            {
-                // Copied into a local because the lambdas run later on the UI thread, by which
-                // time i has already moved on.
-                CheckBox tmpBox = _testBoxes[i];
-                BeginInvokeSafe(new MethodInvoker(() => { tmpBox.BackColor = Color.Yellow; }));
-                bool result = ProcessTest(i);
-                BeginInvokeSafe(new MethodInvoker(() => { tmpBox.Checked = result; tmpBox.BackColor = result ? SystemColors.Control : Color.Red; }));
-            }
-
-            // Queued after the per-rate updates so the checkboxes are already set when the overall
-            // pass/fail is evaluated.
-            BeginInvokeSafe(new MethodInvoker(() =>
-                {
-                    EvaluateTestResults();
-                    TabColors[1] = SystemColors.Control;
-                }));
-        }
-
         private bool ProcessTest(int index)
         {
             bool result = SetS100BaudRate(_baudRates[index]);
@@ -679,7 +449,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             this.TesterTabControl.Margin = new System.Windows.Forms.Padding(4);
             this.TesterTabControl.Size = new System.Drawing.Size(800, 428);
             this.TesterTabControl.VisibleChanged += new System.EventHandler(this.TesterTabControl_VisibleChanged);
-            this.TesterTabControl.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.TesterTabControl_Selecting);
+            this.TesterTabControl.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.SetupTab_Selecting);
             this.TesterTabControl.Controls.SetChildIndex(this.Results_Tab, 0);
             this.TesterTabControl.Controls.SetChildIndex(this.SetupTabPage, 0);
             // 

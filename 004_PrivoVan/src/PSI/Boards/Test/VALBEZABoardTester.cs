@@ -243,7 +243,7 @@ namespace PrivoVan.PSI.Boards.Test
         }
 
         /// <summary>Keeps Setup shown until it is complete; the Setup tab turns lime when it is.</summary>
-        protected void SetupTab_Selecting(object sender, TabControlCancelEventArgs e)
+        protected void TesterTabControl_Selecting(object sender, TabControlCancelEventArgs e)
         {
             if (!ValidateSetup())
             {

@@ -2291,28 +2291,6 @@ namespace PrivoVan.PSI.Boards.Test
 			}
 		}
 
-		/// <summary>
-		/// Tabs past Setup cannot be selected until every setup field is filled and both checks are
-		/// ticked.
-		/// </summary>
-		private void TesterTabControl_Selecting(object sender, TabControlCancelEventArgs e)
-		{
-			if (!ValidateSetup())
-			{
-				TabColors[0] = SystemColors.Control;
-				if (e.TabPageIndex > 0)
-				{
-					TesterTabControl.SelectedIndex = 0;
-					MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-				}
-			}
-			else
-			{
-				TabColors[0] = Color.Lime;
-				TesterTabControl.Refresh();
-			}
-		}
-
 		private void UpdateTestResults(object sender, EventArgs e)
 		{
 			EvaluateTestResults();

@@ -11,7 +11,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
     public partial class VALBEZA_B10BoardTester : PrivoVan.PSI.Boards.Test.VALBEZABoardTester
     {
         private PrivoVan.PSI.Boards.VALBEZA_B10Board b10 = null;
-        private bool SaveInProcess = false;
 
         private bool ResponseIn = false;
         private bool DataIn = false;
@@ -190,22 +189,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             TesterTabControl.Refresh();
         }
 
-        /// <summary>
-        /// This guards against re-entry, for example a second click while a report is being
-        /// written.
-        /// </summary>
-        protected override bool File()
-        {
-            if (SaveInProcess)
-            {
-                return false;
-            }
-            SaveInProcess = true;
-            bool result = SaveReport();
-            SaveInProcess = false;
-            return result;
-        }
-
         protected override bool Reset()
         {
             InitializeSetup();
@@ -218,7 +201,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         private static string reportFileFolder = Application.StartupPath + "\\Reports\\";
 
 
-        private bool SaveReport()
+        protected override bool SaveReport()
         {
             if (!_parametersLoaded)
             {
@@ -297,28 +280,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             {
                 MessageBox.Show(this, "Could not save report.", "Error");
                 return false;
-            }
-        }
-
-        /// <summary>
-        /// The Results tab can only be selected once setup is valid. Otherwise the selection is
-        /// forced back to Setup.
-        /// </summary>
-        private void TesterTabControl_Selecting(object sender, TabControlCancelEventArgs e)
-        {
-            if (!ValidateSetup())
-            {
-                TabColors[0] = SystemColors.Control;
-                if (e.TabPageIndex > 0)
-                {
-                    TesterTabControl.SelectedIndex = 0;
-                    MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-                }
-            }
-            else
-            {
-                TabColors[0] = Color.Lime;
-                TesterTabControl.Refresh();
             }
         }
 

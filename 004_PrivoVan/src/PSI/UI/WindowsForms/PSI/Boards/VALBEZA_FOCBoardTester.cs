@@ -13,7 +13,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 	{
 		#region Private Properties
         private static string reportFileFolder = Application.StartupPath + @"\Reports\";
-        private bool SaveInProcess = false;
         #endregion
 
 		#region Form Objects
@@ -507,18 +506,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             TesterTabControl.Refresh();
         }
 
-        protected override bool File()
-        {
-            // Blocks a second save from starting while one is running. The flag is cleared only
-            // after SaveReport returns, and SaveReport catches its own exceptions.
-            if (SaveInProcess)
-                return false;
-            SaveInProcess = true;
-            bool r = SaveReport();
-            SaveInProcess = false;
-            return r;
-        }
-
         protected override bool Reset()
         {
             InitializeSetup();
@@ -530,7 +517,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             return true;
         }
 
-        private bool SaveReport()
+        protected override bool SaveReport()
         {
             string sourceDir = GetReportDirectory(reportFileFolder);
             if (sourceDir == null)
@@ -621,27 +608,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 		#endregion
 
 		#region Event Handlers
-        private void TesterTabControl_Selecting(object sender, TabControlCancelEventArgs e)
-        {
-            // Leaving Setup is cancelled by forcing the selection back to index 0 rather than
-            // setting e.Cancel, and the warning appears only when a later tab was chosen.
-            if (!ValidateSetup())
-            {
-                TabColors[0] = SystemColors.Control;
-
-                if (e.TabPageIndex > 0)
-                {
-                    TesterTabControl.SelectedIndex = 0;
-                    MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-                }
-
-            }
-            else
-            {
-                TabColors[0] = Color.Lime;
-                TesterTabControl.Refresh();
-            }
-        }
         #endregion
 
 		#region Clean up any resources being used.

@@ -263,30 +263,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
                 return false;
             }
         }
-
-        /// <summary>
-        /// Event handler for TesterTabControl
-        /// </summary>
-        private void TesterTabControl_Selecting(object sender, TabControlCancelEventArgs e)
-        {
-            // Require setup to shift tabs
-            if (!ValidateSetup())
-            {
-                TabColors[0] = SystemColors.Control;
-                // Returning to the Setup tab is always allowed. Only a move to a later tab is sent
-                // back to Setup, with a message.
-                if (e.TabPageIndex > 0)
-                {
-                    TesterTabControl.SelectedIndex = 0;
-                    MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-                }
-            }
-            else
-            {
-                TabColors[0] = Color.Lime;
-                TesterTabControl.Refresh();
-            }
-        }
         #endregion
 
         #region InitializeComponent

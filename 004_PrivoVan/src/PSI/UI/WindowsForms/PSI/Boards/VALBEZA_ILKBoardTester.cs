@@ -263,27 +263,5 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 				return false;
 			}
 		}
-
-		private void TesterTabControl_Selecting(object sender, TabControlCancelEventArgs e)
-		{
-			if (!ValidateSetup())
-			{
-				TabColors[0] = Color.FromKnownColor(KnownColor.Control);
-
-				// With an invalid setup, only moves to a tab past Setup are cancelled. Staying on
-				// Setup shows no message.
-				if (e.TabPageIndex > 0)
-				{
-					TesterTabControl.SelectedIndex = 0;
-					MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-				}
-			}
-			else
-			{
-				TabColors[0] = Color.Lime;
-			
-				TesterTabControl.Refresh();
-			}
-		}
 	}
 }

@@ -214,7 +214,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             // 
             this.TesterTabControl.Controls.Add(this.Results_Tab);
             this.TesterTabControl.VisibleChanged += new System.EventHandler(this.TesterTabControl_VisibleChanged);
-            this.TesterTabControl.Selecting += new TabControlCancelEventHandler(this.SetupTab_Selecting);
+            this.TesterTabControl.Selecting += new TabControlCancelEventHandler(this.TesterTabControl_Selecting);
             // 
             // SetupTabPage: the revisions read from the board
             // 

@@ -449,7 +449,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             this.TesterTabControl.Margin = new System.Windows.Forms.Padding(4);
             this.TesterTabControl.Size = new System.Drawing.Size(800, 428);
             this.TesterTabControl.VisibleChanged += new System.EventHandler(this.TesterTabControl_VisibleChanged);
-            this.TesterTabControl.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.SetupTab_Selecting);
+            this.TesterTabControl.Selecting += new System.Windows.Forms.TabControlCancelEventHandler(this.TesterTabControl_Selecting);
             this.TesterTabControl.Controls.SetChildIndex(this.Results_Tab, 0);
             this.TesterTabControl.Controls.SetChildIndex(this.SetupTabPage, 0);
             // 

@@ -258,31 +258,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             }
         }
 
-        /// <summary>
-        /// Prevents the tab index from changing when the Setup fields are not completed
-        /// </summary>
-        /// <param name="sender">Event Sender</param>
-        /// <param name="e">Event Parameters</param>
-        private void TesterTabControl_Selecting(object sender, TabControlCancelEventArgs e)
-        {
-            // Moving to any tab other than Setup is blocked while setup is incomplete, so results
-            // cannot be entered without setup data.
-            if (ValidateSetup() == false)
-            {
-                TabColors[0] = SystemColors.Control;
-                if (e.TabPageIndex > 0)
-                {
-                    TesterTabControl.SelectedIndex = 0;
-                    MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-                }
-            }
-            else
-            {
-                TabColors[0] = Color.Lime;
-                TesterTabControl.Refresh();
-            }
-        }
-
         protected override void Dispose(bool disposing)
         {
             if (disposing && (components != null))

@@ -64,31 +64,6 @@ namespace PrivoVan.Tests
             }
         }
 
-        /// <summary>Opens the window as the system tree does (in an MDI parent) and runs body on the GUI thread.</summary>
-        private static void InWindow<T>(Func<T> create, Action<T> body) where T : VALBEZABoardUI
-        {
-            Gui.Run(delegate
-            {
-                Form main = new Form();
-                main.IsMdiContainer = true;
-                main.Show();
-                T ui = create();
-                ui.SetMdiParent(main);
-                ui.ShowUI();
-                Application.DoEvents();
-                try
-                {
-                    body(ui);
-                }
-                finally
-                {
-                    ui.Close();
-                    main.Close();
-                }
-            });
-        }
-
-
         /// <summary>Runs open; each modal window it (or the replies it causes) opens goes to the next of acts.</summary>
         private static void Modals(Action open, params Action<Form>[] acts)
         {
@@ -118,7 +93,7 @@ namespace PrivoVan.Tests
         {
             WithBoard<VALBEZA_N2400Board>("N2400:4", delegate(VALBEZA_N2400Board n2400, LoopBoard board)
             {
-                InWindow(() => new VALBEZA_N2400BoardUI(n2400), delegate(VALBEZA_N2400BoardUI ui)
+                Gui.InWindow(() => new VALBEZA_N2400BoardUI(n2400), delegate(VALBEZA_N2400BoardUI ui)
                 {
                     valbezaActuator[] tiles = Parts.Get<valbezaActuator[]>(ui, "actuators");
                     Switch relay3 = Parts.Get<Switch>(tiles[2], "RelaySwitch");
@@ -146,7 +121,7 @@ namespace PrivoVan.Tests
             PSIApp.TesterMode = true;
             WithBoard<VALBEZA_N2400Board>("N2400:4", delegate(VALBEZA_N2400Board n2400, LoopBoard board)
             {
-                InWindow(() => new VALBEZA_N2400BoardUI(n2400), delegate(VALBEZA_N2400BoardUI ui)
+                Gui.InWindow(() => new VALBEZA_N2400BoardUI(n2400), delegate(VALBEZA_N2400BoardUI ui)
                 {
                     VALBEZA_N2400BoardTester tester = Parts.Get<VALBEZA_N2400BoardTester>(ui, "valbeZa_N2400BoardTester1");
                     Parts.Get<TabControl>(ui, "PagesTabControl").SelectedTab = Parts.Get<TabPage>(ui, "TestTab");
@@ -172,7 +147,7 @@ namespace PrivoVan.Tests
         {
             WithBoard<VALBEZA_S100Board>("S100:4", delegate(VALBEZA_S100Board s100, LoopBoard board)
             {
-                InWindow(() => new VALBEZA_S100BoardUI(s100), delegate(VALBEZA_S100BoardUI ui)
+                Gui.InWindow(() => new VALBEZA_S100BoardUI(s100), delegate(VALBEZA_S100BoardUI ui)
                 {
                     RichTextBox display = Parts.Get<RichTextBox>(ui, "DisplayBox");
                     Parts.Get<RadioButton>(ui, "DisplayHex").Checked = true;
@@ -207,7 +182,7 @@ namespace PrivoVan.Tests
             PSIApp.FactoryMode = true;
             WithBoard<VALBEZA_S100Board>("S100:4", delegate(VALBEZA_S100Board s100, LoopBoard board)
             {
-                InWindow(() => new VALBEZA_S100BoardUI(s100), delegate(VALBEZA_S100BoardUI ui)
+                Gui.InWindow(() => new VALBEZA_S100BoardUI(s100), delegate(VALBEZA_S100BoardUI ui)
                 {
                     VALBEZA_S100BoardTester tester = Parts.Get<VALBEZA_S100BoardTester>(ui, "valbeZa_S100BoardTester1");
                     Parts.Get<TabControl>(ui, "PagesTabControl").SelectedTab = Parts.Get<TabPage>(ui, "TestTab");
@@ -235,7 +210,7 @@ namespace PrivoVan.Tests
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
             WithBoard<VALBEZA_E1223Board>("E1223:7", delegate(VALBEZA_E1223Board e1223, LoopBoard board)
             {
-                InWindow(() => new VALBEZA_E1223BoardUI(e1223), delegate(VALBEZA_E1223BoardUI ui)
+                Gui.InWindow(() => new VALBEZA_E1223BoardUI(e1223), delegate(VALBEZA_E1223BoardUI ui)
                 {
                     // 2.5 nA on the input, shown in nA, then in pA.
                     NumericEdit current = Parts.Get<NumericEdit>(ui, "Current1");
@@ -289,7 +264,7 @@ namespace PrivoVan.Tests
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
             WithBoard<VALBEZA_M400Board>("M400:5", delegate(VALBEZA_M400Board m400, LoopBoard board)
             {
-                InWindow(() => new VALBEZA_M400BoardUI(m400), delegate(VALBEZA_M400BoardUI ui)
+                Gui.InWindow(() => new VALBEZA_M400BoardUI(m400), delegate(VALBEZA_M400BoardUI ui)
                 {
                     Assert.Same(ui, VALBEZA_M400BoardUI._M400Object);
                     ComboBox range = Parts.Get<ComboBox>(ui, "AnaIn1RangeCombo");
@@ -322,7 +297,7 @@ namespace PrivoVan.Tests
         {
             WithBoard<VALBEZA_F3200Board>("F3200:12", delegate(VALBEZA_F3200Board f3200, LoopBoard board)
             {
-                InWindow(() => new VALBEZA_F3200BoardUI(f3200), delegate(VALBEZA_F3200BoardUI ui)
+                Gui.InWindow(() => new VALBEZA_F3200BoardUI(f3200), delegate(VALBEZA_F3200BoardUI ui)
                 {
                     // The F base routes each reading to the window: channel n reads n+1 nA.
                     PrivoVan.UI.WindowsForms.valbezaScope scope = Parts.Get<PrivoVan.UI.WindowsForms.valbezaScope>(ui, "Scope");
@@ -368,7 +343,7 @@ namespace PrivoVan.Tests
         {
             WithBoard<VALBEZA_I200Board>("I200:9", delegate(VALBEZA_I200Board i200, LoopBoard board)
             {
-                InWindow(() => new IWindow(i200), delegate(IWindow ui)
+                Gui.InWindow(() => new IWindow(i200), delegate(IWindow ui)
                 {
                     Assert.Equal(ElectrometerMode.Current, ui.Mode);
                     Assert.True(Gui.Pump(() => ui.Readings.Count > 2));
@@ -382,7 +357,7 @@ namespace PrivoVan.Tests
             string file = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".csv");
             WithBoard<VALBEZA_D100Board>("D100:3", delegate(VALBEZA_D100Board d100, LoopBoard board)
             {
-                InWindow(() => new VALBEZA_D100BoardUI(d100), delegate(VALBEZA_D100BoardUI ui)
+                Gui.InWindow(() => new VALBEZA_D100BoardUI(d100), delegate(VALBEZA_D100BoardUI ui)
                 {
                     NumericEdit threshold = Parts.Get<NumericEdit>(ui, "KPTEdit");
                     NumericEdit gain = Parts.Get<NumericEdit>(ui, "GainEdit");

@@ -75,30 +75,6 @@ namespace PrivoVan.Tests
             }
         }
 
-        /// <summary>Opens the window as the system tree does (in an MDI parent) and runs body on the GUI thread.</summary>
-        private static void InWindow<T>(Func<T> create, Action<T> body) where T : VALBEZABoardUI
-        {
-            Gui.Run(delegate
-            {
-                Form main = new Form();
-                main.IsMdiContainer = true;
-                main.Show();
-                T ui = create();
-                ui.SetMdiParent(main);
-                ui.ShowUI();
-                Application.DoEvents();
-                try
-                {
-                    body(ui);
-                }
-                finally
-                {
-                    ui.Close();
-                    main.Close();
-                }
-            });
-        }
-
         /// <summary>A block of the stand-in board: 0xF9 output, 0xF8 configuration, 0xF6 calibration, 0xF0 IO (with header).</summary>
         private static byte[] Block(LoopBoard board, byte get)
         {
@@ -163,7 +139,7 @@ namespace PrivoVan.Tests
             WithA500(5721, new[] { board }, delegate(VALBEZALoop loop)
             {
                 VALBEZA_F100Board f100 = (VALBEZA_F100Board)loop.VALBEZABoardCollection[0];
-                InWindow(() => new VALBEZA_F100BoardUI(f100), delegate(VALBEZA_F100BoardUI ui)
+                Gui.InWindow(() => new VALBEZA_F100BoardUI(f100), delegate(VALBEZA_F100BoardUI ui)
                 {
                     // The board's fitted ranges fill the range list after Auto; its calibration shows with its valid lamps.
                     valbezaCombo range = Get<valbezaCombo>(ui, "RangeCombo");
@@ -233,7 +209,7 @@ namespace PrivoVan.Tests
                         + "\r\nHV_Internal_FullScaleTolerance=0.01\r\nHV_Internal_CommandTolerance=0.02\r\nHV_External_FullScaleTolerance=0.01"
                         + "\r\nHV_External_CommandTolerance=0.02\r\n");
 
-                    InWindow(() => new VALBEZA_F100BoardUI(f100), delegate(VALBEZA_F100BoardUI ui)
+                    Gui.InWindow(() => new VALBEZA_F100BoardUI(f100), delegate(VALBEZA_F100BoardUI ui)
                     {
                         // The Test tab hosts the tester, given this board and the system's M10.
                         TabControl pages = Get<TabControl>(ui, "PagesTabControl");
@@ -342,7 +318,7 @@ namespace PrivoVan.Tests
             WithA500(5723, new[] { board }, delegate(VALBEZALoop loop)
             {
                 VALBEZA_H10Board h10 = (VALBEZA_H10Board)loop.VALBEZABoardCollection[0];
-                InWindow(() => new VALBEZA_H10BoardUI(h10), delegate(VALBEZA_H10BoardUI ui)
+                Gui.InWindow(() => new VALBEZA_H10BoardUI(h10), delegate(VALBEZA_H10BoardUI ui)
                 {
                     // The two inputs (0.001 and 0.002 on the stand-in) on the scope and in the readouts; the board temperature.
                     valbezaScope scope = Get<valbezaScope>(ui, "Scope");
@@ -373,7 +349,7 @@ namespace PrivoVan.Tests
             WithA500(5724, new[] { board }, delegate(VALBEZALoop loop)
             {
                 VALBEZA_H20Board h20 = (VALBEZA_H20Board)loop.VALBEZABoardCollection[0];
-                InWindow(() => new VALBEZA_H20BoardUI(h20), delegate(VALBEZA_H20BoardUI ui)
+                Gui.InWindow(() => new VALBEZA_H20BoardUI(h20), delegate(VALBEZA_H20BoardUI ui)
                 {
                     // Probe A at 25 C in 1.5, probe B at 24 C in -0.5: readouts, scope (four channels) and board temperature.
                     valbezaScope scope = Get<valbezaScope>(ui, "Scope");
@@ -421,7 +397,7 @@ namespace PrivoVan.Tests
                 WithA500(5725, new[] { h10Board }, new[] { firstM10, secondM10 }, delegate(VALBEZALoop loop, VALBEZALoop serial)
                 {
                     VALBEZA_H10Board h10 = (VALBEZA_H10Board)loop.VALBEZABoardCollection[0];
-                    InWindow(() => new VALBEZA_H10BoardUI(h10), delegate(VALBEZA_H10BoardUI ui)
+                    Gui.InWindow(() => new VALBEZA_H10BoardUI(h10), delegate(VALBEZA_H10BoardUI ui)
                     {
                         Get<TabControl>(ui, "PagesTabControl").SelectedTab = Get<TabPage>(ui, "TestTab");
                         VALBEZA_H10BoardTester tester = Get<VALBEZA_H10BoardTester>(ui, "valbeZa_H10BoardTester1");

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Windows.Forms;
+using PrivoVan.PSI.Boards.UI;
 
 // Mono's Windows Forms is not safe with several UI threads at once: test classes run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -38,6 +39,30 @@ namespace PrivoVan.Tests
                 Thread.Sleep(10);
             }
             return condition();
+        }
+
+        /// <summary>Opens the window as the system tree does (in an MDI parent) and runs body on the GUI thread.</summary>
+        public static void InWindow<T>(Func<T> create, Action<T> body) where T : VALBEZABoardUI
+        {
+            Run(delegate
+            {
+                Form main = new Form();
+                main.IsMdiContainer = true;
+                main.Show();
+                T ui = create();
+                ui.SetMdiParent(main);
+                ui.ShowUI();
+                Application.DoEvents();
+                try
+                {
+                    body(ui);
+                }
+                finally
+                {
+                    ui.Close();
+                    main.Close();
+                }
+            });
         }
     }
 }

@@ -375,6 +375,27 @@ namespace PrivoVan.PSI.Boards.Test
             parent.Controls.Add(grid);
             return grid;
         }
+
+        /// <summary>
+        /// The Keithley's manual controls on a page: the source switch (on: source V, off: source
+        /// I) at the top left and the output level beside it.
+        /// </summary>
+        protected static void KeithleyControls(Control page, out NationalInstruments.UI.WindowsForms.Switch modeSwitch, NationalInstruments.UI.ActionEventHandler modeChanged,
+            out NationalInstruments.UI.WindowsForms.NumericEdit outputLevel, NationalInstruments.UI.AfterChangeNumericValueEventHandler levelChanged)
+        {
+            modeSwitch = new NationalInstruments.UI.WindowsForms.Switch();
+            modeSwitch.SwitchStyle = NationalInstruments.UI.SwitchStyle.PushButton3D;
+            modeSwitch.OnLabel = "Source V";
+            modeSwitch.OffLabel = "Source I";
+            modeSwitch.Location = new Point(8, 8);
+            modeSwitch.Size = new Size(90, 40);
+            modeSwitch.StateChanged += modeChanged;
+            outputLevel = new NationalInstruments.UI.WindowsForms.NumericEdit();
+            outputLevel.FormatMode = NationalInstruments.UI.NumericFormatMode.CreateScientificMode(3);
+            outputLevel.Location = new Point(110, 16);
+            outputLevel.AfterChangeValue += levelChanged;
+            page.Controls.AddRange(new Control[] { modeSwitch, outputLevel });
+        }
         #endregion
 
         #region Report helpers

@@ -81,21 +81,9 @@ namespace PrivoVan.PSI.Boards.Test
 			ZeroCurrentNoiseSmallCapGraph = Graph(ZeroCurrentTab, 0, "Zero Current Noise - 10 pF Capacitor", new ScatterPlot());
 			ZeroCurrentNoiseBigCapGraph = Graph(ZeroCurrentTab, 1, "Zero Current Noise - 1000 pF Capacitor", new ScatterPlot());
 
-			KeithleyModeSwitch = new Switch();
-			KeithleyModeSwitch.SwitchStyle = SwitchStyle.PushButton3D;
-			KeithleyModeSwitch.OnLabel = "Source V";
-			KeithleyModeSwitch.OffLabel = "Source I";
-			KeithleyModeSwitch.Location = new Point(8, 8);
-			KeithleyModeSwitch.Size = new Size(90, 40);
-			KeithleyModeSwitch.StateChanged += new ActionEventHandler(KeithleyModeSwitch_StateChanged);
-			KeithleyOutputLevel = new NumericEdit();
-			KeithleyOutputLevel.FormatMode = NumericFormatMode.CreateScientificMode(3);
-			KeithleyOutputLevel.Location = new Point(110, 16);
-			KeithleyOutputLevel.AfterChangeValue += new AfterChangeNumericValueEventHandler(KeithleyOutputLevel_AfterChangeValue);
 			KeithleyRunButton = PageButton(KeithleyManualTab, "Run", 220, KeithleyRunButton_Click);
 			KeithleyStopButton = PageButton(KeithleyManualTab, "Stop", 300, KeithleyStopButton_Click);
-			KeithleyManualTab.Controls.Add(KeithleyModeSwitch);
-			KeithleyManualTab.Controls.Add(KeithleyOutputLevel);
+			KeithleyControls(KeithleyManualTab, out KeithleyModeSwitch, KeithleyModeSwitch_StateChanged, out KeithleyOutputLevel, KeithleyOutputLevel_AfterChangeValue);
 
 			Rev3Check = new CheckBox();
 			Rev3Check.AutoSize = true;

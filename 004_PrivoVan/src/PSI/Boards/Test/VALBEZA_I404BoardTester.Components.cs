@@ -397,18 +397,7 @@ namespace PrivoVan.PSI.Boards.Test
 			HVInternalFullScaleToleranceLB = hvLists[9]; HVInternalCommandErrorLB = hvLists[10]; HVInternalCommandToleranceLB = hvLists[11];
 			HVInternalStatusLB = hvLists[12];
 
-			KeithleyModeSwitch = new Switch();
-			KeithleyModeSwitch.SwitchStyle = SwitchStyle.PushButton3D;
-			KeithleyModeSwitch.OnLabel = "Source V";
-			KeithleyModeSwitch.OffLabel = "Source I";
-			KeithleyModeSwitch.Location = new Point(8, 8);
-			KeithleyModeSwitch.Size = new Size(90, 40);
-			KeithleyModeSwitch.StateChanged += new ActionEventHandler(KeithleyModeSwitch_StateChanged);
-			KeithleyOutputLevel = new NumericEdit();
-			KeithleyOutputLevel.FormatMode = NumericFormatMode.CreateScientificMode(3);
-			KeithleyOutputLevel.Location = new Point(110, 16);
-			KeithleyOutputLevel.AfterChangeValue += new AfterChangeNumericValueEventHandler(KeithleyOutputLevel_AfterChangeValue);
-			keithleyPage.Controls.AddRange(new Control[] { KeithleyModeSwitch, KeithleyOutputLevel });
+			KeithleyControls(keithleyPage, out KeithleyModeSwitch, KeithleyModeSwitch_StateChanged, out KeithleyOutputLevel, KeithleyOutputLevel_AfterChangeValue);
 			KeithleyRunButton = PageButton(keithleyPage, "Run", 220, KeithleyRunButton_Click);
 			KeithleyStopButton = PageButton(keithleyPage, "Stop", 300, KeithleyStopButton_Click);
 

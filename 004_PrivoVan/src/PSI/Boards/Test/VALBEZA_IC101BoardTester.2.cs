@@ -295,22 +295,39 @@ namespace PrivoVan.PSI.Boards.Test
             ChangeTab(tab);
         }
 
-        private void RunIndividualTest(int index)
+        /// <summary>
+        /// Readies a run: refused, with the reason shown, without the IC101, M10 and B10, while a
+        /// test runs, or for a whole run with Setup incomplete; else the run is marked started and
+        /// the buttons that start something are disabled.
+        /// </summary>
+        private bool BeginRun(bool wholeRun)
         {
             if (IC101 == null || m10 == null || b10 == null)
             {
                 MessageBox.Show(this, "M10 or B10 object not initialized.", "Error");
-                return;
+                return false;
             }
             if (testRunning)
             {
                 MessageBox.Show(this, "Test in progress.", "Error");
-                return;
+                return false;
             }
-            individualTestIndex = index;
+            if (wholeRun && !ValidateSetup())
+            {
+                MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
+                return false;
+            }
             _Cancel = false;
             testRunning = true;
             EnableControlButtons(false);
+            return true;
+        }
+
+        private void RunIndividualTest(int index)
+        {
+            if (!BeginRun(false))
+                return;
+            individualTestIndex = index;
             new Thread(delegate()
             {
                 ProcessTest(individualTestIndex);
@@ -321,25 +338,9 @@ namespace PrivoVan.PSI.Boards.Test
 
         protected override bool Start()
         {
-            if (IC101 == null || m10 == null || b10 == null)
-            {
-                MessageBox.Show(this, "M10 or B10 object not initialized.", "Error");
+            if (!BeginRun(true))
                 return false;
-            }
-            if (testRunning)
-            {
-                MessageBox.Show(this, "Test in progress.", "Error");
-                return false;
-            }
-            if (!ValidateSetup())
-            {
-                MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-                return false;
-            }
             TabColors[0] = Color.Lime;
-            _Cancel = false;
-            testRunning = true;
-            EnableControlButtons(false);
             UpdateParameters();
             new Thread(delegate()
             {

@@ -95,13 +95,6 @@ namespace PrivoVan.Tests
             string ini = Path.Combine(dir, "TestParameters.ini");
             File.WriteAllText(ini, "[S100]\r\nprocedureFilePath=C:\\Procedures\\S100 Procedure.doc\r\nreportFileFolder=" + reports + "\r\n");
             PSIApp.TestParametersIniFile = ini;
-            // The tester reads its report template beside the program (Application.StartupPath,
-            // here the test host's folder): put the shipped one there.
-            string templates = Path.Combine(Application.StartupPath, "ReportTemplates");
-            Directory.CreateDirectory(templates);
-            foreach (string name in new[] { "S100ReportTemplate.html", "ptclogo.gif" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReportTemplates", name), Path.Combine(templates, name), true);
-
             Gui.Run(delegate
             {
                 VALBEZALoop8Bit loop = new VALBEZALoop8Bit();
@@ -143,7 +136,10 @@ namespace PrivoVan.Tests
                 sent.AddRange(Queued(loop));
                 Assert.Single(sent, m => m.Command == (byte)VALBEZA_S100Board.StandardBSMessageCodes.SetBaudRate);
 
-                Parts.WithModal<Form>(() => Parts.Get<Button>(tester, "FileButton").PerformClick(), f => f.Close());
+                // The tester reads its report template beside the program (Application.StartupPath,
+                // here the test host's folder): put the shipped one there.
+                using (new Shipped("ReportTemplates/S100ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
+                    Parts.WithModal<Form>(() => Parts.Get<Button>(tester, "FileButton").PerformClick(), f => f.Close());
                 host.Close();
             });
 

@@ -112,16 +112,6 @@ namespace PrivoVan.Tests
             return text;
         }
 
-        /// <summary>Puts report templates the program ships (copied beside the test assembly) where the testers read them:
-        /// Application.StartupPath, the test host's folder.</summary>
-        private static void ShipTemplates(params string[] files)
-        {
-            string to = Path.Combine(Application.StartupPath, "ReportTemplates");
-            Directory.CreateDirectory(to);
-            foreach (string file in files)
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReportTemplates", file), Path.Combine(to, file), true);
-        }
-
         private static string Cell(DataGridView grid, int row, int column)
         {
             return Convert.ToString(grid.Rows[row].Cells[column].Value);
@@ -254,8 +244,8 @@ namespace PrivoVan.Tests
                         Assert.Equal(new[] { Color.Lime, Color.Red, Color.Lime, Color.Red, Color.Lime, Color.Lime },
                             Get<Color[]>(tester, "TabColors").Take(6));
 
-                        ShipTemplates("F100ReportTemplate.html", "ptclogo.gif");
-                        Assert.Contains("written successfully", Message(() => Get<Button>(tester, "FileButton").PerformClick()));
+                        using (new Shipped("ReportTemplates/F100ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
+                            Assert.Contains("written successfully", Message(() => Get<Button>(tester, "FileButton").PerformClick()));
                     });
                 });
             }
@@ -440,8 +430,8 @@ namespace PrivoVan.Tests
                         Assert.True(Gui.Pump(() => Float(secondM10, 0xF9, 1) > 0.3f));
                         Get<Button>(tester, "RequestedFieldCancel").PerformClick();
 
-                        ShipTemplates("H10ReportTemplate.html", "ptclogo.gif");
-                        Assert.Contains("written successfully", Message(() => Get<Button>(tester, "FileButton").PerformClick()));
+                        using (new Shipped("ReportTemplates/H10ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
+                            Assert.Contains("written successfully", Message(() => Get<Button>(tester, "FileButton").PerformClick()));
                     });
                 });
             }

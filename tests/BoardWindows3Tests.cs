@@ -283,10 +283,7 @@ namespace PrivoVan.Tests
         /// </summary>
         private static string Parameters(string dir, string section)
         {
-            string templates = Path.Combine(Application.StartupPath, "ReportTemplates");
-            Directory.CreateDirectory(templates);
-            foreach (string file in Directory.GetFiles(Path.Combine(Shipped, "ReportTemplates")))
-                File.Copy(file, Path.Combine(templates, Path.GetFileName(file)), true);
+            new Shipped(Directory.GetFiles(Path.Combine(Shipped, "ReportTemplates")).Select(file => "ReportTemplates/" + Path.GetFileName(file)).ToArray());
             string[] lines = File.ReadAllLines(Path.Combine(Shipped, "TestParameters.ini"));
             int start = Array.IndexOf(lines, "[" + section + "]");
             List<string> ini = new List<string>();

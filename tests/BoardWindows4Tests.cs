@@ -108,15 +108,6 @@ namespace PrivoVan.Tests
             return dir;
         }
 
-        /// <summary>Puts the shipped report template and logo where the testers read them, beside the program.</summary>
-        private static void Templates(string name)
-        {
-            string to = Path.Combine(Application.StartupPath, "ReportTemplates");
-            Directory.CreateDirectory(to);
-            foreach (string file in new[] { name, "ptclogo.gif" })
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReportTemplates", file), Path.Combine(to, file), true);
-        }
-
         /// <summary>Fills in the tester's Setup page as the test engineer does.</summary>
         private static void FillSetup(Control tester, string serial)
         {
@@ -239,8 +230,8 @@ namespace PrivoVan.Tests
                     Assert.True(Gui.Pump(() => "Pass".Equals(grid.Rows[1].Cells[1].Value), 30000), "loopback");
                     Assert.Equal("Pass", grid.Rows[0].Cells[1].Value);
                     Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
-                    Templates("M40ReportTemplate.html");
-                    Get<Button>(tester, "FileButton").PerformClick();
+                    using (new Shipped("ReportTemplates/M40ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
+                        Get<Button>(tester, "FileButton").PerformClick();
                 }), "M40:2");
                 string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "Reports"), "M40_M40-7_122030*.html")));
                 Assert.Contains("<tr><td>Digital IO Loopback</td><td>PASS</td></tr>", report);
@@ -283,8 +274,8 @@ namespace PrivoVan.Tests
                     CheckBox encoder2 = Get<CheckBox>(tester, "B10_TestEncoder2");
                     Assert.True(Gui.Pump(() => encoder2.BackColor == System.Drawing.Color.Red, 10000));
                     Assert.False(encoder2.Checked);
-                    Templates("B10ReportTemplate.html");
-                    Get<Button>(tester, "FileButton").PerformClick();
+                    using (new Shipped("ReportTemplates/B10ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
+                        Get<Button>(tester, "FileButton").PerformClick();
                 }));
                 string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "Reports"), "B10_B10-5_122030*.html")));
                 Assert.Contains("<tr><td>Test Result</td><td>FAILED</td></tr>", report);
@@ -354,8 +345,8 @@ namespace PrivoVan.Tests
                         Assert.All(Get<DataGridView>(tester, "ActuatorDataGrid").Rows.Cast<DataGridViewRow>(), r => Assert.Equal("", r.Cells[1].Value));
                         Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
                         Assert.Empty(Messages);
-                        Templates("I3200ReportTemplate.html");
-                        Get<Button>(tester, "FileButton").PerformClick();
+                        using (new Shipped("ReportTemplates/I3200ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
+                            Get<Button>(tester, "FileButton").PerformClick();
                     });
                 });
                 string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "Reports"), "I3200_I3200-9_122030*.html")));
@@ -439,8 +430,8 @@ namespace PrivoVan.Tests
                     Assert.Equal("FAIL", active.Items[0]);
                     Assert.Equal("PASS", Get<ListBox>(tester, "GatesFalseStateLB").Items[0]);
                     Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
-                    Templates("I404ReportTemplate.html");
-                    Get<Button>(tester, "FileButton").PerformClick();
+                    using (new Shipped("ReportTemplates/I404ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
+                        Get<Button>(tester, "FileButton").PerformClick();
                     Assert.Contains(Messages, m => m.StartsWith("Success: ") && m.Contains("I404_I404-3_122030"));
                 }));
                 string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "Reports"), "I404_I404-3_122030*.html")));

@@ -56,32 +56,6 @@ namespace PrivoVan.Tests
             Parts.Get<Button>(channel, "AssignButton").PerformClick();
         }
 
-        /// <summary>Puts files the program ships beside its exe (copied beside the test assembly) where Application.StartupPath
-        /// points while testing; Dispose takes back those it added.</summary>
-        private sealed class Shipped : IDisposable
-        {
-            private readonly List<string> added = new List<string>();
-
-            public Shipped(params string[] files)
-            {
-                foreach (string file in files)
-                {
-                    string target = Path.Combine(Application.StartupPath, file);
-                    if (File.Exists(target))
-                        continue;
-                    Directory.CreateDirectory(Path.GetDirectoryName(target));
-                    File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, file), target);
-                    added.Add(target);
-                }
-            }
-
-            public void Dispose()
-            {
-                foreach (string file in added)
-                    File.Delete(file);
-            }
-        }
-
         /// <summary>Runs open, which shows a file dialog, and accepts the file name set on the dialog once it has settled
         /// (Mono's file dialog hangs when its Open button is pressed while it still fills its file view).</summary>
         private static void AcceptFileDialog(Action open)

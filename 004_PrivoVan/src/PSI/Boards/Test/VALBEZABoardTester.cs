@@ -227,6 +227,21 @@ namespace PrivoVan.PSI.Boards.Test
             }
         }
 
+        /// <summary>Waits, looking every 5 ms, until done: false if timeoutMs pass first.</summary>
+        protected static bool WaitFor(Func<bool> done, long timeoutMs)
+        {
+            long start = HighResClock.TicksToMs(HighResClock.NowTicks);
+            while (!done())
+            {
+                if (HighResClock.TicksToMs(HighResClock.NowTicks) - start > timeoutMs)
+                {
+                    return false;
+                }
+                Thread.Sleep(5);
+            }
+            return true;
+        }
+
         /// <summary>Passed when every test is ticked; the results tab turns lime when it is.</summary>
         protected void EvaluateTests(CheckBox[] tests)
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Drawing;
-using System.Threading;
 using System.Windows.Forms;
 using PrivoVan;
 using PrivoVan.PSI.Boards;
@@ -163,30 +162,16 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             ResponseError = VALBEZABoard.ErrorCodes.NoError;
             n2400.SwitchRelay(relay, state, PSIMessageConcurrency.Synchronous, PSIMessagePriority.SendImmediate);
 
-            long tmpStart = HighResClock.TicksToMs(HighResClock.NowTicks);
-            while (!ResponseIn)
-            {
-                if (HighResClock.TicksToMs(HighResClock.NowTicks) - tmpStart > 2000)
-                {
-                    return false;
-                }
-                Thread.Sleep(5);
-            }
-            if (ResponseError != VALBEZABoard.ErrorCodes.NoError)
+            if (!WaitFor(() => ResponseIn, 2000) || ResponseError != VALBEZABoard.ErrorCodes.NoError)
             {
                 return false;
             }
 
             // The first sample counted may have been read before the switch; the second was not.
             int localCount = _dataCount + 1;
-            tmpStart = HighResClock.TicksToMs(HighResClock.NowTicks);
-            while (_dataCount <= localCount)
+            if (!WaitFor(() => _dataCount > localCount, 2000))
             {
-                if (HighResClock.TicksToMs(HighResClock.NowTicks) - tmpStart > 2000)
-                {
-                    return false;
-                }
-                Thread.Sleep(5);
+                return false;
             }
             lock (thisLock)
             {

@@ -291,7 +291,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         {
             int localCount = 0;
             int dataIndex = 0;
-            long tmpStart;
 
             byte[] tmpData;
             int i;
@@ -306,18 +305,12 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             while (dataIndex < data.Length)
             {
                 // wait for data to come in
-                tmpStart = HighResClock.TicksToMs(HighResClock.NowTicks);
                 // Polls without holding thisLock; the lock is taken only to dequeue. Waits up to
                 // 2000 ms per chunk, measured from when this wait starts, so a slow trickle of
                 // chunks can take longer than 2 s in total.
-                while (_dataCount <= localCount)
+                if (!WaitFor(() => _dataCount > localCount, 2000))
                 {
-                    if (HighResClock.TicksToMs(HighResClock.NowTicks) - tmpStart > 2000)
-                    {
-                        return false;
-                    }
-
-                    Thread.Sleep(5);
+                    return false;
                 }
 
                 // get data

@@ -91,7 +91,6 @@ namespace PrivoVan.PSI.Boards.Test
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn14;
         private DataGridViewTextBoxColumn dataGridViewTextBoxColumn15;
         private System.ComponentModel.IContainer components = null;
-        private bool SaveInProcess = false;
         private VALBEZA_H10Board h10 = null;
         private VALBEZA_M10Board m10 = null;
         private bool Collecth10IO = false;
@@ -1337,21 +1336,12 @@ namespace PrivoVan.PSI.Boards.Test
 			return true;
 		}
 
-		protected override bool File()
-		{
-			if (SaveInProcess) return false;
-			SaveInProcess = true;
-			bool success = SaveReport();
-			SaveInProcess = false;
-			return success;
-		}
-
 		/// <summary>
 		/// Writes the grid images and a filled-in HTML template into the report folder. The image
 		/// folder and the report name share a suffix from GetReportSuffix so repeat reports do not
 		/// overwrite each other. Any exception ends up as a single error box.
 		/// </summary>
-		private bool SaveReport()
+		protected override bool SaveReport()
 		{
 			if (!_parametersLoaded)
 			{

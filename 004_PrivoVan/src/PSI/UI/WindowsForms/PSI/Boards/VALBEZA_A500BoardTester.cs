@@ -52,7 +52,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         private System.Windows.Forms.CheckBox A500_TestGC;
         private System.Windows.Forms.CheckBox A500_TestIL;
         protected System.Windows.Forms.Label label13;
-        bool SaveInProcess = false;
 
         private System.ComponentModel.IContainer components = null;
 
@@ -237,24 +236,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         }
         #endregion
         #region Base Methods
-        override protected bool File()
-        {
-            // Re-entrancy guard, so a second File request while a save is running (for example
-            // from a message box pumping messages) returns false instead of writing a second
-            // report.
-            if (SaveInProcess)
-                return false;
-
-            SaveInProcess = true;
-
-            bool retval = SaveReport();
-            // The flag is cleared after SaveReport returns. SaveReport catches its own exceptions,
-            // so the flag is not left set by a failed write.
-            SaveInProcess = false;
-
-            return retval;
-        }
-
         /// <summary>
         /// Reset reloads the INI each time, so edits to the parameter file take effect without a
         /// restart.
@@ -272,7 +253,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 
 
         #region Report Methods
-        private bool SaveReport()
+        protected override bool SaveReport()
         {
             String directory = GetReportDirectory(reportFileFolder);
             if (directory == null)

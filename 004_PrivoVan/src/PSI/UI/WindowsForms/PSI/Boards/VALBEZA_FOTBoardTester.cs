@@ -28,7 +28,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         private static string reportFileFolder = Application.StartupPath + "\\Reports\\";
 
         // Prevents saving twice when values reset
-        private bool SaveInProcess = false;
         #endregion
 
         private System.ComponentModel.IContainer components = null;
@@ -147,22 +146,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         #endregion
 
         #region Override functions
-        /// <summary>
-        /// Guards against a second call while SaveReport is still running; that call returns false.
-        /// </summary>
-        protected override bool File()
-        {
-            // Return if save is already in progress.
-            if (SaveInProcess) return false;
-
-            SaveInProcess = true;
-            bool success = SaveReport();
-            // SaveReport catches its own exceptions, so the flag is cleared after each save
-            // attempt.
-            SaveInProcess = false;
-            return success;
-        }
-
         protected override bool Reset()
         {
             // Order: fields cleared, tab colors reset, then the ini re-read, so edits to it take
@@ -177,7 +160,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             return true;
         }
 
-        private bool SaveReport()
+        protected override bool SaveReport()
         {
             // An empty folder setting stops the save before any folder or file is created.
             if (reportFileFolder == "")

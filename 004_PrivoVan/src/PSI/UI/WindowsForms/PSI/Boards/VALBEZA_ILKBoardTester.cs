@@ -20,7 +20,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 
 		private System.ComponentModel.IContainer components = null;
 		
-		private bool SaveInProcess = false;
 
 		#endregion
 
@@ -138,21 +137,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 			TesterTabControl.Refresh();
 		}
 
-		protected override bool File()
-		{
-			// Guards against a second save starting while one runs. SaveReport catches its own
-			// exceptions, so the flag is always cleared below.
-			if (SaveInProcess)
-				return false;
-			else
-			{
-				SaveInProcess = true;
-				bool result = SaveReport();
-				SaveInProcess = false;
-				return result;
-			}
-		}
-
 		protected override bool Reset()
 		{
 			InitializeSetup();
@@ -172,7 +156,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 		/// </summary>
 		private static string reportFileFolder = Application.StartupPath + @"\Reports\";
 
-		private bool SaveReport()
+		protected override bool SaveReport()
 		{
 			string reportDirectory = GetReportDirectory(reportFileFolder);
 			if (reportDirectory == null)

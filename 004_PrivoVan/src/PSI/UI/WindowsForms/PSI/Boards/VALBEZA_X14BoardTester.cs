@@ -16,7 +16,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
     public class VALBEZA_X14BoardTester : VALBEZABoardTester
     {
         private TabPage Results_Tab;
-        private bool SaveInProcess = false;
 
         private static string reportFileFolder = Application.StartupPath + "\\Reports\\";
 
@@ -144,25 +143,6 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         }
 
         /// <summary>
-        /// Saves the report
-        /// </summary>
-        /// <returns></returns>
-        protected override bool File()
-        {
-            // Guards against a second save starting while one is running; a second request returns
-            // false instead of writing a duplicate report.
-            if (SaveInProcess) return false;
-            SaveInProcess = true;
-
-            bool success = SaveReport();
-
-            // Reached only when SaveReport returns, which it does on every failure it catches, so
-            // the flag is cleared for the next save.
-            SaveInProcess = false;
-            return success;
-        }
-
-        /// <summary>
         /// Resets the parameters and tabs
         /// </summary>
         /// <returns></returns>
@@ -180,7 +160,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         /// Saves the report files
         /// </summary>
         /// <returns></returns>
-        private bool SaveReport()
+        protected override bool SaveReport()
         {
             string reportDirectory = GetReportDirectory(reportFileFolder);
             if (null == reportDirectory)

@@ -18,7 +18,6 @@ namespace PrivoVan.SOLRENEX.UI.WindowsForms.SOLRENEX.Boards
 
 		private SaveFileDialog ReportSave;
 
-		private bool SaveInProcess = false;
 		protected Label label16;
         protected TextBox HardwareRevEdit;
 		private Label label4;
@@ -122,23 +121,6 @@ namespace PrivoVan.SOLRENEX.UI.WindowsForms.SOLRENEX.Boards
 			TesterTabControl.Refresh();
 		}
 
-		#region FILE
-		protected override bool File()
-		{
-			// Guards against a second save starting while one is running; the flag is cleared
-			// after SaveReport returns, which catches its own exceptions.
-			if (SaveInProcess)
-				return false;
-			SaveInProcess = true;
-
-			bool success = SaveReport();
-
-			SaveInProcess = false;
-
-			return success;
-		}
-		#endregion
-
 		#region RESET
 		protected override bool Reset()
 		{
@@ -153,7 +135,7 @@ namespace PrivoVan.SOLRENEX.UI.WindowsForms.SOLRENEX.Boards
 		}
 		#endregion
 
-		private bool SaveReport()
+		protected override bool SaveReport()
 		{
 			string directory = GetReportDirectory(reportFileFolder);
 			if (directory == null)

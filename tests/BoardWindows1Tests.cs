@@ -32,17 +32,8 @@ namespace PrivoVan.Tests
         private static void WithBoard<T>(string board, Action<T, LoopBoard> body, Func<string, string> edit = null) where T : VALBEZABoard
         {
             SerialLoop serial = new SerialLoop(LoopBoard.Parse(board));
-            serial.Start();
-            VALBEZASystem system = new VALBEZASystem();
-            try
+            StandIns.WithSystem(serial, null, delegate(VALBEZASystem system)
             {
-                List<VALBEZALoop> found = null;
-                ManualResetEvent finished = new ManualResetEvent(false);
-                Discover discover = new Discover();
-                discover.DetectFinished += delegate(List<VALBEZALoop> loops) { found = loops; finished.Set(); };
-                discover.DetectAllLoops(new List<string> { serial.SlavePath }, new string[0], new UriBuilder[0]);
-                Assert.True(finished.WaitOne(20000));
-                system.AddLoops(found);
                 if (edit != null)
                 {
                     StringBuilder xml = new StringBuilder();
@@ -50,18 +41,12 @@ namespace PrivoVan.Tests
                         system.SaveXML(writer);
                     XmlDocument document = new XmlDocument();
                     document.LoadXml(edit(xml.ToString()));
-                    system = new VALBEZASystem();
                     system.LoadXML(document.DocumentElement);
                 }
                 VALBEZABoard.DiagnosticMode = true;     // as Program sets it
                 system.StartAllLoops();
                 body((T)Assert.Single(system.Loops).VALBEZABoardCollection[0], serial.Boards[0]);
-            }
-            finally
-            {
-                system.StopAllLoops();
-                serial.Stop();
-            }
+            });
         }
 
         /// <summary>Runs open; each modal window it (or the replies it causes) opens goes to the next of acts.</summary>

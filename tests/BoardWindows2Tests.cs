@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -45,34 +44,14 @@ namespace PrivoVan.Tests
 
         private static void WithA500(int port, LoopBoard[] boards, LoopBoard[] serialBoards, Action<VALBEZALoop, VALBEZALoop> body)
         {
-            DeviceSim.LoopController a500 = new DeviceSim.LoopController(port, DeviceSim.LoopController.A500, boards);
-            SerialLoop serial = serialBoards.Length > 0 ? new SerialLoop(serialBoards) : null;
-            a500.Start();
-            if (serial != null)
-                serial.Start();
-            VALBEZASystem system = new VALBEZASystem();
-            try
+            StandIns.WithSystem(serialBoards.Length > 0 ? new SerialLoop(serialBoards) : null,
+                new DeviceSim.LoopController(port, DeviceSim.LoopController.A500, boards), delegate(VALBEZASystem system)
             {
-                List<VALBEZALoop> found = null;
-                ManualResetEvent finished = new ManualResetEvent(false);
-                Discover discover = new Discover();
-                discover.DetectFinished += delegate(List<VALBEZALoop> loops) { found = loops; finished.Set(); };
-                discover.DetectAllLoops(serial != null ? new List<string> { serial.SlavePath } : new List<string>(), new string[0],
-                    new[] { new UriBuilder("127.0.0.1:" + port) });
-                Assert.True(finished.WaitOne(20000));
-                system.AddLoops(found);
                 PSIApp.SelectedSystem = system;
                 VALBEZABoard.DiagnosticMode = true;     // as Program sets it
                 system.StartAllLoops();
                 body(system.Loops.OfType<VALBEZALoopController>().Single().loops[0], system.Loops.OfType<VALBEZALoop8Bit>().SingleOrDefault());
-            }
-            finally
-            {
-                system.StopAllLoops();
-                a500.Stop();
-                if (serial != null)
-                    serial.Stop();
-            }
+            });
         }
 
         /// <summary>A block of the stand-in board: 0xF9 output, 0xF8 configuration, 0xF6 calibration, 0xF0 IO (with header).</summary>

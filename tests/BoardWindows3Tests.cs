@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using DeviceSim;
 using NationalInstruments.UI.WindowsForms;
@@ -28,30 +27,22 @@ namespace PrivoVan.Tests
         /// </summary>
         private static void WithLoop(SerialLoop serial, Action<VALBEZALoop> body, params VALBEZABoard[] added)
         {
-            serial.Start();
-            VALBEZASystem system = new VALBEZASystem();
-            PSIApp.SelectedSystem = system;
             try
             {
-                List<VALBEZALoop> found = null;
-                ManualResetEvent finished = new ManualResetEvent(false);
-                Discover discover = new Discover();
-                discover.DetectFinished += delegate(List<VALBEZALoop> loops) { found = loops; finished.Set(); };
-                discover.DetectAllLoops(new List<string> { serial.SlavePath }, new string[0], new UriBuilder[0]);
-                Assert.True(finished.WaitOne(20000));
-                system.AddLoops(found);
-                foreach (VALBEZABoard board in added)
+                StandIns.WithSystem(serial, null, delegate(VALBEZASystem system)
                 {
-                    serial.Boards.Add(LoopBoard.Parse(board.GetType().Name.Substring(8, 4) + ":" + board.Address));
-                    found[0].AddNewBoard(board);
-                }
-                system.StartAllLoops();
-                body(Assert.Single(system.Loops));
+                    PSIApp.SelectedSystem = system;
+                    foreach (VALBEZABoard board in added)
+                    {
+                        serial.Boards.Add(LoopBoard.Parse(board.GetType().Name.Substring(8, 4) + ":" + board.Address));
+                        system.Loops[0].AddNewBoard(board);
+                    }
+                    system.StartAllLoops();
+                    body(Assert.Single(system.Loops));
+                });
             }
             finally
             {
-                system.StopAllLoops();
-                serial.Stop();
                 PSIApp.TesterMode = false;
             }
         }

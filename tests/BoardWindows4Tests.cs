@@ -31,29 +31,12 @@ namespace PrivoVan.Tests
             SerialLoop serial = serialBoards == null ? null : new SerialLoop(serialBoards.Split(' ').Select(LoopBoard.Parse).ToArray());
             DeviceSim.LoopController a500 = loops.Length == 0 ? null : new DeviceSim.LoopController(port, DeviceSim.LoopController.A500,
                 loops.Select(l => l.Split(' ').Select(LoopBoard.Parse).ToArray()).ToArray());
-            if (serial != null) serial.Start();
-            if (a500 != null) a500.Start();
-            VALBEZASystem system = new VALBEZASystem();
-            try
+            StandIns.WithSystem(serial, a500, delegate(VALBEZASystem system)
             {
-                List<VALBEZALoop> found = null;
-                ManualResetEvent finished = new ManualResetEvent(false);
-                Discover discover = new Discover();
-                discover.DetectFinished += delegate(List<VALBEZALoop> l) { found = l; finished.Set(); };
-                discover.DetectAllLoops(serial == null ? new List<string>() : new List<string> { serial.SlavePath }, new string[0],
-                    a500 == null ? new UriBuilder[0] : new[] { new UriBuilder("127.0.0.1:" + port) });
-                Assert.True(finished.WaitOne(20000));
-                system.AddLoops(found);
                 system.StartAllLoops();
                 PSIApp.SelectedSystem = system;
                 body(system);
-            }
-            finally
-            {
-                system.StopAllLoops();
-                if (serial != null) serial.Stop();
-                if (a500 != null) a500.Stop();
-            }
+            });
         }
 
         private static void WithLoop(string boards, Action<VALBEZALoop8Bit> body)

@@ -198,38 +198,32 @@ namespace PrivoVan.Tests
         [Fact]
         public void IonChambersReadTheFourChannelsOfTheSystemsI400WithGainsChargeAndZero()
         {
-            DeviceSim.SerialLoop serial = new DeviceSim.SerialLoop(DeviceSim.LoopBoard.Parse("I400:2"));
-            serial.Start();
-            VALBEZASystem system = new VALBEZASystem(), selected = PSIApp.SelectedSystem;
+            VALBEZASystem selected = PSIApp.SelectedSystem;
             try
             {
                 // The loop as Discover finds it, started as the system tree starts it.
-                System.Threading.ManualResetEvent found = new System.Threading.ManualResetEvent(false);
-                Discover discover = new Discover();
-                discover.DetectFinished += delegate(System.Collections.Generic.List<PrivoVan.PSI.Loops.VALBEZALoop> loops) { system.AddLoops(loops); found.Set(); };
-                discover.DetectAllLoops(new System.Collections.Generic.List<string> { serial.SlavePath }, new string[0], new UriBuilder[0]);
-                Assert.True(found.WaitOne(20000));
-                system.StartAllLoops();
-                PSIApp.SelectedSystem = system;
-                WithDevice("Ion chambers", delegate(PassiveDevices window, Control page)
+                StandIns.WithSystem(new DeviceSim.SerialLoop(DeviceSim.LoopBoard.Parse("I400:2")), null, delegate(VALBEZASystem system)
                 {
-                    // The stand-in's inputs carry 1, 2, 3 and 4 nA.
-                    WaitFor(() => Math.Abs(Number(page, "Chamber 4") - 4e-9) < 1e-11, 5000, page);
-                    Assert.Equal("Message success: True", Text(page, "Message success"));
-                    Find<NumericUpDown>(page, "Gain 1 and 3").Value = 2;
-                    WaitFor(() => Math.Abs(Number(page, "Chamber 3") - 6e-9) < 1e-11, 5000, page);
-                    Find<CheckBox>(page, "Integrate").Checked = true;
-                    WaitFor(() => Math.Abs(Number(page, "Chamber 2 average") - 2e-9) < 1e-11, 5000, page);
-                    WaitFor(() => Number(page, "Chamber 2 charge") > 3.9e-9, 5000, page);
-                    Click(page, "Soft zero");
-                    WaitFor(() => Math.Abs(Number(page, "Chamber 1")) < 1e-12, 5000, page);
+                    system.StartAllLoops();
+                    PSIApp.SelectedSystem = system;
+                    WithDevice("Ion chambers", delegate(PassiveDevices window, Control page)
+                    {
+                        // The stand-in's inputs carry 1, 2, 3 and 4 nA.
+                        WaitFor(() => Math.Abs(Number(page, "Chamber 4") - 4e-9) < 1e-11, 5000, page);
+                        Assert.Equal("Message success: True", Text(page, "Message success"));
+                        Find<NumericUpDown>(page, "Gain 1 and 3").Value = 2;
+                        WaitFor(() => Math.Abs(Number(page, "Chamber 3") - 6e-9) < 1e-11, 5000, page);
+                        Find<CheckBox>(page, "Integrate").Checked = true;
+                        WaitFor(() => Math.Abs(Number(page, "Chamber 2 average") - 2e-9) < 1e-11, 5000, page);
+                        WaitFor(() => Number(page, "Chamber 2 charge") > 3.9e-9, 5000, page);
+                        Click(page, "Soft zero");
+                        WaitFor(() => Math.Abs(Number(page, "Chamber 1")) < 1e-12, 5000, page);
+                    });
                 });
             }
             finally
             {
                 PSIApp.SelectedSystem = selected;
-                system.StopAllLoops();
-                serial.Stop();
             }
         }
 

@@ -27,20 +27,6 @@ namespace PrivoVan.Tests
             Assert.True(condition());
         }
 
-        /// <summary>Runs Discover over the serial ports and addresses and gives what DetectFinished reports.</summary>
-        private static List<VALBEZALoop> Detect(List<string> ports, UriBuilder[] ips, List<string> errors = null)
-        {
-            List<VALBEZALoop> found = null;
-            ManualResetEvent finished = new ManualResetEvent(false);
-            Discover discover = new Discover();
-            discover.DetectFinished += delegate(List<VALBEZALoop> loops) { found = loops; finished.Set(); };
-            if (errors != null)
-                discover.DeviceDetectError += delegate(string error) { lock (errors) errors.Add(error); };
-            discover.DetectAllLoops(ports, new string[0], ips);
-            Assert.True(finished.WaitOne(20000));
-            return found;
-        }
-
         private static IEnumerable<string> Layout(VALBEZALoop loop)
         {
             return loop.VALBEZABoardCollection.Select(b => b.GetType().Name + "@" + b.Address);
@@ -60,7 +46,7 @@ namespace PrivoVan.Tests
             {
                 List<string> errors = new List<string>();
                 // The broadcast address reaches this machine (VALBEZALoopController.BroadcastAddress).
-                List<VALBEZALoop> found = Detect(new List<string> { serial.SlavePath, "/dev/pts/999", empty.SlavePath },
+                List<VALBEZALoop> found = StandIns.Detect(new List<string> { serial.SlavePath, "/dev/pts/999", empty.SlavePath },
                     new[] { new UriBuilder("255.255.255.255:5611"), new UriBuilder("127.0.0.1:5612") }, errors);
 
                 Assert.Equal(2, found.Count);
@@ -88,19 +74,11 @@ namespace PrivoVan.Tests
         /// <summary>Discovers the serial loop, adds it to a system and starts it; the body runs while it polls.</summary>
         private static void WithSerialLoop(SerialLoop serial, Action<VALBEZALoop8Bit> body)
         {
-            serial.Start();
-            VALBEZASystem system = new VALBEZASystem();
-            try
+            StandIns.WithSystem(serial, null, delegate(VALBEZASystem system)
             {
-                system.AddLoops(Detect(new List<string> { serial.SlavePath }, new UriBuilder[0]));
                 system.StartAllLoops();
                 body((VALBEZALoop8Bit)Assert.Single(system.Loops));
-            }
-            finally
-            {
-                system.StopAllLoops();
-                serial.Stop();
-            }
+            });
         }
 
         [Fact]
@@ -190,7 +168,7 @@ namespace PrivoVan.Tests
             VALBEZABoard.DiagnosticMode = true;
             try
             {
-                system.AddLoops(Detect(new List<string>(), new[] { new UriBuilder("127.0.0.1:5613") }));
+                system.AddLoops(StandIns.Detect(new List<string>(), new[] { new UriBuilder("127.0.0.1:5613") }));
                 VALBEZA_A300LoopController controller = (VALBEZA_A300LoopController)Assert.Single(system.Loops);
                 VALBEZA_M10Board m10 = (VALBEZA_M10Board)controller.loops[0].VALBEZABoardCollection[0];
                 VALBEZA_I404Board i404 = (VALBEZA_I404Board)controller.loops[1].VALBEZABoardCollection[0];
@@ -379,7 +357,7 @@ namespace PrivoVan.Tests
             try
             {
                 VALBEZASystem system = new VALBEZASystem();
-                system.AddLoops(Detect(new List<string> { serial.SlavePath }, new[] { new UriBuilder("127.0.0.1:5614") }));
+                system.AddLoops(StandIns.Detect(new List<string> { serial.SlavePath }, new[] { new UriBuilder("127.0.0.1:5614") }));
                 VALBEZA_M400Board m400 = new VALBEZA_M400Board();
                 m400.Name = "M400(5)";
                 m400.Address = 5;

@@ -71,26 +71,6 @@ namespace PrivoVan.Tests
             return Parts.Get<T>(o, name);
         }
 
-        /// <summary>The caption and text of the message box that open shows (it is closed, with answer if given), or null if
-        /// none opens.</summary>
-        private static string Message(Action open, DialogResult answer = DialogResult.None)
-        {
-            string text = null;
-            Parts.WithModal<Form>(open, delegate(Form box)
-            {
-                text = box.Text;
-                for (Type t = box.GetType(); t != typeof(Form); t = t.BaseType)
-                    foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-                        if (f.FieldType == typeof(string))
-                            text += " " + f.GetValue(box);
-                if (answer != DialogResult.None)
-                    box.DialogResult = answer;
-                else
-                    box.Close();
-            });
-            return text;
-        }
-
         private static string Cell(DataGridView grid, int row, int column)
         {
             return Convert.ToString(grid.Rows[row].Cells[column].Value);
@@ -193,7 +173,7 @@ namespace PrivoVan.Tests
                         Get<TextBox>(tester, "SerialNumberInput").Text = "F100-0042";
                         foreach (string check in new[] { "TestVisualInspection", "Test24HourBurnIn", "TestUSB", "TestRS232" })
                             Get<CheckBox>(tester, check).Checked = true;
-                        Assert.Contains("Please fill in all fields in Setup.", Message(() => start.PerformClick()));
+                        Assert.Contains("Please fill in all fields in Setup.", Gui.Message(() => start.PerformClick()));
                         Assert.False(Get<bool>(tester, "testRunning"));
 
                         Get<TextBox>(tester, "TesterInput").Text = "QA";
@@ -224,7 +204,7 @@ namespace PrivoVan.Tests
                             Get<Color[]>(tester, "TabColors").Take(6));
 
                         using (new Shipped("ReportTemplates/F100ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
-                            Assert.Contains("written successfully", Message(() => Get<Button>(tester, "FileButton").PerformClick()));
+                            Assert.Contains("written successfully", Gui.Message(() => Get<Button>(tester, "FileButton").PerformClick()));
                     });
                 });
             }
@@ -264,12 +244,12 @@ namespace PrivoVan.Tests
                     VALBEZA_F100BoardTester tester = new VALBEZA_F100BoardTester();
                     tester.SetF100(f100);
                     Form host = Parts.Host(tester, 800, 470);
-                    Assert.Contains("M10 object not initialized.", Message(() => Get<Button>(tester, "StartButton").PerformClick()));
+                    Assert.Contains("M10 object not initialized.", Gui.Message(() => Get<Button>(tester, "StartButton").PerformClick()));
                     foreach (string run in new[] { "RunIOButton", "RunInternalCalibrationButton", "RunExternalCalibrationButton", "RunZeroNoiseButton" })
                     {
                         Button button = Get<Button>(tester, run);
                         Get<TabControl>(tester, "TesterTabControl").SelectedTab = (TabPage)button.Parent;
-                        Assert.Contains("M10 or B10 object not initialized.", Message(() => button.PerformClick()));
+                        Assert.Contains("M10 or B10 object not initialized.", Gui.Message(() => button.PerformClick()));
                     }
                     Assert.False(Get<bool>(tester, "testRunning"));
                     host.Close();
@@ -304,7 +284,7 @@ namespace PrivoVan.Tests
                     Get<Button>(ui, "InitiateButton").PerformClick();
                     Assert.True(Gui.Pump(() => Get<Led>(ui, "MeasuringLED").Value));
                     Get<TabControl>(ui, "PagesTabControl").SelectedTab = Get<TabPage>(ui, "DiagnosticTabPage");
-                    Assert.Contains("Calibration factors will modified. Continue?", Message(() => Get<Button>(ui, "ZeroCalibration").PerformClick(), DialogResult.Yes));
+                    Assert.Contains("Calibration factors will modified. Continue?", Gui.Message(() => Get<Button>(ui, "ZeroCalibration").PerformClick(), DialogResult.Yes));
                     Assert.True(Gui.Pump(() => Get<ProgressBar>(ui, "ZeroProgress").ForeColor == Color.Green, 60000));
                     Assert.Equal(new[] { 1.5, 1, 1, 1, 0.001, 0.002, 0.001, 0.002 }, Enumerable.Range(0, 8).Select(i => Math.Round(Float(board, 0xF6, 4 * i), 6)));
                 });
@@ -410,7 +390,7 @@ namespace PrivoVan.Tests
                         Get<Button>(tester, "RequestedFieldCancel").PerformClick();
 
                         using (new Shipped("ReportTemplates/H10ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
-                            Assert.Contains("written successfully", Message(() => Get<Button>(tester, "FileButton").PerformClick()));
+                            Assert.Contains("written successfully", Gui.Message(() => Get<Button>(tester, "FileButton").PerformClick()));
                     });
                 });
             }

@@ -142,7 +142,7 @@ namespace PrivoVan.Tests
                 // The operator confirms the HV supplies the board reports (no supply: not in the shipped lists).
                 setup.Rows[2].Cells[2].Value = setup.Rows[2].Cells[1].Value;
                 setup.Rows[3].Cells[2].Value = setup.Rows[3].Cells[1].Value;
-                Assert.Contains("No M400 selected!", Message(() => Parts.Get<Button>(tester, "StartButton").PerformClick()));
+                Assert.Contains("No M400 selected!", Gui.Message(() => Parts.Get<Button>(tester, "StartButton").PerformClick()));
 
                 // With the M400's window open the tester takes the M400; the zero-current test runs and passes.
                 VALBEZA_M400BoardUI m400ui = new VALBEZA_M400BoardUI(m400);
@@ -216,7 +216,7 @@ namespace PrivoVan.Tests
                 Parts.Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 4;
                 Assert.True(Gui.Pump(() => Parts.Get<ComboBox>(ui, "AvailableM10Combo").Items.Count == 1));
                 VALBEZA_IC101BoardTester tester = Parts.Get<VALBEZA_IC101BoardTester>(ui, "valbeZa_IC101BoardTester1");
-                Assert.Contains("M10 or B10 object not initialized.", Message(() => Parts.Get<Button>(tester, "StartButton").PerformClick()));
+                Assert.Contains("M10 or B10 object not initialized.", Gui.Message(() => Parts.Get<Button>(tester, "StartButton").PerformClick()));
                 ui.Close();
             }));
             PSIApp.TesterMode = true;
@@ -247,22 +247,6 @@ namespace PrivoVan.Tests
             Assert.Contains("<td>Gates</td><td>FAILED</td>", report);
             Assert.Contains("<td>Test Engineer</td><td>QA</td>", report);
             Directory.Delete(dir, true);
-        }
-
-        /// <summary>The caption and text of the message box that open shows (it is closed).</summary>
-        private static string Message(Action open)
-        {
-            string text = null;
-            Parts.WithModal<Form>(open, delegate(Form box)
-            {
-                text = box.Text;
-                for (Type t = box.GetType(); t != typeof(Form); t = t.BaseType)
-                    foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-                        if (f.FieldType == typeof(string))
-                            text += " " + f.GetValue(box);
-                box.Close();
-            });
-            return text;
         }
 
         // Where the build puts the shipped data files (beside the exe and this assembly).
@@ -304,7 +288,7 @@ namespace PrivoVan.Tests
 
                 // With the M10 picked and no B10 the tester is enabled, but a run is refused.
                 m10s.SelectedIndex = 0;
-                Assert.Contains("M10 or B10 object not initialized.", Message(() => Parts.Get<Button>(tester, "StartButton").PerformClick()));
+                Assert.Contains("M10 or B10 object not initialized.", Gui.Message(() => Parts.Get<Button>(tester, "StartButton").PerformClick()));
                 b10s.SelectedIndex = 0;
 
                 // The external calibration sources 83.3 nA with the Keithley; the stand-in I200 reads 2.5 nA: failed.

@@ -64,5 +64,25 @@ namespace PrivoVan.Tests
                 }
             });
         }
+
+        /// <summary>The caption and text of the message box that open shows (it is closed, with answer if given), or null if
+        /// none opens.</summary>
+        public static string Message(Action open, DialogResult answer = DialogResult.None)
+        {
+            string text = null;
+            Parts.WithModal<Form>(open, delegate(Form box)
+            {
+                text = box.Text;
+                for (Type t = box.GetType(); t != typeof(Form); t = t.BaseType)
+                    foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
+                        if (f.FieldType == typeof(string))
+                            text += " " + f.GetValue(box);
+                if (answer != DialogResult.None)
+                    box.DialogResult = answer;
+                else
+                    box.Close();
+            });
+            return text;
+        }
     }
 }

@@ -291,12 +291,16 @@ namespace PrivoVan.Tests
                 {
                     VALBEZALoopController controller = system.Loops.OfType<VALBEZALoopController>().Single();
                     VALBEZA_M10Board m10 = (VALBEZA_M10Board)system.GetAllBoards(VALBEZABoard.PSIDeviceTypes.M10)[0];
+                    VALBEZA_I3200Board i3200 = (VALBEZA_I3200Board)controller.loops[0].VALBEZABoardCollection[0];
+                    // The first board's configuration request can be the one under way when discovery closes its probe,
+                    // and get no answer: the M10's is asked again.
+                    m10.GetConfigurationSystem(PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.LOW);
+                    WaitFor(() => Serial(i3200) == "SIM005-001" && Serial(m10) == "SIM008-002" && Serial(system.GetAllBoards(VALBEZABoard.PSIDeviceTypes.B10)[0]) == "SIM010-003");
                     // A factory-calibrated M10.
                     VALBEZA_M10Board.DeviceCalibration calibration = m10.calibration;
                     calibration.gainOutput[0] = 1.01f;
                     calibration.zeroOutput[0] = 0.02f;
                     m10.Calibrate(calibration);
-                    VALBEZA_I3200Board i3200 = (VALBEZA_I3200Board)controller.loops[0].VALBEZABoardCollection[0];
                     // In a system with no M10 and B10 a run is refused with a message.
                     PSIApp.SelectedSystem = new VALBEZASystem();
                     InWindow(() => new VALBEZA_I3200BoardUI(i3200), ui =>
@@ -310,7 +314,6 @@ namespace PrivoVan.Tests
                         Assert.Equal(new[] { "Error: M10 or B10 object not initialized." }, Messages);
                     });
                     // In the system that holds them, the first M10 and B10 are handed to the tester.
-                    WaitFor(() => Serial(i3200) == "SIM005-001" && Serial(m10) == "SIM008-002" && Serial(system.GetAllBoards(VALBEZABoard.PSIDeviceTypes.B10)[0]) == "SIM010-003");
                     PSIApp.SelectedSystem = system;
                     InWindow(() => new VALBEZA_I3200BoardUI(i3200), ui =>
                     {

@@ -283,59 +283,19 @@ namespace PrivoVan.PSI
             if (MSWindows.Is64BitOS())
                 return null;
 
-            VALBEZALoop8Bit target = new VALBEZALoop8Bit();
-            target.Name = "USB " + serial;
-
             USBPort port = new USBPort();
             port.DeviceSerial = serial;
             // Latency and baud rate are fixed for USB; only the serial number varies between
             // probes.
             port.LatencyMs = 16;
             port.BaudRate = 3000000;
-            SerialReadbackChannel dataChannel = new SerialReadbackChannel();
-            SerialCommandChannel commandChannel = new SerialCommandChannel();
-
-            target.ReceiveChannel = dataChannel;
-            target.TransmitChannel = commandChannel;
-            port.ReceiveChannel = dataChannel;
-            port.TransmitChannel = commandChannel;
-
-            target.Timeout_ms = VALBEZALoop.MasterTimeout;
-            target.Comms = port;
-
-            // The transport is started before the loop and stopped after it, in reverse order, so
-            // the loop never runs on a closed port. A device that cannot be opened counts as not
-            // found, as in CheckRS232.
-            try
-            {
-                target.Comms.InitializeHardware();
-            }
-            catch (valbezaException valbezaErr)
-            {
-                OnDeviceDetectError(valbezaErr.Message);
-                return null;
-            }
-            target.Comms.assignChannels();
-            target.Comms.startAcquisition();
-
-            target.InitializeHardware();
-            target.assignChannels();
-            target.startAcquisition();
-
-            target.DeviceDetectError += this.OnDeviceDetectError;
+            VALBEZALoop8Bit target = NewLoop(port);
+            target.Name = "USB " + serial;
 
             // The loop is returned only when at least one device answered. Its hardware and
             // transport are already shut down by then, so the caller must start them again before
-            // use.
-            int devices = target.GetDeviceIDsBlock();
-
-            target.stopAcquisition();
-            target.Comms.stopAcquisition();
-
-            target.shutdownHardware();
-            target.Comms.shutdownHardware();
-
-            if (devices > 0)
+            // use. A device that cannot be opened counts as not found, as in CheckRS232.
+            if (Identify(target) > 0)
                 return target;
             else
                 return null;
@@ -378,6 +338,8 @@ namespace PrivoVan.PSI
         /// <summary>
         /// Starts the stream and the loop, asks the loop's identify (which adds the boards that
         /// answer), and shuts both down again. Gives the number of devices, 0 when none answered.
+        /// The transport is started before the loop and stopped after it, in reverse order, so
+        /// the loop never runs on a closed port.
         /// </summary>
         internal int Identify(VALBEZALoop target)
         {

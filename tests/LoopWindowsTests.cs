@@ -221,7 +221,12 @@ namespace PrivoVan.Tests
         [Fact]
         public void TargetComputationIntegratesTheF100AndF3200OverTheB10EncoderOnlyForATcRun()
         {
-            PSIApp.TCMode = true;
+            // TC mode from the main window's Mode menu.
+            Gui.Run(delegate
+            {
+                using (MainWindow main = new MainWindow())
+                    Parts.Get<MenuStrip>(main, "menu").Items.OfType<ToolStripMenuItem>().Single(i => i.Text == "&Mode").DropDownItems.OfType<ToolStripMenuItem>().Single(i => i.Text == "T&C Mode").PerformClick();
+            });
             using (new Shipped("tc_profile.ini"))
             {
                 WithA500Window(5623, LoopController.A500, "F100:1,F3200:2,B10:3", delegate(VALBEZA_A500LoopControllerUI ui, VALBEZA_A500LoopController a500, LoopController sim)

@@ -17,6 +17,7 @@ namespace PrivoVan.PSI
         private ToolStripMenuItem expertModeItem;
         private ToolStripMenuItem testerModeItem;
         private ToolStripMenuItem factoryModeItem;
+        private ToolStripMenuItem tcModeItem;
         private VALBEZASystemUI systemUI;
         private DiscoverUI discoverUI;
 
@@ -38,7 +39,8 @@ namespace PrivoVan.PSI
             expertModeItem = new ToolStripMenuItem("&Expert Mode", null, delegate { PSIApp.ExpertMode = expertModeItem.Checked = !expertModeItem.Checked; });
             testerModeItem = new ToolStripMenuItem("&Tester Mode", null, delegate { PSIApp.TesterMode = testerModeItem.Checked = !testerModeItem.Checked; });
             factoryModeItem = new ToolStripMenuItem("&Factory Mode", null, delegate { PSIApp.FactoryMode = factoryModeItem.Checked = !factoryModeItem.Checked; });
-            mode.DropDownItems.AddRange(new ToolStripItem[] { expertModeItem, testerModeItem, factoryModeItem });
+            tcModeItem = new ToolStripMenuItem("T&C Mode", null, delegate { PSIApp.TCMode = tcModeItem.Checked = !tcModeItem.Checked; });
+            mode.DropDownItems.AddRange(new ToolStripItem[] { expertModeItem, testerModeItem, factoryModeItem, tcModeItem });
             // Start and Stop act on the element selected in the system tree.
             ToolStripMenuItem run = new ToolStripMenuItem("&Run");
             run.DropDownItems.Add(new ToolStripMenuItem("&Start", null, delegate { systemUI.StartSystem(); }, Keys.F1));

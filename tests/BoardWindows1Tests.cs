@@ -27,12 +27,14 @@ namespace PrivoVan.Tests
     {
         /// <summary>
         /// Finds the serial loop, puts it in a system and starts it, then runs body with the loop's first board; a
-        /// saved system edited by edit (as a user's saved file names an M400) is loaded and started instead.
+        /// saved system edited by edit (as a user's saved file names an M400) is loaded and started instead. With a port, the
+        /// board is on the loop of an A500 loop controller on that UDP port instead.
         /// </summary>
-        private static void WithBoard<T>(string board, Action<T, LoopBoard> body, Func<string, string> edit = null) where T : VALBEZABoard
+        private static void WithBoard<T>(string board, Action<T, LoopBoard> body, Func<string, string> edit = null, int port = 0) where T : VALBEZABoard
         {
-            SerialLoop serial = new SerialLoop(LoopBoard.Parse(board));
-            StandIns.WithSystem(serial, null, delegate(VALBEZASystem system)
+            LoopBoard stand = LoopBoard.Parse(board);
+            StandIns.WithSystem(port == 0 ? new SerialLoop(stand) : null, port == 0 ? null
+                : new DeviceSim.LoopController(port, DeviceSim.LoopController.A500, new[] { stand }), delegate(VALBEZASystem system)
             {
                 if (edit != null)
                 {
@@ -45,7 +47,8 @@ namespace PrivoVan.Tests
                 }
                 VALBEZABoard.DiagnosticMode = true;     // as Program sets it
                 system.StartAllLoops();
-                body((T)Assert.Single(system.Loops).VALBEZABoardCollection[0], serial.Boards[0]);
+                VALBEZALoop loop = Assert.Single(system.Loops);
+                body((T)(port == 0 ? loop : ((VALBEZALoopController)loop).loops[0]).VALBEZABoardCollection[0], stand);
             });
         }
 
@@ -127,8 +130,10 @@ namespace PrivoVan.Tests
             PSIApp.TesterMode = false;
         }
 
-        [Fact]
-        public void S100SendsALineOrNumbersShowsWhatItReceivesOnceAndSetsAndReadsBackItsPort()
+        [Theory]
+        [InlineData(0)]
+        [InlineData(5651)]      // behind a loop controller, whose IO reply starts with its 12-byte header
+        public void S100SendsALineOrNumbersShowsWhatItReceivesOnceAndSetsAndReadsBackItsPort(int port)
         {
             WithBoard<VALBEZA_S100Board>("S100:4", delegate(VALBEZA_S100Board s100, LoopBoard board)
             {
@@ -158,7 +163,7 @@ namespace PrivoVan.Tests
                     Assert.Equal(10, Parts.Get<ComboBox>(ui, "TxTerminatorSelect").SelectedIndex);
                     Assert.Equal(new byte[] { 0x80, 0x25, 0, 0, 0, 10, 2, 1 }, board.Configuration);
                 });
-            });
+            }, port: port);
         }
 
         [Fact]

@@ -414,7 +414,11 @@ namespace DeviceSim
         {
             if (Type == 4)
             {
-                byte[] bytes = received.ToArray();
+                // the bytes its serial port received since the last poll, after the time header a controller adds
+                byte[] bytes = new byte[(header ? 12 : 0) + received.Count];
+                if (header)
+                    BitConverter.GetBytes((uint)((DateTime.Now - started).TotalMilliseconds * 10)).CopyTo(bytes, 0);
+                received.CopyTo(bytes, bytes.Length - received.Count);
                 received.Clear();
                 return bytes;
             }

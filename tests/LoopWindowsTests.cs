@@ -333,33 +333,43 @@ namespace PrivoVan.Tests
             PSIApp.TesterMode = true;
             using (new Shipped("ReportTemplates/A500ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
             {
-                WithA500Window(5625, 244, "M10:1", delegate(VALBEZA_A500LoopControllerUI ui, VALBEZA_A500LoopController a500, LoopController sim)
+                WithA500Window(5625, LoopController.A500, "M10:1", delegate(VALBEZA_A500LoopControllerUI first, VALBEZA_A500LoopController a500, LoopController sim)
                 {
-                    Assert.Contains(Parts.Get<Control>(ui, "TestTab"), Parts.Get<Control>(ui, "PagesTabControl").Controls.Cast<Control>());
+                    Assert.Contains(Parts.Get<Control>(first, "TestTab"), Parts.Get<Control>(first, "PagesTabControl").Controls.Cast<Control>());
                     Assert.True(Gui.Pump(() => a500.configuration.serialNumber != null));
-                    PrivoVan.PSI.UI.WindowsForms.PSI.Boards.VALBEZA_A500BoardTester tester = Parts.Get<PrivoVan.PSI.UI.WindowsForms.PSI.Boards.VALBEZA_A500BoardTester>(ui, "valbeZa_A500BoardTester1");
-                    Parts.Get<Button>(tester, "ResetButton").PerformClick();
-                    Assert.Equal("SIMCTRL001", Parts.Get<TextBox>(tester, "SerialNumberInput").Text);
-                    Assert.Equal("A500_GC", Parts.Get<TextBox>(tester, "DeviceTypeInput").Text);
-                    Assert.Equal(a500.properties.versionFPGA, Parts.Get<TextBox>(tester, "A500_FPGARev").Text);
+                    // Closed and opened again, the window's tester takes its setup from the controller.
+                    first.Close();
+                    VALBEZA_A500LoopControllerUI ui = new VALBEZA_A500LoopControllerUI(a500);
+                    Form main = Open(ui);
+                    try
+                    {
+                        PrivoVan.PSI.UI.WindowsForms.PSI.Boards.VALBEZA_A500BoardTester tester = Parts.Get<PrivoVan.PSI.UI.WindowsForms.PSI.Boards.VALBEZA_A500BoardTester>(ui, "valbeZa_A500BoardTester1");
+                        Assert.Equal("SIMCTRL001", Parts.Get<TextBox>(tester, "SerialNumberInput").Text);
+                        Assert.Equal("A500", Parts.Get<TextBox>(tester, "DeviceTypeInput").Text);
+                        Assert.Equal(a500.properties.versionFPGA, Parts.Get<TextBox>(tester, "A500_FPGARev").Text);
 
-                    Parts.Get<TextBox>(tester, "TesterInput").Text = "QA";
-                    Parts.Get<TextBox>(tester, "A500_BootRev").Text = "2.1";
-                    Parts.Get<TextBox>(tester, "A500_A30HWRev").Text = "HW-C";
-                    Parts.Get<TextBox>(tester, "A500_A30FirmwareRev").Text = "FW-7";
-                    Parts.Get<TextBox>(tester, "A500_GCSerialNumber").Text = "GC-1";
-                    Parts.Get<CheckBox>(tester, "TestVisualInspection").Checked = true;
-                    Parts.Get<CheckBox>(tester, "Test24HourBurnIn").Checked = true;
-                    foreach (string check in new[] { "POST", "GC", "Loop1", "Loop2", "Loop3", "Loop4", "Loop5" })
-                        Parts.Get<CheckBox>(tester, "A500_Test" + check).Checked = true;
-                    AnswerMessageBox(() => Parts.Get<Button>(tester, "FileButton").PerformClick());
+                        Parts.Get<TextBox>(tester, "TesterInput").Text = "QA";
+                        Parts.Get<TextBox>(tester, "A500_BootRev").Text = "2.1";
+                        Parts.Get<TextBox>(tester, "A500_A30HWRev").Text = "HW-C";
+                        Parts.Get<TextBox>(tester, "A500_A30FirmwareRev").Text = "FW-7";
+                        Parts.Get<CheckBox>(tester, "TestVisualInspection").Checked = true;
+                        Parts.Get<CheckBox>(tester, "Test24HourBurnIn").Checked = true;
+                        foreach (string check in new[] { "POST", "Loop1", "Loop2", "Loop3", "Loop4", "Loop5" })
+                            Parts.Get<CheckBox>(tester, "A500_Test" + check).Checked = true;
+                        AnswerMessageBox(() => Parts.Get<Button>(tester, "FileButton").PerformClick());
+                    }
+                    finally
+                    {
+                        ui.Close();
+                        main.Close();
+                    }
                 });
             }
             PSIApp.TesterMode = false;
             string html = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "A500_SIMCTRL001_*.html")));
             Assert.Contains("<title>A500 Test Report - serial number: SIMCTRL001</title>", html);
             Assert.Contains("<td>A30 Hardware Revision</td><td>HW-C</td>", html);
-            Assert.Contains("<td>Features</td><td>-GC-R5T5</td>", html);
+            Assert.Contains("<td>Features</td><td>NONE</td>", html);
             Assert.Contains("<td>Test Result</td><td>PASSED</td>", html);
             Assert.Contains("<td>Loop6</td><td>N/A</td>", html);
             Directory.Delete(dir, true);

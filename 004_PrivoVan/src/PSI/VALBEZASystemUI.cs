@@ -185,56 +185,56 @@ namespace PrivoVan.PSI {
                     switch (type) {
                         // Each case casts to the concrete board class. A board whose DeviceType
                         // does not match its class throws InvalidCastException here.
-                        case VALBEZABoard.PSIDeviceTypes.I400:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_I400:
                             boardUI = new VALBEZA_I400BoardUI((VALBEZA_I400Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.I404:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_I404:
                             boardUI = new VALBEZA_I404BoardUI((VALBEZA_I404Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.IC101:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_IC101:
                             boardUI = new VALBEZA_IC101BoardUI((VALBEZA_IC101Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.M40:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_M40:
                             // Device type 2 is both the M40 and the M400; the board's class tells them apart.
                             if (element is VALBEZA_M400Board)
                                 boardUI = new VALBEZA_M400BoardUI((VALBEZA_M400Board)element);
                             else
                                 boardUI = new VALBEZA_M40BoardUI((VALBEZA_M40Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.D100:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_D100:
                             boardUI = new VALBEZA_D100BoardUI((VALBEZA_D100Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.S100:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_S100:
                             boardUI = new VALBEZA_S100BoardUI((VALBEZA_S100Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.I3200:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_I3200:
                             boardUI = new VALBEZA_I3200BoardUI((VALBEZA_I3200Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.F100:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_F100:
                             boardUI = new VALBEZA_F100BoardUI((VALBEZA_F100Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.F3200:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_F3200:
                             boardUI = new VALBEZA_F3200BoardUI((VALBEZA_F3200Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.E1223:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_E1223:
                             boardUI = new VALBEZA_E1223BoardUI((VALBEZA_E1223Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.M10:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_M10:
                             boardUI = new VALBEZA_M10BoardUI((VALBEZA_M10Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.B10:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_B10:
                             boardUI = new VALBEZA_B10BoardUI((VALBEZA_B10Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.I200:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_I200:
                             boardUI = new VALBEZA_I200BoardUI((VALBEZA_I200Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.N2400:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_N2400:
                             boardUI = new VALBEZA_N2400BoardUI((VALBEZA_N2400Board)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.H10:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_H10:
                             boardUI = new VALBEZA_H10BoardUI((VALBEZA_H10Board)element);
                             break;
-						case VALBEZABoard.PSIDeviceTypes.H20:
+						case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_H20:
 							boardUI = new VALBEZA_H20BoardUI((VALBEZA_H20Board)element);
 							break;
 						default:
@@ -300,13 +300,13 @@ namespace PrivoVan.PSI {
                     VALBEZALoopUI loopUI = null;
                     switch (type) {
                         // All the A500 variants share one controller class and window.
-                        case VALBEZABoard.PSIDeviceTypes.A500:
-                        case VALBEZABoard.PSIDeviceTypes.A500_40:
-                        case VALBEZABoard.PSIDeviceTypes.A500_80:
-						case VALBEZABoard.PSIDeviceTypes.A500_Flyer:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_R5T5:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_T10:
+						case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A500_GC:
 							loopUI = new VALBEZA_A500LoopControllerUI((VALBEZA_A500LoopController)element);
                             break;
-                        case VALBEZABoard.PSIDeviceTypes.A300:
+                        case VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_A300:
                             loopUI = new VALBEZA_A300LoopControllerUI((VALBEZA_A300LoopController)element);
                             break;
                         default:

@@ -40,16 +40,6 @@ namespace PrivoVan.PSI.Boards
             DEVICE_TYPE_A500_R5T5 = 242,
             DEVICE_TYPE_A500_T10 = 243,
             DEVICE_TYPE_A500_GC = 244,
-            // Short names the windows use. PICO_08, mux, PSI_M10 and DT_F100_Board name the M10 a tester
-            // drives, PIB_10 and BMB its B10; the three A500 variants follow declaration order. Kept in
-            // this order, ToString (SaveXML) still gives DEVICE_TYPE_ or the short name of each value.
-            I400 = DEVICE_TYPE_I400, M40 = DEVICE_TYPE_M40, D100 = DEVICE_TYPE_D100, S100 = DEVICE_TYPE_S100,
-            I3200 = DEVICE_TYPE_I3200, F100 = DEVICE_TYPE_F100, E1223 = DEVICE_TYPE_E1223, M10 = DEVICE_TYPE_M10,
-            PICO_08 = DEVICE_TYPE_M10, mux = DEVICE_TYPE_M10, PSI_M10 = DEVICE_TYPE_M10, DT_F100_Board = DEVICE_TYPE_M10,
-            I200 = DEVICE_TYPE_I200, B10 = DEVICE_TYPE_B10, PIB_10 = DEVICE_TYPE_B10, BMB = DEVICE_TYPE_B10,
-            N2400 = DEVICE_TYPE_N2400, F3200 = DEVICE_TYPE_F3200, H10 = DEVICE_TYPE_H10, I404 = DEVICE_TYPE_I404,
-            IC101 = DEVICE_TYPE_IC101, H20 = DEVICE_TYPE_H20, A300 = DEVICE_TYPE_A300, A500 = DEVICE_TYPE_A500,
-            A500_40 = DEVICE_TYPE_A500_R5T5, A500_80 = DEVICE_TYPE_A500_T10, A500_Flyer = DEVICE_TYPE_A500_GC,
         }
 
         private enum DeviceErrorType

@@ -423,7 +423,7 @@ namespace PrivoVan.PSI.Boards.UI
 
             if (PrivoVan.PSI.PSIApp.TesterMode)
             {
-                var M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DT_F100_Board);
+                var M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_M10);
 
                 // The combo is filled on the UI thread, because InitializeThreads may run on
                 // another thread.

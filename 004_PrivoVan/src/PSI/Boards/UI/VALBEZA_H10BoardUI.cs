@@ -356,7 +356,7 @@ namespace PrivoVan.PSI.Boards.UI
             if (PrivoVan.PSI.PSIApp.TesterMode)
             {
 
-                VALBEZABoard[] M10s = PrivoVan.PSI.PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.PSI_M10);
+                VALBEZABoard[] M10s = PrivoVan.PSI.PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_M10);
 
                 BeginInvokeSafe(delegate()
                 {

@@ -618,8 +618,8 @@ namespace PrivoVan.PSI.Boards.UI
 			{
 				VALBEZABoard[] M10s, B10s;
 				// GetAllBoards gives null when the system has none of a type.
-				M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.mux) ?? new VALBEZABoard[0];
-				B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.BMB) ?? new VALBEZABoard[0];
+				M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_M10) ?? new VALBEZABoard[0];
+				B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_B10) ?? new VALBEZABoard[0];
 
 				BeginInvokeSafe(delegate
 				{

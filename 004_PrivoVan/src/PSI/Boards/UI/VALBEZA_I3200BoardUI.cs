@@ -49,8 +49,8 @@ namespace PrivoVan.PSI.Boards.UI
 			// of each handed over.
 			if (PSIApp.TesterMode)
 			{
-				VALBEZABoard[] M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.M10);
-				VALBEZABoard[] B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.B10);
+				VALBEZABoard[] M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_M10);
+				VALBEZABoard[] B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_B10);
 				BeginInvokeSafe(delegate()
 				{
 					FillBoards(AvailableM10Combo, M10s);

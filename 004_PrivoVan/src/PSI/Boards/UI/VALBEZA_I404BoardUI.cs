@@ -377,8 +377,8 @@ namespace PrivoVan.PSI.Boards.UI
 			if(PSIApp.TesterMode)
 			{
 				valbeZa_I404BoardTester1.SetI404(I404);
-				var M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.M10);
-				var B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.B10);
+				var M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_M10);
+				var B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_B10);
 				BeginInvokeSafe(new MethodInvoker(() =>
 				{
 					// Each board goes in as a ComboObject, which is what the combos' handlers hand on.

@@ -252,8 +252,8 @@ namespace PrivoVan.PSI.Boards.UI
             {
                 valbeZa_IC101BoardTester1.SetIC101(IC101);
                 // GetAllBoards gives null when the system has none of a type.
-                var M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.PICO_08) ?? new VALBEZABoard[0];
-                var B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.PIB_10) ?? new VALBEZABoard[0];
+                var M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_M10) ?? new VALBEZABoard[0];
+                var B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_B10) ?? new VALBEZABoard[0];
                 BeginInvokeSafe(() =>
                 {
                     // The M10s and B10s the tester can use, as the lists' handlers read them.

@@ -194,7 +194,7 @@ namespace PrivoVan.PSI.Loops.UI
             // The first B10 board's inputs drive auto start while it is on: its handler is
             // attached when auto start is switched on and detached when it is switched off. With no
             // B10 board, nothing can trigger.
-            VALBEZABoard[] boards = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.B10);
+            VALBEZABoard[] boards = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_B10);
             if (boards != null)
             {
                 ((VALBEZA_B10Board)boards[0]).DeviceIOIn -= new VALBEZA_B10Board.DeviceIOInDelegate(B10Trigger);

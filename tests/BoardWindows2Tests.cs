@@ -143,9 +143,7 @@ namespace PrivoVan.Tests
                     }
                     m10.Calibrate(calibration);
                     m10.GetCalibration(0);
-                    DateTime end = DateTime.Now.AddSeconds(10);
-                    while (!(m10.calibration.zeroOutput[0] == 0.01f && m10.SystemConfiguration.serialNumber != null && m10.FPGAVersion != "0.0.0") && DateTime.Now < end)
-                        Thread.Sleep(10);
+                    Assert.True(Gui.Pump(() => m10.calibration.zeroOutput[0] == 0.01f && m10.SystemConfiguration.serialNumber != null && m10.FPGAVersion != "0.0.0", 10000));
                     VALBEZALoopController a500 = ((VALBEZALoop9Bit)loop).LoopController;
                     PSIApp.TestParametersIniFile = Path.Combine(dir, "TestParameters.ini");
                     File.WriteAllText(PSIApp.TestParametersIniFile, "[F100]\r\nprocedureFilePath=C:\\Procedures\\F100 Procedure.doc\r\ndataFilePath=" + csv

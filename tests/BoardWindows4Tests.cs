@@ -292,9 +292,6 @@ namespace PrivoVan.Tests
                     VALBEZALoopController controller = system.Loops.OfType<VALBEZALoopController>().Single();
                     VALBEZA_M10Board m10 = (VALBEZA_M10Board)system.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_M10)[0];
                     VALBEZA_I3200Board i3200 = (VALBEZA_I3200Board)controller.loops[0].VALBEZABoardCollection[0];
-                    // The first board's configuration request can be the one under way when discovery closes its probe,
-                    // and get no answer: the M10's is asked again.
-                    m10.GetConfigurationSystem(PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.LOW);
                     WaitFor(() => Serial(i3200) == "SIM005-001" && Serial(m10) == "SIM008-002" && Serial(system.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_B10)[0]) == "SIM010-003");
                     // A factory-calibrated M10.
                     VALBEZA_M10Board.DeviceCalibration calibration = m10.calibration;

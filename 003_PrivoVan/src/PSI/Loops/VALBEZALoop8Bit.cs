@@ -343,6 +343,10 @@ namespace PrivoVan.PSI.Loops
                                     }
                                 }
                             }
+                            // Stopped with this request under way: its reply is dropped, so it is
+                            // asked again when the loop starts again.
+                            else if (!requestMessage.NoReply)
+                                ExplicitMessageEnqueue(requestMessage);
                         }
                     }
 

@@ -134,6 +134,20 @@ namespace PrivoVan.Tests
                     Assert.Contains("<autodetect>false</autodetect>", saved);
                     Assert.Contains("<checkedcomm>IP 127.0.0.1:5640</checkedcomm>", saved);
                     Assert.Contains("<ip>127.0.0.1:5640</ip>", saved);
+
+                    // A second Discover, after the dialog's cleanup pass (every 4 s at most), ends as the first: its scan
+                    // closes the dialog (else Cancel, after 20 s, would).
+                    Gui.Pump(() => false, 4500);
+                    Timer stuck = new Timer { Interval = 20000 };
+                    Parts.WithModal<DiscoverUI>(() => Menu(main, "&File", "&Discover..."), delegate(DiscoverUI again)
+                    {
+                        stuck.Tick += delegate { stuck.Stop(); Parts.Get<Button>(again, "CancelButton1").PerformClick(); };
+                        stuck.Start();
+                        Parts.Get<Button>(again, "StartButton").PerformClick();
+                    });
+                    Assert.True(stuck.Enabled);
+                    stuck.Dispose();
+                    Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Count() == 6, 10000));
                     Assert.True(PSIApp.SelectedSystem.Loops.Single().IsActive());
                     main.Close();
                     Assert.False(PSIApp.SelectedSystem.Loops.Single().IsActive());

@@ -343,8 +343,9 @@ namespace PrivoVan.UI.WindowsForms {
 
         protected override void OnFormClosing ( FormClosingEventArgs e ) {
             base.OnFormClosing( e );
-            // A close that no handler cancelled makes EndInvokeAll treat the form as disposing.
-            _closing = !e.Cancel;
+            // A close that no handler cancelled makes EndInvokeAll treat the form as disposing; a
+            // modal dialog's close only hides it, to be shown again.
+            _closing = !e.Cancel && !Modal;
         }
 
         public static void displayException ( valbezaException valbezaException ) {

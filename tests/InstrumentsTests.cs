@@ -237,6 +237,13 @@ namespace PrivoVan.Tests
             PrivoVan.PSI.Boards.VALBEZA_M10Board m10 = new PrivoVan.PSI.Boards.VALBEZA_M10Board();
             m10.Name = "Bench M10";
             loop.AddNewBoard(m10);
+            // and one behind a loop controller
+            PrivoVan.PSI.Loops.VALBEZA_A300LoopController a300 = new PrivoVan.PSI.Loops.VALBEZA_A300LoopController(new EthernetSocket());
+            a300.loops = new PrivoVan.PSI.Loops.VALBEZALoop[] { new PrivoVan.PSI.Loops.VALBEZALoop9Bit() };
+            PrivoVan.PSI.Boards.VALBEZA_H10Board h10 = new PrivoVan.PSI.Boards.VALBEZA_H10Board();
+            h10.Name = "Controller H10";
+            a300.loops[0].AddNewBoard(h10);
+            system.AddLoop(a300);
             PSIApp.SelectedSystem = system;
             try
             {
@@ -244,7 +251,7 @@ namespace PrivoVan.Tests
                 {
                     Click(page, "Properties");
                     Form dialog = Application.OpenForms.Cast<Form>().Single(f => f is valbezaListNodeProps);
-                    Assert.Equal(new object[] { "Bench M10" }, Find<ComboBox>(dialog, "DeviceCombo").Items.Cast<object>());
+                    Assert.Equal(new object[] { "Bench M10", "Controller H10" }, Find<ComboBox>(dialog, "DeviceCombo").Items.Cast<object>());
                     Find<Button>(dialog, "OKButton").PerformClick();
                     Assert.True(dialog.IsDisposed);
                 });

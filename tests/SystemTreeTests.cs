@@ -129,6 +129,8 @@ namespace PrivoVan.Tests
                     Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).All(n => n.ImageIndex == (n.Nodes.Count > 0 ? 0 : 2)) && Tree(ui).Nodes.Count == 1, 10000));
                     Assert.Equal(new[] { "A300 127.0.0.1:5640", "A300 127.0.0.1:5640 Loop 1", "M10(1)", "I400(2)", "A300 127.0.0.1:5640 Loop 2", "H10(3)" },
                         All(Tree(ui).Nodes).Select(n => n.Text));
+                    // The boards behind the controller are the system's, as the testers' helper lists ask for them.
+                    Assert.Equal(new[] { "H10(3)" }, PSIApp.SelectedSystem.GetAllBoards(PrivoVan.PSI.Boards.VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_H10).Select(b => b.Name));
                     Assert.Equal("System", ui.Text);
                     string saved = File.ReadAllText(Path.Combine(PSIApp.UserDataPath, "discover.xml"));
                     Assert.Contains("<autodetect>false</autodetect>", saved);

@@ -377,8 +377,13 @@ namespace PrivoVan.PSI.Panels {
             this.AddButton(page, "Properties", delegate {
                 List<VALBEZABoard> boards = new List<VALBEZABoard>();
                 if (PSIApp.SelectedSystem != null)
-                    foreach (PrivoVan.PSI.Loops.VALBEZALoop loop in PSIApp.SelectedSystem.Loops)
+                    foreach (PrivoVan.PSI.Loops.VALBEZALoop loop in PSIApp.SelectedSystem.Loops) {
                         boards.AddRange(loop.VALBEZABoardCollection);
+                        // A loop controller's boards are on its own loops.
+                        if (loop is PrivoVan.PSI.Loops.VALBEZALoopController)
+                            foreach (PrivoVan.PSI.Loops.VALBEZALoop subLoop in ((PrivoVan.PSI.Loops.VALBEZALoopController)loop).loops)
+                                boards.AddRange(subLoop.VALBEZABoardCollection);
+                    }
                 valbezaListNodeProps.SetBoards(boards.ToArray());
                 valbezaListNodeProps properties = new valbezaListNodeProps(new valbezaListNode());
                 properties.InitializeBoards();

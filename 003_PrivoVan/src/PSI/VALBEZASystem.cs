@@ -42,9 +42,13 @@ namespace PrivoVan.PSI
         public VALBEZABoard[] GetAllBoards(VALBEZABoard.PSIDeviceTypes type)
         {
             List<VALBEZABoard> returnBoards = new List<VALBEZABoard>();
-            for (int i = 0; i < loops.Count; i++)
+            List<VALBEZALoop> allLoops = new List<VALBEZALoop>(loops);
+            for (int i = 0; i < allLoops.Count; i++)
             {
-                VALBEZALoop loop = loops[i];
+                VALBEZALoop loop = allLoops[i];
+                // A loop controller's boards are on its own loops.
+                if (loop is VALBEZALoopController)
+                    allLoops.AddRange(((VALBEZALoopController)loop).loops);
                 for (int j = 0; j < loop.VALBEZABoardCollection.Count; j++)
                 {
                     if (loop.VALBEZABoardCollection[j].DeviceType == type)

@@ -202,9 +202,15 @@ namespace PrivoVan.Tests
             {
                 Gui.InWindow(() => new VALBEZA_E1223BoardUI(e1223), delegate(VALBEZA_E1223BoardUI ui)
                 {
+                    // Every control of the Main and Diagnostic pages lies on its page, inside the window.
+                    Assert.True(ui.ClientRectangle.Contains(Parts.Get<TabControl>(ui, "PagesTabControl").Bounds));
+                    foreach (TabPage page in new[] { Parts.Get<TabPage>(ui, "MainTabPage"), Parts.Get<TabPage>(ui, "DiagnosticTabPage") })
+                        Assert.All(page.Controls.Cast<Control>(), c => Assert.True(page.ClientRectangle.Contains(c.Bounds), c.Name));
+
                     // 2.5 nA on the input, shown in nA, then in pA.
                     NumericEdit current = Parts.Get<NumericEdit>(ui, "Current1");
                     Assert.True(Gui.Pump(() => Math.Abs(current.Value - 2.5) < 1e-4));
+                    Assert.Equal("2.500", current.Text);
                     Parts.Get<ComboBox>(ui, "ScalingSelectCombo").SelectedIndex = 0;
                     Parts.Get<ComboBox>(ui, "AveragingSelectCombo").SelectedIndex = 2;
                     Assert.True(Gui.Pump(() => Math.Abs(current.Value - 2500) < 0.1));

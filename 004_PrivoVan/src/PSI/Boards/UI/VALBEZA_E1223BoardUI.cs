@@ -1042,6 +1042,7 @@ namespace PrivoVan.PSI.Boards.UI
 			// PagesTabControl
 			// 
 			this.PagesTabControl.Text = "";
+			this.PagesTabControl.Size = new System.Drawing.Size(850, 500);
 			// 
 			// DeviceLabel
 			// 

@@ -103,6 +103,14 @@ namespace PrivoVan.Tests
             Application.DoEvents();
         }
 
+        /// <summary>A key pressed where control has the focus, as the message loop hands it on.</summary>
+        private static void Key(Control control, Keys key)
+        {
+            Message down = Message.Create(control.Handle, 0x100, (IntPtr)key, IntPtr.Zero);
+            control.PreProcessMessage(ref down);
+            Application.DoEvents();
+        }
+
         private static string Entries(DiscoverUI ui)
         {
             CheckedListBox list = Parts.Get<CheckedListBox>(ui, "CommList");
@@ -262,6 +270,12 @@ namespace PrivoVan.Tests
                     Parts.Get<MenuItem>(ui, "StopMenuItem").PerformClick();
                     Application.DoEvents();
                     Assert.Equal(1, Node(ui, "Bench loop").ImageIndex);
+                    Assert.False(PSIApp.SelectedSystem.Loops[0].IsActive());
+
+                    // F1 and F2 are Start and Stop, in the tree or in a board window.
+                    Key(Tree(ui), Keys.F1);
+                    Assert.True(PSIApp.SelectedSystem.Loops[0].IsActive());
+                    Key(main.MdiChildren.OfType<VALBEZA_M10BoardUI>().Single(), Keys.F2);
                     Assert.False(PSIApp.SelectedSystem.Loops[0].IsActive());
                 });
             }

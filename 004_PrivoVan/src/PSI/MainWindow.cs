@@ -41,10 +41,11 @@ namespace PrivoVan.PSI
             factoryModeItem = new ToolStripMenuItem("&Factory Mode", null, delegate { PSIApp.FactoryMode = factoryModeItem.Checked = !factoryModeItem.Checked; });
             tcModeItem = new ToolStripMenuItem("T&C Mode", null, delegate { PSIApp.TCMode = tcModeItem.Checked = !tcModeItem.Checked; });
             mode.DropDownItems.AddRange(new ToolStripItem[] { expertModeItem, testerModeItem, factoryModeItem, tcModeItem });
-            // Start and Stop act on the element selected in the system tree.
+            // Start and Stop act on the element selected in the system tree. Their keys are set as ShortcutKeys:
+            // Mono's constructor with keys drops them.
             ToolStripMenuItem run = new ToolStripMenuItem("&Run");
-            run.DropDownItems.Add(new ToolStripMenuItem("&Start", null, delegate { systemUI.StartSystem(); }, Keys.F1));
-            run.DropDownItems.Add(new ToolStripMenuItem("S&top", null, delegate { systemUI.StopSelected(false); }, Keys.F2));
+            run.DropDownItems.Add(new ToolStripMenuItem("&Start", null, delegate { systemUI.StartSystem(); }) { ShortcutKeys = Keys.F1 });
+            run.DropDownItems.Add(new ToolStripMenuItem("S&top", null, delegate { systemUI.StopSelected(false); }) { ShortcutKeys = Keys.F2 });
             // The production testers with no board window of their own, open in tester mode.
             ToolStripMenuItem testers = new ToolStripMenuItem("&Testers");
             testers.DropDownItems.Add("FOC", null, delegate { OpenTester(new VALBEZA_FOCBoardTester(), "FOC Tester"); });

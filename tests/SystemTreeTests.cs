@@ -139,6 +139,19 @@ namespace PrivoVan.Tests
                         All(Tree(ui).Nodes).Select(n => n.Text));
                     // The boards behind the controller are the system's, as the testers' helper lists ask for them.
                     Assert.Equal(new[] { "H10(3)" }, PSIApp.SelectedSystem.GetAllBoards(PrivoVan.PSI.Boards.VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_H10).Select(b => b.Name));
+                    // Stop on a loop behind the controller (the context menu's) stops its polling only; Start brings it back.
+                    VALBEZALoop[] loops = ((VALBEZALoopController)PSIApp.SelectedSystem.Loops.Single()).loops;
+                    int m10In = 0, h10In = 0;
+                    (loops[0].VALBEZABoardCollection[0].MessageSuccess = new ReadbackChannel()).updateControls += delegate { m10In++; };
+                    (loops[1].VALBEZABoardCollection[0].MessageSuccess = new ReadbackChannel()).updateControls += delegate { h10In++; };
+                    Click(ui, "A300 127.0.0.1:5640 Loop 1");
+                    Parts.Get<MenuItem>(ui, "StopMenuItem").PerformClick();
+                    m10In = h10In = 0;
+                    Assert.True(Gui.Pump(() => h10In > 5));
+                    Assert.Equal(0, m10In);
+                    Assert.False(loops[0].IsActive());
+                    Parts.Get<MenuItem>(ui, "StartMenuItem").PerformClick();
+                    Assert.True(Gui.Pump(() => m10In > 5));
                     Assert.Equal("System", ui.Text);
                     string saved = File.ReadAllText(Path.Combine(PSIApp.UserDataPath, "discover.xml"));
                     Assert.Contains("<autodetect>false</autodetect>", saved);

@@ -328,6 +328,10 @@ namespace PrivoVan
             {
                 SocketError error = socketException.SocketErrorCode;
             }
+            catch (ObjectDisposedException)
+            {
+                // The socket was closed meanwhile (the controller stopped): nothing read.
+            }
 
             return null;
         }

@@ -601,9 +601,12 @@ namespace PrivoVan.PSI {
                 VALBEZALoop loop = (VALBEZALoop)this.selected;
 
                 try {
-                    loop.Comms.InitializeHardware();
-                    loop.Comms.assignChannels();
-                    loop.Comms.startAcquisition();
+                    // A loop behind a controller talks through the controller's link, which stays open.
+                    if (!(loop is VALBEZALoop9Bit)) {
+                        loop.Comms.InitializeHardware();
+                        loop.Comms.assignChannels();
+                        loop.Comms.startAcquisition();
+                    }
                     loop.InitializeHardware();
                     loop.assignChannels();
                     loop.startAcquisition();
@@ -625,9 +628,11 @@ namespace PrivoVan.PSI {
                         VALBEZALoop loop = board.Loop;
 
                         try {
-                            loop.Comms.InitializeHardware();
-                            loop.Comms.assignChannels();
-                            loop.Comms.startAcquisition();
+                            if (!(loop is VALBEZALoop9Bit)) {
+                                loop.Comms.InitializeHardware();
+                                loop.Comms.assignChannels();
+                                loop.Comms.startAcquisition();
+                            }
                             loop.InitializeHardware();
                             loop.assignChannels();
                             loop.startAcquisition();
@@ -644,8 +649,8 @@ namespace PrivoVan.PSI {
         }
 
         /// <summary>
-        /// Stopping shuts down in the reverse order of start: loop acquisition, comms acquisition,
-        /// loop hardware, then comms hardware. With kill false, a board only stops sending I/O and
+        /// Stopping shuts down in the reverse order of start: loop acquisition and hardware, then
+        /// comms acquisition and hardware. With kill false, a board only stops sending I/O and
         /// its loop keeps running.
         /// </summary>
         public void StopSelected(bool kill) {
@@ -666,9 +671,12 @@ namespace PrivoVan.PSI {
                         loop = (VALBEZALoop)this.selected;
                     }
                     loop.stopAcquisition();
-                    loop.Comms.stopAcquisition();
                     loop.shutdownHardware();
-                    loop.Comms.shutdownHardware();
+                    // A loop behind a controller talks through the controller's link: it stays open for the others.
+                    if (!(loop is VALBEZALoop9Bit)) {
+                        loop.Comms.stopAcquisition();
+                        loop.Comms.shutdownHardware();
+                    }
                 }
             }
             else if (this.selected is VALBEZABoard) {

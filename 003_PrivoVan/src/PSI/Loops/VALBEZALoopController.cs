@@ -13,7 +13,7 @@ namespace PrivoVan.PSI.Loops
     /// <summary>
     /// An Ethernet loop controller: it carries 9-bit messages over UDP to the boards of its loops
     /// (numbered from 1; loop 0 is the controller itself). One thread, this loop's MessagingLoop,
-    /// does all the traffic on the socket: it polls the boards of every sub-loop, then serves one
+    /// does all the traffic on the socket: it polls the boards of every running sub-loop, then serves one
     /// queued message, whether it comes from a sub-loop's board or, with no SourceBoard, is the
     /// controller's own request.
     /// </summary>
@@ -419,7 +419,7 @@ namespace PrivoVan.PSI.Loops
                     for (int l = 0; l < loops.Length; l++)
                     {
                         VALBEZALoop loop = loops[l];
-                        for (int i = 0; i < loop.VALBEZABoardCollection.Count && monitorActive && !LockedOut; i++)
+                        for (int i = 0; i < loop.VALBEZABoardCollection.Count && monitorActive && !LockedOut && loop.IsActive(); i++)
                         {
                             VALBEZABoard board = loop.VALBEZABoardCollection[i];
                             if (!board.sendIO)

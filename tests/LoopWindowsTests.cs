@@ -347,6 +347,10 @@ namespace PrivoVan.Tests
                         Assert.Equal("SIMCTRL001", Parts.Get<TextBox>(tester, "SerialNumberInput").Text);
                         Assert.Equal("A500", Parts.Get<TextBox>(tester, "DeviceTypeInput").Text);
                         Assert.Equal(a500.properties.versionFPGA, Parts.Get<TextBox>(tester, "A500_FPGARev").Text);
+                        Parts.Get<GrayIris.Utilities.UI.Controls.YaTabControl>(ui, "PagesTabControl").SelectedTab = Parts.Get<GrayIris.Utilities.UI.Controls.YaTabPage>(ui, "TestTab");
+                        TabControl pages = Parts.Get<TabControl>(tester, "TesterTabControl");
+                        Assert.Contains("Please fill in all fields in Setup.", Gui.Message(() => pages.SelectedIndex = 1));
+                        Assert.True(pages.TabPages[0].Visible, "Setup shown");
 
                         Parts.Get<TextBox>(tester, "TesterInput").Text = "QA";
                         Parts.Get<TextBox>(tester, "A500_BootRev").Text = "2.1";
@@ -356,6 +360,8 @@ namespace PrivoVan.Tests
                         Parts.Get<CheckBox>(tester, "Test24HourBurnIn").Checked = true;
                         foreach (string check in new[] { "POST", "Loop1", "Loop2", "Loop3", "Loop4", "Loop5" })
                             Parts.Get<CheckBox>(tester, "A500_Test" + check).Checked = true;
+                        pages.SelectedIndex = 1;
+                        Assert.True(pages.TabPages[1].Visible);
                         AnswerMessageBox(() => Parts.Get<Button>(tester, "FileButton").PerformClick());
                     }
                     finally
@@ -603,6 +609,10 @@ namespace PrivoVan.Tests
                             Application.DoEvents();
                             PrivoVan.PSI.Boards.Test.VALBEZABoardTester tester = main.MdiChildren.Last().Controls.OfType<PrivoVan.PSI.Boards.Test.VALBEZABoardTester>().Single();
                             Assert.Equal(board, Parts.Get<TextBox>(tester, "DeviceTypeInput").Text);
+                            // Setup not filled in: the other page is refused and Setup stays; filled, the other page opens.
+                            TabControl pages = Parts.Get<TabControl>(tester, "TesterTabControl");
+                            Assert.Contains("Please fill in all fields in Setup.", Gui.Message(() => pages.SelectedIndex = 1));
+                            Assert.True(pages.TabPages[0].Visible, "Setup shown");
                             Parts.Get<TextBox>(tester, "TesterInput").Text = "QA";
                             Parts.Get<TextBox>(tester, "SerialNumberInput").Text = board + "-7";
                             TextBox revision = All(tester).OfType<TextBox>().FirstOrDefault(t => t.Name == "HardwareRevEdit");
@@ -610,6 +620,8 @@ namespace PrivoVan.Tests
                                 revision.Text = "B";
                             Parts.Get<CheckBox>(tester, "TestVisualInspection").Checked = true;
                             Parts.Get<CheckBox>(tester, "Test24HourBurnIn").Checked = true;
+                            pages.SelectedIndex = 1;
+                            Assert.True(pages.TabPages[1].Visible);
                             // The checklist: every check of the board ticked, as a click does.
                             List<CheckBox> checks = All(tester).OfType<CheckBox>().Where(c => c.Name.StartsWith(board + "_")).ToList();
                             Assert.NotEmpty(checks);

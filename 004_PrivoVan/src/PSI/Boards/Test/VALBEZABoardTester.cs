@@ -265,7 +265,7 @@ namespace PrivoVan.PSI.Boards.Test
                 TabColors[0] = SystemColors.Control;
                 if (e.TabPageIndex > 0)
                 {
-                    TesterTabControl.SelectedIndex = 0;
+                    e.Cancel = true;
                     MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
                 }
             }

@@ -324,13 +324,13 @@ namespace PrivoVan.PSI.Boards.Test
         private void TesterTabControl_Selecting(object sender, TabControlCancelEventArgs e)
         {
             // This runs on every tab change. The setup tab (index 0) stays reachable while setup
-            // is invalid, and any other tab sends the user back with a message.
+            // is invalid, and a change to any other tab is cancelled with a message.
             if (!ValidateSetup())
             {
                 this.TabColors[0] = System.Drawing.SystemColors.Control;
                 if (e.TabPageIndex > 0)
                 {
-                    this.TesterTabControl.SelectedIndex = 0;
+                    e.Cancel = true;
                     MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
                 }
             }

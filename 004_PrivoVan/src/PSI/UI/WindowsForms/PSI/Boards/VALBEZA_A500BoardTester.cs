@@ -385,13 +385,13 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
         private void TesterTabControl_Selecting(object sender, TabControlCancelEventArgs e)
         {
             // Any tab change re-validates setup. While setup is incomplete, moving to a later tab
-            // is forced back to Setup with a message.
+            // is cancelled with a message.
             if (!ValidateSetup())
             {
                 TabColors[0] = System.Drawing.SystemColors.Control;
                 if (e.TabPageIndex > 0)
                 {
-                    this.TesterTabControl.SelectedIndex = 0;
+                    e.Cancel = true;
                     MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
                 }
             }

@@ -218,7 +218,7 @@ namespace PrivoVan.SOLRENEX.UI.WindowsForms.SOLRENEX.Boards
 				TabColors[(int)TestTabIndex.SetupTab] = SystemColors.Control;
 				if (e.TabPageIndex > (int)TestTabIndex.SetupTab)
 				{
-					TesterTabControl.SelectedIndex = (int)TestTabIndex.SetupTab;
+					e.Cancel = true;
 					MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
 				}
 			}

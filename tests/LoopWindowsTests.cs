@@ -618,8 +618,11 @@ namespace PrivoVan.Tests
                             TextBox revision = All(tester).OfType<TextBox>().FirstOrDefault(t => t.Name == "HardwareRevEdit");
                             if (revision != null)
                                 revision.Text = "B";
-                            Parts.Get<CheckBox>(tester, "TestVisualInspection").Checked = true;
-                            Parts.Get<CheckBox>(tester, "Test24HourBurnIn").Checked = true;
+                            foreach (string box in new[] { "TestVisualInspection", "Test24HourBurnIn" })
+                            {
+                                Assert.True(Parts.Get<CheckBox>(tester, box).Visible, box);
+                                Parts.Get<CheckBox>(tester, box).Checked = true;
+                            }
                             pages.SelectedIndex = 1;
                             Assert.True(pages.TabPages[1].Visible);
                             // The checklist: every check of the board ticked, as a click does.

@@ -45,6 +45,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             // Parameters are loaded before Reset, and Reset loads them again; both reads use the
             // same ini file.
             UpdateParameters();
+            HasIntelligence();
             Reset();
         }
         #endregion

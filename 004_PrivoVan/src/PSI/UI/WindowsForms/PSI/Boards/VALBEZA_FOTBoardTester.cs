@@ -45,6 +45,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 
             // Get parameters
             UpdateParameters();
+            HasIntelligence();
 
             // Reset
             Reset();

@@ -30,6 +30,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 
 			// Reset calls UpdateParameters again, so the ini is read twice on construction.
 			UpdateParameters();
+			HasIntelligence();
 			Reset();
 		}
 

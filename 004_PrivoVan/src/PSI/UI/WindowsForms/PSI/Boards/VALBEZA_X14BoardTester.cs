@@ -35,6 +35,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             InitializeComponent();
             // Parameters are read before Reset, which reads them again after clearing the fields.
             UpdateParameters();
+            HasIntelligence();
 
             Reset();
         }

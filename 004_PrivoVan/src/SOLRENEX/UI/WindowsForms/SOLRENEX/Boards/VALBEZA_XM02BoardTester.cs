@@ -36,6 +36,7 @@ namespace PrivoVan.SOLRENEX.UI.WindowsForms.SOLRENEX.Boards
 			// apply on each reset.
 			InitializeComponent();
 			UpdateParameters();
+			HasIntelligence();
 			Reset();
 		}
 

@@ -52,9 +52,12 @@ namespace PrivoVan.Tests
         /// <summary>The messages the window put up (title: text), each answered with its default button.</summary>
         private static readonly List<string> Messages = new List<string>();
 
+        /// <summary>The folder a folder dialog gets picked before its OK (none if null).</summary>
+        private static string Folder;
+
         /// <summary>
         /// Opens the board's window as the system tree does, runs the body on the GUI thread and closes it. Message boxes are
-        /// answered as they come up and kept in Messages.
+        /// answered as they come up and kept in Messages; a folder dialog gets Folder.
         /// </summary>
         private static void InWindow<T>(Func<T> open, Action<T> body) where T : VALBEZABoardUI
         {
@@ -66,6 +69,14 @@ namespace PrivoVan.Tests
                 {
                     foreach (Form box in Application.OpenForms.OfType<Form>().Where(f => f.Modal && f.Visible).ToList())
                     {
+                        TreeView folders = box.Controls.OfType<TreeView>().FirstOrDefault();
+                        if (folders != null)
+                        {
+                            if (Folder != null)
+                                Get<FolderBrowserDialog>(folders, "parentDialog").SelectedPath = Folder;
+                            ((IButtonControl)box.AcceptButton).PerformClick();
+                            continue;
+                        }
                         FieldInfo text = box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
                         lock (Messages) Messages.Add(box.Text + ": " + (text != null ? text.GetValue(box) : ""));
                         box.Close();
@@ -257,10 +268,18 @@ namespace PrivoVan.Tests
                     CheckBox encoder2 = Get<CheckBox>(tester, "B10_TestEncoder2");
                     Assert.True(Gui.Pump(() => encoder2.BackColor == System.Drawing.Color.Red, 10000));
                     Assert.False(encoder2.Checked);
+                    // No report folder: File asks for one. OK with none picked writes nothing; the folder picked gets the report.
+                    Directory.Delete(Path.Combine(dir, "Reports"));
+                    Messages.Clear();
                     using (new Shipped("ReportTemplates/B10ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
-                        Get<Button>(tester, "FileButton").PerformClick();
+                        foreach (string folder in new[] { null, dir })
+                        {
+                            Folder = folder;
+                            Get<Button>(tester, "FileButton").PerformClick();
+                        }
+                    Assert.Single(Messages, m => m.StartsWith("Success: "));
                 }));
-                string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "Reports"), "B10_B10-5_122030*.html")));
+                string report = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "B10_B10-5_122030*.html")));
                 Assert.Contains("<tr><td>Test Result</td><td>FAILED</td></tr>", report);
                 Assert.Contains("<tr><td>Encoder 1</td><td>PASSED</td></tr>", report);
                 Assert.Contains("<tr><td>Encoder 2</td><td>FAILED</td></tr>", report);
@@ -413,11 +432,14 @@ namespace PrivoVan.Tests
                     Assert.Equal("FAIL", active.Items[0]);
                     Assert.Equal("PASS", Get<ListBox>(tester, "GatesFalseStateLB").Items[0]);
                     Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
+                    // No report folder: File asks for one and writes into the folder picked.
+                    Directory.Delete(Path.Combine(dir, "Reports"));
+                    Folder = dir;
                     using (new Shipped("ReportTemplates/I404ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
                         Get<Button>(tester, "FileButton").PerformClick();
                     Assert.Contains(Messages, m => m.StartsWith("Success: ") && m.Contains("I404_I404-3_122030"));
                 }));
-                string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "Reports"), "I404_I404-3_122030*.html")));
+                string report = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "I404_I404-3_122030*.html")));
                 Assert.Contains("<tr><td>Gates</td><td>FAIL</td></tr>", report);
                 Assert.Contains("I404_I404-3_122030_images/GatesDataGrid.gif", report);
             }

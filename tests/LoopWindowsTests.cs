@@ -328,7 +328,9 @@ namespace PrivoVan.Tests
         {
             string dir = TempDir();
             string ini = Path.Combine(dir, "TestParameters.ini");
-            File.WriteAllText(ini, "[A500]\r\nprocedureFilePath=C:\\Procedures\\A500 Procedure.doc\r\nreportFileFolder=" + dir + "\r\n");
+            // The report folder as the shipped parameters name it: Reports in the working folder.
+            File.WriteAllText(ini, "[A500]\r\nprocedureFilePath=C:\\Procedures\\A500 Procedure.doc\r\nreportFileFolder=Reports\r\n");
+            string reports = Directory.CreateDirectory(Path.Combine(dir, "Reports")).FullName, working = Directory.GetCurrentDirectory();
             PSIApp.TestParametersIniFile = ini;
             PSIApp.TesterMode = true;
             using (new Shipped("ReportTemplates/A500ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
@@ -362,17 +364,20 @@ namespace PrivoVan.Tests
                             Parts.Get<CheckBox>(tester, "A500_Test" + check).Checked = true;
                         pages.SelectedIndex = 1;
                         Assert.True(pages.TabPages[1].Visible);
+                        Directory.SetCurrentDirectory(dir);
                         AnswerMessageBox(() => Parts.Get<Button>(tester, "FileButton").PerformClick());
                     }
                     finally
                     {
+                        Directory.SetCurrentDirectory(working);
                         ui.Close();
                         main.Close();
                     }
                 });
             }
             PSIApp.TesterMode = false;
-            string html = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, "A500_SIMCTRL001_*.html")));
+            string report = Assert.Single(Directory.GetFiles(reports, "A500_SIMCTRL001_*.html")), html = File.ReadAllText(report);
+            Assert.True(File.Exists(Path.Combine(Path.ChangeExtension(report, null) + "_images", "ptclogo.gif")));
             Assert.Contains("<title>A500 Test Report - serial number: SIMCTRL001</title>", html);
             Assert.Contains("<td>A30 Hardware Revision</td><td>HW-C</td>", html);
             Assert.Contains("<td>Features</td><td>NONE</td>", html);
@@ -582,7 +587,10 @@ namespace PrivoVan.Tests
             string dir = TempDir();
             string[] boards = { "FOC", "FOT", "ILK", "X14", "XM02" };
             string ini = Path.Combine(dir, "TestParameters.ini");
-            File.WriteAllText(ini, string.Concat(boards.Select(b => "[" + b + "]\r\nprocedureFilePath=Procedures\\" + b + " Procedure.doc\r\nreportFileFolder=" + dir + "\r\n")));
+            // The report folder as the shipped parameters name it: Reports in the working folder.
+            File.WriteAllText(ini, string.Concat(boards.Select(b => "[" + b + "]\r\nprocedureFilePath=Procedures\\" + b + " Procedure.doc\r\nreportFileFolder=Reports\r\n")));
+            string reports = Directory.CreateDirectory(Path.Combine(dir, "Reports")).FullName, working = Directory.GetCurrentDirectory();
+            Directory.SetCurrentDirectory(dir);
             PSIApp.TestParametersIniFile = ini;
             PSIApp.SelectedSystem = new VALBEZASystem();
             // The Discover dialog of the start scans nothing and closes.
@@ -642,7 +650,7 @@ namespace PrivoVan.Tests
                 });
                 foreach (string board in boards)
                 {
-                    string html = File.ReadAllText(Assert.Single(Directory.GetFiles(dir, board + "_" + board + "-7_*.html")));
+                    string html = File.ReadAllText(Assert.Single(Directory.GetFiles(reports, board + "_" + board + "-7_*.html")));
                     Assert.Contains("<title>" + board + " Test Report - serial number: " + board + "-7</title>", html);
                     Assert.Contains("<td>Test Result</td><td>PASSED</td>", html);
                     Assert.Contains(board + " Procedure.doc", html);
@@ -653,6 +661,7 @@ namespace PrivoVan.Tests
             {
                 PSIApp.TesterMode = false;
                 files.Dispose();
+                Directory.SetCurrentDirectory(working);
                 Directory.Delete(dir, true);
             }
         }

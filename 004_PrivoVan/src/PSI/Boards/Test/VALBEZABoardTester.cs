@@ -420,17 +420,18 @@ namespace PrivoVan.PSI.Boards.Test
         }
 
         /// <summary>
-        /// The report folder: the given one if it exists, otherwise one the user picks; null if
-        /// the user cancels.
+        /// The report folder, as a full path (Mono maps the backslashes the testers join to it
+        /// only in a full path when it creates a folder): the given one if it exists, otherwise
+        /// one the user picks; null if the user cancels or picks none.
         /// </summary>
         protected string GetReportDirectory(string folder)
         {
             if (!string.IsNullOrEmpty(folder) && Directory.Exists(folder))
-                return folder;
+                return Path.GetFullPath(folder);
             using (FolderBrowserDialog dialog = new FolderBrowserDialog())
             {
                 dialog.Description = "Select the folder for the test report";
-                if (dialog.ShowDialog(this) == DialogResult.OK)
+                if (dialog.ShowDialog(this) == DialogResult.OK && dialog.SelectedPath != "")
                     return dialog.SelectedPath;
             }
             return null;

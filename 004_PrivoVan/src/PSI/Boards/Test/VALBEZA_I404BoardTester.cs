@@ -264,7 +264,7 @@ namespace PrivoVan.PSI.Boards.Test
                 html = html.Replace("PUT_PULSERATE_RESULT", result);
 
                 // write report to file
-                var filenameUsed = reportFileFolder + "\\" + filename;
+                var filenameUsed = directory + "\\" + filename;
                 // Remembers the report location for use elsewhere in the tester.
                 _reportPath = filenameUsed;
                 // StreamWriter creates the file or overwrites an existing one with the same name.

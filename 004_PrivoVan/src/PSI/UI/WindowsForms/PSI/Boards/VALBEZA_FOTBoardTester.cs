@@ -176,8 +176,8 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
                 string reportName = "FOT" + "_" + SerialNumberInput.Text + "_" + DateInput.Text.Replace(" ", "").Replace("/", "");
                 ReportSave.FileName = reportName + ".html";
 
-                // Set path
-                string reportImagesFolder = reportFileFolder + "\\" + reportName + "_images";
+                // Set path (a full one: Mono maps its backslashes only there when it creates the folder)
+                string reportImagesFolder = Path.GetFullPath(reportFileFolder) + "\\" + reportName + "_images";
 
                 // Check if directory exists - if so, rename until it doesn't
                 string suffix = GetReportSuffix(reportImagesFolder);

@@ -108,13 +108,17 @@ namespace PrivoVan.Tests
                     Get<Button>(ui, "ClearZeroButton").PerformClick();
                     Assert.True(Gui.Pump(() => Float(board, 0xF9, 26) == 0 && Get<Button>(ui, "ZeroButton").Enabled));
 
-                    // Range 2 (index 1), the 1 ms period, a trim, and the internal calibration current.
+                    // The triggered source, range 2 (index 1), the 1 ms period, a trim, and the internal calibration current;
+                    // the outputs read back after the replies show the source the board keeps.
+                    ComboBox source = Get<ComboBox>(ui, "TriggerSourceCombo");
+                    source.SelectedIndex = 1;
                     range.SelectedIndex = 2;
                     Get<valbezaCombo>(ui, "PeriodCombo").SelectedIndex = 4;
                     Get<NumericEdit>(ui, "TrimOffset").Value = 1e-9;
                     Get<Switch>(ui, "CalCurrentSwitch").Value = true;
                     Assert.True(Gui.Pump(() => Block(board, 0xF9)[8] == 1 && Float(board, 0xF9, 0) == 0.001f
-                        && Float(board, 0xF9, 26) == 1e-9f && Block(board, 0xF9)[21] == 1));
+                        && Float(board, 0xF9, 26) == 1e-9f && Block(board, 0xF9)[21] == 1 && Block(board, 0xF9)[19] == 2));
+                    Assert.True(Gui.Pump(() => Get<Led>(ui, "CalCurrentLED").Value && source.SelectedIndex == 1));
                 });
             });
         }

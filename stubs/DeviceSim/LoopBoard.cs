@@ -65,7 +65,8 @@ namespace DeviceSim
             { 6, new Spec { Sizes = new[] { 46, 2, 68, 72, 23 }, MeasuringAt = 16,
                 Rules = new[] { new Rule(7, OUT, 0, 0, 4), new Rule(8, OUT, 8, 0, 1), new Rule(6, OUT, 18, 0, 1), new Rule(3, OUT, 21, 0, 1),
                     new Rule(10, OUT, 22, 0, 2), new Rule(1, OUT, 24, 0, 1), new Rule(16, OUT, 25, 0, 1), new Rule(14, OUT, 26, 0, 4),
-                    new Rule(15, OUT, 30, 0, 4), new Rule(17, OUT, 34, 0, 12), new Rule(9, CONF, 0, 0, 2) },
+                    new Rule(15, OUT, 30, 0, 4), new Rule(17, OUT, 34, 0, 12), new Rule(9, CONF, 0, 0, 2), new Rule(0xD9, OUT, 14, 0, 4),
+                    new Rule(0xDA, OUT, 19, 0, 1) },
                 // a 20 ms period on range 1 (1 uA); no bias supply; the 1 M ranges of 1, 2, 5 and 10 uA fitted, the others off
                 // (-1); factory calibration gain 1 and zero offsets, all valid; a steady 2.5 nA on its input
                 Preset = b => { BitConverter.GetBytes(0.02f).CopyTo(b[OUT], 0); BitConverter.GetBytes(1e-6f).CopyTo(b[OUT], 4);
@@ -73,7 +74,8 @@ namespace DeviceSim
                     BitConverter.GetBytes(0x1FFFFu).CopyTo(b[CAL], 0); BitConverter.GetBytes(1f).CopyTo(b[CAL], 4); BitConverter.GetBytes(2.5e-9f).CopyTo(b[IO], 19); } } },
             { 7, new Spec { Sizes = new[] { 25, 2, 68, 72, 23 }, Fetch = new byte[] { 13 },
                 Rules = new[] { new Rule(7, OUT, 0, 0, 4), new Rule(8, OUT, 8, 0, 1), new Rule(6, OUT, 18, 0, 1), new Rule(3, OUT, 21, 0, 1),
-                    new Rule(10, OUT, 22, 0, 2), new Rule(1, OUT, 24, 0, 1), new Rule(9, CONF, 0, 0, 2) },
+                    new Rule(10, OUT, 22, 0, 2), new Rule(1, OUT, 24, 0, 1), new Rule(9, CONF, 0, 0, 2), new Rule(0xD9, OUT, 14, 0, 4),
+                    new Rule(0xDA, OUT, 19, 0, 1) },
                 LoopBack = new[] { 17, OUT, 8, 1 },
                 // 1000 V bias supply, 16 ranges from 2 nA up, each double the one before, and a steady 2.5 nA on its input
                 Preset = b => { BitConverter.GetBytes((short)1000).CopyTo(b[VAL], 2); Ranges(b[VAL], 4, 2e-9f, 2, 16); BitConverter.GetBytes(2.5e-9f).CopyTo(b[IO], 19); } } },
@@ -87,7 +89,8 @@ namespace DeviceSim
                     new Rule(8, OUT, 11, 4, 1), new Rule(9, OUT, 7, 0, 4), new Rule(9, OUT, 11, 4, 1), new Rule(19, OUT, 12, 0, 1),
                     new Rule(7, OUT, 21, 0, 1), new Rule(12, OUT, 25, 0, 2), new Rule(17, OUT, 27, 0, 4), new Rule(10, OUT, 31, 0, 2),
                     new Rule(10, OUT, 35, 2, 2), new Rule(10, OUT, 39, 4, 2), new Rule(10, OUT, 41, 6, 2), new Rule(22, OUT, 43, 0, 1),
-                    new Rule(24, OUT, 44, 0, 1), new Rule(11, CONF, 0, 0, 2), new Rule(20, 5, 0, 0, 32) },
+                    new Rule(24, OUT, 44, 0, 1), new Rule(11, CONF, 0, 0, 2), new Rule(20, 5, 0, 0, 32), new Rule(0xD9, OUT, 17, 0, 4),
+                    new Rule(0xDA, OUT, 22, 0, 1) },
                 // PID setup (read back as written) and PID data; a steady 2.5 nA and 5 nA on its inputs, 1 s samples
                 Answers = new[] { 21, 5, 23, 6 },
                 Preset = b => { BitConverter.GetBytes(1f).CopyTo(b[IO], 20); BitConverter.GetBytes(2.5e-9f).CopyTo(b[IO], 24); BitConverter.GetBytes(5e-9f).CopyTo(b[IO], 28); } } },
@@ -113,7 +116,9 @@ namespace DeviceSim
                 Preset = b => { b[VAL][0] = (byte)'A'; Ranges(b[CAL], 0, 1f, 1, 4);
                     BitConverter.GetBytes(0.001f).CopyTo(b[IO], 18); BitConverter.GetBytes(0.002f).CopyTo(b[IO], 22); } } },
             { 14, new Spec { Sizes = new[] { 66, 22, 28, 94, 42 }, Fetch = new byte[] { 15 },
-                Rules = new[] { new Rule(6, OUT, 0, 0, 1), new Rule(8, OUT, 2, 0, 4), new Rule(9, OUT, 6, 0, 4), new Rule(12, OUT, 20, 0, 2) },
+                Rules = new[] { new Rule(6, OUT, 0, 0, 1), new Rule(8, OUT, 2, 0, 4), new Rule(9, OUT, 6, 0, 4), new Rule(12, OUT, 20, 0, 2),
+                    new Rule(0xD9, OUT, 14, 0, 4), new Rule(0xDA, OUT, 19, 0, 1), new Rule(11, CONF, 0, 0, 2), new Rule(20, CAL, 81, 0, 1),
+                    new Rule(20, CAL, 49, 1, 32) },
                 // 1000 pF and 10 pF capacitors, a 1000 V bias supply, all four channels calibrated with gain 1; channel n reading
                 // n+1 nA, the beam at (0.25, -0.5)
                 Preset = b => { BitConverter.GetBytes((ushort)1000).CopyTo(b[VAL], 2); BitConverter.GetBytes((ushort)10).CopyTo(b[VAL], 4);
@@ -173,6 +178,7 @@ namespace DeviceSim
         private readonly int[] encoders = new int[2];
         private bool setupChanged;
         private byte roiLength = 50;
+        private int profileAt;
 
         public byte Address { get; private set; }
         public byte Type { get; private set; }
@@ -306,8 +312,6 @@ namespace DeviceSim
                         blocks[IO][spec.MeasuringAt] &= 0xFE;
                     return new byte[0];
                 }
-                if (command >= 0xC0)
-                    return new byte[0];     // the other board-level commands only acknowledge
                 return BoardSpecific(command, data, header, ref errorCode);
             }
         }
@@ -338,6 +342,10 @@ namespace DeviceSim
                 roi[0] = roiLength;
                 return roi;
             }
+            if (Type == 9 && command == 25) // I200 PROFILEREAD
+                return Profile();
+            if (Type == 9 && command == 24) // I200 PROFILE: a new sweep starts from its first point
+                profileAt = 0;
             for (int i = 0; i + 1 < spec.Answers.Length; i += 2)
                 if (spec.Answers[i] == command)
                     return (byte[])blocks[spec.Answers[i + 1]].Clone();
@@ -400,6 +408,31 @@ namespace DeviceSim
             }
             blocks[OUT][0] = outputs;
             return new byte[0];
+        }
+
+        /// <summary>
+        /// The I200's profile: its DAC swept over the points and limits of its PID setup (block 5), read up to 16 points at a
+        /// time as the count, the first point's index, then each point's input current and DAC monitor; after the last point
+        /// the sweep starts over.
+        /// </summary>
+        private byte[] Profile()
+        {
+            byte[] setup = blocks[5];
+            int points = BitConverter.ToUInt16(setup, 22);
+            if (profileAt >= points)
+                profileAt = 0;
+            int count = Math.Min(16, points - profileAt);
+            float low = BitConverter.ToSingle(setup, 24), step = (BitConverter.ToSingle(setup, 28) - low) / Math.Max(1, points);
+            byte[] reply = new byte[3 + 8 * count];
+            reply[0] = (byte)count;
+            BitConverter.GetBytes((ushort)profileAt).CopyTo(reply, 1);
+            for (int i = 0; i < count; i++)
+            {
+                Array.Copy(blocks[IO], 24, reply, 3 + 8 * i, 4);
+                BitConverter.GetBytes(low + (profileAt + i) * step).CopyTo(reply, 7 + 8 * i);
+            }
+            profileAt += count;
+            return reply;
         }
 
         /// <summary>Where a quadrature encoder stands with phase A on output bit and B on the next: 00, 10, 11, 01.</summary>

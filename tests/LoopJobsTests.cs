@@ -91,18 +91,29 @@ namespace PrivoVan.Tests
                 VALBEZA_I400Board i400 = (VALBEZA_I400Board)loop.VALBEZABoardCollection[1];
                 int m10Samples = 0, i400Samples = 0;
                 string broken = null;
+                int breaks = 0;
                 m10.DeviceIOIn += delegate { Interlocked.Increment(ref m10Samples); };
                 i400.DeviceIOIn += delegate { Interlocked.Increment(ref i400Samples); };
-                loop.LoopBroken += delegate(string error) { broken = error; };
+                loop.LoopBroken += delegate(string error) { broken = error; breaks++; };
 
                 WaitFor(() => m10Samples > 3 && i400Samples > 3);
                 Assert.True(m10.Connected && i400.Connected);
                 Assert.Equal("1.0", m10.DeviceVersion);
-                WaitFor(() => m10.SerialNumber() == "SIM008-001");
+                WaitFor(() => m10.SystemConfiguration.serialNumber != null && m10.SerialNumber() == "SIM008-001");
 
                 serial.BrokenBefore = 1;
                 WaitFor(() => broken != null);
                 Assert.Equal("Loop broken between BOARD ADD 1 and BOARD ADD 2", broken);
+                // A break is reported once, however many polls meet it; mended, the loop polls again, and a new break is
+                // reported once more.
+                Thread.Sleep(500);
+                Assert.Equal(1, breaks);
+                serial.BrokenBefore = -1;
+                i400Samples = 0;
+                WaitFor(() => i400Samples > 3);
+                serial.BrokenBefore = 0;
+                WaitFor(() => breaks == 2);
+                Assert.Equal("Loop broken between HOST and BOARD ADD 1", broken);
             });
         }
 

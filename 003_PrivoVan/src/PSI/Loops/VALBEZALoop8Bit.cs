@@ -21,6 +21,11 @@ namespace PrivoVan.PSI.Loops
         /// exchange may be in progress at a time.
         /// </summary>
         private List<byte> messageBuffer = new List<byte>();
+        /// <summary>
+        /// Set when a break is reported, so a break is reported once; cleared when an echo comes
+        /// round again.
+        /// </summary>
+        private bool loopBroken = false;
         public event Action<string> LoopBroken;
 
         public VALBEZALoop8Bit()
@@ -412,7 +417,9 @@ namespace PrivoVan.PSI.Loops
                         error += "BOARD ADD " + VALBEZABoardCollection[index - 1].Address + " and ";
                     }
                     error += "BOARD ADD " + brk.Address;
-                    OnLoopBroken(error);
+                    if (!loopBroken)
+                        OnLoopBroken(error);
+                    loopBroken = true;
                     return true;  //cease parsing the buffer
                 }
             }
@@ -473,6 +480,7 @@ namespace PrivoVan.PSI.Loops
                         return VALBEZALoop.ResponseMessageError.ECHO_ERROR;
                     }
                 }
+                loopBroken = false;
                 // Drops the echo so the reply parse starts at its header; surplus bytes that came
                 // with the echo are kept.
                 messageBuffer.RemoveRange(0, echo.Length);

@@ -357,30 +357,62 @@ namespace PrivoVan.Tests
                 {
                     NumericEdit threshold = Parts.Get<NumericEdit>(ui, "KPTEdit");
                     NumericEdit gain = Parts.Get<NumericEdit>(ui, "GainEdit");
+                    NumericEdit shaping = Parts.Get<NumericEdit>(ui, "KSTEdit");
+                    NumericEdit decay = Parts.Get<NumericEdit>(ui, "KDTEdit");
                     threshold.Value = 17;
                     gain.Value = 200;
-                    Assert.True(Gui.Pump(() => board.Outputs[22] == 17 && BitConverter.ToUInt16(board.Outputs, 12) == 200));
+                    shaping.Value = 0.5;    // us: 40 counts of 12.5 ns
+                    decay.Value = 40;       // %: 52429 of 131072
+                    Func<bool> saved = () => board.Outputs[22] == 17 && BitConverter.ToUInt16(board.Outputs, 12) == 200
+                        && board.Outputs[23] == 40 && BitConverter.ToInt32(board.Outputs, 7) == 52429;
+                    Assert.True(Gui.Pump(saved));
 
-                    // Saved once the board has sent its spectrum and ROI, as the file holds both.
+                    // A 12-bin ROI table is uploaded; saved once the board has sent its spectrum and that ROI, as the file holds both.
                     bool roi = false;
-                    d100.GetROIIn += delegate { roi = true; };
+                    d100.GetROIIn += (error, counts, current) => roi = counts.Length == 12;
+                    File.WriteAllLines(file + ".roi", Enumerable.Range(1, 12).Select(b => (10 * b).ToString()));
+                    Parts.Get<OpenFileDialog>(ui, "OpenROIFileDialog").FileName = file + ".roi";
+                    string uploaded = null;
+                    Modals(delegate
+                    {
+                        Parts.Get<Button>(ui, "UploadROIButton").PerformClick();
+                        Gui.Pump(() => uploaded != null);
+                    }, Accept, box => { uploaded = box.Text; box.Close(); });
+                    Assert.Equal("ROI Uploaded", uploaded);
                     Assert.True(Gui.Pump(() => roi, 10000));
                     SaveFileDialog dialog = Parts.Get<SaveFileDialog>(ui, "saveFileDialog1");
                     dialog.FileName = file;
                     Modals(() => Parts.Get<Button>(ui, "SavePlotButton").PerformClick(), Accept);
-                    Assert.Contains("PeakThreshold,17", File.ReadAllLines(file));
+                    List<string> lines = File.ReadAllLines(file).ToList();
+                    Assert.Contains("PeakThreshold,17", lines);
+                    Assert.Equal("120,0", lines.Last());
+                    lines[lines.IndexOf("[Spectrum]") + 6] = "5,7";     // a peak in bin 5
+                    File.WriteAllLines(file, lines);
 
                     threshold.Value = 3;
                     gain.Value = 100;
-                    Assert.True(Gui.Pump(() => board.Outputs[22] == 3 && BitConverter.ToUInt16(board.Outputs, 12) == 100));
+                    shaping.Value = 1;
+                    decay.Value = 10;
+                    Assert.True(Gui.Pump(() => board.Outputs[22] == 3 && BitConverter.ToUInt16(board.Outputs, 12) == 100 && board.Outputs[23] == 80));
                     Parts.Get<CheckBox>(ui, "OptionReadSetup").Checked = true;
-                    Modals(() => Parts.Get<Button>(ui, "ReadPlotData").PerformClick(), Accept);
-                    // The board takes the saved setups again, and the edits show what it holds.
-                    Assert.True(Gui.Pump(() => board.Outputs[22] == 17 && BitConverter.ToUInt16(board.Outputs, 12) == 200));
-                    Assert.True(Gui.Pump(() => threshold.Value == 17 && gain.Value == 200));
+                    string refusal = null;
+                    Modals(() => Parts.Get<Button>(ui, "ReadPlotData").PerformClick(), Accept, f => { refusal = f.Text; f.Close(); });
+                    Assert.Null(refusal);
+                    // The board takes the saved setups again, and the edits show what it holds; the plot shows the file's spectrum
+                    // and the ROI its bins.
+                    Assert.True(Gui.Pump(saved));
+                    Assert.True(Gui.Pump(() => threshold.Value == 17 && gain.Value == 200 && shaping.Value == 0.5 && Math.Abs(decay.Value - 40) < 0.01));
+                    Assert.Equal(Enumerable.Range(1, 12).Select(b => 10.0 * b), Parts.Get<double[]>(ui, "ROIAxisValues"));
+                    NationalInstruments.UI.ScatterPlot plot = Parts.Get<valbezaScatterGraph>(ui, "SpectrumGraph").Plots[0];
+                    Assert.Equal(7, plot.GetYData()[5]);
+
+                    // Clear empties the plot as well as the board's spectrum.
+                    Parts.Get<Button>(ui, "ClearAcquisitionButton").PerformClick();
+                    Assert.All(plot.GetYData(), y => Assert.Equal(0, y));
                 });
             });
             File.Delete(file);
+            File.Delete(file + ".roi");
         }
 
         [Fact]

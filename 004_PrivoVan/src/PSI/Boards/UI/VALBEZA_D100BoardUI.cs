@@ -2823,6 +2823,7 @@ namespace PrivoVan.PSI.Boards.UI
             private void ReadPlotButton_Click(object sender, System.EventArgs e)
             {
                 double[] spectrum;
+                Converter<double, byte> time = t => OptionSetupsInBinary.Checked ? (byte)t : VALBEZA_D100Board.ConvertTimeToBinary(t);
                 this.saveFileDialog1.OverwritePrompt = false;
                 if (DialogResult.OK == this.saveFileDialog1.ShowDialog())
                 {
@@ -2849,7 +2850,8 @@ namespace PrivoVan.PSI.Boards.UI
                                         switch (values[0])
                                         {
                                             case "DecayTime":
-                                                int v1 = (int)Convert.ToDouble(values[1]);
+                                                // The file holds the edits' values: % and us are converted as the edits' handlers do.
+                                                int v1 = OptionSetupsInBinary.Checked ? (int)Convert.ToDouble(values[1]) : VALBEZA_D100Board.ConvertDecayTimeToBinary(Convert.ToDouble(values[1]));
                                                 this.D100.SetKDT(v1, PSIMessageConcurrency.Background, PSIMessagePriority.High);
                                                 break;
                                             case "DerivativeDiscriminator":
@@ -2873,21 +2875,21 @@ namespace PrivoVan.PSI.Boards.UI
                                                 this.D100.SetKOG(v, (short)this.GainEdit.Value, PSIMessageConcurrency.Background, PSIMessagePriority.High);
                                                 break;
                                             case "PeakWidthMaximum":
-                                                v2 = (byte)Convert.ToDouble(values[1]);
+                                                double max = Convert.ToDouble(values[1]);
                                                 // Peak width min and max are also sent together. The
                                                 // half that is not in the file line comes from the
                                                 // current edit.
-                                                this.D100.SetKPW((byte)this.KPWMinEdit.Value, v2, PSIMessageConcurrency.Background, PSIMessagePriority.High);
+                                                this.D100.SetKPW(time(this.KPWMinEdit.Value), time(max), PSIMessageConcurrency.Background, PSIMessagePriority.High);
                                                 this.SettingValues = true;
-                                                this.KPWMaxEdit.Value = v2;
+                                                this.KPWMaxEdit.Value = max;
                                                 this.SettingValues = false;
                                                 break;
                                             case "PeakWidthMinimum":
-                                                v2 = (byte)Convert.ToDouble(values[1]);
-                                                this.D100.SetKPW(v2, (byte)this.KPWMaxEdit.Value, PSIMessageConcurrency.Background, PSIMessagePriority.High);
+                                                v2 = time(Convert.ToDouble(values[1]));
+                                                this.D100.SetKPW(v2, time(this.KPWMaxEdit.Value), PSIMessageConcurrency.Background, PSIMessagePriority.High);
                                                 break;
                                             case "PileUpTime":
-                                                v2 = (byte)Convert.ToDouble(values[1]);
+                                                v2 = time(Convert.ToDouble(values[1]));
                                                 this.D100.SetKPU(v2, PSIMessageConcurrency.Background, PSIMessagePriority.High);
                                                 break;
                                             case "PulseDiscriminator":
@@ -2899,7 +2901,7 @@ namespace PrivoVan.PSI.Boards.UI
                                                 this.D100.SetKPT(v2, PSIMessageConcurrency.Background, PSIMessagePriority.High);
                                                 break;
                                             case "SmoothingTime":
-                                                v2 = (byte)Convert.ToDouble(values[1]);
+                                                v2 = time(Convert.ToDouble(values[1]));
                                                 this.D100.SetKST(v2, PSIMessageConcurrency.Background, PSIMessagePriority.High);
                                                 break;
                                         }
@@ -2947,18 +2949,18 @@ namespace PrivoVan.PSI.Boards.UI
                             }
                             else if (line == "[ROI]")
                             {
-                                // The ROI section is read as exactly 50 lines, the most
-                                // UploadROIButton_Click accepts. Its first column replaces the ROI
-                                // axis values.
-                                uint[] tspectrum = new uint[50];
-                                for (int i = 0; i < 50; i++)
+                                // The ROI section is read to its end, one line a bin as the save
+                                // writes it. Its first column replaces the ROI axis values.
+                                List<double> axis = new List<double>();
+                                List<uint> tspectrum = new List<uint>();
+                                while ((line = InFile.ReadLine()) != null && line != "")
                                 {
-                                    line = InFile.ReadLine();
                                     string[] values = line.Split(delimiterChars);
-                                    this.ROIAxisValues[i] = (double)Convert.ToDouble(values[0]);
-                                    tspectrum[i] = Convert.ToUInt32(values[1]);
+                                    axis.Add(Convert.ToDouble(values[0]));
+                                    tspectrum.Add(Convert.ToUInt32(values[1]));
                                 }
-                                this.D100.HistogramRoi = tspectrum;
+                                this.ROIAxisValues = axis.ToArray();
+                                this.D100.HistogramRoi = tspectrum.ToArray();
                             }
                         }
                         InFile.Close();
@@ -3149,6 +3151,10 @@ namespace PrivoVan.PSI.Boards.UI
             private void ClearAcquisitionButton_Click(object sender, EventArgs e)
             {
                 this.D100.ClearSpectrum(PSIMessageConcurrency.None, PSIMessagePriority.High);
+                // The plot takes the emptied spectrum and ROI too (Load Data leaves copies of the old ones here).
+                this.SpectrumData = this.D100.Histogram;
+                if (this.ROIData != null)
+                    this.ROIData = new double[this.ROIData.Length];
                 this.SpectrumChanged = true;
                 this.DisplayPlot();
             }

@@ -391,9 +391,19 @@ namespace PrivoVan.Tests
                 Assert.True(Gui.Pump(() => Math.Abs(Get<NumericEdit>(ui, "Current4").Value - 200) < 1e-3), "current mode");
                 // The readings go to the scope at the times the period gives them.
                 PrivoVan.UI.WindowsForms.valbezaScope scope = Get<PrivoVan.UI.WindowsForms.valbezaScope>(ui, "Scope");
-                Assert.True(Gui.Pump(() => scope.LatestPlottedData != null && Math.Abs(scope.LatestPlottedData[2] - 150) < 1e-3), "plot");
+                // Drawn as a strip, it plots them as the readouts show them.
+                NationalInstruments.UI.ScatterPlot plot = Get<NationalInstruments.UI.WindowsForms.ScatterGraph>(scope, "scatterGraph1").Plots[2];
+                Get<Button>(scope, "PlotModeStripButton").PerformClick();
+                Assert.True(Gui.Pump(() => scope.LatestPlottedData != null && Math.Abs(scope.LatestPlottedData[2] - 150e-9) < 1e-12
+                    && plot.GetYData().Length > 1 && Math.Abs(plot.GetYData().Last() - 150) < 1e-3), "plot");
 
-                // The bias set point goes out; its readback lands in the readback field, not in the set point.
+                // The bias set point goes out; its readback lands in the readback field, not in the set point. Both lie clear of
+                // the calibration tabs at the foot of the Diagnostic page.
+                Get<TabControl>(ui, "PagesTabControl").SelectedTab = Get<TabPage>(ui, "DiagnosticTabPage");
+                Application.DoEvents();
+                System.Drawing.Rectangle bias = Get<GroupBox>(ui, "ExternalBiasGroup").Bounds;
+                Assert.False(bias.IntersectsWith(Get<TabControl>(ui, "tabControl1").Bounds));
+                Assert.True(Get<TabPage>(ui, "DiagnosticTabPage").ClientRectangle.Contains(bias));
                 Get<NumericEdit>(ui, "ExternalBias").Value = 300;
                 Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "ExternalBiasReadback").Value == 25, 4000), "bias");
                 Assert.Equal(300, Get<NumericEdit>(ui, "ExternalBias").Value);

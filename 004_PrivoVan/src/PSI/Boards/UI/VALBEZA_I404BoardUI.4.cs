@@ -134,7 +134,8 @@ namespace PrivoVan.PSI.Boards.UI
             ExternalBiasGroup.Controls.Add(labelI40451);
             ExternalBiasGroup.Controls.Add(ExternalBiasMax);
             ExternalBiasGroup.Font = new Font("Arial", 12f, FontStyle.Regular, GraphicsUnit.Point, 0);
-            ExternalBiasGroup.Location = new Point(334, 244);
+            // Beside the trigger panel: below it, the calibration tabs docked at the page's foot would cover it.
+            ExternalBiasGroup.Location = new Point(516, 8);
             ExternalBiasGroup.Name = "ExternalBiasGroup";
             ExternalBiasGroup.Size = new Size(176, 217);
             ExternalBiasGroup.TabIndex = 8;
@@ -218,7 +219,8 @@ namespace PrivoVan.PSI.Boards.UI
             labelI40449.TextAlign = ContentAlignment.MiddleCenter;
             // CapacitorCombo
             CapacitorCombo.DropDownStyle = ComboBoxStyle.DropDownList;
-            CapacitorCombo.Items.AddRange(new object[1] { "" });
+            // The two capacitors the gain factors are labelled with, small (0) then large (1).
+            CapacitorCombo.Items.AddRange(new object[2] { "100", "10000" });
             CapacitorCombo.Location = new Point(8, 24);
             CapacitorCombo.Name = "CapacitorCombo";
             CapacitorCombo.Size = new Size(97, 26);

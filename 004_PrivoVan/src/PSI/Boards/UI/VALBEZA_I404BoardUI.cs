@@ -204,14 +204,15 @@ namespace PrivoVan.PSI.Boards.UI
 			for(int i = 0; i < 4; i++)
 			{
 				// Amps are shown multiplied by scaleFactor, so a reading of 2e-9 A displays as 2
-				// in nA. The plot below uses the same factor so the graph and the readbacks agree.
+				// in nA. The plot below gets the amps and scales them by the same factor (the
+				// scope's DataScaleFactor) so the graph and the readbacks agree.
 				CurrentReadbacks[i].Value = (AvgVal[i] - Zeroes[i])*scaleFactor;
 			}
 			XValEdit.Value = AvgVal[4];
 			YValEdit.Value = AvgVal[5];
 			if(Plotting)
 			{
-				AddValues(CurrentReadbacks[0].Value, CurrentReadbacks[1].Value, CurrentReadbacks[2].Value, CurrentReadbacks[3].Value, time);
+				AddValues(AvgVal[0] - Zeroes[0], AvgVal[1] - Zeroes[1], AvgVal[2] - Zeroes[2], AvgVal[3] - Zeroes[3], time);
 			}
 			// When fast data display is on, the full data display is not refreshed on each
 			// value.

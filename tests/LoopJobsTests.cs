@@ -45,7 +45,7 @@ namespace PrivoVan.Tests
             try
             {
                 List<string> errors = new List<string>();
-                // The broadcast address reaches this machine (VALBEZALoopController.BroadcastAddress).
+                // The broadcast address reaches this machine through the setting BroadcastAddress (tests/App.config).
                 List<VALBEZALoop> found = StandIns.Detect(new List<string> { serial.SlavePath, "/dev/pts/999", empty.SlavePath },
                     new[] { new UriBuilder("255.255.255.255:5611"), new UriBuilder("127.0.0.1:5612") }, errors);
 

@@ -121,7 +121,9 @@ namespace PrivoVan.Tests
         public void DiscoverAtTheStartListsThePortsFindsTheControllerAndTheTreeShowsItRunning()
         {
             LoopController a300 = new LoopController(5640, LoopController.A300, new[] { LoopBoard.Parse("M10:1"), LoopBoard.Parse("I400:2") }, new[] { LoopBoard.Parse("H10:3") });
+            LoopController lan = new LoopController(100, LoopController.A300, new[] { LoopBoard.Parse("M10:1") });
             a300.Start();
+            lan.Start();
             string listed = null;
             try
             {
@@ -159,18 +161,22 @@ namespace PrivoVan.Tests
                     Assert.Contains("<ip>127.0.0.1:5640</ip>", saved);
 
                     // A second Discover, after the dialog's cleanup pass (every 4 s at most), ends as the first: its scan
-                    // closes the dialog (else Cancel, after 20 s, would).
+                    // closes the dialog (else Cancel, after 20 s, would). Its LAN Broadcast (255.255.255.255:100) reaches
+                    // the controller on this machine's port 100 through the setting BroadcastAddress (App.config).
                     Gui.Pump(() => false, 4500);
                     Timer stuck = new Timer { Interval = 20000 };
                     Parts.WithModal<DiscoverUI>(() => Menu(main, "&File", "&Discover..."), delegate(DiscoverUI again)
                     {
                         stuck.Tick += delegate { stuck.Stop(); Parts.Get<Button>(again, "CancelButton1").PerformClick(); };
                         stuck.Start();
+                        CheckedListBox list = Parts.Get<CheckedListBox>(again, "CommList");
+                        list.SetItemChecked(list.Items.IndexOf("IP 127.0.0.1:5640"), false);
+                        list.SetItemChecked(list.Items.IndexOf("LAN Broadcast"), true);
                         Parts.Get<Button>(again, "StartButton").PerformClick();
                     });
                     Assert.True(stuck.Enabled);
                     stuck.Dispose();
-                    Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Count() == 6, 10000));
+                    Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Select(n => n.Text).SequenceEqual(new[] { "A300 127.0.0.1:100", "A300 127.0.0.1:100 Loop 1", "M10(1)" }), 10000));
                     Assert.True(PSIApp.SelectedSystem.Loops.Single().IsActive());
                     main.Close();
                     Assert.False(PSIApp.SelectedSystem.Loops.Single().IsActive());
@@ -179,6 +185,7 @@ namespace PrivoVan.Tests
             finally
             {
                 a300.Stop();
+                lan.Stop();
             }
         }
 

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
@@ -32,9 +33,10 @@ namespace PrivoVan.PSI.Loops
         }
 
         /// <summary>
-        /// Where a discovery aimed at the broadcast address 255.255.255.255 is sent instead.
+        /// Where a discovery aimed at the broadcast address 255.255.255.255 is sent: there, unless the
+        /// setting BroadcastAddress (appSettings of PrivoVan.exe.config) names another address.
         /// </summary>
-        public static string BroadcastAddress = "127.0.0.1";
+        public static string BroadcastAddress = "255.255.255.255";
 
         /// <summary>
         /// How long a discovery waits for controllers to answer.
@@ -130,7 +132,7 @@ namespace PrivoVan.PSI.Loops
             List<VALBEZALoopController> controllers = new List<VALBEZALoopController>();
             IPAddress address = Array.Find(Dns.GetHostAddresses(host), a => a.AddressFamily == AddressFamily.InterNetwork);
             if (address.Equals(IPAddress.Broadcast))
-                address = IPAddress.Parse(BroadcastAddress);
+                address = IPAddress.Parse(ConfigurationManager.AppSettings["BroadcastAddress"] ?? BroadcastAddress);
 
             VALBEZALoopOutMessage9Bit request = new VALBEZALoopOutMessage9Bit(0, PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.LOOPSTANDARD, (byte)VALBEZABoard.StandardBLMessageCodes.CONNECT, new byte[2], VALBEZABoard.StandardBLMessageCodes.CONNECT.ToString());
 

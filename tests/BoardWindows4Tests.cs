@@ -148,9 +148,8 @@ namespace PrivoVan.Tests
                 range.SelectedIndex = 2;
                 Assert.True(Gui.Pump(() => m10.configuration.range != null && m10.configuration.range[1] == 2));
 
-                // Factory calibration: once read, an edited gain goes out in the whole record.
+                // Factory calibration: read when the window opens, so an edited gain goes out in the whole record.
                 Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 1;
-                Get<Button>(ui, "CalibrateClear").PerformClick();
                 Assert.True(Gui.Pump(() => (bool)typeof(VALBEZA_M10BoardUI).GetField("_calibrationValid",
                     System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ui)));
                 Get<NumericEdit>(ui, "InputGain2_3").Value = 1.25;

@@ -351,11 +351,13 @@ namespace PrivoVan.PSI.Boards.UI
 
 		private void UpdateLoop()
 		{
-			// Runs one initial read of values, configuration and outputs before polling starts, so
-			// the controls are filled even if IO polling never runs.
+			// Runs one initial read of values, configuration, outputs and calibration before polling
+			// starts, so the controls are filled even if IO polling never runs (and a calibration
+			// edit is taken at once).
 			this.M10.GetValue(PSIMessageConcurrency.SYNCHRONOUS, PSI.Loops.PSIMessagePriority.NORMAL);
 			this.M10.GetConfiguration(PSIMessageConcurrency.SYNCHRONOUS, PSI.Loops.PSIMessagePriority.NORMAL);
 			this.M10.GetOutput(PSIMessageConcurrency.SYNCHRONOUS, PSI.Loops.PSIMessagePriority.NORMAL);
+			this.M10.GetCalibration(0, PSIMessageConcurrency.SYNCHRONOUS, PSI.Loops.PSIMessagePriority.NORMAL);
 			// Polls the temperature once a second, and only while IO is enabled, the board is
 			// connected and no request is pending. Clearing update in Shutdown ends the loop
 			// within about a second.

@@ -152,6 +152,14 @@ namespace PrivoVan.Tests
                 Parts.Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 2;
                 Parts.Get<Button>(tester, "RunZeroCurrentButton").PerformClick();
                 Assert.True(Gui.Pump(() => Parts.Get<Color[]>(tester, "TabColors")[2] == Color.Lime, 30000));
+                // A full run asks for the cables off before the HV zero current and ends once that is answered.
+                Button start = Parts.Get<Button>(tester, "StartButton");
+                Assert.True(Gui.Pump(() => start.Enabled));
+                Assert.Equal("Remove cables for HV Zero Current Test", Gui.Message(delegate
+                {
+                    start.PerformClick();
+                    Assert.True(Gui.Pump(() => !start.Enabled) && Gui.Pump(() => start.Enabled, 120000), "the run did not end");
+                }).Trim());
                 DataGridView zero = Parts.Get<DataGridView>(tester, "ZeroCurrentDataGrid");
                 Assert.IsType<AddValue>(zero.Rows[7].Cells[2].Value);
                 Assert.Equal("10", zero.Rows[0].Cells[0].Value);

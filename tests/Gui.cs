@@ -66,13 +66,13 @@ namespace PrivoVan.Tests
         }
 
         /// <summary>The caption and text of the message box that open shows (it is closed, with answer if given), or null if
-        /// none opens.</summary>
+        /// none opens; led by "off the GUI thread:" if another thread shows it.</summary>
         public static string Message(Action open, DialogResult answer = DialogResult.None)
         {
             string text = null;
             Parts.WithModal<Form>(open, delegate(Form box)
             {
-                text = box.Text;
+                text = (box.InvokeRequired ? "off the GUI thread:" : "") + box.Text;
                 for (Type t = box.GetType(); t != typeof(Form); t = t.BaseType)
                     foreach (System.Reflection.FieldInfo f in t.GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
                         if (f.FieldType == typeof(string))

@@ -1042,7 +1042,7 @@ namespace PrivoVan.PSI.Boards.Test
                     break;
 
                 case 8:
-                    MessageBox.Show("Remove cables for HV Zero Current Test");
+                    InvokeSafe(new MethodInvoker(() => MessageBox.Show("Remove cables for HV Zero Current Test")));
                     // The signal HV and its limit are both driven to zero before the limit is
                     // raised, and only then is the signal set to full scale. Any rejected command
                     // fails the step.

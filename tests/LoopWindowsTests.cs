@@ -479,6 +479,7 @@ namespace PrivoVan.Tests
                     standard.Rows[0].Selected = true;
                     AnswerMessageBox(() => Parts.Get<Button>(editor, "DeleteButton").PerformClick(), "Yes");
                     Assert.Equal(new[] { "Ramp" }, editor.GetWaveformList().Select(w => w.Name));
+                    Assert.Equal(new[] { "Ramp" }, Parts.Get<ComboBox>(channel, "WaveformCombo").Items.Cast<string>());
                     Parts.Get<Button>(editor, "ExitButton").PerformClick();
                     Assert.False(editor.Visible);
                     editor.Close();

@@ -386,10 +386,10 @@ namespace PrivoVan
 					if (MessageBox.Show("Are you sure you want to delete waveform " + OutputWaveform.SearchForName + "?",
 							"Delete Waveform", MessageBoxButtons.YesNo) == DialogResult.Yes)
 					{
-						// Deleting does not raise UpdateWaveform, unlike adding, so listeners keep
-						// the old list until the next add.
 						waveforms.Remove(waveforms.Find(OutputWaveform.FindNamedWaveform));
 						StandardWaveformDataGrid.Rows.RemoveAt(i);
+						if (UpdateWaveform != null)
+							UpdateWaveform(waveforms);
 					}
 
 					// Only the first selected row is handled; the grids allow single selection,
@@ -409,6 +409,8 @@ namespace PrivoVan
 					{
 						waveforms.Remove(waveforms.Find(OutputWaveform.FindNamedWaveform));
 						CustomWaveformDataGrid.Rows.RemoveAt(i);
+						if (UpdateWaveform != null)
+							UpdateWaveform(waveforms);
 					}
 
 					return;

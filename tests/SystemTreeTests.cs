@@ -264,6 +264,9 @@ namespace PrivoVan.Tests
 
                     Menu(main, "&File", "&Add Loop...");
                     AddNewLoop add = Parts.Get<AddNewLoop>(ui, "addNewLoop");
+                    // With the port left empty, OK shows an error and the dialog stays open.
+                    Assert.Contains("Please enter a valid port", Gui.Message(() => Parts.Get<Button>(add, "OkButton").PerformClick()));
+                    Assert.True(add.Visible);
                     Parts.Get<TextBox>(add, "NameInput").Text = "Bench loop";
                     Parts.Get<ComboBox>(add, "PortInput").Text = serial.SlavePath;
                     Parts.Get<Button>(add, "OkButton").PerformClick();
@@ -317,6 +320,12 @@ namespace PrivoVan.Tests
                 {
                     Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Count() == 4, 10000));
                     string[] nodes = All(Tree(ui).Nodes).Select(n => n.Text).ToArray();
+                    // A file that is no system (a text file, the discovery list) shows an error; the system goes on, running.
+                    File.WriteAllText(file, "notes");
+                    Assert.Contains("Could not open", Gui.Message(() => Parts.Call(main, "OpenSystem", file)));
+                    Assert.Contains("Could not open", Gui.Message(() => Parts.Call(main, "OpenSystem", Path.Combine(PSIApp.UserDataPath, "discover.xml"))));
+                    Assert.Equal(nodes, All(Tree(ui).Nodes).Select(n => n.Text));
+                    Assert.True(PSIApp.SelectedSystem.Loops.Single().IsActive());
                     Parts.Call(main, "SaveSystem", file);
                     ui.NewSystem("Other");
                     Assert.True(Gui.Pump(() => Tree(ui).Nodes.Count == 0));

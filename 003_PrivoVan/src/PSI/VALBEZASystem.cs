@@ -142,10 +142,9 @@ namespace PrivoVan.PSI
             XmlNode loopsnode = controlnode.NextSibling;
             XmlNodeList loopnodes = loopsnode.ChildNodes;
 
-            // clear loops from current system configuration
-            loops.Clear();
-
-            // load loops individually
+            // load loops individually, all of them before the current ones go, so that a node that is
+            // no loop leaves the system as it was
+            List<VALBEZALoop> loaded = new List<VALBEZALoop>();
             for (int i = 0; i < loopnodes.Count; i++)
             {
                 // Loops loaded here get the BoardAdded hook but raise no ElementAdded for
@@ -155,9 +154,14 @@ namespace PrivoVan.PSI
                 // attach elementadded event
                 loop.BoardAdded += new VALBEZALoop.BoardAddedHandler(OnElementAdded);
 
-                // add to current configuration
-                loops.Add(loop);
+                loaded.Add(loop);
             }
+
+            // clear loops from current system configuration, stopped first as ClearLoops does, and add
+            // the loaded ones
+            StopAllLoops();
+            loops.Clear();
+            loops.AddRange(loaded);
 
             OnSystemLoaded();
         }

@@ -68,8 +68,17 @@ namespace PrivoVan.PSI
             if (SerialRadio.Checked)
             {
                 RS232SerialPort com = new RS232SerialPort();
-                com.ComPort = PortInput.Text;
-                com.BaudRate = Convert.ToInt32(BaudInput.Text);
+                try
+                {
+                    com.ComPort = PortInput.Text;
+                    com.BaudRate = Convert.ToInt32(BaudInput.Text);
+                }
+                catch (Exception ex)
+                {
+                    // A port left empty, or a baud rate that is no number, is shown; the dialog stays open.
+                    valbezaForm.displayException(new valbezaException("Please enter a valid port and baud rate", ex));
+                    return;
+                }
                 comms = com;
             }
             else

@@ -98,9 +98,17 @@ namespace PrivoVan.PSI
         private void OpenSystem(string file)
         {
             XmlDocument document = new XmlDocument();
-            document.Load(file);
-            PSIApp.SelectedSystem.StopAllLoops();
-            PSIApp.SelectedSystem.LoadXML(document.DocumentElement);
+            try
+            {
+                document.Load(file);
+                PSIApp.SelectedSystem.LoadXML(document.DocumentElement);
+            }
+            catch (Exception e)
+            {
+                // A file that is no system (no XML, or not a system's layout) is shown; the system goes on as it was.
+                displayException(new valbezaException("Could not open " + file + " as a system\n" + e.Message, e));
+                return;
+            }
             PSIApp.SelectedSystem.Filepath = file;
         }
 

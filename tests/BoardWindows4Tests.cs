@@ -440,6 +440,11 @@ namespace PrivoVan.Tests
                     Assert.True(Gui.Pump(() => active.Items.Count == 1, 10000), "gates");
                     Assert.Equal("FAIL", active.Items[0]);
                     Assert.Equal("PASS", Get<ListBox>(tester, "GatesFalseStateLB").Items[0]);
+                    // The Gates grid's Result column (Active, Inactive) and its LED are painted.
+                    DataGridView gates = Get<DataGridView>(tester, "GatesDataGrid");
+                    Assert.Equal(new object[] { "FAIL", "PASS" }, gates.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
+                    Assert.Equal(System.Drawing.Color.Red, gates.Rows[0].Cells[1].Style.BackColor);
+                    Assert.Equal(System.Drawing.Color.Red, Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "GatesLED").OnColor);
                     Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
                     // No report folder: File asks for one and writes into the folder picked.
                     Directory.Delete(Path.Combine(dir, "Reports"));

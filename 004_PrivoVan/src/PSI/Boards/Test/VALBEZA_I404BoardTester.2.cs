@@ -531,6 +531,8 @@ namespace PrivoVan.PSI.Boards.Test
                     // This row shows the combined result so far, which at this point is the
                     // false-state check alone.
                     GatesFalseStateLB.Items.Add(success ? "PASS" : "FAIL");
+                    GatesDataGrid.Rows[1].Cells[1].Style.BackColor = success ? Color.Lime : Color.Red;
+                    GatesDataGrid.Rows[1].Cells[1].Value = success ? "PASS" : "FAIL";
                 }
                 ));
 
@@ -543,6 +545,9 @@ namespace PrivoVan.PSI.Boards.Test
                 () =>
                 {
                     GatesTrueStateLB.Items.Add(I404IOState.digital.gate ? "PASS" : "FAIL");
+                    GatesDataGrid.Rows[0].Cells[1].Style.BackColor = I404IOState.digital.gate ? Color.Lime : Color.Red;
+                    GatesDataGrid.Rows[0].Cells[1].Value = I404IOState.digital.gate ? "PASS" : "FAIL";
+                    GatesLED.OnColor = success ? Color.Lime : Color.Red;
                 }
                 ));
             GatesPass = success;

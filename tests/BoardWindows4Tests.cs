@@ -193,6 +193,16 @@ namespace PrivoVan.Tests
                 Assert.True(Gui.Pump(() => Serial(m40) == "SIM002-002"));
                 string ini = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "M40_SIM002-002.ini");
                 Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 1;
+                // Scaling on a new window starts at gain 1: switched on, an output of 2 sends 2 V, and the input shows it.
+                Get<CheckBox>(ui, "UseTemporaryScaling").Checked = true;
+                Get<NumericEdit>(ui, "AnalogOut6Edit").Value = 2;
+                Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "AnalogInDisplay6").Value == 2), "scaling");
+                // Its Save, Load and Clear buttons are in view: inside the panel that holds them, on the page.
+                Application.DoEvents();
+                TabPage diagnostic = Get<TabPage>(ui, "DiagnosticTabPage");
+                Func<Control, System.Drawing.Rectangle> onPage = c => diagnostic.RectangleToClient(c.RectangleToScreen(c.ClientRectangle));
+                foreach (string name in new[] { "CalibrateSave", "CalibrateLoad", "CalibrateClear" })
+                    Assert.True(onPage(Get<Control>(ui, "flowLayoutPanel3")).Contains(onPage(Get<Button>(ui, name))) && diagnostic.ClientRectangle.Contains(onPage(Get<Button>(ui, name))), name);
                 Get<NumericEdit>(ui, "InputScaleGain3").Value = 4;
                 Get<Button>(ui, "CalibrateSave").PerformClick();
                 Get<NumericEdit>(ui, "InputScaleGain3").Value = 1;

@@ -257,6 +257,7 @@ namespace PrivoVan.PSI.Boards.UI
 			tableLayoutPanel5.AutoScroll = true;
 			flowLayoutPanel3.AutoSize = true;
 			flowLayoutPanel3.FlowDirection = FlowDirection.TopDown;
+			flowLayoutPanel3.WrapContents = false;
 			flowLayoutPanel3.Controls.Add(groupBox13);
 			flowLayoutPanel3.Controls.Add(groupBox18);
 			flowLayoutPanel3.Controls.Add(groupBox19);

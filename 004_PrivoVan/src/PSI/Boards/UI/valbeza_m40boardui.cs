@@ -366,6 +366,13 @@ namespace PrivoVan.PSI.Boards.UI
             }
 
 
+            // A new scaling starts at gain 1 (not 0, which would divide the outputs by zero); a
+            // saved one replaces it below.
+            SettingValues = true;
+            for (int i = 0; i < 8; i++)
+                OutputScaleGains[i].Value = InputScaleGains[i].Value = 1;
+            SettingValues = false;
+
             // Calibration is loaded before the units are set, so the unit labels are drawn from
             // the loaded scaling.
             LoadCalibration();

@@ -355,6 +355,11 @@ namespace PrivoVan.Tests
                         Assert.Equal("FAIL", gates.Rows[0].Cells[1].Value);
                         Assert.All(Get<DataGridView>(tester, "ActuatorDataGrid").Rows.Cast<DataGridViewRow>(), r => Assert.Equal("", r.Cells[1].Value));
                         Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
+                        // Continuity: the ON and OFF reading of each connector the M10 reads, for the data line.
+                        Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 1;
+                        Get<Button>(tester, "RunContinuityButton").PerformClick();
+                        Assert.True(Gui.Pump(() => Get<DataGridView>(tester, "ContinuityDataGrid").Rows[1].Cells["OFFValue"].Value != null
+                            && Get<Button>(tester, "StartButton").Enabled, 20000), "continuity");
                         Assert.Empty(Messages);
                         using (new Shipped("ReportTemplates/I3200ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
                             Get<Button>(tester, "FileButton").PerformClick();
@@ -365,6 +370,10 @@ namespace PrivoVan.Tests
                 Assert.Contains("<tr><td>High Voltage</td><td>N/A</td></tr>", report);
                 Assert.Contains("SN: SIM010-003", report);
                 Assert.Contains("I3200_I3200-9_122030_images/GatesDataGrid.gif", report);
+                // The data line has a field for each column of its header.
+                string[] data = File.ReadAllLines(Path.Combine(dir, "data.csv"));
+                Assert.Equal(2, data.Length);
+                Assert.Equal(data[0].Split(',').Length, data[1].Split(',').Length);
             }
             finally
             {

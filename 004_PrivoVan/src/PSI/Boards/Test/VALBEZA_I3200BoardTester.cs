@@ -84,8 +84,10 @@ namespace PrivoVan.PSI.Boards.Test
 		private string OffsetHeaderString;
 		private double[] OffsetBigCap;
 		private double[] OffsetSmallCap;
-		private string ExternalCalibrationDataString;
-		private string ExternalCalibrationHeaderString;
+		// Empty until the test runs: the data file trims them, so a file saved before it (as for
+		// the other sections) is written rather than refused.
+		private string ExternalCalibrationDataString = "";
+		private string ExternalCalibrationHeaderString = "";
 		private double[] ExternalCalibrationAvgBigCap;
 		private double[] ExternalCalibrationAvgSmallCap;
 		private string CrossTalkDataString;

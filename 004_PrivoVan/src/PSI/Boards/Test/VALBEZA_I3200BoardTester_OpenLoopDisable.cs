@@ -585,9 +585,9 @@ namespace PrivoVan.PSI.Boards.Test
                 ContinuityDataGrid.Rows[2].Cells[1].Style.BackColor = Color.Yellow;
             });
 
-            // CSV header with one column per connector. The data string below gets the ON values
-            // and then the OFF values, six fields in all, each followed by a comma.
-            ContinuityHeaderString = "Continuity_Source_J1,Continuity_Source_J2,Continuity_Source_J3,";
+            // CSV header with one column per reading: the ON value of each connector the M10 reads,
+            // then its OFF value, named as the data string below gets them, each followed by a comma.
+            ContinuityHeaderString = "";
             ContinuityDataString = "";
 
             // Per-connector result. Once an earlier reading has failed, every later entry is
@@ -627,6 +627,7 @@ namespace PrivoVan.PSI.Boards.Test
                     ContinuityDataGrid.Rows[i].Cells["ONValue"].Value = Math.Round(m10IOState.volts[i], 2) + " V";
                     ContinuityDataGrid.Rows[i].Cells["ONValue"].Style.BackColor = result.success ? Color.Lime : Color.Red;
                     ContinuityDataString += Math.Round(m10IOState.volts[i], 2) + ",";
+                    ContinuityHeaderString += "Continuity_Source_J" + (i + 1) + "_ON,";
                 });
                 // Cancel is checked after each connector, so a cancel stops the test within one
                 // reading. The switches stay in whatever state they were last set to.
@@ -661,6 +662,7 @@ namespace PrivoVan.PSI.Boards.Test
                     ContinuityDataGrid.Rows[i].Cells["OFFValue"].Value = Math.Round(m10IOState.volts[i], 2) + " V";
                     ContinuityDataGrid.Rows[i].Cells["OFFValue"].Style.BackColor = result.success ? Color.Lime : Color.Red;
                     ContinuityDataString += Math.Round(m10IOState.volts[i], 2) + ",";
+                    ContinuityHeaderString += "Continuity_Source_J" + (i + 1) + "_OFF,";
                 });
                 if (_Cancel) return TestErrors.Cancelled;
             }

@@ -149,6 +149,9 @@ namespace NationalInstruments.UI.WindowsForms
         public string OnLabel { get; set; } = "";
         public string OffLabel { get; set; } = "";
 
+        /// <summary>The size a switch has when its form gives it none, as a control has one.</summary>
+        protected override Size DefaultSize { get { return new Size(32, 64); } }
+
         protected override void OnMouseDown(MouseEventArgs e)
         {
             base.OnMouseDown(e);

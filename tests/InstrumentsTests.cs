@@ -102,6 +102,18 @@ namespace PrivoVan.Tests
                 WaitFor(() => voltageIn.Value == 15);
                 Find<NationalInstruments.UI.WindowsForms.NumericEdit>(page, "VoltageOut").Value = 12.5;
                 WaitFor(() => voltageIn.Value == 12.5, 3000);
+                // Its 100 ohm load draws 125 mA; at 60 V, 600 mA is over the 500 mA limit and the fault lights.
+                NationalInstruments.UI.WindowsForms.NumericEdit current = Find<NationalInstruments.UI.WindowsForms.NumericEdit>(page, "CurrentIn");
+                NationalInstruments.UI.WindowsForms.Led fault = Find<NationalInstruments.UI.WindowsForms.Led>(page, "FaultLED");
+                WaitFor(() => current.Value == 0.125 && !fault.Value, 3000);
+                Find<NationalInstruments.UI.WindowsForms.NumericEdit>(page, "VoltageOut").Value = 60;
+                WaitFor(() => current.Value == 0.6 && fault.Value, 3000);
+                // The Enable switch can be seen and clicked: a click turns it on.
+                NationalInstruments.UI.WindowsForms.Switch enable = Find<NationalInstruments.UI.WindowsForms.Switch>(page, "EnableSwitch");
+                System.Drawing.Point middle = new System.Drawing.Point(enable.Left + enable.Width / 2, enable.Top + enable.Height / 2);
+                Assert.Same(enable, enable.Parent.GetChildAtPoint(middle));
+                Parts.Call(enable, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, enable.Width / 2, enable.Height / 2, 0));
+                Assert.True(enable.Value);
             });
         }
 

@@ -91,11 +91,15 @@ namespace PrivoVan.PSI.Panels {
             VirtualPowerSupply supply = new VirtualPowerSupply();
             supply.BaseVoltage = new CommandChannel();
             supply.ReadVoltage = new ReadbackChannel();
+            supply.ReadCurrent = new ReadbackChannel();
+            supply.Fault = new ReadbackChannel();
             PowerSupply panel = new PowerSupply();
             panel.PSName = "Virtual Power Supply";
             panel.VoltageOutChannel = supply.BaseVoltage;
             panel.VoltageInChannel = supply.ReadVoltage;
-            // The virtual supply has no enable, reset, current or fault lines.
+            panel.CurrentInChannel = supply.ReadCurrent;
+            panel.FaultChannel = supply.Fault;
+            // The virtual supply has no enable or reset lines.
             panel.EnableChannel = new CommandChannel();
             panel.ResetChannel = new CommandChannel();
             panel.LinkChannels();

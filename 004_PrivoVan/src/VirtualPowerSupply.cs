@@ -15,7 +15,8 @@ namespace PrivoVan
 		[Category("VALBEZA Screen Control Channels")]
 		public ReadbackChannel ReadVoltage
 		{
-			// Slot 0 is the readback and slot 1 the command; base(2) reserves exactly these two.
+			// Slot 0 is the voltage readback, slot 1 the command, slots 2 and 3 the current and
+			// fault readbacks; base(4) reserves exactly these four.
 			get { return (ReadbackChannel)wires[0]; }
 			set { wires[0] = value; }
 		}
@@ -26,6 +27,40 @@ namespace PrivoVan
 			get { return (CommandChannel)wires[1]; }
 			set { wires[1] = value; }
 		}
+		
+		// channel reading the current the supply drives into its load
+		[Category("VALBEZA Screen Control Channels")]
+		public ReadbackChannel ReadCurrent
+		{
+			get { return (ReadbackChannel)wires[2]; }
+			set { wires[2] = value; }
+		}
+		
+		// channel reading the fault line, set while the current is over the limit
+		[Category("VALBEZA Screen Control Channels")]
+		public ReadbackChannel Fault
+		{
+			get { return (ReadbackChannel)wires[3]; }
+			set { wires[3] = value; }
+		}
+		
+		[Category("Power Supply Parameters")]
+		public double loadResistance
+		{
+			get { return _loadResistance; }
+			set { _loadResistance = value; }
+		}
+		
+		[Category("Power Supply Parameters")]
+		public double currentLimit
+		{
+			get { return _currentLimit; }
+			set { _currentLimit = value; }
+		}
+		
+		private double _loadResistance = 100;
+		
+		private double _currentLimit = 0.5;
 		
 		[Category("Power Supply Parameters")]
 		public double baseVoltage
@@ -40,7 +75,7 @@ namespace PrivoVan
 		
 		private bool read = false;
 		
-		public VirtualPowerSupply() : base(2) {}
+		public VirtualPowerSupply() : base(4) {}
 		
 		#region Virtual/Abstract Methods
 		public override void assignChannels()
@@ -79,6 +114,12 @@ namespace PrivoVan
 				{
 					ReadVoltage.updateChannel(new AnalogData(_baseVoltage));
 				}
+				// The load draws voltage / resistance; over the limit the fault line is set.
+				double current = _baseVoltage / _loadResistance;
+				if(ReadCurrent != null)
+					ReadCurrent.updateChannel(new AnalogData(current));
+				if(Fault != null)
+					Fault.updateChannel(new DigitalData(current > _currentLimit));
 				Thread.Sleep(1000);
 			}
 		}

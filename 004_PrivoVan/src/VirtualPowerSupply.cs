@@ -44,23 +44,12 @@ namespace PrivoVan
 			set { wires[3] = value; }
 		}
 		
+		// the load in ohms, and the current in amps over which the fault line is set
 		[Category("Power Supply Parameters")]
-		public double loadResistance
-		{
-			get { return _loadResistance; }
-			set { _loadResistance = value; }
-		}
+		public double loadResistance { get; set; } = 100;
 		
 		[Category("Power Supply Parameters")]
-		public double currentLimit
-		{
-			get { return _currentLimit; }
-			set { _currentLimit = value; }
-		}
-		
-		private double _loadResistance = 100;
-		
-		private double _currentLimit = 0.5;
+		public double currentLimit { get; set; } = 0.5;
 		
 		[Category("Power Supply Parameters")]
 		public double baseVoltage
@@ -115,11 +104,11 @@ namespace PrivoVan
 					ReadVoltage.updateChannel(new AnalogData(_baseVoltage));
 				}
 				// The load draws voltage / resistance; over the limit the fault line is set.
-				double current = _baseVoltage / _loadResistance;
+				double current = _baseVoltage / loadResistance;
 				if(ReadCurrent != null)
 					ReadCurrent.updateChannel(new AnalogData(current));
 				if(Fault != null)
-					Fault.updateChannel(new DigitalData(current > _currentLimit));
+					Fault.updateChannel(new DigitalData(current > currentLimit));
 				Thread.Sleep(1000);
 			}
 		}

@@ -109,6 +109,19 @@ namespace PrivoVan.Tests
                 Assert.True(Gui.Pump(() => value("SignalInputGain") == 3), "step 7");
                 i400.GetExtra(PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.MEDIUM);
                 Assert.True(Gui.Pump(() => value("SignalInputGain") == 2), "step 8");
+
+                // A period and range the user chooses stay set when the outputs are read again.
+                PrivoVan.Screen_Controls.valbezaCombo period = Parts.Get<PrivoVan.Screen_Controls.valbezaCombo>(ui, "IntegrationPeriodCombo");
+                PrivoVan.Screen_Controls.valbezaCombo range = Parts.Get<PrivoVan.Screen_Controls.valbezaCombo>(ui, "RangeCombo");
+                period.Text = "0.002";
+                Parts.Call(ui, "IntegrationPeriodCombo_UserChangeEvent");
+                range.Text = "1E-9";
+                Parts.Call(ui, "RangeCombo_UserChangeEvent");
+                Assert.True(Gui.Pump(() => i400.output.period == 2e-3f && i400.output.range == 1e-9f), "step 9");
+                i400.GetOutput();
+                Gui.Pump(() => false, 1000);
+                Assert.Equal(new[] { 2e-3f, 1e-9f }, new[] { i400.output.period, i400.output.range });
+                Assert.Equal("2.000E-003 1.000E-009", period.Text + " " + range.Text);
                 ui.Close();
             }));
         }

@@ -62,6 +62,7 @@ namespace PrivoVan.PSI.Boards.UI
 		private XYMode _xyMode=XYMode._Quadrant;
 		private bool _InitialSetup=true;
 		private bool rangeSelected=false;
+		private int rangesCapacitor=-1;
 		private bool ResetAverage=false;
 		private bool update=false;
 		private bool userCalibration=true;
@@ -237,14 +238,21 @@ namespace PrivoVan.PSI.Boards.UI
 		
 		/// <summary>
 		/// The UI update is marshalled to the UI thread, but GenerateSelectableRanges runs on the
-		/// caller's thread.
+		/// caller's thread. The range and period lists are rebuilt (which selects and sends their
+		/// first entries) only when the capacitor changes, so a range and period the user chose
+		/// stay set; until the capacitors are known each output tries again.
 		/// </summary>
 		private void I400_DeviceOutputIn(VALBEZA_I400Board.DeviceOutput output)
 		{
 			this.BeginInvokeSafe(new MethodInvoker(() => {
 			    GotOutput(output);
 			} ));
-			GenerateSelectableRanges();
+			if(output.capacitor!=rangesCapacitor)
+			{
+				if(I400.value.capacitor!=null)
+					rangesCapacitor=output.capacitor;
+				GenerateSelectableRanges();
+			}
 			if(PSIApp.TesterMode)
 			{
 				valbeZa_I400BoardTester1.InitializeSetup();

@@ -110,12 +110,12 @@ namespace PrivoVan.Tests
                 i400.GetExtra(PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.MEDIUM);
                 Assert.True(Gui.Pump(() => value("SignalInputGain") == 2), "step 8");
 
-                // A period and range the user chooses stay set when the outputs are read again.
+                // A period typed and a range picked from its list stay set when the outputs are read again.
                 PrivoVan.Screen_Controls.valbezaCombo period = Parts.Get<PrivoVan.Screen_Controls.valbezaCombo>(ui, "IntegrationPeriodCombo");
                 PrivoVan.Screen_Controls.valbezaCombo range = Parts.Get<PrivoVan.Screen_Controls.valbezaCombo>(ui, "RangeCombo");
                 period.Text = "0.002";
                 Parts.Call(ui, "IntegrationPeriodCombo_UserChangeEvent");
-                range.Text = "1E-9";
+                range.SelectedIndex = range.FindStringExact("1 nA");
                 Parts.Call(ui, "RangeCombo_UserChangeEvent");
                 Assert.True(Gui.Pump(() => i400.output.period == 2e-3f && i400.output.range == 1e-9f), "step 9");
                 i400.GetOutput();

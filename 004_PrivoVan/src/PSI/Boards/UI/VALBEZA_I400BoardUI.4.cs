@@ -150,9 +150,9 @@ namespace PrivoVan.PSI.Boards.UI
                                      RangeCombo.RemoveAll();
 								
                                      //the RangeCombo object shows A/D counts but selection references readback values
-                                     for (int k = 0; k < CurrentTimes.Count; k++)
+                                     for (int k = 0; k < CurrentRanges.Count; k++)
                                      {
-                                         AddValue v = ((AddValue) CurrentTimes[k]);
+                                         AddValue v = ((AddValue) CurrentRanges[k]);
                                          if (minRange <= v.Value && maxRange >= v.Value)
                                          {
                                              RangeCombo.AddItems(v);

@@ -37,7 +37,13 @@ namespace NationalInstruments.UI.WindowsForms
         NumericFormatMode formatMode = NumericFormatMode.CreateGenericMode("");
         NumericEditInteractionModes interactionMode = NumericEditInteractionModes.EditableWhenEnabled;
 
-        public NumericEdit() { UpdateEditText(); }
+        public NumericEdit()
+        {
+            // Mono docks the base's text box (added last) to fill before its spinner, so it runs on under the spinner and
+            // right-aligned text is drawn there; docked after the spinner, it ends where the spinner starts.
+            Controls.SetChildIndex(Controls[Controls.Count - 1], 0);
+            UpdateEditText();
+        }
 
         public event AfterChangeNumericValueEventHandler AfterChangeValue;
         public event EventHandler ValueChanged;

@@ -141,6 +141,9 @@ namespace PrivoVan.Tests
                 Get<CheckBox>(ui, "DigOut3Check").Checked = true;
                 Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "AnalogInDisplay1").Value == 2.5 && Get<Led>(ui, "DigInLed3").Value
                     && Get<NumericEdit>(ui, "Temperature").Value == 25 && Get<NumericEdit>(ui, "TriggerCount").Value > 0));
+                // The temperature, right-aligned, is seen: its text box ends where its spin buttons start.
+                Control[] parts = Get<NumericEdit>(ui, "Temperature").Controls.Cast<Control>().ToArray();
+                Assert.False(parts[0].Bounds.IntersectsWith(parts[1].Bounds));
 
                 // Range: the board's configuration comes back into the combo.
                 ComboBox range = Get<ComboBox>(ui, "AnaIn2RangeCombo");

@@ -156,6 +156,7 @@ namespace PrivoVan.Tests
                 setup.Rows[2].Cells[2].Value = setup.Rows[2].Cells[1].Value;
                 setup.Rows[3].Cells[2].Value = setup.Rows[3].Cells[1].Value;
                 Assert.Contains("No M400 selected!", Gui.Message(() => Parts.Get<Button>(tester, "StartButton").PerformClick()));
+                Assert.True(Parts.Get<Button>(tester, "StartButton").Enabled && Parts.Get<Button>(tester, "FileButton").Enabled, "refused, buttons left enabled");
 
                 // With the M400's window open the tester takes the M400; the zero-current test runs and passes.
                 VALBEZA_M400BoardUI m400ui = new VALBEZA_M400BoardUI(m400);

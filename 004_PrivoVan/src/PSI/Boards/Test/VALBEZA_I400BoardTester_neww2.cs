@@ -854,12 +854,12 @@ namespace PrivoVan.PSI.Boards.Test
             }
 
             TabColors[0] = Color.Lime;
-            EnableControlButtons(false);
 
-            // Events are hooked before any grid is initialised, and the run is abandoned with
-            // buttons still disabled if no M400 is selected.
+            // Events are hooked before any grid is initialised, and the run is refused, with
+            // the buttons left enabled, if no M400 is selected.
             if (!HookM400Events())
                 return false;
+            EnableControlButtons(false);
             InitializeCalibration();
             InitializeZeroCurrent(true, ZeroCurrentDataGrid);
             InitializeCurrent();

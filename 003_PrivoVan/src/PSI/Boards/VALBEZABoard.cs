@@ -813,17 +813,20 @@ namespace PrivoVan.PSI.Boards
 
         public void QueueIOMessage(VALBEZALoopInMessage message)
         {
-            InIOQueue.Enqueue(message);
+            lock (InIOQueue)
+                InIOQueue.Enqueue(message);
         }
 
         public void QueueExplicitBSMessage(VALBEZALoopInMessage message)
         {
-            InExplicitBSQueue.Enqueue(message);
+            lock (InExplicitBSQueue)
+                InExplicitBSQueue.Enqueue(message);
         }
 
         public void QueueExplicitBLMessage(VALBEZALoopInMessage message)
         {
-            InExplicitBLQueue.Enqueue(message);
+            lock (InExplicitBLQueue)
+                InExplicitBLQueue.Enqueue(message);
         }
 
         public override void startAcquisition()
@@ -1048,8 +1051,9 @@ namespace PrivoVan.PSI.Boards
 
         private VALBEZALoopInMessage ProcessMessageQueue(Queue<VALBEZALoopInMessage> queue)
         {
-            // The queues are filled by other threads and read here without a lock.
-            VALBEZALoopInMessage BLmessage = queue.Dequeue();
+            VALBEZALoopInMessage BLmessage;
+            lock (queue)
+                BLmessage = queue.Dequeue();
 
             if (BLmessage == null)
                 return BLmessage;

@@ -237,8 +237,18 @@ namespace PrivoVan.Tests
                     RichTextBox label2 = Parts.Get<RichTextBox>(ui, "Switch2Label");
                     Assert.True(Gui.Pump(() => label2.Text == "B10(1:3)-Input"), label2.Text);
 
-                    // Acquire: one capture of the 35 columns, then the profiles from tc_profile.ini.
+                    // A zero diameter in tc_profile.ini: its message on the window's thread, then the run ends.
+                    string ini = Path.Combine(Application.StartupPath, "tc_profile.ini"), constants = File.ReadAllText(ini);
+                    File.WriteAllText(ini, constants.Replace("DiameterF100=10", "DiameterF100=0"));
                     Switch acquire = Parts.Get<Switch>(ui, "TC_Acquire");
+                    Assert.Equal("INVALID CONSTANT", Gui.Message(delegate
+                    {
+                        acquire.Value = true;
+                        Assert.True(Gui.Pump(() => !acquire.Value && !Parts.Get<Thread>(ui, "RunThread").IsAlive, 20000), "the TC run did not end");
+                    }).Trim());
+                    File.WriteAllText(ini, constants);
+
+                    // Acquire: one capture of the 35 columns, then the profiles from tc_profile.ini.
                     acquire.Value = true;
                     NationalInstruments.UI.WaveformPlot yProfile = Parts.Get<WaveformGraph>(ui, "YProfilePlot").Plots[0];
                     NationalInstruments.UI.ScatterPlot f100 = Parts.Get<ScatterGraph>(ui, "XProfileF100Plot").Plots[0];

@@ -25,7 +25,7 @@ namespace PrivoVan.PSI.Loops.UI
 
             if (_f100Diameter <= 0 || _f3200Diameter <= 0 || _pitch <= 0)
             {
-                MessageBox.Show("INVALID CONSTANT");
+                this.InvokeSafe(delegate() { MessageBox.Show("INVALID CONSTANT"); });
                 return;
             }
 

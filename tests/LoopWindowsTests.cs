@@ -191,6 +191,15 @@ namespace PrivoVan.Tests
                 Assert.Equal(3, row.Length);
                 Assert.Equal(sine[256], float.Parse(row[1]));
                 Assert.Equal(row[1], row[2]);
+
+                // The sine deleted in the editor: its output is no longer assigned, and a run reads only the input, undriven.
+                editor.Show();
+                Parts.Get<DataGridView>(editor, "StandardWaveformDataGrid").Rows.Cast<DataGridViewRow>().Single(r => (string)r.Cells[0].Value == "LoopWindowsSine").Selected = true;
+                AnswerMessageBox(() => Parts.Get<Button>(editor, "DeleteButton").PerformClick(), "Yes");
+                editor.Hide();
+                run.Value = true;
+                Assert.True(Gui.Pump(() => !run.Value, 20000), "the run did not end");
+                Assert.Equal(new[] { new float[sine.Length] }, traces);
             });
             Directory.Delete(Path.GetDirectoryName(csv), true);
         }

@@ -75,7 +75,8 @@ namespace PrivoVan
         }
 
         /// <summary>
-        /// The waveforms offered for an output; the chosen one stays chosen while its name is listed.
+        /// The waveforms offered for an output; the chosen one stays chosen while its name is listed,
+        /// and an output whose waveform is deleted is unassigned.
         /// </summary>
         public void UpdateAvailableWaveforms(List<OutputWaveform> waveforms)
         {
@@ -83,6 +84,11 @@ namespace PrivoVan
             if (_outputWaveform != null && !_waveforms.Contains(_outputWaveform))
             {
                 _outputWaveform = null;
+                if (type == ChannelType.Output)
+                {
+                    UnassignWaveform();
+                    TriggerUpdate();
+                }
             }
             BeginInvokeSafe(ModifyParameters);
         }

@@ -19,7 +19,7 @@ namespace PrivoVan.PSI.Loops.UI
         {
             if (LoadConstants() == false)
             {
-                MessageBox.Show("Constant file <tc_profile.ini> not found");
+                this.InvokeSafe(delegate() { MessageBox.Show("Constant file <tc_profile.ini> not found"); });
                 return;
             }
 
@@ -32,13 +32,13 @@ namespace PrivoVan.PSI.Loops.UI
             CircularBuffer<double>[] scopeData = valbezaScope1.Data;
             if (scopeData == null || scopeData.Length != 35)
             {
-                MessageBox.Show("SCOPE DATA NOT AVAILABLE");
+                this.InvokeSafe(delegate() { MessageBox.Show("SCOPE DATA NOT AVAILABLE"); });
                 return;
             }
 
             if (scopeChannels[0].device == null || scopeChannels[1].device == null || scopeChannels[2].device == null)
             {
-                MessageBox.Show("INVALID SCOPE SETUP");
+                this.InvokeSafe(delegate() { MessageBox.Show("INVALID SCOPE SETUP"); });
                 return;
             }
 
@@ -69,7 +69,7 @@ namespace PrivoVan.PSI.Loops.UI
 
             if (nF100 == -1 || nF3200 == -1 || nB10 == -1)
             {
-                MessageBox.Show("INVALID SCOPE SETUP");
+                this.InvokeSafe(delegate() { MessageBox.Show("INVALID SCOPE SETUP"); });
                 return;
             }
 

@@ -188,6 +188,7 @@ namespace PrivoVan.Tests
             Assert.Contains("I400 Tester Report", report);
             Assert.Contains("---Zero Current---PASSED", report);
             Assert.Contains("10\t\t0\t\t", report);
+            Assert.Contains("PASSED\tTemperature\n", report);
             Assert.Contains("Test engineer: QA", report);
             Directory.Delete(dir, true);
         }

@@ -743,7 +743,7 @@ namespace PrivoVan.PSI.Boards.Test
 
             BeginInvokeSafe(new MethodInvoker(() =>
             {
-                if (TemperatureProgressText.Text.Contains("FAIL"))
+                if (!success || TemperatureProgressText.Text.Contains("FAIL"))
                 {
                     TemperatureProgressText.Text += "\nTemperature Test FAILED.";
                     TemperatureLED.OnColor = Color.Red;
@@ -756,6 +756,8 @@ namespace PrivoVan.PSI.Boards.Test
                 else
                 {
                     TemperatureProgressText.Text = TemperatureProgressText.Text + "\nTemperature Test PASSED.";
+                    TemperatureLED.OnColor = Color.Lime;
+                    TemperatureLED.Value = true;
                 }
             }));
 

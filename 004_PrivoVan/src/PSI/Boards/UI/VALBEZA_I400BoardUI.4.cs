@@ -103,7 +103,7 @@ namespace PrivoVan.PSI.Boards.UI
             {
 		        // The capacitor table is indexed by the selected capacitor, so both must be
 		        // present. For example, a capacitance of 10 gives ranges from 1E-11 to 1E-6, which
-		        // admits the 10 ps to 1 us entries.
+		        // admits the 10 pA to 1 uA entries.
 		        int capacitance = this.I400.value.capacitor[(int)this.I400.output.capacitor];
 
                 double minRange = capacitance*1E-12;

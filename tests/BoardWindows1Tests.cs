@@ -202,10 +202,18 @@ namespace PrivoVan.Tests
             {
                 Gui.InWindow(() => new VALBEZA_E1223BoardUI(e1223), delegate(VALBEZA_E1223BoardUI ui)
                 {
-                    // Every control of the Main and Diagnostic pages lies on its page, inside the window.
-                    Assert.True(ui.ClientRectangle.Contains(Parts.Get<TabControl>(ui, "PagesTabControl").Bounds));
-                    foreach (TabPage page in new[] { Parts.Get<TabPage>(ui, "MainTabPage"), Parts.Get<TabPage>(ui, "DiagnosticTabPage") })
-                        Assert.All(page.Controls.Cast<Control>(), c => Assert.True(page.ClientRectangle.Contains(c.Bounds), c.Name));
+                    // The readout and every other control of the Main and Diagnostic pages lie within the page shown, inside the window.
+                    TabControl pages = Parts.Get<TabControl>(ui, "PagesTabControl");
+                    Assert.True(ui.ClientRectangle.Contains(pages.Bounds));
+                    Func<Control, IEnumerable<Control>> all = null;
+                    all = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(all(k)));
+                    foreach (TabPage page in new[] { Parts.Get<TabPage>(ui, "DiagnosticTabPage"), Parts.Get<TabPage>(ui, "MainTabPage") })
+                    {
+                        pages.SelectedTab = page;
+                        Rectangle shown = page.RectangleToScreen(page.ClientRectangle);
+                        Assert.All(all(page), c => Assert.True(shown.Contains(c.Parent.RectangleToScreen(c.Bounds)), c.Name));
+                    }
+                    Assert.Contains(Parts.Get<NumericEdit>(ui, "Current1"), all(pages.SelectedTab));
 
                     // 2.5 nA on the input, shown in nA, then in pA.
                     NumericEdit current = Parts.Get<NumericEdit>(ui, "Current1");

@@ -524,7 +524,7 @@ namespace PrivoVan.PSI.Boards.Test
             BeginInvokeSafe(new MethodInvoker(() =>
             {
                 //log pass/fail
-                if (MonitorProgressText.Text.Contains("FAIL"))
+                if (!success || MonitorProgressText.Text.Contains("FAIL"))
                 {
                     MonitorProgressText.Text += "\nMonitor Test FAILED.";
                     MonitorLED.OnColor = Color.Red;
@@ -537,6 +537,8 @@ namespace PrivoVan.PSI.Boards.Test
                 else
                 {
                     MonitorProgressText.Text += "\nMonitor Test PASSED.";
+                    MonitorLED.OnColor = Color.Lime;
+                    MonitorLED.Value = true;
                 }
             }));
 

@@ -186,8 +186,7 @@ namespace PrivoVan.Tests
                 m40.GetConfiguration(PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
                 Assert.True(Gui.Pump(() => m40.configuration.digitalPolarity != null && m40.configuration.digitalPolarity[7]));
 
-                // A calibration read fills the fields without stopping the temperature poll.
-                m40.GetCalibration(0, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+                // The calibration is read at open, before the temperature poll starts, so an edit is taken.
                 Get<NumericEdit>(ui, "Temperature").Value = 0;
                 Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "Temperature").Value == 25, 4000), "temperature");
                 Get<NumericEdit>(ui, "OutputGain4").Value = 1.5;

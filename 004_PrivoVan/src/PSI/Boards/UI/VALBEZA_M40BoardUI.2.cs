@@ -41,14 +41,15 @@ namespace PrivoVan.PSI.Boards.UI
 		}
 
 		/// <summary>
-		/// Initial value, configuration and output are read before polling starts so the controls
-		/// show board state first.
+		/// Initial value, configuration, output and calibration are read before polling starts so the
+		/// controls show board state first (and a calibration edit is taken at once).
 		/// </summary>
 		void UpdateLoop()
 		{
 			M40.GetValue(PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
 			M40.GetConfiguration(PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
 			M40.GetOutput(PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+			M40.GetCalibration(0, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
 
 			while (update)
 			{

@@ -368,18 +368,22 @@ namespace PrivoVan.Tests
                     Assert.True(Gui.Pump(saved));
 
                     // A 12-bin ROI table is uploaded; saved once the board has sent its spectrum and that ROI, as the file holds both.
-                    bool roi = false;
-                    d100.GetROIIn += (error, counts, current) => roi = counts.Length == 12;
-                    File.WriteAllLines(file + ".roi", Enumerable.Range(1, 12).Select(b => (10 * b).ToString()));
-                    Parts.Get<OpenFileDialog>(ui, "OpenROIFileDialog").FileName = file + ".roi";
-                    string uploaded = null;
-                    Modals(delegate
+                    int roi = 0;
+                    d100.GetROIIn += (error, counts, current) => roi = counts.Length;
+                    Action<int> upload = delegate(int bins)
                     {
-                        Parts.Get<Button>(ui, "UploadROIButton").PerformClick();
-                        Gui.Pump(() => uploaded != null);
-                    }, Accept, box => { uploaded = box.Text; box.Close(); });
-                    Assert.Equal("ROI Uploaded", uploaded);
-                    Assert.True(Gui.Pump(() => roi, 10000));
+                        File.WriteAllLines(file + ".roi", Enumerable.Range(1, bins).Select(b => (10 * b).ToString()));
+                        Parts.Get<OpenFileDialog>(ui, "OpenROIFileDialog").FileName = file + ".roi";
+                        string uploaded = null;
+                        Modals(delegate
+                        {
+                            Parts.Get<Button>(ui, "UploadROIButton").PerformClick();
+                            Gui.Pump(() => uploaded != null);
+                        }, Accept, box => { uploaded = box.Text; box.Close(); });
+                        Assert.Equal("ROI Uploaded", uploaded);
+                        Assert.True(Gui.Pump(() => roi == bins, 10000));
+                    };
+                    upload(12);
                     SaveFileDialog dialog = Parts.Get<SaveFileDialog>(ui, "saveFileDialog1");
                     dialog.FileName = file;
                     Modals(() => Parts.Get<Button>(ui, "SavePlotButton").PerformClick(), Accept);
@@ -394,6 +398,7 @@ namespace PrivoVan.Tests
                     shaping.Value = 1;
                     decay.Value = 10;
                     Assert.True(Gui.Pump(() => board.Outputs[22] == 3 && BitConverter.ToUInt16(board.Outputs, 12) == 100 && board.Outputs[23] == 80));
+                    upload(3);      // the file is loaded over another ROI on the board
                     Parts.Get<CheckBox>(ui, "OptionReadSetup").Checked = true;
                     string refusal = null;
                     Modals(() => Parts.Get<Button>(ui, "ReadPlotData").PerformClick(), Accept, f => { refusal = f.Text; f.Close(); });

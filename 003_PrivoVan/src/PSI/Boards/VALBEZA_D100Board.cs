@@ -566,7 +566,8 @@ namespace PrivoVan.PSI.Boards
                 return copy;
             }
             set {
-                value.CopyTo(ROIData, 0);
+                // Takes the values given with their own length (a loaded file's ROI), not the board's.
+                ROIData = (UInt32[])value.Clone();
             }
         }
         private UInt32[] ROIData;

@@ -395,6 +395,10 @@ namespace PrivoVan.Tests
                     && Get<NumericEdit>(ui, "XValEdit").Value == 0.25 && Get<NumericEdit>(ui, "YValEdit").Value == -0.5), "currents");
                 // Its calibration: all channels valid, gain 1.
                 Assert.True(Gui.Pump(() => Get<Led>(ui, "Calibrated3LED").Value && Get<NumericEdit>(ui, "CalGainCap1_2").Value == 1), "calibration");
+                // The Main page's right column holds its Low Pass Filter and Data groups in view.
+                Func<Control, Control, bool> shows = (parent, c) => parent.ClientRectangle.Contains(parent.RectangleToClient(c.RectangleToScreen(c.ClientRectangle)));
+                foreach (string name in new[] { "groupBox211", "groupBox115" })
+                    Assert.True(shows(Get<Control>(ui, "flowLayoutPanel2"), Get<Control>(ui, name)) && shows(Get<TabPage>(ui, "MainTabPage"), Get<Control>(ui, name)), name);
 
                 // A period entered goes to the board once; read back, it is shown and not sent again.
                 int periodReplies = 0;
@@ -424,6 +428,14 @@ namespace PrivoVan.Tests
                 System.Drawing.Rectangle bias = Get<GroupBox>(ui, "ExternalBiasGroup").Bounds;
                 Assert.False(bias.IntersectsWith(Get<TabControl>(ui, "tabControl1").Bounds));
                 Assert.True(Get<TabPage>(ui, "DiagnosticTabPage").ClientRectangle.Contains(bias));
+                // So do the CONFIGURATION and Expert RESET panels; the Calibration tab holds gain rows 3 and 4, and the Compensation
+                // tab's map check box and X/Y offsets lie clear of its table.
+                foreach (string name in new[] { "panel2", "ResetPanel" })
+                    Assert.False(Get<Panel>(ui, name).Bounds.IntersectsWith(Get<TabControl>(ui, "tabControl1").Bounds), name);
+                foreach (string name in new[] { "CalGainCap0_3", "CalGainCap1_3" })
+                    Assert.True(shows(Get<TabPage>(ui, "tabPage1"), Get<Control>(ui, name)), name);
+                foreach (string name in new[] { "MapCompensatedValues", "groupBox26" })
+                    Assert.False(Get<Control>(ui, name).Bounds.IntersectsWith(Get<Control>(ui, "tableLayoutPanel13").Bounds), name);
                 Get<NumericEdit>(ui, "ExternalBias").Value = 300;
                 Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "ExternalBiasReadback").Value == 25, 4000), "bias");
                 Assert.Equal(300, Get<NumericEdit>(ui, "ExternalBias").Value);

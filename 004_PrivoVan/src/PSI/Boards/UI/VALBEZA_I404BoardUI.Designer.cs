@@ -449,7 +449,7 @@ namespace PrivoVan.PSI.Boards.UI
 			// 
 			// PagesTabControl
 			// 
-			this.PagesTabControl.Size = new System.Drawing.Size(953, 582);
+			this.PagesTabControl.Size = new System.Drawing.Size(953, 852);
 			this.PagesTabControl.Text = "";
 			// 
 			// DeviceLabel

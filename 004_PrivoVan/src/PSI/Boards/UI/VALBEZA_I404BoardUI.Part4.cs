@@ -32,6 +32,7 @@ namespace PrivoVan.PSI.Boards.UI
 			this.tableLayoutPanel3.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
 			this.GraphTabControl.Dock = DockStyle.Fill;
 			this.flowLayoutPanel2.AutoSize = true;
+			this.flowLayoutPanel2.Dock = DockStyle.Fill;
 			this.flowLayoutPanel2.FlowDirection = FlowDirection.TopDown;
 			this.flowLayoutPanel2.WrapContents = false;
 			this.flowLayoutPanel2.Controls.AddRange(new Control[] { this.flowLayoutPanel3, this.flowLayoutPanel4, this.DataDisplayGroupBox,
@@ -44,7 +45,7 @@ namespace PrivoVan.PSI.Boards.UI
 			this.flowLayoutPanel4.Controls.AddRange(new Control[] { Lamp(this.MeasuringLED, "Measuring"), Lamp(this.TriggeringLED, "Triggering"), Lamp(this.GatedLED, "Gated") });
 
 			this.tabControl1.Dock = DockStyle.Bottom;
-			this.tabControl1.Height = 240;
+			this.tabControl1.Height = 320;
 			this.tabControl1.Controls.AddRange(new Control[] { this.tabPage1, this.tabPage2 });
 			this.tabPage1.Text = "Calibration";
 			this.tabPage1.Controls.Add(this.panel5);
@@ -57,10 +58,10 @@ namespace PrivoVan.PSI.Boards.UI
 				this.CalCompOffset2, this.label16, this.CalCompGain3, this.CalCompOffset3, this.label35, this.CalCompGain4, this.CalCompOffset4 });
 			this.label33.Text = "2";
 			this.MapCompensatedValues.AutoSize = true;
-			this.MapCompensatedValues.Location = new Point(320, 8);
+			this.MapCompensatedValues.Location = new Point(380, 8);
 			this.MapCompensatedValues.Text = "Map compensated values";
 			this.tabPage2.Controls.Add(this.MapCompensatedValues);
-			this.groupBox26.Location = new Point(320, 40);
+			this.groupBox26.Location = new Point(380, 40);
 			this.groupBox26.Size = new Size(200, 90);
 			this.groupBox26.Text = "X / Y Offset";
 			this.XOffsetVal.Location = new Point(8, 22);

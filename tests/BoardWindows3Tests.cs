@@ -59,6 +59,10 @@ namespace PrivoVan.Tests
                 // bias and the monitor (the stand-in gives 25).
                 Assert.True(Gui.Pump(() => Parts.Get<NumericEdit>(ui, "TriggerCount").Value > 0 && Math.Abs(Parts.Get<NumericEdit>(ui, "Current2").Value - 5) < 1e-6
                     && Parts.Get<NumericEdit>(ui, "ExternalBiasReadback").Value == 25 && Parts.Get<NumericEdit>(ui, "MonitorAdc").Value == 25));
+                // The window shows its pages with no scroll bars over them, and the Main page's right column (status, readout,
+                // zero, averaging, DAC, ADC and digitals) is seen whole.
+                Assert.False(ui.HorizontalScroll.Visible || ui.VerticalScroll.Visible);
+                Gui.ShownWithin(Parts.Get<FlowLayoutPanel>(ui, "flowLayoutPanel2"));
 
                 // Settings go to the board, which keeps them; its outputs come back to the Diagnostic page.
                 Parts.Get<ComboBox>(ui, "RangeCombo").SelectedIndex = 1;

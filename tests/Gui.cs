@@ -1,7 +1,9 @@
 using System;
+using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
 using PrivoVan.PSI.Boards.UI;
+using Xunit;
 
 // Mono's Windows Forms is not safe with several UI threads at once: test classes run one at a time.
 [assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
@@ -63,6 +65,18 @@ namespace PrivoVan.Tests
                     main.Close();
                 }
             });
+        }
+
+        /// <summary>Asserts that each control given, and each shown control in it, has a size a user sees (8 pixels at least each
+        /// way) and lies whole on its parent's client area.</summary>
+        public static void ShownWithin(params Control[] controls)
+        {
+            foreach (Control c in controls)
+            {
+                Assert.True(c.Width >= 8 && c.Height >= 8 && c.Parent.ClientRectangle.Contains(c.Bounds),
+                    c.Name + " " + c.Bounds + " on " + c.Parent.Name + " " + c.Parent.ClientRectangle);
+                ShownWithin(c.Controls.Cast<Control>().Where(k => k.Visible).ToArray());
+            }
         }
 
         /// <summary>The caption and text of the message box that open shows (it is closed, with answer if given), or null if

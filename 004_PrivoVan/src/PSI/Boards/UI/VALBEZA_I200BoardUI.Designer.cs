@@ -325,7 +325,7 @@ namespace PrivoVan.PSI.Boards.UI
             tableLayoutPanel9.SuspendLayout();
             flowLayoutPanel4.SuspendLayout();
             SuspendLayout();
-            PagesTabControl.Size = new System.Drawing.Size(870, 559);
+            PagesTabControl.Size = new System.Drawing.Size(864, 556);
             DeviceLabel.Margin = new System.Windows.Forms.Padding(4, 0, 4, 0);
             DeviceLabel.Size = new System.Drawing.Size(228, 31);
             DeviceLabel.Text = "I200 Electrometer";
@@ -1910,7 +1910,7 @@ namespace PrivoVan.PSI.Boards.UI
             labelI20066.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
             tableLayoutPanel3.ColumnCount = 2;
             tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100f));
-            tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 215f));
+            tableLayoutPanel3.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 250f));
             tableLayoutPanel3.Controls.Add(TabData, 0, 0);
             tableLayoutPanel3.Controls.Add(flowLayoutPanel2, 1, 0);
             tableLayoutPanel3.Dock = System.Windows.Forms.DockStyle.Fill;
@@ -1945,7 +1945,7 @@ namespace PrivoVan.PSI.Boards.UI
             flowLayoutPanel3.Name = "flowLayoutPanel3";
             flowLayoutPanel3.Size = new System.Drawing.Size(174, PidMaxPlot);
             flowLayoutPanel3.TabIndex = 0;
-            tableLayoutPanel9.AutoSize = true;
+            tableLayoutPanel9.AutoSize = false;
             tableLayoutPanel9.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;
             tableLayoutPanel9.ColumnCount = 3;
             tableLayoutPanel9.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
@@ -1968,7 +1968,7 @@ namespace PrivoVan.PSI.Boards.UI
             tableLayoutPanel9.RowStyles.Add(new System.Windows.Forms.RowStyle());
             tableLayoutPanel9.RowStyles.Add(new System.Windows.Forms.RowStyle());
             tableLayoutPanel9.RowStyles.Add(new System.Windows.Forms.RowStyle());
-            tableLayoutPanel9.Size = new System.Drawing.Size(94, 96);
+            tableLayoutPanel9.Size = new System.Drawing.Size(94, 100);
             tableLayoutPanel9.TabIndex = 88;
             flowLayoutPanel4.AutoSize = true;
             flowLayoutPanel4.AutoSizeMode = System.Windows.Forms.AutoSizeMode.GrowAndShrink;

@@ -213,6 +213,11 @@ namespace PrivoVan.Tests
                 Parts.Get<Button>(ui, "ClearZeroButton").PerformClick();
                 Assert.True(Gui.Pump(() => Math.Abs(value("Current1") - 2.5) < 1e-4 && value("TriggerCount") > 0 && value("ExternalBiasReadback") == 25));
                 Assert.Equal(0, value("ExternalBias"));
+                // The LEDs are seen, and on the Diagnostic page the bias group's set, max and readback edits are seen whole.
+                Parts.Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 1;
+                Gui.ShownWithin(new[] { "ZeroedLED", "MeasuringLED", "TriggeringLED", "GatedLED", "Calibrated0LED", "CalCurrentLED" }
+                    .Select(name => Parts.Get<Led>(ui, name)).ToArray());
+                Gui.ShownWithin(Parts.Get<GroupBox>(ui, "ExternalBiasGroup"));
 
                 // Capacitor, resolution and switch time go to the board; the switch time reads its setup back.
                 capacitors.SelectedIndex = 1;

@@ -137,6 +137,7 @@ namespace PrivoVan.PSI.Boards.UI
             this.ClearZeroButton.Name = "ClearZeroButton";
             AddRow(MainFlow, null, this.ClearZeroButton);
             this.ZeroedLED.Name = "ZeroedLED";
+            this.ZeroedLED.Size = new System.Drawing.Size(24, 24);
             AddRow(MainFlow, "Zeroed", this.ZeroedLED);
             this.InitiateButton.Text = "Initiate";
             this.InitiateButton.Click += new System.EventHandler(this.InitiateButton_Click);
@@ -154,10 +155,13 @@ namespace PrivoVan.PSI.Boards.UI
             this.button1.Name = "button1";
             AddRow(MainFlow, null, this.button1);
             this.MeasuringLED.Name = "MeasuringLED";
+            this.MeasuringLED.Size = new System.Drawing.Size(24, 24);
             AddRow(MainFlow, "Measuring", this.MeasuringLED);
             this.TriggeringLED.Name = "TriggeringLED";
+            this.TriggeringLED.Size = new System.Drawing.Size(24, 24);
             AddRow(MainFlow, "Triggering", this.TriggeringLED);
             this.GatedLED.Name = "GatedLED";
+            this.GatedLED.Size = new System.Drawing.Size(24, 24);
             AddRow(MainFlow, "Gated", this.GatedLED);
             this.Scope.Size = new System.Drawing.Size(600, 300);
             this.Scope.Name = "Scope";
@@ -201,13 +205,14 @@ namespace PrivoVan.PSI.Boards.UI
             this.FallingEdgeRadioButton.Name = "FallingEdgeRadioButton";
             AddRow(DiagnosticFlow, null, this.FallingEdgeRadioButton);
             this.ExternalBiasGroup.Text = "External Bias";
-            this.ExternalBiasGroup.Size = new System.Drawing.Size(170, 120);
+            this.ExternalBiasGroup.Size = new System.Drawing.Size(230, 120);
             this.ExternalBiasGroup.Name = "ExternalBiasGroup";
             AddRow(DiagnosticFlow, null, this.ExternalBiasGroup);
             this.biasOut.InteractionMode = NationalInstruments.UI.NumericEditInteractionModes.Indicator;
             this.biasOut.Name = "biasOut";
             AddRow(DiagnosticFlow, "Bias Readback (V)", this.biasOut);
             this.Calibrated0LED.Name = "Calibrated0LED";
+            this.Calibrated0LED.Size = new System.Drawing.Size(24, 24);
             AddRow(DiagnosticFlow, "Calibration", this.Calibrated0LED);
             this.SmallCapGainLabel.Text = "XXX pF";
             this.SmallCapGainLabel.Name = "SmallCapGainLabel";
@@ -244,6 +249,7 @@ namespace PrivoVan.PSI.Boards.UI
             this.CalCurrentSwitch.Name = "CalCurrentSwitch";
             AddRow(DiagnosticFlow, "Cal Current", this.CalCurrentSwitch);
             this.CalCurrentLED.Name = "CalCurrentLED";
+            this.CalCurrentLED.Size = new System.Drawing.Size(24, 24);
             AddRow(DiagnosticFlow, null, this.CalCurrentLED);
             this.ResetPanel.Size = new System.Drawing.Size(330, 230);
             this.ResetPanel.Name = "ResetPanel";

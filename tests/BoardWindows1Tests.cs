@@ -304,6 +304,11 @@ namespace PrivoVan.Tests
 
                     NumericEdit[] values = Parts.Get<NumericEdit[]>(ui, "CalValues");
                     Assert.True(Gui.Pump(() => values[31].Value == 1.31f && Parts.Get<Led[]>(ui, "CalibratedLEDs").All(l => l.Value)));
+                    // The pages lie in the window; the Main page's status row and the whole Diagnostic page are seen.
+                    TabControl pages = Parts.Get<TabControl>(ui, "PagesTabControl");
+                    Assert.True(ui.ClientRectangle.Contains(pages.Bounds));
+                    pages.SelectedIndex = 1;
+                    Gui.ShownWithin(Parts.Get<Led>(ui, "MeasuringLED").Parent, pages.SelectedTab);
                     Parts.Get<RadioButton>(ui, "ShowOffsets").Checked = true;
                     Assert.True(Gui.Pump(() => values[31].Value == 0));
 

@@ -52,12 +52,12 @@ namespace PrivoVan.PSI.Boards.UI
 			this.AbortButton = NewButton("Abort");
 			this.MessageTrigger = NewButton("Trigger");
 			this.MessageTrigger.Click += new System.EventHandler(this.MessageTrigger_Click);
-			this.MeasuringLED = new Led();
-			this.TriggeringLED = new Led();
-			this.GatedLED = new Led();
-			this.ActuatorALED = new Led();
-			this.ActuatorBLED = new Led();
-			this.FastModeLED = new Led();
+			this.MeasuringLED = NewLed();
+			this.TriggeringLED = NewLed();
+			this.GatedLED = NewLed();
+			this.ActuatorALED = NewLed();
+			this.ActuatorBLED = NewLed();
+			this.FastModeLED = NewLed();
 			this.TriggerCount = NewEdit(true);
 			this.ScalingSelectCombo = new ComboBox();
 			this.ScalingSelectCombo.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -66,10 +66,10 @@ namespace PrivoVan.PSI.Boards.UI
 			this.ScalingSelectCombo.SelectedIndexChanged += new System.EventHandler(this.ScalingSelectCombo_SelectedIndexChanged);
 			this.RangeCombo2 = NewCombo();
 			this.RangeCombo2.SelectedIndexChanged += new System.EventHandler(this.RangeCombo2_SelectedIndexChanged);
-			this.RelayActuatedLED = new Led();
+			this.RelayActuatedLED = NewLed();
 			this.RelayActuatedSwitch = NewSwitch();
 			this.RelayActuatedSwitch.StateChanged += new NationalInstruments.UI.ActionEventHandler(this.RelayActuatedSwitch_StateChanged);
-			this.V5LED = new Led();
+			this.V5LED = NewLed();
 			this.V5Switch = NewSwitch();
 			this.V5Switch.StateChanged += new NationalInstruments.UI.ActionEventHandler(this.V5OutSwitch_StateChanged);
 			FlowLayoutPanel mainTop = NewFlow(DockStyle.Top);
@@ -128,7 +128,7 @@ namespace PrivoVan.PSI.Boards.UI
 
 			this.CalCurrentSwitch = NewSwitch();
 			this.CalCurrentSwitch.StateChanged += new NationalInstruments.UI.ActionEventHandler(this.CalCurrentSwitch_StateChanged);
-			this.CalCurrentLED = new Led();
+			this.CalCurrentLED = NewLed();
 			this.CalCurrentChannel = NewEdit(false);
 			this.CalCurrentChannel.AfterChangeValue += new NationalInstruments.UI.AfterChangeNumericValueEventHandler(this.CalCurrentChannel_AfterChangeValue);
 			this.CalibrationCurrent = NewEdit(true);
@@ -161,13 +161,13 @@ namespace PrivoVan.PSI.Boards.UI
 			this.GainBankSelect2.CheckedChanged += new System.EventHandler(this.GainBankSelect2_CheckedChanged);
 			GroupBox valuesGroup = NewGroup("Calibration Values", NewPanel(this.ShowGains, this.ShowOffsets),
 				NewPanel(this.GainBankSelect1, this.GainBankSelect2));
-			valuesGroup.Width = 900;
+			valuesGroup.Size = new Size(900, 210);
 			NumericEdit[] values = new NumericEdit[32];
 			Led[] leds = new Led[32];
 			for (int i = 0; i < 32; i++)
 			{
 				values[i] = NewEdit(true);
-				leds[i] = new Led();
+				leds[i] = NewLed();
 				((FlowLayoutPanel)valuesGroup.Controls[0]).Controls.AddRange(new Control[] { Caption((i + 1).ToString()), values[i], leds[i] });
 			}
 			this.CalValue1 = values[0]; this.CalValue2 = values[1]; this.CalValue3 = values[2]; this.CalValue4 = values[3];
@@ -192,7 +192,8 @@ namespace PrivoVan.PSI.Boards.UI
 			diagnostic.Controls.AddRange(new Control[] { rangeGroup, periodGroup, triggerGroup, this.ExternalBiasGroup, calGroup, valuesGroup });
 			this.DiagnosticTabPage.Controls.Add(diagnostic);
 
-			this.ClientSize = new Size(960, 560);
+			this.PagesTabControl.Size = new Size(950, 600);
+			this.ClientSize = new Size(960, 650);
 			this.Name = "VALBEZA_F3200BoardUI";
 			this.PagesTabControl.ResumeLayout(false);
 			this.ResumeLayout(false);
@@ -231,6 +232,13 @@ namespace PrivoVan.PSI.Boards.UI
 			button.SwitchStyle = NationalInstruments.UI.SwitchStyle.PushButton3D;
 			button.Size = new Size(40, 24);
 			return button;
+		}
+
+		private static Led NewLed()
+		{
+			Led led = new Led();
+			led.Size = new Size(24, 24);
+			return led;
 		}
 
 		private static ComboBox NewCombo()

@@ -59,6 +59,10 @@ namespace PrivoVan.Tests
                 // bias and the monitor (the stand-in gives 25).
                 Assert.True(Gui.Pump(() => Parts.Get<NumericEdit>(ui, "TriggerCount").Value > 0 && Math.Abs(Parts.Get<NumericEdit>(ui, "Current2").Value - 5) < 1e-6
                     && Parts.Get<NumericEdit>(ui, "ExternalBiasReadback").Value == 25 && Parts.Get<NumericEdit>(ui, "MonitorAdc").Value == 25));
+                // The window shows its pages with no scroll bars over them, and the Main page's right column (status, readout,
+                // zero, averaging, DAC, ADC and digitals) is seen whole.
+                Assert.False(ui.HorizontalScroll.Visible || ui.VerticalScroll.Visible);
+                Gui.ShownWithin(Parts.Get<FlowLayoutPanel>(ui, "flowLayoutPanel2"));
 
                 // Settings go to the board, which keeps them; its outputs come back to the Diagnostic page.
                 Parts.Get<ComboBox>(ui, "RangeCombo").SelectedIndex = 1;
@@ -210,6 +214,11 @@ namespace PrivoVan.Tests
                 Parts.Get<Button>(ui, "ClearZeroButton").PerformClick();
                 Assert.True(Gui.Pump(() => Math.Abs(value("Current1") - 2.5) < 1e-4 && value("TriggerCount") > 0 && value("ExternalBiasReadback") == 25));
                 Assert.Equal(0, value("ExternalBias"));
+                // The LEDs are seen, and on the Diagnostic page the bias group's set, max and readback edits are seen whole.
+                Parts.Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 1;
+                Gui.ShownWithin(new[] { "ZeroedLED", "MeasuringLED", "TriggeringLED", "GatedLED", "Calibrated0LED", "CalCurrentLED" }
+                    .Select(name => Parts.Get<Led>(ui, name)).ToArray());
+                Gui.ShownWithin(Parts.Get<GroupBox>(ui, "ExternalBiasGroup"));
 
                 // Capacitor, resolution and switch time go to the board; the switch time reads its setup back.
                 capacitors.SelectedIndex = 1;

@@ -103,6 +103,13 @@ namespace NationalInstruments.UI.WindowsForms
             UpdateEditText();
         }
 
+        /// <summary>A value typed and left (Tab, a click elsewhere) is taken, as on Return.</summary>
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
+            if (UserEdit) ValidateEditText();
+        }
+
         public void BeginInit() { initializing = true; }
         public void EndInit() { initializing = false; SetValue(value); }
     }

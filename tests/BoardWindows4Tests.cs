@@ -155,7 +155,10 @@ namespace PrivoVan.Tests
                 Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 1;
                 Assert.True(Gui.Pump(() => (bool)typeof(VALBEZA_M10BoardUI).GetField("_calibrationValid",
                     System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ui)));
-                Get<NumericEdit>(ui, "InputGain2_3").Value = 1.25;
+                // Typed and left with Tab (the next field takes the focus), the gain is taken.
+                Get<NumericEdit>(ui, "InputGain2_3").Focus();
+                Get<NumericEdit>(ui, "InputGain2_3").Controls.OfType<TextBox>().Single().Text = "1.25";
+                Get<NumericEdit>(ui, "InputGain2_4").Focus();
                 Assert.True(Gui.Pump(() => m10.calibration.gainInput[2, 1] == 1.25f));
 
                 // Temporary scaling is kept in M10_<serial>.ini beside the program.

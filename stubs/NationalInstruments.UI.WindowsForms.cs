@@ -114,14 +114,15 @@ namespace NationalInstruments.UI.WindowsForms
         public void EndInit() { initializing = false; SetValue(value); }
     }
 
-    /// <summary>An on/off control: keeps Value and raises StateChanged when it changes.</summary>
+    /// <summary>An on/off control: keeps Value and raises StateChanged when it changes; repaints when Value or OnColor changes.</summary>
     public class Boolean : ControlBase
     {
         bool value;
+        Color onColor = Color.Lime;
 
         public event ActionEventHandler StateChanged;
 
-        public Color OnColor { get; set; } = Color.Lime;
+        public Color OnColor { get { return onColor; } set { onColor = value; Invalidate(); } }
         public Color OffColor { get; set; } = Color.DarkGreen;
 
         public bool Value

@@ -470,6 +470,17 @@ namespace PrivoVan.Tests
                     Assert.Equal(new object[] { "FAIL", "PASS" }, gates.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
                     Assert.Equal(System.Drawing.Color.Red, gates.Rows[0].Cells[1].Style.BackColor);
                     Assert.Equal(System.Drawing.Color.Red, Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "GatesLED").OnColor);
+                    // On screen the LED turns from the run's yellow to the result's red.
+                    Control led = Get<Control>(Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "GatesLED"), "led1");
+                    Assert.True(Gui.Pump(delegate
+                    {
+                        using (System.Drawing.Bitmap seen = new System.Drawing.Bitmap(1, 1))
+                        using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(seen))
+                        {
+                            g.CopyFromScreen(led.PointToScreen(new System.Drawing.Point(led.Width / 2, led.Height / 2)), System.Drawing.Point.Empty, seen.Size);
+                            return seen.GetPixel(0, 0).ToArgb() == System.Drawing.Color.Red.ToArgb();
+                        }
+                    }), "LED");
                     Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
                     // No report folder: File asks for one and writes into the folder picked.
                     Directory.Delete(Path.Combine(dir, "Reports"));

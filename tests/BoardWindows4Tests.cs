@@ -141,6 +141,8 @@ namespace PrivoVan.Tests
                 Get<CheckBox>(ui, "DigOut3Check").Checked = true;
                 Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "AnalogInDisplay1").Value == 2.5 && Get<Led>(ui, "DigInLed3").Value
                     && Get<NumericEdit>(ui, "Temperature").Value == 25 && Get<NumericEdit>(ui, "TriggerCount").Value > 0));
+                // The label names the model the board reports.
+                Assert.True(Gui.Pump(() => Get<Label>(ui, "DeviceLabel").Text == "M10-4 I/O Board"));
                 // The temperature, right-aligned, is seen: its text box ends where its spin buttons start.
                 Control[] parts = Get<NumericEdit>(ui, "Temperature").Controls.Cast<Control>().ToArray();
                 Assert.False(parts[0].Bounds.IntersectsWith(parts[1].Bounds));
@@ -366,6 +368,11 @@ namespace PrivoVan.Tests
                         Get<Button>(tester, "RunContinuityButton").PerformClick();
                         Assert.True(Gui.Pump(() => Get<DataGridView>(tester, "ContinuityDataGrid").Rows[1].Cells["OFFValue"].Value != null
                             && Get<Button>(tester, "StartButton").Enabled, 20000), "continuity");
+                        // Zero current: each channel's current over the sample time the board reports, for the data line.
+                        Get<TabControl>(tester, "TesterTabControl").SelectedTab = Get<TabPage>(tester, "ZeroCurrentTab");
+                        Get<Button>(tester, "RunZeroCurrentNoiseButton").PerformClick();
+                        PrivoVan.Screen_Controls.valbezaLED zero = Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "ZeroCurrentNoiseLED");
+                        Assert.True(Gui.Pump(() => zero.Value && zero.OnColor != System.Drawing.Color.Yellow && Get<Button>(tester, "StartButton").Enabled, 30000), "zero current");
                         Assert.Empty(Messages);
                         using (new Shipped("ReportTemplates/I3200ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
                             Get<Button>(tester, "FileButton").PerformClick();
@@ -380,6 +387,8 @@ namespace PrivoVan.Tests
                 string[] data = File.ReadAllLines(Path.Combine(dir, "data.csv"));
                 Assert.Equal(2, data.Length);
                 Assert.Equal(data[0].Split(',').Length, data[1].Split(',').Length);
+                Assert.Contains("ZeroCurrent_BigCap_Channel32_Noise", data[0]);
+                Assert.DoesNotContain("NaN", data[1]);
             }
             finally
             {
@@ -429,7 +438,7 @@ namespace PrivoVan.Tests
                 Assert.False(bias.IntersectsWith(Get<TabControl>(ui, "tabControl1").Bounds));
                 Assert.True(Get<TabPage>(ui, "DiagnosticTabPage").ClientRectangle.Contains(bias));
                 Get<NumericEdit>(ui, "ExternalBias").Value = 300;
-                Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "ExternalBiasReadback").Value == 25, 4000), "bias");
+                Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "ExternalBiasReadback").Value == 300, 4000), "bias");
                 Assert.Equal(300, Get<NumericEdit>(ui, "ExternalBias").Value);
                 i404.GetOutput();
                 Assert.True(Gui.Pump(() => ((VALBEZA_I404Board.DeviceOutput)i404.output).externalBias == 300), "bias set");

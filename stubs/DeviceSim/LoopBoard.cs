@@ -61,7 +61,9 @@ namespace DeviceSim
                     new Rule(5, CONF, 0, 0, 4), new Rule(6, CONF, 4, 0, 4), new Rule(25, CONF, 8, 0, 4) } } },
             { 4, new Spec { Sizes = new[] { 0, 8, 0, 0, 0 },
                 Rules = new[] { new Rule(2, CONF, 0, 0, 4), new Rule(4, CONF, 4, 0, 2), new Rule(3, CONF, 6, 0, 1), new Rule(5, CONF, 7, 0, 1) } } },
-            { 5, new Spec { Sizes = new[] { 41, 2, 8, 132, 153 } } },
+            { 5, new Spec { Sizes = new[] { 41, 2, 8, 132, 153 }, Rules = new[] { new Rule(10, OUT, 3, 0, 4) },
+                // each sample's time is the period set
+                LoopBack = new[] { 21, OUT, 3, 4 } } },
             { 6, new Spec { Sizes = new[] { 46, 2, 68, 72, 23 }, MeasuringAt = 16,
                 Rules = new[] { new Rule(7, OUT, 0, 0, 4), new Rule(8, OUT, 8, 0, 1), new Rule(6, OUT, 18, 0, 1), new Rule(3, OUT, 21, 0, 1),
                     new Rule(10, OUT, 22, 0, 2), new Rule(1, OUT, 24, 0, 1), new Rule(16, OUT, 25, 0, 1), new Rule(14, OUT, 26, 0, 4),
@@ -83,7 +85,9 @@ namespace DeviceSim
                 Rules = new[] { new Rule(10, OUT, 1, 1, 4, 4, 2), new Rule(8, OUT, 0, 0, 0, 0, 4), new Rule(4, OUT, 9, 0, 4),
                     new Rule(6, CONF, 0, 1, 1, 1, 2), new Rule(3, CONF, 2, 0, 0, 0, 4), new Rule(5, CONF, 3, 0, 13),
                     new Rule(11, CONF, 16, 1, 4, 4, 2), new Rule(1, CAL, 0, 0, 80) },
-                LoopBack = new[] { 17, OUT, 0, 1, 20, OUT, 1, 8 } } },
+                LoopBack = new[] { 17, OUT, 0, 1, 20, OUT, 1, 8 },
+                // model 4
+                Preset = b => { b[VAL][1] = (byte)'4'; } } },
             { 9, new Spec { Sizes = new[] { 45, 2, 12, 17, 32, 32, 29 }, Fetch = new byte[] { 14, 15 },
                 Rules = new[] { new Rule(6, OUT, 0, 0, 1), new Rule(5, OUT, 1, 0, 1), new Rule(2, OUT, 2, 0, 1), new Rule(8, OUT, 3, 0, 4),
                     new Rule(8, OUT, 11, 4, 1), new Rule(9, OUT, 7, 0, 4), new Rule(9, OUT, 11, 4, 1), new Rule(19, OUT, 12, 0, 1),
@@ -115,7 +119,7 @@ namespace DeviceSim
                 // an MFP-2.5 probe (model A); input gains 1; small steady offsets on its two inputs
                 Preset = b => { b[VAL][0] = (byte)'A'; Ranges(b[CAL], 0, 1f, 1, 4);
                     BitConverter.GetBytes(0.001f).CopyTo(b[IO], 18); BitConverter.GetBytes(0.002f).CopyTo(b[IO], 22); } } },
-            { 14, new Spec { Sizes = new[] { 66, 22, 28, 94, 42 }, Fetch = new byte[] { 15 },
+            { 14, new Spec { Sizes = new[] { 66, 22, 28, 94, 42 },
                 Rules = new[] { new Rule(6, OUT, 0, 0, 1), new Rule(8, OUT, 2, 0, 4), new Rule(9, OUT, 6, 0, 4), new Rule(12, OUT, 20, 0, 2),
                     new Rule(0xD9, OUT, 14, 0, 4), new Rule(0xDA, OUT, 19, 0, 1), new Rule(11, CONF, 0, 0, 2), new Rule(20, CAL, 81, 0, 1),
                     new Rule(20, CAL, 49, 1, 32) },
@@ -342,6 +346,8 @@ namespace DeviceSim
                 roi[0] = roiLength;
                 return roi;
             }
+            if (Type == 14 && command == 15) // I404 FETCHEXTERNAL: the bias supply reads back the bias set
+                return BitConverter.GetBytes((float)BitConverter.ToInt16(blocks[OUT], 20));
             if (Type == 9 && command == 25) // I200 PROFILEREAD
                 return Profile();
             if (Type == 9 && command == 24) // I200 PROFILE: a new sweep starts from its first point

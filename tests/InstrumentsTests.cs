@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.InteropServices;
 using System.Windows.Forms;
 using PrivoVan;
 using PrivoVan.G3;
@@ -69,6 +70,22 @@ namespace PrivoVan.Tests
             Find<Button>(page, button).PerformClick();
         }
 
+        [DllImport("libX11.so.6")] private static extern IntPtr XOpenDisplay(string name);
+        [DllImport("libX11.so.6")] private static extern int XCloseDisplay(IntPtr display);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeMotionEvent(IntPtr display, int screen, int x, int y, UIntPtr delay);
+        [DllImport("libXtst.so.6")] private static extern int XTestFakeButtonEvent(IntPtr display, uint button, bool press, UIntPtr delay);
+
+        /// <summary>Clicks the middle of the control with the display's own pointer, as a user does (the window takes it from there).</summary>
+        private static void UserClick(Control control)
+        {
+            System.Drawing.Point middle = control.PointToScreen(new System.Drawing.Point(control.Width / 2, control.Height / 2));
+            IntPtr display = XOpenDisplay(null);
+            XTestFakeMotionEvent(display, -1, middle.X, middle.Y, UIntPtr.Zero);
+            XTestFakeButtonEvent(display, 1, true, UIntPtr.Zero);
+            XTestFakeButtonEvent(display, 1, false, UIntPtr.Zero);
+            XCloseDisplay(display);
+        }
+
         private static string Text(Control page, string label)
         {
             return Find<Label>(page, label).Text;
@@ -108,12 +125,10 @@ namespace PrivoVan.Tests
                 WaitFor(() => current.Value == 0.125 && !fault.Value, 3000);
                 Find<NationalInstruments.UI.WindowsForms.NumericEdit>(page, "VoltageOut").Value = 60;
                 WaitFor(() => current.Value == 0.6 && fault.Value, 3000);
-                // The Enable switch can be seen and clicked: a click turns it on.
+                // The Enable switch can be seen and clicked: a click on its middle turns it on.
                 NationalInstruments.UI.WindowsForms.Switch enable = Find<NationalInstruments.UI.WindowsForms.Switch>(page, "EnableSwitch");
-                System.Drawing.Point middle = new System.Drawing.Point(enable.Left + enable.Width / 2, enable.Top + enable.Height / 2);
-                Assert.Same(enable, enable.Parent.GetChildAtPoint(middle));
-                Parts.Call(enable, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, enable.Width / 2, enable.Height / 2, 0));
-                Assert.True(enable.Value);
+                UserClick(enable);
+                Assert.True(Gui.Pump(() => enable.Value, 2000));
             });
         }
 

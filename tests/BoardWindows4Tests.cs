@@ -143,9 +143,17 @@ namespace PrivoVan.Tests
                     && Get<NumericEdit>(ui, "Temperature").Value == 25 && Get<NumericEdit>(ui, "TriggerCount").Value > 0));
                 // The label names the model the board reports.
                 Assert.True(Gui.Pump(() => Get<Label>(ui, "DeviceLabel").Text == "M10-4 I/O Board"));
-                // The temperature, right-aligned, is seen: its text box ends where its spin buttons start.
-                Control[] parts = Get<NumericEdit>(ui, "Temperature").Controls.Cast<Control>().ToArray();
-                Assert.False(parts[0].Bounds.IntersectsWith(parts[1].Bounds));
+                // The temperature, right-aligned, is seen: its lime digits show on screen, not drawn under its spin buttons.
+                Control temperature = Get<NumericEdit>(ui, "Temperature");
+                Assert.True(Gui.Pump(delegate
+                {
+                    using (System.Drawing.Bitmap seen = new System.Drawing.Bitmap(temperature.Width, temperature.Height))
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(seen))
+                    {
+                        g.CopyFromScreen(temperature.PointToScreen(System.Drawing.Point.Empty), System.Drawing.Point.Empty, seen.Size);
+                        return Enumerable.Range(0, seen.Width * seen.Height).Any(n => seen.GetPixel(n % seen.Width, n / seen.Width).ToArgb() == System.Drawing.Color.Lime.ToArgb());
+                    }
+                }), "temperature");
 
                 // Range: the board's configuration comes back into the combo.
                 ComboBox range = Get<ComboBox>(ui, "AnaIn2RangeCombo");

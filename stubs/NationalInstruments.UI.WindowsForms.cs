@@ -103,18 +103,26 @@ namespace NationalInstruments.UI.WindowsForms
             UpdateEditText();
         }
 
+        /// <summary>A value typed and left (Tab, a click elsewhere) is taken, as on Return.</summary>
+        protected override void OnLostFocus(EventArgs e)
+        {
+            base.OnLostFocus(e);
+            if (UserEdit) ValidateEditText();
+        }
+
         public void BeginInit() { initializing = true; }
         public void EndInit() { initializing = false; SetValue(value); }
     }
 
-    /// <summary>An on/off control: keeps Value and raises StateChanged when it changes.</summary>
+    /// <summary>An on/off control: keeps Value and raises StateChanged when it changes; repaints when Value or OnColor changes.</summary>
     public class Boolean : ControlBase
     {
         bool value;
+        Color onColor = Color.Lime;
 
         public event ActionEventHandler StateChanged;
 
-        public Color OnColor { get; set; } = Color.Lime;
+        public Color OnColor { get { return onColor; } set { onColor = value; Invalidate(); } }
         public Color OffColor { get; set; } = Color.DarkGreen;
 
         public bool Value

@@ -141,9 +141,19 @@ namespace PrivoVan.Tests
                 Get<CheckBox>(ui, "DigOut3Check").Checked = true;
                 Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "AnalogInDisplay1").Value == 2.5 && Get<Led>(ui, "DigInLed3").Value
                     && Get<NumericEdit>(ui, "Temperature").Value == 25 && Get<NumericEdit>(ui, "TriggerCount").Value > 0));
-                // The temperature, right-aligned, is seen: its text box ends where its spin buttons start.
-                Control[] parts = Get<NumericEdit>(ui, "Temperature").Controls.Cast<Control>().ToArray();
-                Assert.False(parts[0].Bounds.IntersectsWith(parts[1].Bounds));
+                // The label names the model the board reports.
+                Assert.True(Gui.Pump(() => Get<Label>(ui, "DeviceLabel").Text == "M10-4 I/O Board"));
+                // The temperature, right-aligned, is seen: its lime digits show on screen, not drawn under its spin buttons.
+                Control temperature = Get<NumericEdit>(ui, "Temperature");
+                Assert.True(Gui.Pump(delegate
+                {
+                    using (System.Drawing.Bitmap seen = new System.Drawing.Bitmap(temperature.Width, temperature.Height))
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(seen))
+                    {
+                        g.CopyFromScreen(temperature.PointToScreen(System.Drawing.Point.Empty), System.Drawing.Point.Empty, seen.Size);
+                        return Enumerable.Range(0, seen.Width * seen.Height).Any(n => seen.GetPixel(n % seen.Width, n / seen.Width).ToArgb() == System.Drawing.Color.Lime.ToArgb());
+                    }
+                }), "temperature");
 
                 // Range: the board's configuration comes back into the combo.
                 ComboBox range = Get<ComboBox>(ui, "AnaIn2RangeCombo");
@@ -155,7 +165,10 @@ namespace PrivoVan.Tests
                 Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 1;
                 Assert.True(Gui.Pump(() => (bool)typeof(VALBEZA_M10BoardUI).GetField("_calibrationValid",
                     System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(ui)));
-                Get<NumericEdit>(ui, "InputGain2_3").Value = 1.25;
+                // Typed and left with Tab (the next field takes the focus), the gain is taken.
+                Get<NumericEdit>(ui, "InputGain2_3").Focus();
+                Get<NumericEdit>(ui, "InputGain2_3").Controls.OfType<TextBox>().Single().Text = "1.25";
+                Get<NumericEdit>(ui, "InputGain2_4").Focus();
                 Assert.True(Gui.Pump(() => m10.calibration.gainInput[2, 1] == 1.25f));
 
                 // Temporary scaling is kept in M10_<serial>.ini beside the program.
@@ -362,6 +375,11 @@ namespace PrivoVan.Tests
                         Get<Button>(tester, "RunContinuityButton").PerformClick();
                         Assert.True(Gui.Pump(() => Get<DataGridView>(tester, "ContinuityDataGrid").Rows[1].Cells["OFFValue"].Value != null
                             && Get<Button>(tester, "StartButton").Enabled, 20000), "continuity");
+                        // Zero current: each channel's current over the sample time the board reports, for the data line.
+                        Get<TabControl>(tester, "TesterTabControl").SelectedTab = Get<TabPage>(tester, "ZeroCurrentTab");
+                        Get<Button>(tester, "RunZeroCurrentNoiseButton").PerformClick();
+                        PrivoVan.Screen_Controls.valbezaLED zero = Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "ZeroCurrentNoiseLED");
+                        Assert.True(Gui.Pump(() => zero.Value && zero.OnColor != System.Drawing.Color.Yellow && Get<Button>(tester, "StartButton").Enabled, 30000), "zero current");
                         Assert.Empty(Messages);
                         using (new Shipped("ReportTemplates/I3200ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
                             Get<Button>(tester, "FileButton").PerformClick();
@@ -376,6 +394,8 @@ namespace PrivoVan.Tests
                 string[] data = File.ReadAllLines(Path.Combine(dir, "data.csv"));
                 Assert.Equal(2, data.Length);
                 Assert.Equal(data[0].Split(',').Length, data[1].Split(',').Length);
+                Assert.Contains("ZeroCurrent_BigCap_Channel32_Noise", data[0]);
+                Assert.DoesNotContain("NaN", data[1]);
             }
             finally
             {
@@ -437,7 +457,7 @@ namespace PrivoVan.Tests
                 foreach (string name in new[] { "MapCompensatedValues", "groupBox26" })
                     Assert.False(Get<Control>(ui, name).Bounds.IntersectsWith(Get<Control>(ui, "tableLayoutPanel13").Bounds), name);
                 Get<NumericEdit>(ui, "ExternalBias").Value = 300;
-                Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "ExternalBiasReadback").Value == 25, 4000), "bias");
+                Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "ExternalBiasReadback").Value == 300, 4000), "bias");
                 Assert.Equal(300, Get<NumericEdit>(ui, "ExternalBias").Value);
                 i404.GetOutput();
                 Assert.True(Gui.Pump(() => ((VALBEZA_I404Board.DeviceOutput)i404.output).externalBias == 300), "bias set");
@@ -478,6 +498,17 @@ namespace PrivoVan.Tests
                     Assert.Equal(new object[] { "FAIL", "PASS" }, gates.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[1].Value));
                     Assert.Equal(System.Drawing.Color.Red, gates.Rows[0].Cells[1].Style.BackColor);
                     Assert.Equal(System.Drawing.Color.Red, Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "GatesLED").OnColor);
+                    // On screen the LED turns from the run's yellow to the result's red.
+                    Control led = Get<Control>(Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "GatesLED"), "led1");
+                    Assert.True(Gui.Pump(delegate
+                    {
+                        using (System.Drawing.Bitmap seen = new System.Drawing.Bitmap(1, 1))
+                        using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(seen))
+                        {
+                            g.CopyFromScreen(led.PointToScreen(new System.Drawing.Point(led.Width / 2, led.Height / 2)), System.Drawing.Point.Empty, seen.Size);
+                            return seen.GetPixel(0, 0).ToArgb() == System.Drawing.Color.Red.ToArgb();
+                        }
+                    }), "LED");
                     Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
                     // No report folder: File asks for one and writes into the folder picked.
                     Directory.Delete(Path.Combine(dir, "Reports"));

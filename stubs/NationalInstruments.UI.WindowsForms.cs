@@ -144,6 +144,9 @@ namespace NationalInstruments.UI.WindowsForms
     {
         public LedStyle LedStyle { get; set; }
 
+        /// <summary>The size a LED has when its form gives it none, as a control has one.</summary>
+        protected override Size DefaultSize { get { return new Size(24, 24); } }
+
         protected override void OnPaint(PaintEventArgs e)
         {
             int d = Math.Max(1, Math.Min(ClientSize.Width, ClientSize.Height) - 2);

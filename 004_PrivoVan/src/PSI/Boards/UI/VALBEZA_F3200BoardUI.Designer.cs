@@ -52,12 +52,12 @@ namespace PrivoVan.PSI.Boards.UI
 			this.AbortButton = NewButton("Abort");
 			this.MessageTrigger = NewButton("Trigger");
 			this.MessageTrigger.Click += new System.EventHandler(this.MessageTrigger_Click);
-			this.MeasuringLED = NewLed();
-			this.TriggeringLED = NewLed();
-			this.GatedLED = NewLed();
-			this.ActuatorALED = NewLed();
-			this.ActuatorBLED = NewLed();
-			this.FastModeLED = NewLed();
+			this.MeasuringLED = new Led();
+			this.TriggeringLED = new Led();
+			this.GatedLED = new Led();
+			this.ActuatorALED = new Led();
+			this.ActuatorBLED = new Led();
+			this.FastModeLED = new Led();
 			this.TriggerCount = NewEdit(true);
 			this.ScalingSelectCombo = new ComboBox();
 			this.ScalingSelectCombo.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -66,10 +66,10 @@ namespace PrivoVan.PSI.Boards.UI
 			this.ScalingSelectCombo.SelectedIndexChanged += new System.EventHandler(this.ScalingSelectCombo_SelectedIndexChanged);
 			this.RangeCombo2 = NewCombo();
 			this.RangeCombo2.SelectedIndexChanged += new System.EventHandler(this.RangeCombo2_SelectedIndexChanged);
-			this.RelayActuatedLED = NewLed();
+			this.RelayActuatedLED = new Led();
 			this.RelayActuatedSwitch = NewSwitch();
 			this.RelayActuatedSwitch.StateChanged += new NationalInstruments.UI.ActionEventHandler(this.RelayActuatedSwitch_StateChanged);
-			this.V5LED = NewLed();
+			this.V5LED = new Led();
 			this.V5Switch = NewSwitch();
 			this.V5Switch.StateChanged += new NationalInstruments.UI.ActionEventHandler(this.V5OutSwitch_StateChanged);
 			FlowLayoutPanel mainTop = NewFlow(DockStyle.Top);
@@ -128,7 +128,7 @@ namespace PrivoVan.PSI.Boards.UI
 
 			this.CalCurrentSwitch = NewSwitch();
 			this.CalCurrentSwitch.StateChanged += new NationalInstruments.UI.ActionEventHandler(this.CalCurrentSwitch_StateChanged);
-			this.CalCurrentLED = NewLed();
+			this.CalCurrentLED = new Led();
 			this.CalCurrentChannel = NewEdit(false);
 			this.CalCurrentChannel.AfterChangeValue += new NationalInstruments.UI.AfterChangeNumericValueEventHandler(this.CalCurrentChannel_AfterChangeValue);
 			this.CalibrationCurrent = NewEdit(true);
@@ -167,7 +167,7 @@ namespace PrivoVan.PSI.Boards.UI
 			for (int i = 0; i < 32; i++)
 			{
 				values[i] = NewEdit(true);
-				leds[i] = NewLed();
+				leds[i] = new Led();
 				((FlowLayoutPanel)valuesGroup.Controls[0]).Controls.AddRange(new Control[] { Caption((i + 1).ToString()), values[i], leds[i] });
 			}
 			this.CalValue1 = values[0]; this.CalValue2 = values[1]; this.CalValue3 = values[2]; this.CalValue4 = values[3];
@@ -232,13 +232,6 @@ namespace PrivoVan.PSI.Boards.UI
 			button.SwitchStyle = NationalInstruments.UI.SwitchStyle.PushButton3D;
 			button.Size = new Size(40, 24);
 			return button;
-		}
-
-		private static Led NewLed()
-		{
-			Led led = new Led();
-			led.Size = new Size(24, 24);
-			return led;
 		}
 
 		private static ComboBox NewCombo()

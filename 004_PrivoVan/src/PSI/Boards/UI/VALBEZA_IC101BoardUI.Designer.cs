@@ -137,7 +137,6 @@ namespace PrivoVan.PSI.Boards.UI
             this.ClearZeroButton.Name = "ClearZeroButton";
             AddRow(MainFlow, null, this.ClearZeroButton);
             this.ZeroedLED.Name = "ZeroedLED";
-            this.ZeroedLED.Size = new System.Drawing.Size(24, 24);
             AddRow(MainFlow, "Zeroed", this.ZeroedLED);
             this.InitiateButton.Text = "Initiate";
             this.InitiateButton.Click += new System.EventHandler(this.InitiateButton_Click);
@@ -155,13 +154,10 @@ namespace PrivoVan.PSI.Boards.UI
             this.button1.Name = "button1";
             AddRow(MainFlow, null, this.button1);
             this.MeasuringLED.Name = "MeasuringLED";
-            this.MeasuringLED.Size = new System.Drawing.Size(24, 24);
             AddRow(MainFlow, "Measuring", this.MeasuringLED);
             this.TriggeringLED.Name = "TriggeringLED";
-            this.TriggeringLED.Size = new System.Drawing.Size(24, 24);
             AddRow(MainFlow, "Triggering", this.TriggeringLED);
             this.GatedLED.Name = "GatedLED";
-            this.GatedLED.Size = new System.Drawing.Size(24, 24);
             AddRow(MainFlow, "Gated", this.GatedLED);
             this.Scope.Size = new System.Drawing.Size(600, 300);
             this.Scope.Name = "Scope";
@@ -212,7 +208,6 @@ namespace PrivoVan.PSI.Boards.UI
             this.biasOut.Name = "biasOut";
             AddRow(DiagnosticFlow, "Bias Readback (V)", this.biasOut);
             this.Calibrated0LED.Name = "Calibrated0LED";
-            this.Calibrated0LED.Size = new System.Drawing.Size(24, 24);
             AddRow(DiagnosticFlow, "Calibration", this.Calibrated0LED);
             this.SmallCapGainLabel.Text = "XXX pF";
             this.SmallCapGainLabel.Name = "SmallCapGainLabel";
@@ -249,7 +244,6 @@ namespace PrivoVan.PSI.Boards.UI
             this.CalCurrentSwitch.Name = "CalCurrentSwitch";
             AddRow(DiagnosticFlow, "Cal Current", this.CalCurrentSwitch);
             this.CalCurrentLED.Name = "CalCurrentLED";
-            this.CalCurrentLED.Size = new System.Drawing.Size(24, 24);
             AddRow(DiagnosticFlow, null, this.CalCurrentLED);
             this.ResetPanel.Size = new System.Drawing.Size(330, 230);
             this.ResetPanel.Name = "ResetPanel";

@@ -178,8 +178,10 @@ namespace PrivoVan.Tests
                     stuck.Dispose();
                     Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Select(n => n.Text).SequenceEqual(new[] { "A300 127.0.0.1:100", "A300 127.0.0.1:100 Loop 1", "M10(1)" }), 10000));
                     Assert.True(PSIApp.SelectedSystem.Loops.Single().IsActive());
-                    main.Close();
+                    Menu(main, "&File", "E&xit");
                     Assert.False(PSIApp.SelectedSystem.Loops.Single().IsActive());
+                    // Exit ends the process: no foreground thread is left, as the discovery dialog's cleanup thread was.
+                    Assert.True(Parts.Get<System.Threading.Thread>(Parts.Get<DiscoverUI>(main, "discoverUI"), "BeginInvokeCleanupThread").Join(10000));
                 });
             }
             finally

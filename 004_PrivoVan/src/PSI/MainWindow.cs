@@ -132,6 +132,8 @@ namespace PrivoVan.PSI
             PSIApp.Closing = true;
             e.Cancel = false;
             PSIApp.SelectedSystem.StopAllLoops();
+            // A modal dialog's close only hides it: disposing the discovery dialog ends its cleanup thread.
+            discoverUI.Dispose();
             base.OnFormClosing(e);
         }
     }

@@ -269,6 +269,12 @@ namespace PrivoVan.Tests
                     // With the port left empty, OK shows an error and the dialog stays open.
                     Assert.Contains("Please enter a valid port", Gui.Message(() => Parts.Get<Button>(add, "OkButton").PerformClick()));
                     Assert.True(add.Visible);
+                    // So does an Ethernet address that is no address.
+                    Parts.Get<RadioButton>(add, "EthernetRadio").Checked = true;
+                    Parts.Get<TextBox>(add, "AddressInput").Text = "no such host:x";
+                    Assert.Contains("Please enter a valid host and port", Gui.Message(() => Parts.Get<Button>(add, "OkButton").PerformClick()));
+                    Assert.True(add.Visible);
+                    Parts.Get<RadioButton>(add, "SerialRadio").Checked = true;
                     Parts.Get<TextBox>(add, "NameInput").Text = "Bench loop";
                     Parts.Get<ComboBox>(add, "PortInput").Text = serial.SlavePath;
                     Parts.Get<Button>(add, "OkButton").PerformClick();

@@ -83,7 +83,17 @@ namespace PrivoVan.PSI
             }
             else
             {
-                Uri address = new Uri("udp://" + AddressInput.Text);
+                Uri address;
+                try
+                {
+                    address = new Uri("udp://" + AddressInput.Text);
+                }
+                catch (UriFormatException ex)
+                {
+                    // An address that is no host:port is shown as the port is; the dialog stays open.
+                    valbezaForm.displayException(new valbezaException("Please enter a valid host and port", ex));
+                    return;
+                }
                 EthernetSocket socket = new EthernetSocket();
                 socket.Protocol = EthernetSocket.NetworkProtocol.UDP;
                 socket.IP = address.Host;

@@ -389,6 +389,8 @@ namespace PrivoVan.Tests
                 ((VALBEZA_M10Board)controller.loops[0].VALBEZABoardCollection[0]).DeviceIOIn += delegate { Interlocked.Increment(ref controllerSamples); };
                 loaded.StartAllLoops();
                 WaitFor(() => serialSamples > 0 && controllerSamples > 0, 10000);
+                // The loaded controller reads its connect reply as it starts: it has the versions discovery read (the testers check them).
+                WaitFor(() => controller.properties.Equals(((VALBEZALoopController)system.Loops[1]).properties) && controller.properties.versionHardware == "1", 10000);
             }
             finally
             {

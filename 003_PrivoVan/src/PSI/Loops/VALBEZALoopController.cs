@@ -22,7 +22,7 @@ namespace PrivoVan.PSI.Loops
     public abstract class VALBEZALoopController : VALBEZALoop
     {
         /// <summary>
-        /// Versions the controller reported when it was discovered.
+        /// Versions the controller reported when it was discovered or started.
         /// </summary>
         public struct LoopControllerProperties
         {
@@ -270,6 +270,10 @@ namespace PrivoVan.PSI.Loops
             VALBEZABoard.ErrorCodes error = (VALBEZABoard.ErrorCodes)message.ErrorCode;
             switch (message.Command)
             {
+                case (byte)VALBEZABoard.StandardBLMessageCodes.CONNECT:
+                    if (message.Data.Length >= 12)
+                        ConnectIn(message.Data);
+                    break;
                 case (byte)VALBEZABoard.StandardBLMessageCodes.GETCONFIGURATION:
                     if (message.Data.Length >= 4)
                     {
@@ -558,6 +562,9 @@ namespace PrivoVan.PSI.Loops
         public override void startAcquisition()
         {
             base.startAcquisition();
+            // The connect reply (versions, serial number) is read as the controller starts, as discovery reads it, so a
+            // controller built from a file has it too.
+            ControllerMessageOut((byte)VALBEZABoard.StandardBLMessageCodes.CONNECT, new byte[2], VALBEZABoard.StandardBLMessageCodes.CONNECT.ToString(), PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority.HIGH);
             for (int i = 0; i < loops.Length; i++)
                 loops[i].startAcquisition();
             OnAcquisitionStarted();

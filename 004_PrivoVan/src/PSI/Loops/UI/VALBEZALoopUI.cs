@@ -922,13 +922,15 @@ namespace PrivoVan.PSI.Loops.UI {
         /// </summary>
         private void UpdateProperties(VALBEZALoopController.LoopControllerProperties props)
         {
-            // This runs on the calling thread with no marshalling, so it is only valid when called
-            // on the UI thread, as it is from the Load handler.
-            DeviceVersionLabel.Text = props.versionPSI;
-            FPGAVersionLabel.Text = props.versionFPGA;
-            HardwareVersionLabel.Text = props.versionHardware;
-            CommVersionLabel.Text = props.versionComm;
-
+            // Called from the Load handler, and from the controller's thread when it reads its connect reply as it starts.
+            BeginInvokeSafe(delegate()
+            {
+                DeviceVersionLabel.Text = props.versionPSI;
+                FPGAVersionLabel.Text = props.versionFPGA;
+                HardwareVersionLabel.Text = props.versionHardware;
+                CommVersionLabel.Text = props.versionComm;
+            }
+            );
         }
         protected virtual void UpdateState( byte state)
         {

@@ -262,8 +262,8 @@ namespace PrivoVan.PSI.Loops
                             inMessage.NoReply = requestMessage.NoReply;
                             inMessage.OutMessage = requestMessage;       //store the outbound message
 
-                            // maxTries is set but never read, so every explicit message is sent
-                            // exactly once.
+                            // maxTries is set but never read: an explicit message is sent once, and
+                            // once more when the loop starts again if a stop cut off its reply.
                             int maxTries = 1;
                             if (requestMessage.Priority == PSIMessagePriority.HIGH)
                                 maxTries = 5;

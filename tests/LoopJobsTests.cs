@@ -391,6 +391,9 @@ namespace PrivoVan.Tests
                 WaitFor(() => serialSamples > 0 && controllerSamples > 0, 10000);
                 // The loaded controller reads its connect reply as it starts: it has the versions discovery read (the testers check them).
                 WaitFor(() => controller.properties.Equals(((VALBEZALoopController)system.Loops[1]).properties) && controller.properties.versionHardware == "1", 10000);
+                // Its boards, as the serial loop's, read their configuration (the testers check the M10's serial number).
+                WaitFor(() => loaded.Loops[0].VALBEZABoardCollection[0].SystemConfiguration.serialNumber != null
+                    && controller.loops[0].VALBEZABoardCollection[0].SystemConfiguration.serialNumber != null, 10000);
             }
             finally
             {

@@ -534,8 +534,11 @@ namespace PrivoVan.PSI.Loops
             for (int i = 0; i < boards.Count; i++)
             {
                 // Boards from XML that repeat an address are silently skipped, because AddNewBoard
-                // returns false and the result is ignored here.
-                newLoop.AddNewBoard(VALBEZABoard.CreateVALBEZABoardFromXML(boards[i]));
+                // returns false. One added asks for its data (configuration, serial number) as an
+                // identified board does; behind a controller, once it is joined to the controller.
+                VALBEZABoard board = VALBEZABoard.CreateVALBEZABoardFromXML(boards[i]);
+                if (newLoop.AddNewBoard(board) && newLoop is VALBEZALoop8Bit)
+                    board.InitializeData();
             }
 
             return newLoop;

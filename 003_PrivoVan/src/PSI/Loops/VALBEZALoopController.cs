@@ -369,6 +369,8 @@ namespace PrivoVan.PSI.Loops
                     continue;
                 loop.LoopController = controller;
                 loop.Comms = controller.Comms;
+                foreach (VALBEZABoard board in loop.VALBEZABoardCollection)
+                    board.InitializeData();
                 subLoops.Add(loop);
             }
             controller.loops = subLoops.ToArray();

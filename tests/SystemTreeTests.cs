@@ -178,8 +178,10 @@ namespace PrivoVan.Tests
                     stuck.Dispose();
                     Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Select(n => n.Text).SequenceEqual(new[] { "A300 127.0.0.1:100", "A300 127.0.0.1:100 Loop 1", "M10(1)" }), 10000));
                     Assert.True(PSIApp.SelectedSystem.Loops.Single().IsActive());
-                    main.Close();
+                    Menu(main, "&File", "E&xit");
                     Assert.False(PSIApp.SelectedSystem.Loops.Single().IsActive());
+                    // Exit ends the process: no foreground thread is left, as the discovery dialog's cleanup thread was.
+                    Assert.True(Parts.Get<System.Threading.Thread>(Parts.Get<DiscoverUI>(main, "discoverUI"), "BeginInvokeCleanupThread").Join(10000));
                 });
             }
             finally
@@ -267,6 +269,12 @@ namespace PrivoVan.Tests
                     // With the port left empty, OK shows an error and the dialog stays open.
                     Assert.Contains("Please enter a valid port", Gui.Message(() => Parts.Get<Button>(add, "OkButton").PerformClick()));
                     Assert.True(add.Visible);
+                    // So does an Ethernet address that is no address.
+                    Parts.Get<RadioButton>(add, "EthernetRadio").Checked = true;
+                    Parts.Get<TextBox>(add, "AddressInput").Text = "no such host:x";
+                    Assert.Contains("Please enter a valid host and port", Gui.Message(() => Parts.Get<Button>(add, "OkButton").PerformClick()));
+                    Assert.True(add.Visible);
+                    Parts.Get<RadioButton>(add, "SerialRadio").Checked = true;
                     Parts.Get<TextBox>(add, "NameInput").Text = "Bench loop";
                     Parts.Get<ComboBox>(add, "PortInput").Text = serial.SlavePath;
                     Parts.Get<Button>(add, "OkButton").PerformClick();

@@ -205,15 +205,12 @@ namespace PrivoVan.Tests
                     // The readout and every other control of the Main and Diagnostic pages lie within the page shown, inside the window.
                     TabControl pages = Parts.Get<TabControl>(ui, "PagesTabControl");
                     Assert.True(ui.ClientRectangle.Contains(pages.Bounds));
-                    Func<Control, IEnumerable<Control>> all = null;
-                    all = c => c.Controls.Cast<Control>().SelectMany(k => new[] { k }.Concat(all(k)));
                     foreach (TabPage page in new[] { Parts.Get<TabPage>(ui, "DiagnosticTabPage"), Parts.Get<TabPage>(ui, "MainTabPage") })
                     {
                         pages.SelectedTab = page;
-                        Rectangle shown = page.RectangleToScreen(page.ClientRectangle);
-                        Assert.All(all(page), c => Assert.True(shown.Contains(c.Parent.RectangleToScreen(c.Bounds)), c.Name));
+                        Gui.ShownWithin(page);
                     }
-                    Assert.Contains(Parts.Get<NumericEdit>(ui, "Current1"), all(pages.SelectedTab));
+                    Assert.True(Parts.Get<NumericEdit>(ui, "Current1").Visible);
 
                     // 2.5 nA on the input, shown in nA, then in pA.
                     NumericEdit current = Parts.Get<NumericEdit>(ui, "Current1");

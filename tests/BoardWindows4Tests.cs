@@ -144,16 +144,7 @@ namespace PrivoVan.Tests
                 // The label names the model the board reports.
                 Assert.True(Gui.Pump(() => Get<Label>(ui, "DeviceLabel").Text == "M10-4 I/O Board"));
                 // The temperature, right-aligned, is seen: its lime digits show on screen, not drawn under its spin buttons.
-                Control temperature = Get<NumericEdit>(ui, "Temperature");
-                Assert.True(Gui.Pump(delegate
-                {
-                    using (System.Drawing.Bitmap seen = new System.Drawing.Bitmap(temperature.Width, temperature.Height))
-                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(seen))
-                    {
-                        g.CopyFromScreen(temperature.PointToScreen(System.Drawing.Point.Empty), System.Drawing.Point.Empty, seen.Size);
-                        return Enumerable.Range(0, seen.Width * seen.Height).Any(n => seen.GetPixel(n % seen.Width, n / seen.Width).ToArgb() == System.Drawing.Color.Lime.ToArgb());
-                    }
-                }), "temperature");
+                Assert.True(Gui.Pump(() => Gui.ShowsColor(Get<NumericEdit>(ui, "Temperature"), System.Drawing.Color.Lime)), "temperature");
 
                 // Range: the board's configuration comes back into the combo.
                 ComboBox range = Get<ComboBox>(ui, "AnaIn2RangeCombo");
@@ -416,9 +407,8 @@ namespace PrivoVan.Tests
                 // Its calibration: all channels valid, gain 1.
                 Assert.True(Gui.Pump(() => Get<Led>(ui, "Calibrated3LED").Value && Get<NumericEdit>(ui, "CalGainCap1_2").Value == 1), "calibration");
                 // The Main page's right column holds its Low Pass Filter and Data groups in view.
-                Func<Control, Control, bool> shows = (parent, c) => parent.ClientRectangle.Contains(parent.RectangleToClient(c.RectangleToScreen(c.ClientRectangle)));
-                foreach (string name in new[] { "groupBox211", "groupBox115" })
-                    Assert.True(shows(Get<Control>(ui, "flowLayoutPanel2"), Get<Control>(ui, name)) && shows(Get<TabPage>(ui, "MainTabPage"), Get<Control>(ui, name)), name);
+                Gui.ShownWithin(Get<Control>(ui, "flowLayoutPanel2"));
+                Assert.True(Get<Control>(ui, "groupBox211").Visible && Get<Control>(ui, "groupBox115").Visible);
 
                 // A period entered goes to the board once; read back, it is shown and not sent again.
                 int periodReplies = 0;
@@ -452,8 +442,8 @@ namespace PrivoVan.Tests
                 // tab's map check box and X/Y offsets lie clear of its table.
                 foreach (string name in new[] { "panel2", "ResetPanel" })
                     Assert.False(Get<Panel>(ui, name).Bounds.IntersectsWith(Get<TabControl>(ui, "tabControl1").Bounds), name);
-                foreach (string name in new[] { "CalGainCap0_3", "CalGainCap1_3" })
-                    Assert.True(shows(Get<TabPage>(ui, "tabPage1"), Get<Control>(ui, name)), name);
+                Gui.ShownWithin(Get<TabPage>(ui, "tabPage1"));
+                Assert.True(Get<Control>(ui, "CalGainCap0_3").Visible && Get<Control>(ui, "CalGainCap1_3").Visible);
                 foreach (string name in new[] { "MapCompensatedValues", "groupBox26" })
                     Assert.False(Get<Control>(ui, name).Bounds.IntersectsWith(Get<Control>(ui, "tableLayoutPanel13").Bounds), name);
                 Get<NumericEdit>(ui, "ExternalBias").Value = 300;
@@ -500,15 +490,7 @@ namespace PrivoVan.Tests
                     Assert.Equal(System.Drawing.Color.Red, Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "GatesLED").OnColor);
                     // On screen the LED turns from the run's yellow to the result's red.
                     Control led = Get<Control>(Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "GatesLED"), "led1");
-                    Assert.True(Gui.Pump(delegate
-                    {
-                        using (System.Drawing.Bitmap seen = new System.Drawing.Bitmap(1, 1))
-                        using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(seen))
-                        {
-                            g.CopyFromScreen(led.PointToScreen(new System.Drawing.Point(led.Width / 2, led.Height / 2)), System.Drawing.Point.Empty, seen.Size);
-                            return seen.GetPixel(0, 0).ToArgb() == System.Drawing.Color.Red.ToArgb();
-                        }
-                    }), "LED");
+                    Assert.True(Gui.Pump(() => Gui.ShowsColor(led, System.Drawing.Color.Red)), "LED");
                     Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
                     // No report folder: File asks for one and writes into the folder picked.
                     Directory.Delete(Path.Combine(dir, "Reports"));

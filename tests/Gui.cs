@@ -79,6 +79,17 @@ namespace PrivoVan.Tests
             }
         }
 
+        /// <summary>Whether the control, as the screen shows it, has a pixel of the colour.</summary>
+        public static bool ShowsColor(Control control, System.Drawing.Color color)
+        {
+            using (System.Drawing.Bitmap seen = new System.Drawing.Bitmap(control.Width, control.Height))
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(seen))
+            {
+                g.CopyFromScreen(control.PointToScreen(System.Drawing.Point.Empty), System.Drawing.Point.Empty, seen.Size);
+                return Enumerable.Range(0, seen.Width * seen.Height).Any(n => seen.GetPixel(n % seen.Width, n / seen.Width).ToArgb() == color.ToArgb());
+            }
+        }
+
         /// <summary>The caption and text of the message box that open shows (it is closed, with answer if given), or null if
         /// none opens; led by "off the GUI thread:" if another thread shows it.</summary>
         public static string Message(Action open, DialogResult answer = DialogResult.None)

@@ -254,6 +254,8 @@ namespace PrivoVan.Tests
         {
             SerialLoop serial = new SerialLoop(LoopBoard.Parse("M10:1"));
             serial.Start();
+            LoopController a300 = new LoopController(5652, LoopController.A300, new[] { LoopBoard.Parse("M10:1"), LoopBoard.Parse("I400:2") }, new[] { LoopBoard.Parse("H10:3") });
+            a300.Start();
             try
             {
                 InMainWindow("<autodetect>true</autodetect><checkedcomm>none</checkedcomm>", null, delegate(MainWindow main, VALBEZASystemUI ui)
@@ -274,6 +276,15 @@ namespace PrivoVan.Tests
                     Parts.Get<TextBox>(add, "AddressInput").Text = "no such host:x";
                     Assert.Contains("Please enter a valid host and port", Gui.Message(() => Parts.Get<Button>(add, "OkButton").PerformClick()));
                     Assert.True(add.Visible);
+                    // And one with no port, none, or where no controller answers; the field shows its default text whole.
+                    TextBox address = Parts.Get<TextBox>(add, "AddressInput");
+                    Assert.True(TextRenderer.MeasureText("127.0.0.1:100", address.Font).Width < address.ClientSize.Width);
+                    foreach (string wrong in new[] { "abc", "", "127.0.0.1:5653" })
+                    {
+                        address.Text = wrong;
+                        Assert.NotNull(Gui.Message(() => Parts.Get<Button>(add, "OkButton").PerformClick()));
+                        Assert.True(add.Visible);
+                    }
                     Parts.Get<RadioButton>(add, "SerialRadio").Checked = true;
                     Parts.Get<TextBox>(add, "NameInput").Text = "Bench loop";
                     Parts.Get<ComboBox>(add, "PortInput").Text = serial.SlavePath;
@@ -308,11 +319,27 @@ namespace PrivoVan.Tests
                     Assert.True(PSIApp.SelectedSystem.Loops[0].IsActive());
                     Key(main.MdiChildren.OfType<VALBEZA_M10BoardUI>().Single(), Keys.F2);
                     Assert.False(PSIApp.SelectedSystem.Loops[0].IsActive());
+
+                    // On Ethernet, a controller's address adds the controller with its loops and boards; Start polls them.
+                    Menu(main, "&File", "&Add Loop...");
+                    add = Parts.Get<AddNewLoop>(ui, "addNewLoop");
+                    Parts.Get<RadioButton>(add, "EthernetRadio").Checked = true;
+                    Parts.Get<TextBox>(add, "AddressInput").Text = "127.0.0.1:5652";
+                    Parts.Get<Button>(add, "OkButton").PerformClick();
+                    Assert.True(Gui.Pump(() => All(Tree(ui).Nodes).Count() == 8));
+                    Assert.Equal(new[] { "A300 127.0.0.1:5652", "A300 127.0.0.1:5652 Loop 1", "M10(1)", "I400(2)", "A300 127.0.0.1:5652 Loop 2", "H10(3)" },
+                        All(Tree(ui).Nodes).Skip(2).Select(n => n.Text));
+                    int polled = 0;
+                    (PSIApp.SelectedSystem.GetAllBoards(PrivoVan.PSI.Boards.VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_H10).Single().MessageSuccess = new ReadbackChannel()).updateControls += delegate { polled++; };
+                    Click(ui, "A300 127.0.0.1:5652");
+                    Menu(main, "&Run", "&Start");
+                    Assert.True(Gui.Pump(() => polled > 5));
                 });
             }
             finally
             {
                 serial.Stop();
+                a300.Stop();
             }
         }
 

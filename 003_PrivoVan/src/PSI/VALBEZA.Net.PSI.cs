@@ -248,33 +248,36 @@ namespace PrivoVan.PSI
 
                 VALBEZALoopController[] loopControllers = CheckEthernet(_ips[p]);
                 if (loopControllers != null)
-                {
-                    for (int c = 0; c < loopControllers.Length; c++)
-                    {
-                        // The subscription comes before DiscoverSubLoops so that errors raised
-                        // while finding sub-loops reach DeviceDetectError.
-                        loopControllers[c].DeviceDetectError += this.OnDeviceDetectError;
-                        loopControllers[c].DiscoverSubLoops();
-                        activeLoops.Add(loopControllers[c]);
-                    }
-                }
+                    activeLoops.AddRange(loopControllers);
             }
 
             OnDetectFinished(activeLoops);
         }
-        private VALBEZALoopController[] CheckEthernet(UriBuilder uri)
+        /// <summary>
+        /// The loop controllers that answer at the address, each with the sub-loops that have boards; null when the
+        /// address or the socket fails (reported).
+        /// </summary>
+        internal VALBEZALoopController[] CheckEthernet(UriBuilder uri)
         {
             // A socket or address failure counts as not found, as an unopenable COM port does.
+            VALBEZALoopController[] loopControllers;
             try
             {
-                VALBEZALoopController[] loopControllers = VALBEZALoopController.DiscoverLoopController(uri.Host, uri.Port);
-                return loopControllers;
+                loopControllers = VALBEZALoopController.DiscoverLoopController(uri.Host, uri.Port);
             }
             catch (Exception e)
             {
                 OnDeviceDetectError(e.Message);
                 return null;
             }
+            for (int c = 0; c < loopControllers.Length; c++)
+            {
+                // The subscription comes before DiscoverSubLoops so that errors raised
+                // while finding sub-loops reach DeviceDetectError.
+                loopControllers[c].DeviceDetectError += this.OnDeviceDetectError;
+                loopControllers[c].DiscoverSubLoops();
+            }
+            return loopControllers;
         }
         private VALBEZALoop CheckUSB(string serial)
         {

@@ -7,8 +7,9 @@ using PrivoVan.UI.WindowsForms;
 namespace PrivoVan.PSI
 {
     /// <summary>
-    /// Adds an 8-bit loop to the system over a serial port or a UDP socket, with the boards that
-    /// answer the loop's identify request.
+    /// Adds an 8-bit loop to the system over a serial port, with the boards that answer the loop's
+    /// identify request, or the loop controllers that answer at an Ethernet address, with their loops
+    /// and boards.
     /// </summary>
     public class AddNewLoop : Form
     {
@@ -54,7 +55,7 @@ namespace PrivoVan.PSI
                 {
                     c.Location = new Point(x, 10 + 45 * r);
                     if (!(c is Label))
-                        c.Width = c is RadioButton ? 140 : 75;
+                        c.Width = c is RadioButton ? 140 : c == AddressInput ? 130 : 75;
                     x += c.Width + 5;
                     Controls.Add(c);
                 }
@@ -94,11 +95,27 @@ namespace PrivoVan.PSI
                     valbezaForm.displayException(new valbezaException("Please enter a valid host and port", ex));
                     return;
                 }
-                EthernetSocket socket = new EthernetSocket();
-                socket.Protocol = EthernetSocket.NetworkProtocol.UDP;
-                socket.IP = address.Host;
-                socket.Port = address.Port;
-                comms = socket;
+                if (address.Port < 0)
+                {
+                    valbezaForm.displayException(new valbezaException("Please enter a valid host and port"));
+                    return;
+                }
+                // The Ethernet devices are loop controllers: they, their loops and boards are found as Discover's IP
+                // entries find them; where none answers, that is shown and the dialog stays open.
+                Discover ethernet = new Discover();
+                ethernet.DeviceDetectError += delegate(string error) { valbezaForm.displayException(new valbezaException(error)); };
+                VALBEZALoopController[] controllers = ethernet.CheckEthernet(new UriBuilder(address));
+                if (controllers == null)
+                    return;
+                if (controllers.Length == 0)
+                {
+                    valbezaForm.displayException(new valbezaException("No loop controller answers at " + AddressInput.Text));
+                    return;
+                }
+                foreach (VALBEZALoopController controller in controllers)
+                    system.AddLoop(controller);
+                Close();
+                return;
             }
             // The loop is built, and its boards found by its identify, as Discover's probes do it.
             VALBEZALoop8Bit loop = Discover.NewLoop(comms);

@@ -200,6 +200,11 @@ namespace PrivoVan.Tests
                 run.Value = true;
                 Assert.True(Gui.Pump(() => !run.Value, 20000), "the run did not end");
                 Assert.Equal(new[] { new float[sine.Length] }, traces);
+                Assert.Equal("UNASSIGNED", label0.Text);
+                // Unassigned from its dialog (a click on its switch, which is on, opens it), the trigger reads UNASSIGNED too.
+                Parts.Get<Switch>(ui, "ScopeSwitch2").Value = false;
+                AssignScopeChannel(ui, 2, ScopeChannel.ChannelType.Unassigned);
+                Assert.True(Gui.Pump(() => label2.Text == "UNASSIGNED"), label2.Text);
             });
             Directory.Delete(Path.GetDirectoryName(csv), true);
         }

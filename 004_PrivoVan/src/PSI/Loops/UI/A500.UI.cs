@@ -316,6 +316,7 @@ namespace PrivoVan.PSI.Loops.UI
             {
                 A500.ScopeUnassignWaveform((byte)index, PSIMessageConcurrency.Concurrent, PSIMessagePriority.Normal);
                 scopeChannels[index].UnassignWaveform();
+                SetChannelText(false, (byte)index, false);
             }
             valbezaScope1.SetChannel(index, scopeChannels[index].assigned);
         }

@@ -7,10 +7,11 @@ using System.Windows.Forms;
 
 namespace NationalInstruments.UI.WindowsForms
 {
-    /// <summary>Common base of the controls: caption, border, and ISupportInitialize (no events while initializing).</summary>
+    /// <summary>Common base of the controls: caption (repaints when it or its colour changes), border, and ISupportInitialize (no events while initializing).</summary>
     public class ControlBase : Control, ISupportInitialize
     {
         string caption = "";
+        Color captionBackColor = SystemColors.Control;
         protected bool Initializing { get; private set; }
 
         public ControlBase()
@@ -20,7 +21,7 @@ namespace NationalInstruments.UI.WindowsForms
         }
 
         public string Caption { get { return caption; } set { caption = value ?? ""; Invalidate(); } }
-        public Color CaptionBackColor { get; set; } = SystemColors.Control;
+        public Color CaptionBackColor { get { return captionBackColor; } set { captionBackColor = value; Invalidate(); } }
         public Font CaptionFont { get; set; }
         public Border Border { get; set; }
 

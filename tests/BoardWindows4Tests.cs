@@ -371,6 +371,8 @@ namespace PrivoVan.Tests
                         Get<Button>(tester, "RunZeroCurrentNoiseButton").PerformClick();
                         PrivoVan.Screen_Controls.valbezaLED zero = Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "ZeroCurrentNoiseLED");
                         Assert.True(Gui.Pump(() => zero.Value && zero.OnColor != System.Drawing.Color.Yellow && Get<Button>(tester, "StartButton").Enabled, 30000), "zero current");
+                        // On screen its graphs' captions show the result, as its LED does: the 10 pF one passes.
+                        Assert.True(Gui.Pump(() => Gui.ShowsColor(Get<Control>(tester, "ZeroCurrentNoiseSmallCapGraph"), System.Drawing.Color.Lime)), "caption");
                         Assert.Empty(Messages);
                         using (new Shipped("ReportTemplates/I3200ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
                             Get<Button>(tester, "FileButton").PerformClick();

@@ -754,6 +754,10 @@ namespace PrivoVan.PSI.Loops.UI {
             // default constructor leaves loop null, and the handlers return early on null for the
             // same reason.
             SettingValues = true;
+            // Layout stays suspended until the window's own constructor resumes it, after its
+            // designer part (the A500's) has set its controls: Mono scales the form for the font
+            // at each InitializeComponent's end, so the base's panels would be scaled twice.
+            SuspendLayout();
             InitializeComponent();
             SettingValues = false;
         } 

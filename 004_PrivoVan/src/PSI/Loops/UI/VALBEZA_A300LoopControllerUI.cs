@@ -9,6 +9,7 @@ namespace PrivoVan.PSI.Loops.UI
         public VALBEZA_A300LoopControllerUI(VALBEZA_A300LoopController loop)
             : base(loop)
         {
+            ResumeLayout(false);    // suspended by the base constructor: the form scales for the font once, here
         }
     }
 }

@@ -119,6 +119,7 @@ namespace PrivoVan.PSI.Loops.UI
             base(loop)
         {
             InitializeComponent();
+            ResumeLayout(false);    // suspended by the base constructor: the form scales for the font once, here
             InitializeScopeLabels();
 
             FileDataButton.Image = IconLoader.GetIcon("document-save-as", IconLoader.IconSize.Small);

@@ -300,10 +300,11 @@ namespace PrivoVan.Tests
             string dir = TempDir();
             WithA500Window(5624, LoopController.A500, "M10:1", delegate(VALBEZA_A500LoopControllerUI ui, VALBEZA_A500LoopController a500, LoopController sim)
             {
-                // The Setup page: the versions of the stand-in's connect reply, within their panel, which lies clear of the
-                // utilities beside it; Reset Counters clear of Timeouts.
+                // The Setup page: the versions of the stand-in's connect reply, each label high enough for Mono to draw its
+                // line, within their panel, which lies clear of the utilities beside it; Reset Counters clear of Timeouts.
                 Label[] versions = new[] { "DeviceVersionLabel", "FPGAVersionLabel", "HardwareVersionLabel" }.Select(n => Parts.Get<Label>(ui, n)).ToArray();
                 Assert.True(Gui.Pump(() => versions.Select(l => l.Text).SequenceEqual(new[] { "1.0", "1.0.0", "1" })));
+                Assert.All(versions, l => Assert.True(l.Height >= l.Font.Height, l.Name + " " + l.Height));
                 Gui.ShownWithin(new[] { "PropertiesPanel", "UtilitiesPanel", "groupBox11", "ResetCountersButton" }.Select(n => Parts.Get<Control>(ui, n)).ToArray());
                 Assert.False(Parts.Get<Control>(ui, "PropertiesPanel").Bounds.IntersectsWith(Parts.Get<Control>(ui, "UtilitiesPanel").Bounds));
                 Assert.False(Parts.Get<Control>(ui, "ResetCountersButton").Bounds.IntersectsWith(Parts.Get<Control>(ui, "groupBox11").Bounds));

@@ -353,7 +353,7 @@ namespace PrivoVan.PSI.Loops.UI {
             this.CommVersionLabel.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.CommVersionLabel.Location = new System.Drawing.Point(24, 26);
             this.CommVersionLabel.Name = "CommVersionLabel";
-            this.CommVersionLabel.Size = new System.Drawing.Size(112, 16);
+            this.CommVersionLabel.Size = new System.Drawing.Size(112, 20);
             this.CommVersionLabel.TabIndex = 26;
             this.CommVersionLabel.Text = "1.0";
             this.CommVersionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -374,7 +374,7 @@ namespace PrivoVan.PSI.Loops.UI {
             this.HardwareVersionLabel.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.HardwareVersionLabel.Location = new System.Drawing.Point(24, 26);
             this.HardwareVersionLabel.Name = "HardwareVersionLabel";
-            this.HardwareVersionLabel.Size = new System.Drawing.Size(112, 16);
+            this.HardwareVersionLabel.Size = new System.Drawing.Size(112, 20);
             this.HardwareVersionLabel.TabIndex = 26;
             this.HardwareVersionLabel.Text = "1.0";
             this.HardwareVersionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -395,7 +395,7 @@ namespace PrivoVan.PSI.Loops.UI {
             this.FPGAVersionLabel.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.FPGAVersionLabel.Location = new System.Drawing.Point(32, 24);
             this.FPGAVersionLabel.Name = "FPGAVersionLabel";
-            this.FPGAVersionLabel.Size = new System.Drawing.Size(96, 16);
+            this.FPGAVersionLabel.Size = new System.Drawing.Size(96, 20);
             this.FPGAVersionLabel.TabIndex = 30;
             this.FPGAVersionLabel.Text = "1.0";
             this.FPGAVersionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
@@ -416,7 +416,7 @@ namespace PrivoVan.PSI.Loops.UI {
             this.DeviceVersionLabel.Font = new System.Drawing.Font("Arial", 12F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.DeviceVersionLabel.Location = new System.Drawing.Point(40, 24);
             this.DeviceVersionLabel.Name = "DeviceVersionLabel";
-            this.DeviceVersionLabel.Size = new System.Drawing.Size(80, 16);
+            this.DeviceVersionLabel.Size = new System.Drawing.Size(80, 20);
             this.DeviceVersionLabel.TabIndex = 24;
             this.DeviceVersionLabel.Text = "1.0";
             this.DeviceVersionLabel.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;

@@ -60,10 +60,11 @@ namespace PrivoVan.PSI.Boards.Test
 		private bool TemperatureMeasure = false;
 		
 		private VALBEZA_I400BoardTestParameters parameters;
-		private ArrayList I400ExternalBias = new ArrayList();
-		private ArrayList I400SignalBias = new ArrayList();
-		private ArrayList I400Monitor = new ArrayList();
-		private ArrayList I400Temperature = new ArrayList();
+		// The board's thread adds to these while the test's thread clears, counts and copies them.
+		private ArrayList I400ExternalBias = ArrayList.Synchronized(new ArrayList());
+		private ArrayList I400SignalBias = ArrayList.Synchronized(new ArrayList());
+		private ArrayList I400Monitor = ArrayList.Synchronized(new ArrayList());
+		private ArrayList I400Temperature = ArrayList.Synchronized(new ArrayList());
 
 		private bool SetDigitalResponse = false;
 		private bool SetAnalogResponse = false;

@@ -156,8 +156,8 @@ namespace PrivoVan.PSI.Boards.Test
                 // Measure M400
 
                 _M400UI.Plotting = true;
-                // The flag is dropped before Clear and raised afterwards, so no bias sample can be
-                // added while the list is being emptied.
+                // The flag is dropped before Clear and raised afterwards, so no old bias sample is
+                // kept; the list's lock keeps a sample being added from meeting the Clear.
                 SignalBiasMeasure = false;
                 I400SignalBias.Clear();
                 SignalBiasMeasure = true;

@@ -301,14 +301,15 @@ namespace PrivoVan.PSI.Boards.UI
 		
 		/// <summary>
 		/// Six lists are created: one each for channels 0 to 3, then the trigger count and the
-		/// time.
+		/// time. Each is synchronized: the board's thread adds to them while the tester's thread
+		/// counts and copies them.
 		/// </summary>
 		public void InitializeChannelData()
 		{
 			ChannelData=new System.Collections.ArrayList[6];
 			for(int k=0;k<ChannelData.Length;k++)
 			{
-				ChannelData[k]=new System.Collections.ArrayList();
+				ChannelData[k]=System.Collections.ArrayList.Synchronized(new System.Collections.ArrayList());
 			}
 		}
 		#endregion

@@ -245,11 +245,12 @@ namespace PrivoVan.PSI.Boards.UI
                                             DisplayChannel4CheckBox, DisplayChannel5CheckBox, DisplayChannel6CheckBox,
                                             DisplayChannel7CheckBox, DisplayChannel8CheckBox };
             // One list per analog input, each holding doubles. A row in the saved file takes the
-            // i-th entry of every list, so the lists are only added to together.
+            // i-th entry of every list, so the lists are only added to together. Each is
+            // synchronized, as the I400 tester copies them from its own thread.
             LogData = new ArrayList[8];
             for(int i = 0; i < LogData.Length; i++)
             {
-               LogData[i] = new ArrayList();
+               LogData[i] = ArrayList.Synchronized(new ArrayList());
             }
 		}
 

@@ -138,10 +138,9 @@ namespace lib5100 {
 
 		private System.ComponentModel.Container components = null;
 		
-		public Meter1(System.ComponentModel.IContainer container)
+		public Meter1(System.ComponentModel.IContainer container) : this()
 		{
 			container.Add(this);
-			InitializeComponent();
 		}
 
 		public Meter1()

@@ -461,8 +461,8 @@ namespace lib5100
 			// "f" takes its precision from nfi.NumberDecimalDigits set above.
 			string valueString = string.Format(nfi, "{0:f}", convertedData);
 			bool isAC;
-			// isAC is derived from the auto and range annunciators, not from the mode byte.
-			if (isAutoSet() && isRangeSet())
+			// isAC is derived from the AC annunciator on the LCD.
+			if (isAcSet())
 			{
 				isAC = true;
 			}
@@ -513,11 +513,17 @@ namespace lib5100
 		public short readData()
 		{
 			_usbMutex.WaitOne();
-			if (fwbGetReading(_usb5100ID,ref _lastRead) == -1)
+			try
 			{
-				OnMeterDisconnected(null);
+				if (fwbGetReading(_usb5100ID,ref _lastRead) == -1)
+				{
+					OnMeterDisconnected(null);
+				}
 			}
-			_usbMutex.ReleaseMutex();
+			finally
+			{
+				_usbMutex.ReleaseMutex();
+			}
 			return _lastRead.value;
 		}
 

@@ -91,10 +91,9 @@ namespace PrivoVan
         {
             for (int i = 0; i < _count; i++)
             {
-                // Uses the default comparer, so T must be comparable; a match means Compare
-                // returns 0.
-                int result = Comparer<T>.Default.Compare(item, this[i]);
-                if (result == 0) return true;
+                // Uses the default equality comparer; a match means Equals returns true.
+                bool result = EqualityComparer<T>.Default.Equals(item, this[i]);
+                if (result) return true;
             }
             return false;
         }
@@ -129,7 +128,7 @@ namespace PrivoVan
         {
             for (int i = 0; i < _count; i++)
             {
-                if (Comparer<T>.Default.Compare(item, this[i]) == 0)
+                if (EqualityComparer<T>.Default.Equals(item, this[i]))
                     return i;
             }
             return -1;

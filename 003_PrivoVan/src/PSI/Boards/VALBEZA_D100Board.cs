@@ -1545,9 +1545,10 @@ namespace PrivoVan.PSI.Boards
         /// </summary>
         public void CalibratePop()
         {
-            // This is a struct copy, but the bin and energy arrays are shared with the saved copy.
-            // Edits after a push also change the saved points.
+            // This is a struct copy, and the bin and energy arrays are copied from the saved copy.
             _calibration = _calibrationSave;
+            _calibration.bin = (float[])_calibrationSave.bin.Clone();
+            _calibration.energy = (float[])_calibrationSave.energy.Clone();
         }
         /// <summary>
         /// Save the Calibration parameters.
@@ -1555,6 +1556,8 @@ namespace PrivoVan.PSI.Boards
         public void CalibratePush()
         {
             _calibrationSave = _calibration;
+            _calibrationSave.bin = (float[])_calibration.bin.Clone();
+            _calibrationSave.energy = (float[])_calibration.energy.Clone();
         }
 
         /// <summary>

@@ -378,8 +378,8 @@ namespace PrivoVan.PSI.Boards
 					}
 
 					// The tempco block is parsed only for models other than 'A'. A 32-byte payload
-					// for a non-'A' model would read past its end, so model and length must agree.
-					if (value.model != 'A')
+					// has no tempco block, so it is parsed only from the full-length payload.
+					if (value.model != 'A' && calibration.Data.Length == DeviceCalibration.size)
 					{
 						this._calibration.tempcoA1 = BitConverter.ToSingle(calibration.Data, offset);
 						offset += 4;

@@ -651,6 +651,7 @@ namespace PrivoVan.PSI.Boards
             else
             {
                 enable = false;
+                data[0] = 0;
             }
             SendExplicitMessageBS((byte)StandardBSMessageCodes.PROFILE, data, background, StandardBSMessageCodes.PROFILE.ToString(), priority);
         }
@@ -824,7 +825,7 @@ namespace PrivoVan.PSI.Boards
             if (!output.Error && output.Data.Length == 45)
             {
                 int dataIndex = 0;
-                _version = Convert.ToDouble(this.DeviceVersion.Remove(this.DeviceVersion.Length - 1, 1));
+                _version = Convert.ToDouble(this.DeviceVersion.Remove(this.DeviceVersion.Length - 1, 1), System.Globalization.CultureInfo.InvariantCulture);
                 _debug = this.DeviceVersion[this.DeviceVersion.Length - 1];
                 // Reference support is assumed for versions above 4.0 or suffix letters 'E' and
                 // later. This decides the PID setup length on both send and receive.

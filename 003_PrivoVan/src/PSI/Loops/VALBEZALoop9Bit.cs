@@ -391,9 +391,10 @@ namespace PrivoVan.PSI.Loops
                                         {
                                         } break;
                                 }
-                                // Runs after every status, including retried timeouts and echo
-                                // errors, so the board can receive the same reply object more than
-                                // once during one request.
+                                // Runs only once the request is finished, so the board receives
+                                // the reply object once per request.
+                                if (rxNotDone || workNotDone)
+                                    continue;
                                 if (requestMessage.messageType == VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL)
                                 {
                                     requestMessage.SourceBoard.QueueExplicitBLMessage(inMessage);
@@ -402,7 +403,7 @@ namespace PrivoVan.PSI.Loops
                                 {
                                     requestMessage.SourceBoard.QueueExplicitBSMessage(inMessage);
                                 }
-                                else
+                                else if (status != VALBEZALoop.ResponseMessageError.SUCCESS)
                                 {
                                     ProcessLoopMessage(inMessage);
                                 }
@@ -433,8 +434,8 @@ namespace PrivoVan.PSI.Loops
                 if (tempBytes != null)
                 {
                     messageBytes.AddRange(tempBytes);
-                    // Stops after the first chunk; a reply split across reads reaches
-                    // DecodeMessage incomplete.
+                    // Stops after the first chunk: on the controller's UDP socket one read is one
+                    // datagram, a whole reply.
                     break;
                 }
                 else

@@ -369,6 +369,7 @@ namespace PrivoVan.PSI.Loops
             outMessage.LoopNumber = loop;
             if (!Comms.Write(outMessage.GetByteArray()))
             {
+                ExplicitMessageQueueClear();
                 LockedOut = false;
                 OnProgramUploadActiveToggled(false);
                 OnDownloadTimeoutError("Communication error writing to device.");
@@ -537,6 +538,7 @@ namespace PrivoVan.PSI.Loops
 
                         if (!Comms.Write(outMessage.GetByteArray()))
                         {
+                            ExplicitMessageQueueClear();
                             LockedOut = false;
                             OnProgramUploadActiveToggled(false);
                             OnDownloadTimeoutError("Communication error writing to device.");
@@ -610,6 +612,7 @@ namespace PrivoVan.PSI.Loops
                     outMessage.LoopNumber = 0;
                     if (!Comms.Write(outMessage.GetByteArray()))
                     {
+                        ExplicitMessageQueueClear();
                         LockedOut = false;
                         OnProgramUploadActiveToggled(false);
                         OnDownloadTimeoutError("Communication error writing to device.");

@@ -142,10 +142,10 @@ namespace PrivoVan.PSI
         public Discover() { }
         public void DetectAllLoops(List<String> ports_RS232, string[] ports_USB, UriBuilder[] ips)
         {
-            // While the previous scan thread reports Running or Background, a new call returns at
+            // While the previous scan thread is still alive, a new call returns at
             // once, and the port lists from that call are ignored.
             if (_detectThread != null)
-                if (_detectThread.ThreadState == ThreadState.Running || _detectThread.ThreadState == ThreadState.Background)
+                if (_detectThread.IsAlive)
                     return;
 
             // The lists are kept by reference and read later on the scan thread. Changing them

@@ -102,9 +102,10 @@ namespace PrivoVan
 					{
 						if(TakeSendNext())
 						{
-							cnmc.sendRaw(currentOutMessage[outPtr].ToString());
+							string outChar = currentOutMessage[outPtr].ToString();
+							cnmc.sendRaw(outChar);
 						
-							if(currentOutMessage[outPtr].ToString() == "\r")
+							if(outChar == "\r")
 							{
 								resetOutBuffers();
 								sending = false;

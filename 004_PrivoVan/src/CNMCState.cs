@@ -219,9 +219,10 @@ namespace PrivoVan
 				}
 				catch(Exception e)
 				{
-					// After this report the unsliced text is still parsed below, so a corrupt
-					// reply usually throws again in Convert.
+					// After this report the offset check stops here, so the unsliced text of a
+					// corrupt reply is not parsed.
 					valbezaForm.displayException(new valbezaException("Corrupted CNMC message (offset)", e));
+					return;
 				}
 				intCurrentA = nBitTwosComp(Convert.ToInt32(buffInA, 16), 24);
 				intCurrentB = nBitTwosComp(Convert.ToInt32(buffInB, 16), 24);

@@ -179,6 +179,8 @@ namespace PrivoVan.G3
                 //stop the serial thread
                 transmitSerial = false;
                 serialTransmitThread.Abort();
+                serialTransmitThread.Join();
+                transmitSerial = true;
             }
         }
 

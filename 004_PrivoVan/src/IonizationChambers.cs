@@ -206,11 +206,11 @@ namespace PrivoVan {
         /// zero.
         /// </summary>
         private void IntegratorLoop() {
-            while (IntegrateMonitor == true) {
+            while (IntegrateMonitor == true && IntegratorThread == Thread.CurrentThread) {
                 // The sleep comes first, so the first integrated value appears after one full
                 // second and IntegrationSeconds matches the time actually waited.
                 Thread.Sleep(1000);
-                if(Integrate == true) {
+                if(Integrate == true && IntegratorThread == Thread.CurrentThread) {
                     IntegrationSeconds++;//on one second intervals.
 
                     double avg;

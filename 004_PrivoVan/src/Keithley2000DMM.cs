@@ -163,6 +163,10 @@ namespace PrivoVan
             // updateControls is false here, so currentRange does not resume the thread suspended
             // above. A fresh thread replaces it instead.
             currentRange(0);        //set the range to autorange first
+            timer.Enabled = false;
+            updateThread.Resume();  //let the old thread see updateControls and end
+            updateThread.Join();
+            timer.Enabled = false;  //the old thread may have armed it again before it ended
             updateControls = true;  //turn on the update thread again
             updateThread = new System.Threading.Thread(updateValueChannel); //set up the thread
             updateThread.Start();
@@ -221,8 +225,8 @@ namespace PrivoVan
                 for (int i = 0; (!receivedRange) && (i < 10); i++)
                     sendMessage(msg1);     //try 10 times to query
             } 
-            // The thread resumes only while acquisition is meant to run, so resetAcquisition
-            // leaves the old thread suspended.
+            // The thread resumes only while acquisition is meant to run, so during
+            // resetAcquisition the old thread stays suspended until resetAcquisition lets it end.
             if (updateThread != null && updateControls ) updateThread.Resume();
         }
 
@@ -293,7 +297,7 @@ namespace PrivoVan
                             {
                                 // A reply that fails to parse is dropped, and state stays
                                 // expecting_reading.
-                                double thing = double.Parse(tmp);
+                                double thing = double.Parse(tmp, System.Globalization.CultureInfo.InvariantCulture);
                                 if (softZero)
                                 {
                                     if (ZeroCounter < ZeroSamples)
@@ -333,11 +337,11 @@ namespace PrivoVan
                                         _integratedValue.updateChannel(new AnalogData(charge));
                                         if (_avgValue != null && integrationTime > 0)
                                         {
-                                            // integrationTime counts polls, not seconds, so this
-                                            // is the mean reading times interval. It is skipped
+                                            // integrationTime counts polls, not seconds, so it is
+                                            // converted to seconds to give the mean reading. It is skipped
                                             // while the count is zero, which avoids dividing by
                                             // zero.
-                                            _avgValue.updateChannel(new AnalogData(charge / integrationTime));
+                                            _avgValue.updateChannel(new AnalogData(charge / (integrationTime * interval)));
                                         }
                                     }
                                 }
@@ -446,7 +450,12 @@ namespace PrivoVan
         public override void stopAcquisition()
         {
             updateControls = false;
-            if (updateThread != null) updateThread.Abort();
+            timer.Enabled = false;
+            if (updateThread != null)
+            {
+                if ((updateThread.ThreadState & System.Threading.ThreadState.Suspended) != 0) updateThread.Resume();
+                updateThread.Abort();
+            }
         }
         public override bool setValue(int wire, DataType data)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using PrivoVan.PSI;
 
 namespace PrivoVan
@@ -115,11 +116,11 @@ namespace PrivoVan
             // to the instrument.
             string command = "F" + Convert.ToString((byte)_Mode);
             command += ",0O0P0Z0S1W1B";
-            // Convert.ToString uses the current culture, so a comma decimal separator would
+            // Numbers use the invariant culture, since a comma decimal separator would
             // corrupt the comma-separated argument list.
-            command += Convert.ToString(_SourceLevel);
+            command += Convert.ToString(_SourceLevel, CultureInfo.InvariantCulture);
             command += ",0,0";
-            command += "L" + ComplianceVoltage.ToString() + ",0";            
+            command += "L" + ComplianceVoltage.ToString(CultureInfo.InvariantCulture) + ",0";            
             command += "XM0,XM8,X";
             return WriteString(command);
         }
@@ -128,7 +129,7 @@ namespace PrivoVan
         {
             string command = "F" + Convert.ToString((byte)_Mode);
             command += ",0O0P0Z0S1W1B";
-            command += Convert.ToString(_SourceLevel);
+            command += Convert.ToString(_SourceLevel, CultureInfo.InvariantCulture);
             command += ",0,0";
             // The compliance is fixed here and ComplianceVoltage is ignored.
             command += "L0,5";
@@ -139,7 +140,7 @@ namespace PrivoVan
         {
             string command = "F" + Convert.ToString((byte)_Mode);
             command += ",0O0P0Z0S1W1B";
-            command += Convert.ToString(_SourceLevel);
+            command += Convert.ToString(_SourceLevel, CultureInfo.InvariantCulture);
             command += ",0,0";
             command += "L0,10";
             command += "XM0,XM8,X";

@@ -225,6 +225,8 @@ namespace PrivoVan
 				dataServo.fSumOfErrors = 0;
 				dataServo.velocityActualLast = 0;
 				dataServo.followingErrorLast = 0;
+				dataServo.positionActualLast = dataServo.positionActual;
+				dataServo.speedDemand = 0;
                 // timeLast is reset so the first delta after enabling does not span the whole
                 // inactive period.
                 dataServo.timeLast = GetTimeInSeconds();

@@ -119,8 +119,8 @@ namespace PrivoVan
                 // Each 25 ms tick moves Velocity * 0.025, so Velocity is position units per
                 // second; e.g. Velocity 40 moves 1.0 per tick. With Velocity 0 the position never
                 // changes.
-                if (CurrentPosition < TargetPosition) CurrentPosition += (Velocity * .025);
-                else if (CurrentPosition > TargetPosition) CurrentPosition -= (Velocity * .025);
+                if (CurrentPosition < TargetPosition) CurrentPosition = System.Math.Min(CurrentPosition + (Velocity * .025), TargetPosition);
+                else if (CurrentPosition > TargetPosition) CurrentPosition = System.Math.Max(CurrentPosition - (Velocity * .025), TargetPosition);
                 // _Position must be assigned before acquisition starts, because every tick writes
                 // to it.
                 _Position.updateChannel(new AnalogData(CurrentPosition));

@@ -737,7 +737,7 @@ namespace PrivoVan.PSI.Boards.Test
 		bool ExternalHVPS()
 		{
 			// Voltages start from 0 V and the configured maximum, and are reset the same way at
-			// the end.
+			// the end, also when the test stops early.
 			InitializeVoltages();
 
 			bool success = true;
@@ -750,9 +750,9 @@ namespace PrivoVan.PSI.Boards.Test
 				ExternalHVPSProgress.ForeColor = Color.Yellow;
 			});
 
-			// Step is a tenth of the maximum magnitude; for a maximum of -1000 the step is 100 and
-			// the targets are 0, -100, ... -1000, eleven points in all.
-			short step = Math.Abs((short)(I400.value.maxExternalHV / 10));
+			// Step is a tenth of the maximum magnitude, at least 1; for a maximum of -1000 the step
+			// is 100 and the targets are 0, -100, ... -1000, eleven points in all.
+			short step = Math.Max((short)1, Math.Abs((short)(I400.value.maxExternalHV / 10)));
 			ArrayList[] buffer = _M400UI.Buffer;
 
 			short polarity = 1;
@@ -784,6 +784,7 @@ namespace PrivoVan.PSI.Boards.Test
 					};
 					this.BeginInvokeSafe(topsetfail);
 
+					InitializeVoltages();
 					return false;
 				}
 
@@ -793,7 +794,10 @@ namespace PrivoVan.PSI.Boards.Test
 					Thread.Sleep(250);
 					
 					if (_Cancel)
+					{
+						InitializeVoltages();
 						return false;
+					}
 				}
 
 				//___ Wait for ADC ___
@@ -818,7 +822,10 @@ namespace PrivoVan.PSI.Boards.Test
 					Thread.Sleep(100);
 
 					if (_Cancel)
+					{
+						InitializeVoltages();
 						return false;
+					}
 
 					this.BeginInvokeSafe(delegate() 
 					{
@@ -843,13 +850,17 @@ namespace PrivoVan.PSI.Boards.Test
 					Thread.Sleep(100);
 
 					if (_Cancel)
+					{
+						InitializeVoltages();
 						return false;
+					}
 				}
 
 				// Ten M400 samples are required within 5 s; otherwise the test stops with an error
 				// box.
 				if (buffer[0].Count < 10)
 				{
+					InitializeVoltages();
 					MessageBox.Show("Cannot collect M400 data!", "ERROR");
 					return false;
 				}
@@ -861,11 +872,15 @@ namespace PrivoVan.PSI.Boards.Test
 					Thread.Sleep(100);
 
 					if (_Cancel)
+					{
+						InitializeVoltages();
 						return false;
+					}
 				}
 
 				if (I400ExternalBias.Count < 10)
 				{
+					InitializeVoltages();
 					MessageBox.Show("Cannot collect External Bias data!", "ERROR");
 					return false;
 				}

@@ -418,9 +418,9 @@ namespace PrivoVan.PSI.Boards.Test
                     _Cancel = true;
                     break;
              }
-             // TestPassed is recomputed after every test from the loopback, ADC and DAC flags.
-             // Flags from earlier runs count until their test runs again.
-             TestPassed = digitalIOLoopbackPass && adcCalibrationPass && dacCalibrationPass;
+             // TestPassed is recomputed after every test from the loopback, ADC, DAC and crosstalk
+             // flags. Flags from earlier runs count until their test runs again.
+             TestPassed = digitalIOLoopbackPass && adcCalibrationPass && dacCalibrationPass && xTalkPass;
              ChangeTab(test);
         }
 
@@ -631,6 +631,7 @@ namespace PrivoVan.PSI.Boards.Test
         {
             testRunning = true;
             EnableControlButtons(false);            
+            _Cancel = false;
             UpdateParameters();
             ProcessTest(individualTestIndex);
             EnableControlButtons(true);
@@ -949,6 +950,7 @@ namespace PrivoVan.PSI.Boards.Test
                         digitalIOLoopbackDataString += "FAIL,";
                         break;
                     case TestErrors.CommsError:
+                    case TestErrors.Cancelled:
                         return error;
                 }
             }
@@ -1301,6 +1303,10 @@ namespace PrivoVan.PSI.Boards.Test
             // The new input calibration is written before the check sweep, so the deviation column
             // reflects the calibrated channels, not the raw ones.
             testError = CalibrateM40ADC(offset, gain);
+            if (testError != TestErrors.None)
+            {
+                return testError;
+            }
 
             // The flag is first set from the noise, offset and gain results alone. It is then
             // overwritten after the deviation check.
@@ -1532,6 +1538,10 @@ namespace PrivoVan.PSI.Boards.Test
             // The output calibration is written before the 21-point sweep, so the deviation check
             // runs through the new DAC gain and offset.
             testError = CalibrateM40DAC(offset, gain);
+            if (testError != TestErrors.None)
+            {
+                return testError;
+            }
 
             // The sweep uses 21 points from -10 V to +10 V in 1 V steps, with all eight channels
             // driven to the same value. Each point waits M40SetDelay and then collects 102

@@ -1736,7 +1736,7 @@ namespace PrivoVan.PSI.Boards.UI
             Sw1TimeFrontInput.Location = new System.Drawing.Point(77, 120);
             Sw1TimeFrontInput.Name = "Sw1TimeFrontInput";
             Sw1TimeFrontInput.OutOfRangeMode = NumericOutOfRangeMode.CoerceToRange;
-            Sw1TimeFrontInput.Range = new Range(-100.0, 100.0);
+            Sw1TimeFrontInput.Range = new Range(0.0, 255.0);
             Sw1TimeFrontInput.Size = new System.Drawing.Size(53, 22);
             Sw1TimeFrontInput.TabIndex = 136;
             Sw1TimeFrontInput.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;

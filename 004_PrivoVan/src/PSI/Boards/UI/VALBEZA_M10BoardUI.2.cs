@@ -143,7 +143,11 @@ namespace PrivoVan.PSI.Boards.UI
                 SaveIni.IniWriteValue("TemporaryScaling", "Input1Units", Input_Units1.Text);
                 SaveIni.IniWriteValue("TemporaryScaling", "Input2Units", Input_Units2.Text);
             }
-            catch { }		// Ignor error if ini file cannot be written
+            catch (Exception ex)
+            {
+                // Tell the user when the ini file cannot be written
+                MessageBox.Show("Calibration could not be saved: " + ex.Message);
+            }
         }
 
         private void CalibrateLoad_Click(object sender, System.EventArgs e)

@@ -2737,7 +2737,7 @@ namespace PrivoVan.PSI.Boards.UI
                     {
                         for (int j = 0; j < LogData.Length; j++)
                         {
-                            Writer.Write(LogData[j][i].ToString());
+                            Writer.Write(Convert.ToString(LogData[j][i], System.Globalization.CultureInfo.InvariantCulture));
                             if (j != LogData.Length - 1)
                             {
                                 Writer.Write(",");

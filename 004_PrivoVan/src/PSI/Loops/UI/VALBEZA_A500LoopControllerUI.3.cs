@@ -777,7 +777,7 @@ namespace PrivoVan.PSI.Loops.UI
                         {
                             // Clamps a reply that runs past the end to the samples still needed.
                             // For example, start 700 with 350 returned and end 1000 copies 300.
-                            if (start + scopeReadData.numSamples >= end - 1)
+                            if (start + scopeReadData.numSamples > end)
                             {
                                 scopeReadData.numSamples = end - start;
                             }

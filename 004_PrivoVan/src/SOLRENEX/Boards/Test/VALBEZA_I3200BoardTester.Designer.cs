@@ -82,6 +82,8 @@ namespace PrivoVan.PSI.Boards.Test {
                         CrossTalkSmallCapGraph.PlotXYMultiple(CrossTalkSmallCap);
                     };
                 BeginInvokeSafe(updateUI);
+            }
+            for (int x = 0; x < 32; x++) {
                 CrossTalkHeaderString += "CrossTalk_SmallCap" + (x + 1) + ",";
                 CrossTalkDataString += string.Format("{0:E5}", CrossTalkSmallCap[x]) + ",";
             }
@@ -164,6 +166,8 @@ namespace PrivoVan.PSI.Boards.Test {
                         CrossTalkBigCapGraph.PlotXYMultiple(CrossTalkBigCap);
                     };
                 BeginInvokeSafe(updateUI);
+            }
+            for (int x = 0; x < 32; x++) {
                 CrossTalkHeaderString += "CrossTalk_BigCap" + (x + 1) + ",";
                 CrossTalkDataString += string.Format("{0:E5}", CrossTalkBigCap[x]) + ",";
             }

@@ -18,10 +18,12 @@ namespace PrivoVan.Screen_Controls
             set
             {
                 _Value = value;
+                _previousValue = _Value;
                 // Setting Text raises TextChanged, which marks the box as changed. A later Leave
                 // will then reprocess the value and notify listeners even though the user typed
                 // nothing.
                 this.Text = value.ToString();
+                _previousValueText = this.Text;
             }
         }
 

@@ -94,10 +94,10 @@ namespace PrivoVan.Screen_Controls {
         }
 
         /// <summary>
-        /// Stores the currently highlighted text, not the full Text, as previousText.
+        /// Stores the full Text as previousText.
         /// </summary>
         public void ValidateUserChange() {
-            _previousText = base.SelectedText;
+            _previousText = base.Text;
         }
     }
 }

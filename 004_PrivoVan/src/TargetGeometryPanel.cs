@@ -166,7 +166,7 @@ namespace PrivoVan
             // 
             this.CargoLengthParam.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.CargoLengthParam.FormatMode = NationalInstruments.UI.NumericFormatMode.CreateSimpleDoubleMode(2);
-            this.CargoLengthParam.InteractionMode = default(NationalInstruments.UI.NumericEditInteractionModes);
+            this.CargoLengthParam.InteractionMode = NationalInstruments.UI.NumericEditInteractionModes.Buttons | NationalInstruments.UI.NumericEditInteractionModes.ArrowKeys | NationalInstruments.UI.NumericEditInteractionModes.Text;
             this.CargoLengthParam.Location = new System.Drawing.Point(72, 8);
             this.CargoLengthParam.Name = "CargoLengthParam";
             this.CargoLengthParam.Range = new NationalInstruments.UI.Range(0, System.Double.PositiveInfinity);
@@ -191,7 +191,7 @@ namespace PrivoVan
             // 
             this.CargoHeightParam.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.CargoHeightParam.FormatMode = NationalInstruments.UI.NumericFormatMode.CreateSimpleDoubleMode(2);
-            this.CargoHeightParam.InteractionMode = default(NationalInstruments.UI.NumericEditInteractionModes);
+            this.CargoHeightParam.InteractionMode = NationalInstruments.UI.NumericEditInteractionModes.Buttons | NationalInstruments.UI.NumericEditInteractionModes.ArrowKeys | NationalInstruments.UI.NumericEditInteractionModes.Text;
             this.CargoHeightParam.Location = new System.Drawing.Point(72, 32);
             this.CargoHeightParam.Name = "CargoHeightParam";
             this.CargoHeightParam.Range = new NationalInstruments.UI.Range(0, System.Double.PositiveInfinity);
@@ -215,7 +215,7 @@ namespace PrivoVan
             // 
             this.CargoWidthParam.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.CargoWidthParam.FormatMode = NationalInstruments.UI.NumericFormatMode.CreateSimpleDoubleMode(2);
-            this.CargoWidthParam.InteractionMode = default(NationalInstruments.UI.NumericEditInteractionModes);
+            this.CargoWidthParam.InteractionMode = NationalInstruments.UI.NumericEditInteractionModes.Buttons | NationalInstruments.UI.NumericEditInteractionModes.ArrowKeys | NationalInstruments.UI.NumericEditInteractionModes.Text;
             this.CargoWidthParam.Location = new System.Drawing.Point(72, 56);
             this.CargoWidthParam.Name = "CargoWidthParam";
             this.CargoWidthParam.Range = new NationalInstruments.UI.Range(0, System.Double.PositiveInfinity);
@@ -240,7 +240,7 @@ namespace PrivoVan
             this.CargoRadiusParam.Enabled = false;
             this.CargoRadiusParam.Font = new System.Drawing.Font("Arial", 9.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((System.Byte)(0)));
             this.CargoRadiusParam.FormatMode = NationalInstruments.UI.NumericFormatMode.CreateSimpleDoubleMode(2);
-            this.CargoRadiusParam.InteractionMode = default(NationalInstruments.UI.NumericEditInteractionModes);
+            this.CargoRadiusParam.InteractionMode = NationalInstruments.UI.NumericEditInteractionModes.Buttons | NationalInstruments.UI.NumericEditInteractionModes.ArrowKeys | NationalInstruments.UI.NumericEditInteractionModes.Text;
             this.CargoRadiusParam.Location = new System.Drawing.Point(72, 80);
             this.CargoRadiusParam.Name = "CargoRadiusParam";
             this.CargoRadiusParam.Range = new NationalInstruments.UI.Range(0, System.Double.PositiveInfinity);

@@ -115,11 +115,11 @@ namespace PrivoVan.UI.WindowsForms
         {
             double x = 0, y = 0;
 
-            // In histogram mode the value shown is data point 1, not the newest point. With no
-            // history, x and y stay 0 and the label reads "0.000".
+            // In histogram mode the value shown is data point 1, not the newest point. With fewer
+            // than two points, x and y stay 0 and the label reads "0.000".
             if (_plotMode == PlotMode.Histogram)
             {
-                if (_plot.HistoryCount > 0)
+                if (_plot.HistoryCount > 1)
                 {
                     _plot.GetDataPoint(1, out x, out y);
                 }

@@ -93,6 +93,7 @@ namespace PrivoVan.UI.WindowsForms {
 
                 BeginInvokeCleanupThread = new Thread( new ThreadStart( BeginInvokeQueueCleanupLoop ) );
                 BeginInvokeCleanupThread.Name = "BeginInvokeCleanupThread";
+                BeginInvokeCleanupThread.IsBackground = true;
                 BeginInvokeCleanupThread.Start( );
 
                 _initialized = true;

@@ -66,6 +66,7 @@ namespace PrivoVan.UI.WindowsForms {
                 // The loop runs until EndInvokeAll(true) sets BeginInvokeQueue to null.
                 BeginInvokeCleanupThread = new Thread( new ThreadStart( BeginInvokeQueueCleanupLoop ) );
                 BeginInvokeCleanupThread.Name = "BeginInvokeCleanupThread";
+                BeginInvokeCleanupThread.IsBackground = true;
                 BeginInvokeCleanupThread.Start( );
 
                 _initialized = true;

@@ -531,11 +531,17 @@ namespace lib5100
 		{
 			_usbMutex.WaitOne();
 			int status;
-			if ((status = fwbGetLCDSnapshot(_usb5100ID, ref _lcdData)) == -1)
+			try
 			{
-				OnMeterDisconnected(null);
+				if ((status = fwbGetLCDSnapshot(_usb5100ID, ref _lcdData)) == -1)
+				{
+					OnMeterDisconnected(null);
+				}
 			}
-			_usbMutex.ReleaseMutex();
+			finally
+			{
+				_usbMutex.ReleaseMutex();
+			}
 			return status;
 		}
 

@@ -191,7 +191,7 @@ namespace PrivoVan {
         /// throws.
         /// </summary>
         private void ConnectionMonitorLoop() {
-            while (ConnectionMonitor == true) {
+            while (ConnectionMonitor == true && ConnectionMonitorThread == Thread.CurrentThread) {
                 if (I400.Calibrated == false && IODevice.Connected == true) {
                     Reset();
                 }

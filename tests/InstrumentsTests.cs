@@ -142,6 +142,8 @@ namespace PrivoVan.Tests
                 Find<NumericUpDown>(page, "Target").Value = 60;
                 Click(page, "Move");
                 WaitFor(() => Text(page, "In position") == "In position: True" && Math.Abs(Number(page, "Position") - 60) < 0.5, 8000, page);
+                // The simulator stops on the target instead of stepping to and fro across it.
+                WaitFor(() => Text(page, "Position") == "Position: 60", 3000, page);
                 Assert.Equal("Following error exceeded: False", Text(page, "Following error exceeded"));
 
                 Click(page, "Graphs");
@@ -187,6 +189,10 @@ namespace PrivoVan.Tests
                     WaitFor(() => Text(page, "Range reading") == "Range: range100mA");
                     Find<CheckBox>(page, "DC").Checked = false;
                     WaitFor(() => Text(page, "Current (uA)") == "Current (uA): 2");
+                    // Integrated, the average is the mean current, not the charge per poll.
+                    Find<CheckBox>(page, "Integrate").Checked = true;
+                    WaitFor(() => Math.Abs(Number(page, "Average") - 2) < 0.3, 5000, page);
+                    Find<CheckBox>(page, "Integrate").Checked = false;
                     Click(page, "Soft zero");
                     WaitFor(() => Text(page, "Current (uA)") == "Current (uA): 0");
 
@@ -306,6 +312,20 @@ namespace PrivoVan.Tests
                 Assert.Equal(1.0, gpib.Compliance);
                 Click(page, "Stop");
                 Assert.False(gpib.Operating);
+                // Where the decimal separator is a comma, the level still goes out as one argument.
+                System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                try
+                {
+                    smu.SourceLevel = 0.5;
+                    Click(page, "Run");
+                    Assert.Equal(0.5, gpib.Level);
+                    Assert.Equal(1.0, gpib.Compliance);
+                }
+                finally
+                {
+                    System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+                }
             });
         }
 
@@ -341,6 +361,10 @@ namespace PrivoVan.Tests
                 Find<ComboBox>(page, "Geometry").SelectedItem = TargetGeometryTypes.rectangle;
                 Assert.False(Find<Control>(page, "CargoRadiusParam").Enabled);
                 Assert.True(Find<Control>(page, "CargoHeightParam").Enabled);
+                // The user can change a dimension with its spinner.
+                NationalInstruments.UI.WindowsForms.NumericEdit height = Find<NationalInstruments.UI.WindowsForms.NumericEdit>(page, "CargoHeightParam");
+                height.UpButton();
+                Assert.Equal(1, height.Value);
             });
         }
 
@@ -392,6 +416,12 @@ namespace PrivoVan.Tests
                 Find<TextBox>(page, "F0.4 TransmitChannel").Text = "hello";
                 Click(page, "Send F0.4");
                 WaitFor(() => Text(page, "F0.4 ReceiveChannel").StartsWith("F0.4 ReceiveChannel: hello\r"));
+                // Stopped and started again, the loop still sends serial.
+                loop.stopAcquisition();
+                loop.startAcquisition();
+                Find<TextBox>(page, "F0.4 TransmitChannel").Text = "again";
+                Click(page, "Send F0.4");
+                WaitFor(() => Text(page, "F0.4 ReceiveChannel").StartsWith("F0.4 ReceiveChannel: again\r"));
             });
         }
     }

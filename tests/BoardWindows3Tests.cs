@@ -50,7 +50,8 @@ namespace PrivoVan.Tests
         [Fact]
         public void I200WindowShowsItsReadoutSendsItsSettingsAndShowsThePidReadback()
         {
-            WithLoop(new SerialLoop(LoopBoard.Parse("I200:1")), loop => Gui.Run(delegate
+            LoopBoard board = LoopBoard.Parse("I200:1");
+            WithLoop(new SerialLoop(board), loop => Gui.Run(delegate
             {
                 VALBEZA_I200Board i200 = (VALBEZA_I200Board)loop.VALBEZABoardCollection[0];
                 VALBEZA_I200BoardUI ui = new VALBEZA_I200BoardUI(i200);
@@ -71,9 +72,12 @@ namespace PrivoVan.Tests
                 Assert.Equal("1.000E-009", Parts.Get<ComboBox>(ui, "RangeCombo").Text);
 
                 // The PID setup is read back as the board stored it; the servo's PID data is plotted, the profile turns on.
+                // With no profile points yet, the profile is not turned on at the board.
+                Parts.Get<TabControl>(ui, "TabData").SelectedIndex = 1;
+                Parts.Get<Button>(ui, "PIDProfile").PerformClick();
                 Parts.Get<NumericEdit>(ui, "PIDPoints").Value = 20;
                 Assert.True(Gui.Pump(() => i200.pidSetup.profilePoints == 20));
-                Parts.Get<TabControl>(ui, "TabData").SelectedIndex = 1;
+                Assert.Equal(0, board.Outputs[44]);
                 Parts.Get<Button>(ui, "PIDServo").PerformClick();
                 Assert.True(Gui.Pump(() => Parts.Get<Led>(ui, "PIDServoLED").Value && Parts.Get<ScatterGraph>(ui, "ProfilePlot").Plots[0].HistoryCount > 0));
                 Parts.Get<Button>(ui, "PIDProfile").PerformClick();

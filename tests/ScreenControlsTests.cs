@@ -360,14 +360,17 @@ namespace PrivoVan.Tests
                 Assert.Equal(3, cal.count);
                 Assert.Equal(45, Fit.FunctionQuadratic(450, cal.offset, cal.linear, cal.quadratic), 2);
 
-                // Cancel keeps the calibration held before.
+                // Cancel keeps the calibration held before, its points too.
                 Parts.WithModal<VALBEZA_D100BoardCalibrate>(() => MenuItem(graph, "Calibrate").PerformClick(), dialog =>
                 {
                     Parts.Get<Button>(dialog, "AddButton").PerformClick();
+                    Parts.Get<ListBox>(dialog, "PointsList").SelectedIndex = 0;
+                    Parts.Get<Button>(dialog, "DeleteButton").PerformClick();
                     Parts.Get<Button>(dialog, "CancelCalibrationButton").PerformClick();
                 });
                 Assert.Equal(3, graph._D100.calibration.count);
                 Assert.Equal(0.1, graph._D100.calibration.linear, 4);
+                Assert.Equal(300, graph._D100.calibration.bin[0]);
 
                 // Apply switches the mapping on for the window.
                 MenuItem(graph, "Apply").PerformClick();

@@ -831,7 +831,7 @@ namespace PrivoVan.PSI.Boards.UI
             this.Sw1TimeFrontInput.Location = new System.Drawing.Point(107, 121);
             this.Sw1TimeFrontInput.Name = "Sw1TimeFrontInput";
             this.Sw1TimeFrontInput.OutOfRangeMode = NationalInstruments.UI.NumericOutOfRangeMode.CoerceToRange;
-            this.Sw1TimeFrontInput.Range = new NationalInstruments.UI.Range(-100, 100);
+            this.Sw1TimeFrontInput.Range = new NationalInstruments.UI.Range(0, 255);
             this.Sw1TimeFrontInput.Size = new System.Drawing.Size(53, 22);
             this.Sw1TimeFrontInput.TabIndex = 129;
             this.Sw1TimeFrontInput.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;

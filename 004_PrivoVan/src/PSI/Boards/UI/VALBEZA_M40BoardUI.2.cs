@@ -633,8 +633,9 @@ namespace PrivoVan.PSI.Boards.UI
 					ini.IniWriteValue("TemporaryScaling", "Input" + i.ToString() + "Units", InputScaleUnits[i].Text);
 				}
 			}
-			catch
+			catch (Exception ex)
 			{
+				MessageBox.Show("Calibration could not be saved: " + ex.Message);
 			}
 		}
 

@@ -70,6 +70,9 @@ namespace PrivoVan.Tests
                 Parts.Get<NumericEdit>(ui, "ResetTimeInput").Value = 20;
                 Assert.True(Gui.Pump(() => Parts.Get<NumericEdit>(ui, "ResetTimeReadback0").Value == 20 && i200.output.range == 1e-9f));
                 Assert.Equal("1.000E-009", Parts.Get<ComboBox>(ui, "RangeCombo").Text);
+                // The SW1 front time takes the board's whole byte, as its back time does.
+                Parts.Get<NumericEdit>(ui, "Sw1TimeFrontInput").Value = 200;
+                Assert.True(Gui.Pump(() => Parts.Get<NumericEdit>(ui, "Sw1TimeFrontReadback").Value == 200));
 
                 // The PID setup is read back as the board stored it; the servo's PID data is plotted, the profile turns on.
                 // With no profile points yet, the profile is not turned on at the board.

@@ -173,6 +173,12 @@ namespace PrivoVan.Tests
                 Get<Button>(ui, "CalibrateLoad").PerformClick();
                 Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "Output_ScaleGain1").Value == 2 && Get<TextBox>(ui, "Output_Units1").Text == "mA"));
                 File.Delete(ini);
+                // Where the file cannot be written, the user is told.
+                Directory.CreateDirectory(ini);
+                Messages.Clear();
+                Get<Button>(ui, "CalibrateSave").PerformClick();
+                Directory.Delete(ini);
+                Assert.Single(Messages, m => m.Contains("Calibration could not be saved"));
             }));
         }
 

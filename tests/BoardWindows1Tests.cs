@@ -284,7 +284,11 @@ namespace PrivoVan.Tests
                     Assert.True(Gui.Pump(() => ui.Buffer[0].Count >= 3));
                     Assert.True(Gui.Pump(() => Parts.Get<NationalInstruments.UI.WaveformPlot>(ui, "waveformPlot1").GetYData().Length >= 3));
                     Parts.Get<SaveFileDialog>(ui, "saveFileDialog1").FileName = file;
-                    Modals(() => Parts.Get<Button>(ui, "SavePlotButton").PerformClick(), Accept);
+                    // Saved where the decimal separator is a comma, the rows keep their columns.
+                    System.Globalization.CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                    Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+                    try { Modals(() => Parts.Get<Button>(ui, "SavePlotButton").PerformClick(), Accept); }
+                    finally { Thread.CurrentThread.CurrentCulture = culture; }
                 });
             }, xml => xml.Replace("<type>M40</type>", "<type>M400</type>"));
             string[] lines = File.ReadAllLines(file);

@@ -205,6 +205,20 @@ namespace PrivoVan.Tests
                 Parts.Get<Switch>(ui, "ScopeSwitch2").Value = false;
                 AssignScopeChannel(ui, 2, ScopeChannel.ChannelType.Unassigned);
                 Assert.True(Gui.Pump(() => label2.Text == "UNASSIGNED"), label2.Text);
+
+                // 351 samples, one past a read of 350: the time axis is read to its last sample.
+                NumericEdit samples = Parts.Get<NumericEdit>(ui, "ScopeNumberSamplesEdit");
+                samples.Value = 351;
+                Raise(samples, "OnLeave");
+                Assert.True(Gui.Pump(() => WaveformEditor.NumSamples == 351), "the size was not taken");
+                run.Value = true;
+                Assert.True(Gui.Pump(() => !run.Value, 20000), "the run did not end");
+                Assert.Equal(new[] { new float[351] }, traces);
+                float[] time = Parts.Get<float[]>(ui, "scopeAcquisitionTime");
+                Assert.Equal(350.0, Math.Round(time[350] / time[1]));
+                samples.Value = 1024;
+                Raise(samples, "OnLeave");
+                Assert.True(Gui.Pump(() => WaveformEditor.NumSamples == 1024));
             });
             Directory.Delete(Path.GetDirectoryName(csv), true);
         }

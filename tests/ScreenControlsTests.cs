@@ -491,6 +491,10 @@ namespace PrivoVan.Tests
                 Assert.Equal("INFINITE", input.Text);
                 Parts.Call(input, "OnLeave", EventArgs.Empty);
                 Assert.Equal(3, entries.Count);
+                // A value set by the window is what a refused entry puts back.
+                input.Value = 12;
+                enter("x");
+                Assert.Equal("12", input.Text);
                 form.Close();
             });
         }

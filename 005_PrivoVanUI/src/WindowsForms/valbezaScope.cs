@@ -2114,11 +2114,11 @@ namespace PrivoVan.UI.WindowsForms {
 						if (_index.Count > 0) {
 							writer.Write(_index[t].ToString() + ",");
 						}
-						writer.Write(_time[t].ToString());
+						writer.Write(_time[t].ToString(System.Globalization.CultureInfo.InvariantCulture));
 						double timestamp;
 						if (_a500TimeStamp.Count > 0) {
 							timestamp = _a500TimeStamp[t] * 0.0001;
-							writer.Write("," + (timestamp).ToString());
+							writer.Write("," + (timestamp).ToString(System.Globalization.CultureInfo.InvariantCulture));
 						}
 						if (_overrange.Count > 0) {
 							writer.Write("," + (_overrange[t]).ToString());
@@ -2127,13 +2127,13 @@ namespace PrivoVan.UI.WindowsForms {
 						if (plotted) {
 							for (int ch = 0; ch < _averagedData.Length; ch++) {
 								plottedData = _averagedData[ch][t] - _zeroes[ch];
-								writer.Write("," + plottedData.ToString());
+								writer.Write("," + plottedData.ToString(System.Globalization.CultureInfo.InvariantCulture));
 							}
 						}
 						else {
 							for (int ch = 0; ch < _data.Length; ch++) {
 								plottedData = (double)_data[ch][t];
-								writer.Write("," + plottedData.ToString());
+								writer.Write("," + plottedData.ToString(System.Globalization.CultureInfo.InvariantCulture));
 							}
 						}
 						writer.Write("\n");

@@ -379,8 +379,9 @@ namespace PrivoVan.PSI.Boards.Test
 				this.ExternalHVPSDataGrid.Rows.Clear();
 				this.ExternalHVPSDataGrid.DefaultCellStyle.BackColor = Color.White;
 				// Ten steps from 0 to the limit. For example, a limit of 1000 gives an increment
-				// of 100 and 11 rows from 0 to 1000.
+				// of 100 and 11 rows from 0 to 1000. Below 10 V the steps are 1 V, as the test's.
 				short Increment = (short)(I400.value.maxExternalHV / 10);
+				if(Increment == 0) Increment = (short)Math.Sign(I400.value.maxExternalHV);
 				if(Increment > 0)
 				{
 					for(short v = 0; v <= I400.value.maxExternalHV; v += Increment)

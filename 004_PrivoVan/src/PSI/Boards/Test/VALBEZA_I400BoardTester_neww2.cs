@@ -94,9 +94,10 @@ namespace PrivoVan.PSI.Boards.Test
                             }
                         });
 
-                    // On a failed set command the whole test ends at once, with no later steps and
-                    // no clean-up, so the HV is left at whatever the board last accepted.
+                    // On a failed set command the whole test ends at once, with no later steps; the
+                    // supplies are driven back to 0 V first.
                     BeginInvokeSafe(HVPSTestFailSetupInvoker);
+                    InitializeVoltages();
                     return false;
                 }
 
@@ -106,7 +107,10 @@ namespace PrivoVan.PSI.Boards.Test
                 {
                     Thread.Sleep(250);
                     if (_Cancel)
+                    {
+                        InitializeVoltages();
                         return false;
+                    }
                 }
                 #endregion
 
@@ -140,7 +144,10 @@ namespace PrivoVan.PSI.Boards.Test
                 {
                     Thread.Sleep(100);
                     if (_Cancel)
+                    {
+                        InitializeVoltages();
                         return false;
+                    }
 
                     // Acknowledge progress
 
@@ -172,10 +179,14 @@ namespace PrivoVan.PSI.Boards.Test
                 {
                     Thread.Sleep(100);
                     if (_Cancel)
+                    {
+                        InitializeVoltages();
                         return false;
+                    }
                 }
                 if (data[0].Count < 10) // no data!
                 {
+                    InitializeVoltages();
                     MessageBox.Show("Cannot collect M400 data!", "ERROR");
                     return false;
                 }
@@ -190,10 +201,14 @@ namespace PrivoVan.PSI.Boards.Test
                 {
                     Thread.Sleep(100);
                     if (_Cancel)
+                    {
+                        InitializeVoltages();
                         return false;
+                    }
                 }
                 if (I400SignalBias.Count < 10) // no data!
                 {
+                    InitializeVoltages();
                     MessageBox.Show("Cannot collect Signal Bias data!", "ERROR");
                     return false;
                 }

@@ -147,9 +147,12 @@ namespace PrivoVan.Tests
             VALBEZA_M400BoardUI._M400Object = null;
             VALBEZA_M400Board m400 = new VALBEZA_M400Board();
             m400.Address = 2;
-            WithLoop(new SerialLoop(LoopBoard.Parse("I400:1")), loop => Gui.Run(delegate
+            LoopBoard board = LoopBoard.Parse("I400:1");
+            VALBEZABoard.DiagnosticMode = true;     // as Program sets it
+            WithLoop(new SerialLoop(board), loop => Gui.Run(delegate
             {
-                VALBEZA_I400BoardUI ui = new VALBEZA_I400BoardUI((VALBEZA_I400Board)loop.VALBEZABoardCollection[0]);
+                VALBEZA_I400Board i400 = (VALBEZA_I400Board)loop.VALBEZABoardCollection[0];
+                VALBEZA_I400BoardUI ui = new VALBEZA_I400BoardUI(i400);
                 ui.Show();
                 Parts.Get<TabControl>(ui, "PagesTabControl").SelectedIndex = 4;
                 VALBEZA_I400BoardTester tester = Parts.Get<VALBEZA_I400BoardTester>(ui, "valbeZa_I400BoardTester1");
@@ -192,6 +195,28 @@ namespace PrivoVan.Tests
                 Assert.True(Gui.Pump(() => Parts.Get<Button>(tester, "FileButton").Enabled));
                 Parts.Get<SaveFileDialog>(tester, "ReportSave").InitialDirectory = dir;
                 Parts.WithModal<Form>(() => Parts.Get<Button>(tester, "FileButton").PerformClick(), f => f.AcceptButton.PerformClick());
+
+                // A board with a 1000 V external supply: its test cancelled at the 100 V step drives the supply back to 0 V.
+                BitConverter.GetBytes((short)1000).CopyTo(Parts.Get<byte[][]>(board, "blocks")[2], 8);
+                i400.GetValue();
+                Assert.True(Gui.Pump(() => i400.value.maxExternalHV == 1000), "maximum");
+                Parts.Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 4;
+                Button runExternal = Parts.Get<Button>(tester, "RunExternalHVPSButton");
+                runExternal.PerformClick();
+                DateTime poll = DateTime.MinValue;
+                Assert.True(Gui.Pump(delegate
+                {
+                    // The window's poll of the bias readback, five times a second, so each step gets its ten readings in time.
+                    if (DateTime.Now > poll)
+                    {
+                        i400.GetExternalBias(PSIMessageConcurrency.Delayed, PSIMessagePriority.Normal);
+                        poll = DateTime.Now.AddMilliseconds(200);
+                    }
+                    return BitConverter.ToInt16(board.Outputs, 24) == 100;
+                }, 30000), "100 V step");
+                Parts.Get<Button>(tester, "CancelButton").PerformClick();
+                Assert.True(Gui.Pump(() => runExternal.Enabled, 10000), "cancelled");
+                Assert.Equal(0, BitConverter.ToInt16(board.Outputs, 24));
                 m400ui.Close();
                 ui.Close();
             }), m400);

@@ -247,6 +247,17 @@ namespace PrivoVan.Tests
                     Assert.True(Gui.Pump(() => Get<Button>(tester, "StartButton").Enabled));
                     using (new Shipped("ReportTemplates/M40ReportTemplate.html", "ReportTemplates/ptclogo.gif"))
                         Get<Button>(tester, "FileButton").PerformClick();
+
+                    // Cancelled while its patterns run, the loopback is not recorded as passed; run again, it runs and passes.
+                    Button start = Get<Button>(tester, "StartButton");
+                    Get<Button>(tester, "RunDigitalIOLoopbackButton").PerformClick();
+                    Assert.True(Gui.Pump(() => grid.Rows[0].Cells[1].Style.BackColor == System.Drawing.Color.Yellow, 30000), "running");
+                    Get<Button>(tester, "CancelButton").PerformClick();
+                    Assert.True(Gui.Pump(() => start.Enabled, 30000), "cancelled");
+                    Assert.NotEqual(System.Drawing.Color.Lime, Get<System.Drawing.Color[]>(tester, "TabColors")[1]);
+                    Get<Button>(tester, "RunDigitalIOLoopbackButton").PerformClick();
+                    Assert.True(Gui.Pump(() => "Pass".Equals(grid.Rows[1].Cells[1].Value), 30000), "run again");
+                    Assert.True(Gui.Pump(() => start.Enabled));
                 }), "M40:2");
                 string report = File.ReadAllText(Assert.Single(Directory.GetFiles(Path.Combine(dir, "Reports"), "M40_M40-7_122030*.html")));
                 Assert.Contains("<tr><td>Digital IO Loopback</td><td>PASS</td></tr>", report);

@@ -571,6 +571,7 @@ namespace PrivoVan.PSI.Boards.Test
             testRunning = true;
             EnableControlButtons(false);
 
+            _Cancel = false;
             UpdateParameters();
             ProcessTest(individualTestIndex);
 	

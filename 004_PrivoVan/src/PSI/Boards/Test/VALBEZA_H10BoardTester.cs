@@ -1735,6 +1735,7 @@ namespace PrivoVan.PSI.Boards.Test
 		{
 			testRunning = true;
 			EnableControlButtons(false);
+			_Cancel = false;
 			UpdateParameters();
 			ProcessTest(individualTestIndex);
 			EnableControlButtons(true);

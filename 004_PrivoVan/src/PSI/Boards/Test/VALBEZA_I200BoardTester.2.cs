@@ -697,6 +697,7 @@ namespace PrivoVan.PSI.Boards.Test
         {
             testRunning = true;
             EnableControlButtons(false);
+            _Cancel = false;
             UpdateParameters();
 
             ProcessTest(individualTestIndex);

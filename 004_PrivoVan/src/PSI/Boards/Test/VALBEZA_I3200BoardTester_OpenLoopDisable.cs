@@ -316,6 +316,7 @@ namespace PrivoVan.PSI.Boards.Test
             // Buttons are disabled for the whole test and enabled again only after ProcessTest
             // returns.
             EnableControlButtons(false);
+            _Cancel = false;
             // Parameters are read before the test so its limits come from the current settings.
             UpdateParameters();
             ProcessTest(individualTestIndex);

@@ -650,6 +650,7 @@ namespace PrivoVan.PSI.Boards.Test
         {
             testRunning = true;
             EnableControlButtons(false);
+            _Cancel = false;
             UpdateParameters();
             ProcessTest(individualTestIndex);          
             EnableControlButtons(true);

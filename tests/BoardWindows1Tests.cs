@@ -20,8 +20,8 @@ using Xunit;
 namespace PrivoVan.Tests
 {
     /// <summary>
-    /// The board windows of issue 6, each opened as the system tree opens it, on a board of a running serial loop of
-    /// stand-in boards (found with Discover, as the program finds them).
+    /// The board windows (N2400, S100, E1223, M400, F3200, the I and F bases, D100), each opened as the system tree
+    /// opens it, on a board of a running serial loop of stand-in boards (found with Discover, as the program finds them).
     /// </summary>
     public class BoardWindows1Tests
     {

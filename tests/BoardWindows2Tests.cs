@@ -27,7 +27,7 @@ namespace PrivoVan.Tests
     }
 
     /// <summary>
-    /// The F100, H10 and H20 windows and the F100 and H10 testers (issue 7), each opened as the system tree opens it, on
+    /// The F100, H10 and H20 windows and the F100 and H10 testers, each opened as the system tree opens it, on
     /// the boards of a running loop controller stand-in (an A500 on 127.0.0.1, found with Discover as the program finds it).
     /// </summary>
     [Collection("BoardWindows2")]

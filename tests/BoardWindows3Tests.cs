@@ -16,7 +16,7 @@ using Xunit;
 namespace PrivoVan.Tests
 {
     /// <summary>
-    /// The I200, I400 and IC101 windows and their testers (issue 8), each on a serial loop of stand-in boards that is
+    /// The I200, I400 and IC101 windows and their testers, each on a serial loop of stand-in boards that is
     /// found and started as the program does it.
     /// </summary>
     public class BoardWindows3Tests

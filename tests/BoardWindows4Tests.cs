@@ -16,7 +16,7 @@ using Xunit;
 namespace PrivoVan.Tests
 {
     /// <summary>
-    /// Issue 9: the I404, M10, M40, I3200 and B10 windows and their testers, each opened as the system tree opens it,
+    /// The I404, M10, M40, I3200 and B10 windows and their testers, each opened as the system tree opens it,
     /// against boards on a stand-in serial loop (and the Keithley 238 stand-in on GPIB).
     /// </summary>
     public class BoardWindows4Tests

@@ -14,7 +14,7 @@ using Xunit;
 namespace PrivoVan.Tests
 {
     /// <summary>
-    /// The loop jobs of issue 4 against the loop stand-ins: a serial loop on a pseudo-terminal and Ethernet loop
+    /// The loop jobs against the loop stand-ins: a serial loop on a pseudo-terminal and Ethernet loop
     /// controllers on UDP 127.0.0.1 (each test its own ports). The loops are found with Discover, as the program finds them.
     /// </summary>
     public class LoopJobsTests

@@ -15,7 +15,7 @@ using Xunit;
 namespace PrivoVan.Tests
 {
     /// <summary>
-    /// The loop-controller windows (issue 10) against the stand-in controller on UDP 127.0.0.1 (ports 5620-5629).
+    /// The loop-controller windows against the stand-in controller on UDP 127.0.0.1 (ports 5620-5629).
     /// </summary>
     public class LoopWindowsTests
     {

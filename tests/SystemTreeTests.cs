@@ -14,7 +14,7 @@ using Xunit;
 namespace PrivoVan.Tests
 {
     /// <summary>
-    /// The system tree and discovery (issue 12), from the main window as Program starts it: the Discover dialog opens
+    /// The system tree and discovery, from the main window as Program starts it: the Discover dialog opens
     /// when the window is shown, and every job runs from the window's menu and the tree.
     /// </summary>
     public class SystemTreeTests

@@ -1,816 +1,474 @@
 using System;
 using System.Drawing;
-using System.Drawing.Imaging;
-using System.IO;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using NationalInstruments.UI;
-using PrivoVan;
-using PrivoVan.PSI;
+using NationalInstruments.UI.WindowsForms;
 using PrivoVan.PSI.Loops;
+using PrivoVan.Screen_Controls;
 using PrivoVan.UI.WindowsForms;
-
-
 
 namespace PrivoVan.PSI.Boards.Test
 {
-    public partial class VALBEZA_I404BoardTester : VALBEZABoardTester
-    {
-
-    #region --- Board Commands ---
-
-        /// <summary>
-        /// Sends calibrate, waits for the acknowledgement, then waits for the board to finish, and
-        /// only then reads calibration set 0. Returns false as soon as any acknowledgement is
-        /// missing or reports an error.
-        /// </summary>
-        private bool GetI404Calibration()
-        {          
-            // Clear the reply flag and error before sending, because m10_ResponseIn sets them for
-            // any reply. Otherwise a leftover flag from an earlier command would end the wait at
-            // once.
-            ResponseIn = false;
-            ResponseError = PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError;
-            I404.Calibrate();
-            long startTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
-            // Waits up to MasterTimeout * 10 ms for the board to acknowledge the calibrate
-            // command. Polling every 1 ms keeps the delay after the reply short.
-            while((!ResponseIn) && (HighResClock.TicksToMs(HighResClock.NowTicks) - startTicks <(VALBEZALoop.MasterTimeout*10)))
-                Thread.Sleep(1);
-            if((!ResponseIn) || (ResponseError != PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError))
-                return false;
-
-            // wait 3 seconds for calibration values to propagate
-            Thread.Sleep(3000);
-            startTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
-            // Waits up to 60000 ms for the board to clear Pending. If Pending is still set after
-            // that, the method carries on to the read-back anyway and does not fail here.
-            while (I404.Pending && HighResClock.TicksToMs(HighResClock.NowTicks) - startTicks < 60000)
-                Thread.Sleep(1);
-
-            /* now get that calibration data */
-            ResponseIn = false;
-            ResponseError = PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError;
-            I404.GetCalibration(0);
-            startTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
-            while ((!ResponseIn) && (HighResClock.TicksToMs(HighResClock.NowTicks) - startTicks < (VALBEZALoop.MasterTimeout * 10)))
-                Thread.Sleep(1);
-            // Success needs both a reply within the timeout and an error code of NoError. A reply
-            // that carries an error counts as failure.
-            return (ResponseIn && (ResponseError == PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError));
-
-        }
-
-        private bool GetI404Voltage()
-        {
-            ResponseIn = false;
-            ResponseError = PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError;
-            I404.GetExternalBias();
-            long startTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
-            while ((!ResponseIn) && (HighResClock.TicksToMs(HighResClock.NowTicks) - startTicks < (VALBEZALoop.MasterTimeout * 10)))
-                Thread.Sleep(10);
-
-            return (ResponseIn && (ResponseError == PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError));
-        }
-
-        private bool SetI404Password()
-        {
-            ResponseIn = false;
-            ResponseError = PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError;
-            I404.SetPassword(12345);
-            long startTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
-            while ((!ResponseIn) && (HighResClock.TicksToMs(HighResClock.NowTicks) - startTicks < (VALBEZALoop.MasterTimeout * 10)))
-                Thread.Sleep(10);
-            // InitiateI404 runs only when the password command was acknowledged without error,
-            // because && stops at the first false.
-            return (ResponseIn && (ResponseError == PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError) && InitiateI404());
-        }
-
-    #endregion
-
-    #region --- User Controls ---
-
-        protected override bool Reset()
-        {
-            InitializeSetup();            
-            TabColors[0] = SystemColors.Control;
-            InitializeTabs();
-            // The File button stays disabled after a reset until a full sequence finishes without
-            // cancelling.
-            BeginInvokeSafe((MethodInvoker)delegate { FileButton.Enabled = false; });
-            return true;
-        }
-
-        protected override bool File()
-        {
-            if (SaveInProcess)
-                return false;
-
-            // The flag blocks a second save while one is running. SaveReport catches its own
-            // exceptions, so the flag is always cleared on return.
-            SaveInProcess = true;
-            UpdateParameters();
-            var success = SaveReport();
-            SaveInProcess = false;
-            return success;
-        }
-
-    #endregion
-
-    #region --- Commands ---
-
-        private bool SaveReport()
-        {
-            // A report is only written once a parameter file has been loaded.
-            if (!_parametersLoaded)
-            {
-                MessageBox.Show("Parameter File Not Loaded!", "WARNING!", MessageBoxButtons.OK,  MessageBoxIcon.Hand);
-                return false;
-            }
-
-            var directory = GetReportDirectory(reportFileFolder);
-            if (directory == null) return false;
-            
-            try
-            {
-                // Drops spaces and slashes from the date so it can sit in a file name; for example
-                // "1/2/2024" becomes "122024".
-                string filename = "I404_" + SerialNumberInput.Text + "_" + DateInput.Text.Replace(" ", "").Replace("/", "");
-                ReportSave.FileName = filename + ".html";
-                string path = directory + "\\" + filename + "_images";
-                // A null suffix means no usable name was chosen, so nothing is written.
-                string suffix = GetReportSuffix(path);
-                if (suffix == null) return false;
-
-                var _filename_images = filename + "_images" + suffix;
-                filename += suffix + ".html";
-                path = path + suffix;
-
-                Directory.CreateDirectory(path);
-
-                // save large cap calibration table
-                ExternalCalibrationTabControl.TabPages.Remove(ExternalCalibrationSmallCapTabPage);
-                // FormPrint.Save writes a snapshot of the control. The control state at this point
-                // decides what the image shows.
-                FormPrint.Save(ExternalCalibrationTabControl, ImageFormat.Gif, path + "\\ExternalCalLargeCapGrid.gif");
-                ExternalCalibrationTabControl.TabPages.Add(ExternalCalibrationSmallCapTabPage);
-
-                // save small cap calibration table
-                ExternalCalibrationTabControl.TabPages.Remove(ExternalCalibrationLargeCapTabPage);
-                FormPrint.Save(ExternalCalibrationTabControl, ImageFormat.Gif, path + "\\ExternalCalSmallCapGrid.gif");
-                ExternalCalibrationTabControl.TabPages.Add(ExternalCalibrationLargeCapTabPage);
-
-                // save high voltage results if test ran
-                if (runHV)
-                    FormPrint.Save(HighVoltageDataGrid, ImageFormat.Gif, path + "\\HighVoltageDataGrid.gif");
-
-                // save gates results
-                FormPrint.Save(GatesDataGrid, ImageFormat.Gif, path + "\\GatesDataGrid.gif");
-
-                // save calibration check results
-                FormPrint.Save(CalibrationDataGrid, ImageFormat.Gif, path + "\\CalibrationDataGrid.gif");
-    
-                // save zero current noise results
-                FormPrint.Save(ZeroCurrentSmallCapGroupBox, ImageFormat.Gif, path + "\\ZeroCurrentSmallCapDataGrid.gif");
-                FormPrint.Save(ZeroCurrentLargeCapGroupBox, ImageFormat.Gif, path + "\\ZeroCurrentLargeCapDataGrid.gif");
-                
-                // save pulse rate results
-                FormPrint.Save(PulseRateSmallCapTabControl, ImageFormat.Gif, path + "\\PulseRateSmallCapDataGrid.gif");
-                FormPrint.Save(PulseRateLargeCapTabControl, ImageFormat.Gif, path + "\\PulseRateLargeCapDataGrid.gif");
-               
-                // replicate original directory structure
-                System.IO.File.Copy(Application.StartupPath + "\\ReportTemplates\\ptclogo.gif",  path + "\\ptclogo.gif");
-
-                // put report contents into string
-                StreamReader sr = new StreamReader(Application.StartupPath + "\\ReportTemplates\\I404ReportTemplate.html");
-                string html = sr.ReadToEnd();
-                sr.Close();
-
-                // modify image links
-                html = html.Replace("ptclogo.gif", _filename_images + "/ptclogo.gif");
-                html = html.Replace("<title>I404 Test Report</title>", "<title>I404 Test Report - serial number: " + SerialNumberInput.Text + "</title>");
-                html = html.Replace("I404ReportTemplate_files", _filename_images);
-                html = html.Replace("image002.gif", "GatesDataGrid.gif");
-                html = html.Replace("image003.gif", "CalibrationDataGrid.gif");
-                html = html.Replace("image004.gif", "ZeroCurrentSmallCapDataGrid.gif");
-                html = html.Replace("image005.gif", "ZeroCurrentLargeCapDataGrid.gif");
-                html = html.Replace("image006.gif", "ExternalCalSmallCapGrid.gif");
-                html = html.Replace("image007.gif", "ExternalCalLargeCapGrid.gif");
-                html = html.Replace("image008.gif", "PulseRateSmallCapDataGrid.gif");
-                html = html.Replace("image009.gif", "PulseRateLargeCapDataGrid.gif");
-                if (runHV)
-                    html = html.Replace("image010.gif", "HighVoltageDataGrid.gif");
-
-                // get current test procedure file
-                var path_array = ProcedureFilePath.Split('\\');
-                var _currentTestProcedure = path_array[path_array.Length - 1];
-
-                // modify html fields
-                html = html.Replace("PUT_DATE", DateInput.Text + " " + TimeInput.Text);
-                html = html.Replace("PUT_TEST_PROCEDURE", _currentTestProcedure);
-                html = html.Replace("PUT_DIAGNOSTIC_VERSION", PrivoVan.PSI.PSIApp.DiagnosticVersion);
-                html = html.Replace("PUT_TEST_ENGINEER", TesterInput.Text);
-                html = html.Replace("PUT_SERIAL", SerialNumberInput.Text);
-                html = html.Replace("PUT_HARDWARE_VERSION", I404.HardwareVersion);
-                html = html.Replace("PUT_FPGA_VERSION", I404.FPGAVersion);
-                html = html.Replace("PUT_DEVICE_VERSION", I404.DeviceVersion);
-                html = html.Replace("PUT_TEST_RESULT", ReportResult(TestPassed));
-                html = html.Replace("PUT_VISUAL_INSPECTION_RESULT", TestVisualInspection.Checked ? "PASSED" : "FAILED");
-                html = html.Replace("PUT_24HR_BURN_RESULT", Test24HourBurnIn.Checked ? "PASSED" : "FAILED");
-                html = html.Replace("PUT_RS232_RESULT", TestRS232.Checked ? "PASSED" : "FAILED");
-
-                const string yes = "PASS";
-                const string no = "FAIL";
-                // result is reset to FAIL before each flag is checked, so no result carries over
-                // from the previous check.
-                var result = no;
-                if (GatesPass)
-                    result = yes;
-                html = html.Replace("PUT_GATES_RESULT", result);
-
-                if (runHV)
-                {
-                    result = no;
-                    if (HighVoltagePass)
-                        result = yes;
-                    html = html.Replace("PUT_HIGHVOLTAGE_RESULT", result);
-                }else
-                    html = html.Replace("PUT_HIGHVOLTAGE_RESULT", "N/A");
-
-                result = no;
-                if (GatesPass)
-                    result = yes;
-                html = html.Replace("PUT_GATES_RESULT", result);
-
-                result = no;
-                if (CalibrationCheckPass)
-                    result = yes;
-                html = html.Replace("PUT_CALIBRATION_RESULT", result);
-
-                result = no;
-                if (ZeroCurrentNoisePass)
-                    result = yes;
-                html = html.Replace("PUT_ZEROCURRENTNOISE_RESULT", result);
-                
-                result = no;
-                if (ExternalCalibrationPass)
-                    result = yes;
-                html = html.Replace("PUT_EXTERNALCURRENT_CHECK_RESULT", result);
-                
-                result = no;
-                if (PulseRatePass)
-                    result = yes;
-                html = html.Replace("PUT_PULSERATE_RESULT", result);
-
-                // write report to file
-                var filenameUsed = directory + "\\" + filename;
-                // Remembers the report location for use elsewhere in the tester.
-                _reportPath = filenameUsed;
-                // StreamWriter creates the file or overwrites an existing one with the same name.
-                var sw = new StreamWriter(filenameUsed);
-                sw.Write(html);
-                sw.Close();
-
-                MessageBox.Show(this, filenameUsed + " written successfully.", "Success");
-                return true;
-            }
-            catch (Exception e)
-            {
-                // Any failure while saving images, reading the template or writing the report ends
-                // up here. Images already saved stay on disk.
-                MessageBox.Show(this, "Could not save report:\n" + e.Message, "Error");
-                return false;
-            }
-        }
-
-    #endregion
-
-    #region --- Test Sequence Commands ---
-
-        protected override void EnableControlButtons(bool enable)
-        {
-            base.EnableControlButtons(enable);
-            // The base class handles the buttons. This override adds nothing further on the UI
-            // thread.
-            BeginInvokeSafe( (MethodInvoker)delegate
-                                 {
-                                 });
-        }
-
-        protected override bool Start()
-        {
-            if (m10 == null)
-            {
-                MessageBox.Show(this, "M10 object not initialized.", "Error");
-                return false;
-            }
-
-            if (testRunning)
-            {
-                MessageBox.Show(this, "Test in progress.", "Error");
-                return false;
-            }
-
-            if (!ValidateSetup())
-            {
-                MessageBox.Show(this, "Please fill in all fields in Setup.", "Error");
-                return false;
-            }
-
-            // Tab 0 is marked lime and _Cancel is cleared before the worker thread starts, so the
-            // new run does not stop on a cancel left from the last run.
-            TabColors[0] = Color.Lime;
-            EnableControlButtons(false);
-            InitializeTabs();
-            _Cancel = false;
-            UpdateParameters();
-            // The sequence runs on its own thread so the UI stays responsive during the blocking
-            // waits and sleeps.
-            new Thread(Test) {Name = "IC404_Test"}.Start();
-            return true;
-        }
-
-        private void ProcessTest(int test)
-        {
-            // Yellow marks the test while it runs. For errors other than TestFail the tab keeps
-            // this colour, and the sequence is cancelled.
-            TabColors[test] = Color.Yellow;
-            ChangeTab(test);
-            var error = RunTest(test);
-
-            switch (error)
-            {
-                case TestErrors.None:
-                    TabColors[test] = Color.Lime;
-                    break;
-                case TestErrors.TestFail:
-                    TabColors[test] = Color.Red;
-                    break;
-                default:
-                    HandleTestErrors(error);
-                    _Cancel = true;
-                    break;
-            }
-
-            // The overall verdict is rebuilt after every test from all the pass flags. High
-            // voltage counts only when runHV is set.
-            TestPassed = (GatesPass) &&
-                         (CalibrationCheckPass) &&
-                         (ZeroCurrentNoisePass) &&
-                         (ExternalCalibrationPass) &&
-                         (PulseRatePass);
-            if (runHV && (!HighVoltagePass))
-                TestPassed = false;
-            ChangeTab(test);    
-        }
-
-        private void Test()
-        {
-            testRunning = true;
-
-            // Runs tests 1 to 6 in order, with a 2 s pause between them. A cancel stops the run
-            // right after the test that raised it.
-            for (int test = 1; test < 7; test++)
-            {
-                ProcessTest(test);
-                if (_Cancel)
-                    break;
-                Thread.Sleep(2000);
-            }
-
-            ChangeTab(0);
-            EnableControlButtons(true);
-            // The report can be filed only after a run that was not cancelled.
-            if (!_Cancel) BeginInvokeSafe((MethodInvoker)delegate { FileButton.Enabled = true; });
-            // testRunning is cleared last, so no new test can start while buttons and tabs are
-            // still being restored.
-            testRunning = false;
-        }
-
-        private bool InitiateI404()
-        {
-            ResponseIn = false;
-            ResponseError = PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError;
-            I404.Initiate();
-            long startTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
-            while ((!ResponseIn) && (HighResClock.TicksToMs(HighResClock.NowTicks) - startTicks < (VALBEZALoop.MasterTimeout * 10)))
-                Thread.Sleep(10);
-            return (ResponseIn && (ResponseError == PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError));
-        }
-
-        private bool InitiateB10()
-        {
-            ResponseIn = false;
-            ResponseError = PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError;
-            b10.Initiate();
-            long startTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
-            while ((!ResponseIn) && (HighResClock.TicksToMs(HighResClock.NowTicks) - startTicks < (VALBEZALoop.MasterTimeout * 10)))
-                Thread.Sleep(10);
-            return (ResponseIn && (ResponseError == PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError));
-        }
-
-        private bool InitiateM10()
-        {
-            ResponseIn = false;
-            ResponseError = PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError;
-            m10.Initiate();
-            long startTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
-            while ((!ResponseIn) && (HighResClock.TicksToMs(HighResClock.NowTicks) - startTicks < (VALBEZALoop.MasterTimeout * 10)))
-                Thread.Sleep(10);
-            return (ResponseIn && (ResponseError == PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes.NoError));
-        }
-
-       
-        
-
-        /// <summary>
-        /// Takes one IO sample only while CollectM10IOSample has armed Collectm10IO. Clearing the
-        /// flag here drops later samples until it is armed again.
-        /// </summary>
-        void m10_DeviceIOIn(VALBEZA_M10Board.DeviceDataOut io)
-        {
-            if (Collectm10IO)
-            {
-                m10IOState = io;
-                Collectm10IO = false;
-                m10IOCollected = true;
-            }
-        }
-
-        /// <summary>
-        /// The single completion point for every command in this class. It writes the error before
-        /// the flag, so a poller that sees ResponseIn also sees the error code that came with it.
-        /// </summary>
-        void m10_ResponseIn(PrivoVan.PSI.Boards.VALBEZABoard.ErrorCodes errorCode)
-        {
-            ResponseError = errorCode;
-            ResponseIn = true;
-        }
-
-        private void InitializeSetup()
-        {
-            // Returns before the thread check when there is no board or no serial number, so the
-            // setup fields keep their old text.
-            if ((I404 == null) || (I404.SystemConfiguration.serialNumber == null))
-                return;           
-            if (InvokeRequiredEx)
-            {
-                BeginInvokeSafe((MethodInvoker)InitializeSetup);
-                return;
-            }
-            
-            TesterInput.Text = "";
-            DeviceTypeInput.Text = "I404";
-            // Serial number bytes are decoded as ASCII.
-            SerialNumberInput.Text = Encoding.ASCII.GetString(I404.SystemConfiguration.serialNumber);
-            DateInput.Text = DateTime.Now.ToShortDateString();
-            TimeInput.Text = DateTime.Now.ToShortTimeString();
-        }
-
-        private void InitializePulseRate()
-        {
-            // Grid changes must run on the UI thread, so a call from a worker thread is re-posted
-            // there and returns at once.
-            if (InvokeRequiredEx)
-            {
-                BeginInvokeSafe((MethodInvoker)InitializePulseRate);
-                return;
-            }
-
-            PulseRateSmallCapDataGrid.Rows.Clear();
-            PulseRateLargeCapDataGrid.Rows.Clear();
-
-            string[] PulseRateSmallCaprefLevels = { "0 A", "100 nA", "900 nA", "1 nA", "9 nA"};
-            string[] PulseRateLargeCaprefLevels = { "0 A", "3.3 uA", "29.7 uA", "33 nA", "297 nA" };
-
-            // Five reference levels with four rows each make 20 rows. Only the first row of each
-            // group of four (i = 0, 4, 8, 12, 16) shows its level.
-            for (int i = 0; i < 20; i += 4)
-            {
-                PulseRateSmallCapDataGrid.Rows.Add(PulseRateSmallCaprefLevels[i / 4], "1", "");
-                PulseRateLargeCapDataGrid.Rows.Add(PulseRateLargeCaprefLevels[i / 4], "1", "");
-
-                for (int j = 2; j < 5; ++j)
-                {
-                    PulseRateSmallCapDataGrid.Rows.Add("", j.ToString(), "");
-                    PulseRateLargeCapDataGrid.Rows.Add("", j.ToString(), "");
-                }
-            }
-
-            // set font
-            for ( int i = 0; i < 20; ++i )
-                for (int j = 0; j < 3; ++j)
-                {
-                    PulseRateSmallCapDataGrid.Rows[i].Cells[j].Style.Font = new Font("Arial", 9);
-                    PulseRateLargeCapDataGrid.Rows[i].Cells[j].Style.Font = new Font("Arial", 9);
-                }
-        }
-
-        private void InitializeHighVoltage()
-        {
-            if (InvokeRequiredEx)
-            {
-                BeginInvokeSafe((MethodInvoker)InitializeHighVoltage);
-                return;
-            }
-
-            HighVoltageLED.Value = false;
-            HighVoltageDataGrid.Rows.Clear();
-            for ( int i = 0; i < 10; ++i )
-                HighVoltageDataGrid.Rows.Add("", "", "", "", "");
-            HighVoltageDataGrid.ClearSelection();
-        }
-
-        private void InitializeCalibrationCheck()
-        {
-            if (InvokeRequiredEx)
-            {
-                BeginInvokeSafe((MethodInvoker)InitializeCalibrationCheck);
-                return;
-            }
-
-            CalibrationCheckLED.Value = false;
-            CalibrationDataGrid.Rows.Clear();
-            CalibrationDataGrid.Rows.Add("1", "", "");
-            CalibrationDataGrid.Rows.Add("2", "", "");
-            CalibrationDataGrid.Rows.Add("3", "", "");
-            CalibrationDataGrid.Rows.Add("4", "", "");
-            CalibrationDataGrid.ClearSelection();
-        }
-
-        private void InitializeGates()
-        {
-            if (InvokeRequiredEx)
-            {
-                BeginInvokeSafe((MethodInvoker)InitializeGates);
-                return;
-            }
-
-            GatesLED.Value = false;
-            GatesDataGrid.Rows.Clear();
-            GatesDataGrid.Rows.Add("Active", "");
-            GatesDataGrid.Rows.Add("Inactive", "");
-            GatesDataGrid.ClearSelection();
-        }
-
-        private void InitializeZeroCurrentNoise()
-        {
-            if (InvokeRequiredEx)
-            {
-                BeginInvokeSafe((MethodInvoker)InitializeZeroCurrentNoise);
-                return;
-            }
-
-            ZeroCurrentNoiseLED.Value = false;
-            ZeroCurrentSmallCapDataGrid.Rows.Clear();
-            ZeroCurrentLargeCapDataGrid.Rows.Clear();
-            for ( int i = 1; i < 5; ++i )
-            {
-                ZeroCurrentSmallCapDataGrid.Rows.Add(i.ToString(), "", "");
-                ZeroCurrentLargeCapDataGrid.Rows.Add(i.ToString(), "", "");
-            }
-        }
-
-        private void InitializeExternalCalibration()
-        {
-            if (InvokeRequiredEx)
-            {
-                BeginInvokeSafe((MethodInvoker)InitializeExternalCalibration);
-                return;
-            }
-
-            ExternalCalibrationSmallCapDataGrid.Rows.Clear();
-            ExternalCalibrationLargeCapDataGrid.Rows.Clear();
-
-            string[] SmallCaprefLevels = { "100 nA", "900 nA", "1 nA", "9 nA"};
-            string[] LargeCaprefLevels = { "3.3 uA", "29.7 uA", "33 nA", "297 nA"};
-
-            // Four levels with four rows each make 16 rows. The font loop below relies on that
-            // count.
-            for (int i = 0; i < 16; i += 4)
-            {
-                ExternalCalibrationSmallCapDataGrid.Rows.Add(SmallCaprefLevels[i / 4], "1", "", "");
-                ExternalCalibrationLargeCapDataGrid.Rows.Add(LargeCaprefLevels[i / 4], "1", "", "");
-
-                for (int j = 2; j < 5; ++j)
-                {
-                    ExternalCalibrationSmallCapDataGrid.Rows.Add("", j.ToString(), "", "");
-                    ExternalCalibrationLargeCapDataGrid.Rows.Add("", j.ToString(), "", "");
-                }
-            }
-
-            // set font
-            for ( int i = 0; i < 16; ++i )
-                for (int j = 0; j < 4; ++j)
-                {
-                   ExternalCalibrationSmallCapDataGrid.Rows[i].Cells[j].Style.Font = new Font("Arial", 9);
-                   ExternalCalibrationLargeCapDataGrid.Rows[i].Cells[j].Style.Font = new Font("Arial", 9);
-                }
-        }
-
-    #endregion
-
-    #region --- Event Handlers ---
-
-        private void KeithleyRunButton_Click( object sender, EventArgs e )
-        {
-            if ( !keithley.Run() )
-                HandleTestErrors( TestErrors.KeithleyError );
-        }
-
-        private void KeithleyStopButton_Click( object sender, EventArgs e )
-        {
-            if ( !keithley.Stop() )
-                HandleTestErrors( TestErrors.KeithleyError );
-        }
-
-        private void KeithleyModeSwitch_StateChanged( object sender, ActionEventArgs e )
-        {
-            if (KeithleyModeSwitch.Value)
-                keithley.Mode = Keithley238.SourceModes.SourceVoltage_MeasureCurrent;
-            else
-                keithley.Mode = Keithley238.SourceModes.SourceCurrent_MeasureVoltage;
-        }
-
-        private void KeithleyOutputLevel_AfterChangeValue( object sender, AfterChangeNumericValueEventArgs e )
-        {
-            keithley.SourceLevel = KeithleyOutputLevel.Value;
-        }
-
-    #endregion
-
-    #region --- Individual Test Commands ---
-
-        /// <summary>
-        /// Runs on a worker thread. testRunning is set here rather than by the caller, so two quick
-        /// clicks before the thread starts can both pass the check.
-        /// </summary>
-        private void RunIndividualTestThread()
-        {
-            testRunning = true;
-            EnableControlButtons(false);
-            _Cancel = false;
-            UpdateParameters();
-            ProcessTest(individualTestIndex);          
-            EnableControlButtons(true);
-            testRunning = false;
-            
-        }
-
-        private void RunIndividualTest(int index)
-        {
-            // Individual tests need both m10 and b10, while Start checks only m10.
-            if ((m10 != null) && (b10 != null))
-            {
-                if (!testRunning)
-                {
-                    individualTestIndex = index;
-            
-                    new Thread(RunIndividualTestThread).Start();
-                }
-                else
-                {
-                    MessageBox.Show(this, "Test in progress.", "Error");
-                }
-            }
-            else
-            {
-                MessageBox.Show(this, "M10 or B10 object not initialized.", "Error");
-            }
-        }
-
-        /// <summary>
-        /// An exception in any test is shown and then reported as TestFail. The tab turns red and
-        /// the sequence continues instead of being cancelled.
-        /// </summary>
-        private TestErrors RunTest(int index)
-        {
-            try
-            {
-                switch (index)
-                {
-                    case 1:
-                        return RunGatesTest();
-                    case 2:
-                        return RunCalibrationCheck();
-                    case 3:
-                        return RunZeroCurrentNoise();
-                    case 4:
-                        return RunExternalCalibration();
-                    case 5:
-                        return RunPulseRateTest();
-                    case 6:
-                        // With runHV off, test 6 counts as passed without running.
-                        if (runHV)
-                            return RunHighVoltageTest();
-                        else
-                            return TestErrors.None;
-                    // An unknown index counts as a pass.
-                    default:
-                        break;
-                }
-            }
-            catch (Exception e)
-            {
-                valbezaForm.displayException(new valbezaException("Test error: " + e.Message + "\nTrace:" + e.StackTrace, e));
-                return TestErrors.TestFail;
-            }
-
-            return TestErrors.None;
-        }
-
-        private void HandleTestErrors(TestErrors error)
-        {
-            MethodInvoker test_failed = null;
-            // None and Cancelled show no message.
-            if ( error != TestErrors.None && error != TestErrors.Cancelled )
-            {
-                if (test_failed == null) test_failed = delegate
-                {
-                    Button _tmpb; TabType _tmpt;
-                    switch ( error )
-                    {
-                        case TestErrors.CommsError:
-                            _tmpb = LoadProcedureButton; _tmpt = TabType.M10;
-                            break;
-                        case TestErrors.KeithleyError:
-                            _tmpb = RunGatesButton; _tmpt = TabType.Gates;
-                            break;
-                        case TestErrors.M10Error:
-                            _tmpb = RunContinuityButton; _tmpt = TabType.Continuity;
-                            break;
-                        case TestErrors.I404Error:
-                            _tmpb = RunActuator; _tmpt = TabType.Setup;
-                            break;
-                        case TestErrors.FileError:
-                            _tmpb = RunContinuityButton; _tmpt = TabType.M10;
-                            break;
-                        default:
-                            _tmpb = LoadProcedureButton; _tmpt = TabType.M10;
-                            break;
-                    }
-                    MessageBox.Show
-                    (
-                        this, 
-                        error.ToString() + " occurred. Test cancelled.", 
-                        error.ToString()
-                    );
-                    UnSelectButton(_tmpb, _tmpt);
-                };
-                BeginInvokeSafe(test_failed);
-                // After a source-meter error a new Keithley238 object replaces the old one, so the
-                // next command goes through a fresh instance.
-                if (error == TestErrors.KeithleyError)
-                {
-                    keithley = new Keithley238(0, 16);
-                }
-            }
-        }
-
-        private void RunContinuityButton_Click(object sender, EventArgs e)
-        {
-            RunIndividualTest(5);
-        }
-
-        private void RunActuator_Click(object sender, EventArgs e)
-        {
-            RunIndividualTest(2);
-        }
-
-        private void RunHighVoltageButton_Click(object sender, EventArgs e)
-        {
-            RunIndividualTest(6);
-        }
-
-        private void RunGatesButton_Click(object sender, EventArgs e)
-        {
-            RunIndividualTest(1);
-        }
-
-        private void CalibrationCheckButton_Click(object sender, EventArgs e)
-        {
-            RunIndividualTest(2);
-        }
-    #endregion
-
-    #region --- Helper functions ---
-        
-        /// <summary>
-        /// Arms one-shot capture of the next M10 IO sample, then waits up to MasterTimeout * 10 ms
-        /// for m10_DeviceIOIn to store it. Returns false on timeout, and m10IOState then holds an
-        /// older sample.
-        /// </summary>
-        private bool CollectM10IOSample()
-        {
-            m10IOCollected = false;
-            Collectm10IO = true;
-            long startTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
-            while ((!m10IOCollected) && (HighResClock.TicksToMs(HighResClock.NowTicks) - startTicks < (VALBEZALoop.MasterTimeout * 10)))
-                Thread.Sleep(1);
-            return m10IOCollected;
-        }
-
-    #endregion
-    }
+	/// <summary>
+	/// The I404 production tester: the boards and instruments it drives, the replies it waits for,
+	/// and its pages, in the order RunTest numbers the tests (1 Gates, 2 Calibration Check, 3 Zero
+	/// Current, 4 External Calibration, 5 Pulse Rate, 6 High Voltage), then the Keithley page.
+	/// </summary>
+	public partial class VALBEZA_I404BoardTester : VALBEZABoardTester
+	{
+		/// <summary>The pages HandleTestErrors returns a button to.</summary>
+		private enum TabType { M10, Gates, Continuity, Setup }
+
+		// The M10 reads the bias through a 1000:1 divider.
+		private const double M10HVDivider = 1000.0;
+
+		private VALBEZA_I404Board I404 = null;
+		private VALBEZA_M10Board m10 = null;
+		private VALBEZA_B10Board b10 = null;
+		private Keithley238 keithley = null;
+
+		private bool testRunning = false;
+		private int individualTestIndex = 0;
+		private bool SaveInProcess = false;
+		private bool runHV = false;
+
+		private bool ResponseIn = false;
+		private VALBEZABoard.ErrorCodes ResponseError = VALBEZABoard.ErrorCodes.NoError;
+		private bool CollectI404IO = false;
+		private bool I404IOCollected = false;
+		private VALBEZA_I404Board.DeviceDataOut I404IOState;
+		private bool Collectm10IO = false;
+		private bool m10IOCollected = false;
+		private VALBEZA_M10Board.DeviceDataOut m10IOState;
+		private bool Collectb10IO = false;
+		private bool b10IOCollected = false;
+		private VALBEZA_B10Board.DeviceDataOut b10IOState;
+		private float I404BiasReadback = 0;
+
+		private bool GatesPass = false;
+		private bool CalibrationCheckPass = false;
+		private bool ZeroCurrentNoisePass = false;
+		private bool ExternalCalibrationPass = false;
+		private bool PulseRatePass = false;
+		private bool HighVoltagePass = false;
+		private double[] ZeroCurrentNoiseSmallCap;
+		private double[] ZeroCurrentAvgSmallCap;
+		private double[] ZeroCurrentNoiseBigCap;
+		private double[] ZeroCurrentAvgBigCap;
+
+		private System.ComponentModel.IContainer components = null;
+		private SaveFileDialog ReportSave;
+		private Button LoadProcedureButton, RunGatesButton, RunActuator, RunZeroCurrentNoiseButton, RunExternalCalibrationButton,
+			RunContinuityButton, RunHighVoltageButton, KeithleyRunButton, KeithleyStopButton;
+		private valbezaLED GatesLED, CalibrationCheckLED, ZeroCurrentNoiseLED, ExternalCalibrationLED, PulseRateLED, HighVoltageLED;
+		private DataGridView GatesDataGrid, CalibrationDataGrid, ZeroCurrentSmallCapDataGrid, ZeroCurrentLargeCapDataGrid,
+			ExternalCalibrationSmallCapDataGrid, ExternalCalibrationLargeCapDataGrid, PulseRateSmallCapDataGrid, PulseRateLargeCapDataGrid, HighVoltageDataGrid;
+		private ListBox GatesFalseStateLB, GatesTrueStateLB, SmallCapNoiseLB, SmallCapOffsetLB, SmallCapNoiseLimitLB, SmallCapStatusLB,
+			BigCapNoiseLB, BigCapOffsetLB, BigCapNoiseLimitLB, BigCapStatusLB, TestChannelLB, CountsLB, RatioLB, HVCommandLB, HVm10MonitorLB,
+			HVi404MonitorLB, HVExternalFullScaleErrorLB, HVExternalFullScaleToleranceLB, HVExternalCommandErrorLB, HVExternalCommandToleranceLB,
+			HVExternalStatusLB, HVInternalFullScaleErrorLB, HVInternalFullScaleToleranceLB, HVInternalCommandErrorLB, HVInternalCommandToleranceLB,
+			HVInternalStatusLB;
+		private GroupBox ZeroCurrentSmallCapGroupBox, ZeroCurrentLargeCapGroupBox;
+		private TabControl ExternalCalibrationTabControl, PulseRateSmallCapTabControl, PulseRateLargeCapTabControl;
+		private TabPage ExternalCalibrationSmallCapTabPage, ExternalCalibrationLargeCapTabPage;
+		private CheckBox EnableHVCheck;
+		private Switch KeithleyModeSwitch;
+		private NumericEdit KeithleyOutputLevel;
+
+		public VALBEZA_I404BoardTester()
+		{
+			InitializeComponent();
+			if (PSIApp.TesterMode)
+			{
+				keithley = new Keithley238(0, 16);
+				InitializeSetup();
+				InitializeTabs();
+				UpdateParameters();
+				Enabled = true;
+			}
+			else
+			{
+				Enabled = false;
+			}
+			HasIntelligence();
+			HasRS232();
+		}
+
+		/// <summary>The report's procedure and folder, from the [I404] section of the parameter file.</summary>
+		protected override void UpdateParameters()
+		{
+			try
+			{
+				_parametersLoaded = false;
+				IniFile iniFile = new IniFile(PSIApp.TestParametersIniFile);
+				ProcedureFilePath = iniFile.IniReadValue("I404", "procedureFilePath");
+				reportFileFolder = iniFile.IniReadValue("I404", "reportFileFolder");
+				_parametersLoaded = true;
+			}
+			catch (Exception e)
+			{
+				valbezaForm.displayException(new valbezaException("testparameters.ini file error: " + e.Message, e));
+			}
+		}
+
+		private void InitializeTabs()
+		{
+			InitializeGates();
+			InitializeCalibrationCheck();
+			InitializeZeroCurrentNoise();
+			InitializeExternalCalibration();
+			InitializePulseRate();
+			InitializeHighVoltage();
+			TabColors = new Color[] { TabColors[0], SystemColors.Control, SystemColors.Control, SystemColors.Control, SystemColors.Control,
+				SystemColors.Control, SystemColors.Control, SystemColors.Control };
+			TesterTabControl.Refresh();
+		}
+
+		/// <summary>Returns a button to its normal look once its error has been shown.</summary>
+		private void UnSelectButton(Button button, TabType tab)
+		{
+			button.Enabled = true;
+			button.UseVisualStyleBackColor = true;
+		}
+
+		#region Boards
+		public void SetI404(VALBEZA_I404Board I404)
+		{
+			UnhookI404Events();
+			this.I404 = I404;
+			HookI404Events();
+			InitializeSetup();
+		}
+
+		public void SetM10(VALBEZA_M10Board M10)
+		{
+			UnhookM10Events();
+			m10 = M10;
+			HookM10Events();
+		}
+
+		public void SetB10(VALBEZA_B10Board B10)
+		{
+			UnhookB10Events();
+			b10 = B10;
+			HookB10Events();
+		}
+
+		private void HookI404Events()
+		{
+			if (I404 == null)
+				return;
+			I404.DeviceIOIn += new VALBEZA_IBoard.DeviceIOInDelegate(i404_DeviceIOIn);
+			I404.GetExternalBiasIn += new PSIElement.DataIn(i404_ExternalBiasIn);
+			I404.InitiateIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetPasswordIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.TriggerSourceIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetCapacitorIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetPeriodIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetCalibrationCurrentIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetExternalBiasIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetExternalBiasMaxIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.CalibrateIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SaveCalibrationIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.DeviceCalibrationIn += new VALBEZA_I404Board.GetCalibrationDelegate(i404_DeviceCalibrationIn);
+		}
+
+		private void UnhookI404Events()
+		{
+			if (I404 == null)
+				return;
+			I404.DeviceIOIn -= new VALBEZA_IBoard.DeviceIOInDelegate(i404_DeviceIOIn);
+			I404.GetExternalBiasIn -= new PSIElement.DataIn(i404_ExternalBiasIn);
+			I404.InitiateIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetPasswordIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.TriggerSourceIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetCapacitorIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetPeriodIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetCalibrationCurrentIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetExternalBiasIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SetExternalBiasMaxIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.CalibrateIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.SaveCalibrationIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			I404.DeviceCalibrationIn -= new VALBEZA_I404Board.GetCalibrationDelegate(i404_DeviceCalibrationIn);
+		}
+
+		private void HookM10Events()
+		{
+			if (m10 == null)
+				return;
+			m10.SetDigitalIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			m10.SetAnalogIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			m10.SetRangeIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			m10.CalibrateIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			m10.InitiateIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			m10.DeviceIOIn += new VALBEZA_M10Board.DeviceIOInDelegate(m10_DeviceIOIn);
+		}
+
+		private void UnhookM10Events()
+		{
+			if (m10 == null)
+				return;
+			m10.SetDigitalIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			m10.SetAnalogIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			m10.SetRangeIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			m10.CalibrateIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			m10.InitiateIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			m10.DeviceIOIn -= new VALBEZA_M10Board.DeviceIOInDelegate(m10_DeviceIOIn);
+		}
+
+		private void HookB10Events()
+		{
+			if (b10 == null)
+				return;
+			b10.SetDigitalIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			b10.InitiateIn += new PSIElement.CommandReceived(m10_ResponseIn);
+			b10.DeviceIOIn += new VALBEZA_B10Board.DeviceIOInDelegate(b10_DeviceIOIn);
+		}
+
+		private void UnhookB10Events()
+		{
+			if (b10 == null)
+				return;
+			b10.SetDigitalIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			b10.InitiateIn -= new PSIElement.CommandReceived(m10_ResponseIn);
+			b10.DeviceIOIn -= new VALBEZA_B10Board.DeviceIOInDelegate(b10_DeviceIOIn);
+		}
+
+		/// <summary>Takes one IO sample only while CollectI404IOSample has armed CollectI404IO.</summary>
+		private void i404_DeviceIOIn(IIDeviceDataOut io)
+		{
+			if (CollectI404IO)
+			{
+				I404IOState = (VALBEZA_I404Board.DeviceDataOut)io;
+				CollectI404IO = false;
+				I404IOCollected = true;
+			}
+		}
+
+		private void b10_DeviceIOIn(VALBEZA_B10Board.DeviceDataOut io)
+		{
+			if (Collectb10IO)
+			{
+				b10IOState = io;
+				Collectb10IO = false;
+				b10IOCollected = true;
+			}
+		}
+
+		/// <summary>The bias readback; the error is stored before the flag, as for every reply.</summary>
+		private void i404_ExternalBiasIn(VALBEZABoard.ErrorCodes errorCode, float data)
+		{
+			if (errorCode == VALBEZABoard.ErrorCodes.NoError)
+				I404BiasReadback = data;
+			ResponseError = errorCode;
+			ResponseIn = true;
+		}
+
+		private void i404_DeviceCalibrationIn(VALBEZA_I404Board.DeviceCalibration calibration)
+		{
+			ResponseIn = true;
+		}
+		#endregion
+
+		#region I404 commands
+		/// <summary>Clears the reply flags, sends, and waits up to ten master timeouts for the reply.</summary>
+		private bool WaitForI404(Action send)
+		{
+			ResponseIn = false;
+			ResponseError = VALBEZABoard.ErrorCodes.NoError;
+			send();
+			long startTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
+			while (!ResponseIn && (HighResClock.TicksToMs(HighResClock.NowTicks) - startTicks < VALBEZALoop.MasterTimeout * 10))
+				Thread.Sleep(10);
+			return ResponseIn && (ResponseError == VALBEZABoard.ErrorCodes.NoError);
+		}
+
+		/// <summary>0: small capacitor, 1: large; takes effect with the Initiate that follows.</summary>
+		private bool SetI404Capacitor(byte capacitor)
+		{
+			return WaitForI404(() => I404.SetCapacitor(capacitor)) && InitiateI404();
+		}
+
+		private bool SetI404Period(float period)
+		{
+			return WaitForI404(() => I404.SetIntegrationPeriod(period)) && InitiateI404();
+		}
+
+		private bool SetI404TriggerSource(byte source)
+		{
+			return WaitForI404(() => I404.SetTriggerSource(source));
+		}
+
+		private bool SetI404CalibrationCurrent(byte channel)
+		{
+			return WaitForI404(() => I404.SetCalibrationCurrentChannel(channel));
+		}
+
+		/// <summary>The bias in volts, or (max) the bias maximum, which needs the password first.</summary>
+		private bool SetI404Voltage(bool max, short volts)
+		{
+			if (max && !SetI404Password())
+				return false;
+			return WaitForI404(() => I404.SetBias(max ? VALBEZA_I404Board.StandardBSMessageCodes.CMD_SET_EXTERNAL_BIAS_VOLTAGE_MAX
+				: VALBEZA_I404Board.StandardBSMessageCodes.CMD_SET_EXTERNAL_BIAS_VOLTAGE, volts)) && InitiateI404();
+		}
+
+		/// <summary>The board's value record (capacitors, bias maximum), once.</summary>
+		private bool GetI404Value()
+		{
+			if (I404.value.capacitor != null)
+				return true;
+			I404.GetValue();
+			long startTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
+			while (I404.value.capacitor == null && (HighResClock.TicksToMs(HighResClock.NowTicks) - startTicks < VALBEZALoop.MasterTimeout * 10))
+				Thread.Sleep(10);
+			return I404.value.capacitor != null;
+		}
+
+		/// <summary>Saves the calibration, which needs the password first.</summary>
+		private bool SaveI404Calibration()
+		{
+			return SetI404Password() && WaitForI404(() => I404.SaveCalibration());
+		}
+
+		#endregion
+
+		private void InitializeComponent()
+		{
+			ReportSave = new SaveFileDialog();
+			TabPage gates = TestPage("Gates", out RunGatesButton, RunGatesButton_Click, out GatesLED);
+			TabPage calibration = TestPage("Calibration Check", out RunActuator, RunActuator_Click, out CalibrationCheckLED);
+			TabPage zero = TestPage("Zero Current", out RunZeroCurrentNoiseButton, RunZeroCurrentNoiseButton_Click, out ZeroCurrentNoiseLED);
+			TabPage external = TestPage("External Calibration", out RunExternalCalibrationButton, RunExternalCalibrationButton_Click, out ExternalCalibrationLED);
+			TabPage pulse = TestPage("Pulse Rate", out RunContinuityButton, RunContinuityButton_Click, out PulseRateLED);
+			TabPage hv = TestPage("High Voltage", out RunHighVoltageButton, RunHighVoltageButton_Click, out HighVoltageLED);
+			TabPage keithleyPage = new TabPage("Keithley");
+
+			GatesDataGrid = Grid(gates, 8, 40, 300, "Gate", "Result");
+			GatesFalseStateLB = List(gates, 320, "Inactive");
+			GatesTrueStateLB = List(gates, 420, "Active");
+
+			CalibrationDataGrid = Grid(calibration, 8, 40, 400, "Channel", "Gain Small Cap", "Gain Large Cap");
+
+			ZeroCurrentSmallCapGroupBox = Group(zero, 8, "Small Capacitor");
+			ZeroCurrentSmallCapDataGrid = Grid(ZeroCurrentSmallCapGroupBox, 6, 18, 360, "Channel", "Noise", "Offset");
+			SmallCapNoiseLB = List(ZeroCurrentSmallCapGroupBox, 6, "Noise", 160);
+			SmallCapOffsetLB = List(ZeroCurrentSmallCapGroupBox, 96, "Offset", 160);
+			SmallCapNoiseLimitLB = List(ZeroCurrentSmallCapGroupBox, 186, "Limit", 160);
+			SmallCapStatusLB = List(ZeroCurrentSmallCapGroupBox, 276, "Status", 160);
+			ZeroCurrentLargeCapGroupBox = Group(zero, 384, "Large Capacitor");
+			ZeroCurrentLargeCapDataGrid = Grid(ZeroCurrentLargeCapGroupBox, 6, 18, 360, "Channel", "Noise", "Offset");
+			BigCapNoiseLB = List(ZeroCurrentLargeCapGroupBox, 6, "Noise", 160);
+			BigCapOffsetLB = List(ZeroCurrentLargeCapGroupBox, 96, "Offset", 160);
+			BigCapNoiseLimitLB = List(ZeroCurrentLargeCapGroupBox, 186, "Limit", 160);
+			BigCapStatusLB = List(ZeroCurrentLargeCapGroupBox, 276, "Status", 160);
+
+			ExternalCalibrationTabControl = new TabControl();
+			ExternalCalibrationTabControl.Location = new Point(8, 40);
+			ExternalCalibrationTabControl.Size = new Size(740, 280);
+			ExternalCalibrationSmallCapTabPage = CalibrationPage("Small Capacitor", out ExternalCalibrationSmallCapDataGrid);
+			ExternalCalibrationLargeCapTabPage = CalibrationPage("Large Capacitor", out ExternalCalibrationLargeCapDataGrid);
+			ExternalCalibrationTabControl.TabPages.AddRange(new TabPage[] { ExternalCalibrationSmallCapTabPage, ExternalCalibrationLargeCapTabPage });
+			external.Controls.Add(ExternalCalibrationTabControl);
+
+			PulseRateSmallCapTabControl = PulseRatePages(pulse, 8, "Small Capacitor", out PulseRateSmallCapDataGrid);
+			PulseRateLargeCapTabControl = PulseRatePages(pulse, 258, "Large Capacitor", out PulseRateLargeCapDataGrid);
+			TestChannelLB = List(pulse, 508, "Channel");
+			CountsLB = List(pulse, 588, "Counts/s");
+			RatioLB = List(pulse, 668, "Ratio");
+
+			EnableHVCheck = new CheckBox();
+			EnableHVCheck.AutoSize = true;
+			EnableHVCheck.Location = new Point(130, 10);
+			EnableHVCheck.Text = "Run high voltage test";
+			EnableHVCheck.CheckedChanged += new EventHandler(EnableHVCheck_CheckedChanged);
+			hv.Controls.Add(EnableHVCheck);
+			HighVoltageDataGrid = Grid(hv, 8, 40, 740, "Output Voltage", "Internal Readback", "Internal % Error", "External Readback", "External % Error");
+			HighVoltageDataGrid.Height = 110;
+			ListBox[] hvLists = new ListBox[13];
+			string[] hvNames = { "Command", "M10 Monitor", "I404 Monitor", "Ext FS Error", "Ext FS Tol", "Ext Cmd Error", "Ext Cmd Tol", "Ext Status",
+				"Int FS Error", "Int FS Tol", "Int Cmd Error", "Int Cmd Tol", "Int Status" };
+			for (int i = 0; i < hvLists.Length; i++)
+				hvLists[i] = List(hv, 8 + 57 * i, hvNames[i], 150, 55);
+			HVCommandLB = hvLists[0]; HVm10MonitorLB = hvLists[1]; HVi404MonitorLB = hvLists[2];
+			HVExternalFullScaleErrorLB = hvLists[3]; HVExternalFullScaleToleranceLB = hvLists[4]; HVExternalCommandErrorLB = hvLists[5];
+			HVExternalCommandToleranceLB = hvLists[6]; HVExternalStatusLB = hvLists[7]; HVInternalFullScaleErrorLB = hvLists[8];
+			HVInternalFullScaleToleranceLB = hvLists[9]; HVInternalCommandErrorLB = hvLists[10]; HVInternalCommandToleranceLB = hvLists[11];
+			HVInternalStatusLB = hvLists[12];
+
+			KeithleyControls(keithleyPage, out KeithleyModeSwitch, KeithleyModeSwitch_StateChanged, out KeithleyOutputLevel, KeithleyOutputLevel_AfterChangeValue);
+			KeithleyRunButton = PageButton(keithleyPage, "Run", 220, KeithleyRunButton_Click);
+			KeithleyStopButton = PageButton(keithleyPage, "Stop", 300, KeithleyStopButton_Click);
+
+			LoadProcedureButton = PageButton(SetupTabPage, "Edit Parameters", 320, EditAcceptanceCriteriaFile_Click);
+			LoadProcedureButton.Width = 120;
+
+			TesterTabControl.TabPages.AddRange(new TabPage[] { gates, calibration, zero, external, pulse, hv, keithleyPage });
+			TesterTabControl.Selecting += new TabControlCancelEventHandler(TesterTabControl_Selecting);
+			Name = "VALBEZA_I404BoardTester";
+		}
+
+		private static ListBox List(Control parent, int left, string caption, int top = 190, int width = 80)
+		{
+			Label label = new Label();
+			label.AutoSize = true;
+			label.Location = new Point(left, top);
+			label.Text = caption;
+			ListBox list = new ListBox();
+			list.Location = new Point(left, top + 16);
+			list.Size = new Size(width, 100);
+			parent.Controls.Add(label);
+			parent.Controls.Add(list);
+			return list;
+		}
+
+		private static GroupBox Group(Control parent, int left, string text)
+		{
+			GroupBox group = new GroupBox();
+			group.Location = new Point(left, 40);
+			group.Size = new Size(372, 280);
+			group.Text = text;
+			parent.Controls.Add(group);
+			return group;
+		}
+
+		/// <summary>
+		/// An external calibration page: its grid, and for each of the 16 points (6 to 21: four
+		/// levels of four channels) the mean, spread and result of the channel and of the monitor,
+		/// in labels RunExternalCalibration finds by name.
+		/// </summary>
+		private static TabPage CalibrationPage(string text, out DataGridView grid)
+		{
+			TabPage page = new TabPage(text);
+			grid = Grid(page, 4, 4, 330, "Level", "Channel", "Mean", "Result");
+			grid.Height = 240;
+			string[] kinds = { "chxUnitMean", "chxUnitStdDev", "chxUnitFailInfo", "mntrUnitMean", "mntrUnitStdDev", "mntrUnitFailInfo" };
+			for (int n = 6; n < 22; n++)
+			{
+				for (int k = 0; k < kinds.Length; k++)
+				{
+					Label label = new Label();
+					label.Name = kinds[k] + n;
+					label.Location = new Point(340 + 65 * k, 4 + 15 * (n - 6));
+					label.Size = new Size(64, 14);
+					page.Controls.Add(label);
+				}
+			}
+			return page;
+		}
+
+		private static TabControl PulseRatePages(Control parent, int left, string text, out DataGridView grid)
+		{
+			TabControl tabs = new TabControl();
+			tabs.Location = new Point(left, 40);
+			tabs.Size = new Size(245, 280);
+			TabPage page = new TabPage(text);
+			grid = Grid(page, 2, 2, 235, "Reference", "Channel", "Counts/s");
+			grid.Height = 245;
+			tabs.TabPages.Add(page);
+			parent.Controls.Add(tabs);
+			return tabs;
+		}
+	}
 }

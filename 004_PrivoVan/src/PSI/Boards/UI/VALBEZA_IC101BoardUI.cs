@@ -1,288 +1,908 @@
+using System;
+using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using PrivoVan.PSI.Boards;
+using System.Threading;
+using PrivoVan;
+using PrivoVan.UI.WindowsForms;
+using NationalInstruments.UI;
+using PrivoVan.PSI;
+using PrivoVan.PSI.Loops;
+using System.Collections.Generic;
 
 namespace PrivoVan.PSI.Boards.UI
 {
-    [System.Runtime.InteropServices.ComVisible(false)]
+    // Summary description for VALBEZA_IC101BoardUI.
     public partial class VALBEZA_IC101BoardUI : VALBEZA_IBoardUI
     {
-        #region Variables
-        /// <summary>
-        /// The designer declares every control field here and creates them in its initialisation
-        /// code. Renaming one means updating that generated code too.
-        /// </summary>
-        private System.Windows.Forms.TabPage MainPage;
-        private NationalInstruments.UI.WindowsForms.NumericEdit Current1;
-        private System.Windows.Forms.CheckBox checkBox1;
-        private System.Windows.Forms.Label labelIC10141;
-        private System.Windows.Forms.Panel panel10;
-        private System.Windows.Forms.Panel panel11;
-        private System.Windows.Forms.Panel panel12;
-        private System.Windows.Forms.Button button1;
-        private System.Windows.Forms.Button AbortButton;
-        private System.Windows.Forms.Label labelIC10150;
-        private System.Windows.Forms.ComboBox ModeSelectCombo;
-        private System.Windows.Forms.Label labelIC10139;
-        private NationalInstruments.UI.WindowsForms.NumericEdit ExternalBias;
-        private System.Windows.Forms.Label labelIC10140;
-        private NationalInstruments.UI.WindowsForms.NumericEdit ExternalBiasReadback;
-        private System.Windows.Forms.Label labelIC10161;
-        private System.Windows.Forms.GroupBox groupBox211;
-        private System.Windows.Forms.GroupBox groupBox116;
-        private NationalInstruments.UI.WindowsForms.Led MeasuringLED;
-        private System.Windows.Forms.GroupBox DataDisplayGroupBox;
-        private NationalInstruments.UI.WindowsForms.Led TriggeringLED;
-        private System.Windows.Forms.Label labelIC10112;
-        private System.Windows.Forms.Button InitiateButton;
-
-        private NationalInstruments.UI.WindowsForms.NumericEdit ExternalBiasReadbackFront;
-        private System.Windows.Forms.Label labelIC10152;
-        private NationalInstruments.UI.WindowsForms.NumericEdit Time1;
-        private System.Windows.Forms.GroupBox groupBox1115;
-        private System.Windows.Forms.GroupBox groupBox1116;
-        private System.Windows.Forms.GroupBox groupBox1117;
-        private System.Windows.Forms.Label labelIC1012;
-        private System.Windows.Forms.Label labelIC10151;
-        private System.Windows.Forms.Label labelIC10153;
-        private System.Windows.Forms.Label labelIC10156;
-        private NationalInstruments.UI.WindowsForms.NumericEdit ExternalBiasMax;
-        private System.Windows.Forms.ComboBox ScalingSelectCombo;
-        private System.Windows.Forms.Panel panel2;
-        private System.Windows.Forms.Label labelIC10116;
-        private System.Windows.Forms.ComboBox CapacitorCombo;
-        private System.Windows.Forms.Panel panel3;
-        private System.Windows.Forms.Label labelIC1011144;
-        private System.Windows.Forms.GroupBox groupBox13;
-        private System.Windows.Forms.Button CalibrationSaveButton;
-        private System.Windows.Forms.Button CalibrationDefaultsButton;
-        private NationalInstruments.UI.WindowsForms.NumericEdit CalGainCap1_0;
-        private System.Windows.Forms.Label labelIC10129;
-        private NationalInstruments.UI.WindowsForms.NumericEdit CalGainCap0_0;
-
-        private System.Windows.Forms.Button CalibrateButton;
-        private System.Windows.Forms.Label labelIC10125;
-        private NationalInstruments.UI.WindowsForms.Led CalCurrentLED;
-        private NationalInstruments.UI.WindowsForms.Switch CalCurrentSwitch;
-        private System.Windows.Forms.Panel panel5;
-        private System.Windows.Forms.Label labelIC10158;
-
-        private System.Windows.Forms.GroupBox groupBox1112;
-        private System.Windows.Forms.GroupBox groupBox23;
-        private System.Windows.Forms.Label labelIC10149;
-        private System.Windows.Forms.Label BigCapGainLabel;
-        private System.Windows.Forms.Label SmallCapGainLabel;
-
-        private System.Windows.Forms.ComboBox TriggerSourceCombo;
-        /// <summary>
-        /// Integration period and range use the custom valbezaCombo type rather than a plain
-        /// ComboBox, so they may behave differently from the standard combos on this form.
-        /// </summary>
-        private PrivoVan.Screen_Controls.valbezaCombo IntegrationPeriodCombo;
-
-        private PrivoVan.Screen_Controls.valbezaCombo RangeCombo;
-        /// <summary>
-        /// An input for unsigned 32-bit values, so it has no negative range. It sits alongside the
-        /// matching "infinite" button declared below.
-        /// </summary>
-        private PrivoVan.Screen_Controls.InfiniteUINT32Input TriggerPointsInput;
-        private System.Windows.Forms.Button TriggerPointsInfiniteButton;
-        private System.Windows.Forms.Label TestLabel1;
-        private System.Windows.Forms.Label ExternalBiasMaxLabel;
-        private System.Windows.Forms.ComboBox AveragingSelectCombo;
-        private System.Windows.Forms.Button ZeroButton;
-        private System.Windows.Forms.Button ResetAverageButton;
-        private NationalInstruments.UI.WindowsForms.Led ZeroedLED;
-        private System.Windows.Forms.Button ClearZeroButton;
-        private System.Windows.Forms.GroupBox ExternalBiasGroup;
-        private System.Windows.Forms.GroupBox groupBox24;
-        private System.Windows.Forms.RadioButton FallingEdgeRadioButton;
-        private System.Windows.Forms.RadioButton RisingEdgeRadioButton;
-        private NationalInstruments.UI.WindowsForms.Led Calibrated0LED;
-        private System.Windows.Forms.Label labelIC10145;
-        private System.Windows.Forms.Label labelIC10162;
-        private System.Windows.Forms.GroupBox groupBox25;
-        private NationalInstruments.UI.WindowsForms.Led GatedLED;
-        private System.Windows.Forms.Label labelIC10154;
-        private System.Windows.Forms.Button ClearCalibrationButton;
-
-        /// <summary>
-        /// A custom scope control from the PrivoVan.UI.WindowsForms namespace, not one of the
-        /// Measurement Studio graph types used elsewhere.
-        /// </summary>
-        private PrivoVan.UI.WindowsForms.valbezaScope  Scope;
-        private System.Windows.Forms.Label labelIC10135;
-        private NationalInstruments.UI.WindowsForms.NumericEdit TriggerCount;
-        private System.Windows.Forms.Button MessageTrigger;
-        private System.Windows.Forms.Panel ResetPanel;
-        private System.Windows.Forms.Label labelIC1018;
-        private System.Windows.Forms.Label labelIC10136;
-        private NationalInstruments.UI.WindowsForms.NumericEdit SettleTimeReadback0;
-        private System.Windows.Forms.Label labelIC1015;
-
-        private NationalInstruments.UI.WindowsForms.NumericEdit SettleTimeReadback1;
-        private NationalInstruments.UI.WindowsForms.NumericEdit ResetTimeReadback0;
-        private NationalInstruments.UI.WindowsForms.NumericEdit ResetTimeReadback1;
-        private NationalInstruments.UI.WindowsForms.NumericEdit SettleTimeInput;
-        private System.Windows.Forms.Label labelIC1017;
-        private NationalInstruments.UI.WindowsForms.NumericEdit ResetTimeInput;
-        private System.Windows.Forms.Label labelIC1016;
-        private System.Windows.Forms.Label labelIC10137;
-        private System.Windows.Forms.Label labelIC10138;
-        private NationalInstruments.UI.WindowsForms.NumericEdit Sw1TimeBackReadback;
-        private NationalInstruments.UI.WindowsForms.NumericEdit Sw1TimeBackInput;
-        private NationalInstruments.UI.WindowsForms.NumericEdit Sw1TimeFrontReadback;
-        private NationalInstruments.UI.WindowsForms.NumericEdit Sw1TimeFrontInput;
-        private System.Windows.Forms.Label labelIC10146;
-        private System.Windows.Forms.Label BigCapGainLabel2;
-        private System.Windows.Forms.Label SmallCapGainLabel2;
-
-        private System.Windows.Forms.Label labelIC10133;
-        private System.Windows.Forms.GroupBox groupBox18;
-        private System.Windows.Forms.GroupBox groupBox19;
-
-        private NationalInstruments.UI.WindowsForms.NumericEdit ReadAverage;
-        private NationalInstruments.UI.WindowsForms.NumericEdit IntegrationAverage;
-        private System.Windows.Forms.GroupBox groupBox20;
-        private NationalInstruments.UI.WindowsForms.NumericEdit SetupTime;
-        private System.Windows.Forms.Label labelIC10148;
-        private System.Windows.Forms.Label labelIC10147;
-        private System.Windows.Forms.TabPage tabPage3;
-        private System.Windows.Forms.TabPage tabPage4;
-        private System.Windows.Forms.RichTextBox richTextBox1;
-
-        private System.Windows.Forms.Label labelIC10157;
-        private System.Windows.Forms.Label labelIC10159;
-        private System.Windows.Forms.Label labelIC10160;
-        private System.Windows.Forms.Label labelIC10163;
-        private NationalInstruments.UI.WindowsForms.NumericEdit numericEdit1;
-        private NationalInstruments.UI.WindowsForms.NumericEdit numericEdit2;
-        private NationalInstruments.UI.WindowsForms.NumericEdit numericEdit3;
-        private NationalInstruments.UI.WindowsForms.NumericEdit numericEdit4;
-        private NationalInstruments.UI.WindowsForms.ScatterGraph scatterGraph1;
-        private NationalInstruments.UI.ScatterPlot scatterPlot4;
-        private NationalInstruments.UI.XAxis xAxis1;
-        private NationalInstruments.UI.YAxis yAxis1;
-        private System.Windows.Forms.TabPage tabPage5;
-
-        private System.Windows.Forms.RichTextBox richTextBox2;
-        private System.Windows.Forms.RichTextBox richTextBox3;
-        private System.Windows.Forms.Label labelIC10164;
-        private System.Windows.Forms.Label labelIC10165;
-        private NationalInstruments.UI.WindowsForms.NumericEdit numericEdit5;
-        private NationalInstruments.UI.WindowsForms.NumericEdit numericEdit6;
-        private NationalInstruments.UI.WindowsForms.ScatterGraph scatterGraph2;
-        private NationalInstruments.UI.ScatterPlot scatterPlot5;
-        private NationalInstruments.UI.XAxis xAxis5;
-        private NationalInstruments.UI.YAxis yAxis5;
-        private System.Windows.Forms.Label labelIC10166;
-        private System.Windows.Forms.Label labelIC10167;
-        private NationalInstruments.UI.WindowsForms.NumericEdit numericEdit7;
-        private NationalInstruments.UI.WindowsForms.NumericEdit numericEdit8;
-        private NationalInstruments.UI.WindowsForms.ScatterGraph scatterGraph3;
-        private NationalInstruments.UI.ScatterPlot scatterPlot6;
-        private NationalInstruments.UI.XAxis xAxis6;
-        private NationalInstruments.UI.YAxis yAxis6;
-        private System.Windows.Forms.Label labelIC10114;
-
-        private System.Windows.Forms.ComboBox AvailableB10Combo;
-        private System.Windows.Forms.Label labelIC10168;
-        private System.Windows.Forms.ComboBox AvailableM10Combo;
-        /// <summary>
-        /// A tester control embedded directly in the form, declared with the same designer pattern
-        /// as the other controls.
-        /// </summary>
-        private PrivoVan.PSI.Boards.Test.VALBEZA_IC101BoardTester valbeZa_IC101BoardTester1;
-        private System.Windows.Forms.GroupBox groupBox22;
-        private System.Windows.Forms.Label labelIC10169;
-        private PrivoVan.Screen_Controls.valbezaCombo Resolution;
-        private System.Windows.Forms.Label labelIC10172;
-        private System.Windows.Forms.ComboBox FrequencyInputRange;
-		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel10;
-		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel3;
-		private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel2;
-		private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel3;
-		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel12;
-		private System.Windows.Forms.FlowLayoutPanel flowLayoutPanel4;
-		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel9;
-        private System.Windows.Forms.Label label2;
-        private System.Windows.Forms.Label label33;
-        private System.Windows.Forms.Label label16;
-        private System.Windows.Forms.Label label35;
-        private NationalInstruments.UI.WindowsForms.NumericEdit MonitorGainFS;
-        private NationalInstruments.UI.WindowsForms.NumericEdit MonitorGain;
-        private System.Windows.Forms.Label label38;
-        private System.Windows.Forms.Label label37;
-        private System.Windows.Forms.Label label36;
-        private System.Windows.Forms.Label label5;
-        private System.Windows.Forms.ComboBox MonitorFrequency;
-        private System.Windows.Forms.CheckBox LogOutputMode;
-
-        /// <summary>
-        /// These fields hold the panel's runtime state, as distinct from the designer-generated
-        /// controls above. They are private, so only this class touches them.
-        /// </summary>
-        private bool _Plotting;
-        /// <summary>
-        /// A long, so it can hold tick-style counts without overflowing an int.
-        /// </summary>
-        private long updateTime;
-        /// <summary>
-        /// The board this panel operates. It is null until something assigns it, so any use before
-        /// then throws a NullReferenceException.
-        /// </summary>
-        private VALBEZA_IC101Board IC101;
-        /// <summary>
-        /// The array reference may be null until allocated, and its length is fixed once created.
-        /// </summary>
-        private double[] AvgVal;
-        /// <summary>
-        /// The thread that updates the panel. Windows Forms controls may only be changed from the
-        /// thread that created them, so work on this thread has to marshal back through Invoke or
-        /// BeginInvoke before it touches any control.
-        /// </summary>
-        private System.Threading.Thread UpdateThread;
-        /// <summary>
-        /// Like AvgVal, this is a fixed-length array once allocated and null before that.
-        /// </summary>
-        private double[] Zeroes;
-        /// <summary>
-        /// A list of AddValue entries that can grow as items are added, unlike the arrays above.
-        /// </summary>
-        private System.Collections.Generic.List<PrivoVan.PSI.AddValue> CurrentRanges;
-        /// <summary>
-        /// A second AddValue list, kept separately from CurrentRanges.
-        /// </summary>
-        private System.Collections.Generic.List<PrivoVan.PSI.AddValue> CurrentTimes;
-        #endregion
-
-        #region - Protected Methods -
-        /// <summary>
-        /// Releases the form's resources. The designer's container is disposed only on the explicit
-        /// path, and the base class always gets its turn afterwards.
-        /// </summary>
-        protected override void Dispose(bool disposing)
+        public bool Plotting
         {
-            // The flag is true only when called through Dispose(); when false the call comes from
-            // finalization, and other managed objects may already be finalized, so they must not
-            // be touched then.
-            if (disposing)
+            set { _Plotting = value; }
+            get { return _Plotting; }
+        }
+
+        public bool InitialSetup
+        {
+            set { _InitialSetup = value; }
+            get { return _InitialSetup; }
+        }
+
+        /// <summary> 
+        /// Required designer variable.
+        /// </summary>
+        private System.ComponentModel.Container components = null;
+
+        private bool userCalibration = true;
+        private double scaleFactor = 1e9;
+        private bool _InitialSetup = true;
+        private bool ResetAverage = false;
+        private bool update = false;
+        private bool Zeroing = false;
+        private int numZeroSamples = 1;
+        private int numZeroSamplesTaken = 0;
+        private int _averaging = 1;
+
+        public VALBEZA_IC101BoardUI(VALBEZA_IC101Board IC101)
+            : base(IC101)
+        {
+            InitializeComponent();
+
+            // Link the boards up.  
+            this.IC101 = IC101;
+
+            // Start our clock so we are segregating by start time.
+
+            long ticks = HighResClock.TicksToMs(HighResClock.NowTicks);
+
+            // Allocate space.
+            AvgVal = new double[1];
+            Zeroes = new double[1];
+            AbortButton.Click += new EventHandler(AbortButton_Click);
+            
+            InitializeCurrentRanges();
+            InitializeCurrentTimes();
+
+            ScalingSelectCombo.SelectedIndex = 1;
+            ModeSelectCombo.SelectedIndex = 0;
+            AveragingSelectCombo.SelectedIndex = 0;
+            
+            Scope.Initialize( 1, PrivoVan.UI.PlotMode.Y );
+            Scope.SetColorSpecific( Color.DeepSkyBlue, 0 );
+            Scope.SetColorSpecific( Color.Red, 1 );
+            Scope.SetColorSpecific( Color.Lime, 2 );
+            Scope.SetColorSpecific( Color.Yellow, 3 );
+            
+            LastTriggerCount = 0;
+
+            AllowFpgaLoading();
+            PagesTabControl.SelectedIndex = 0;
+            PSILib_SetExpertModeIn( PrivoVan.PSI.PSIApp.ExpertMode );
+        }
+
+
+        protected override void HookUpEvents()
+        {
+            PrivoVan.PSI.PSIApp.SetExpertModeIn += PSILib_SetExpertModeIn;
+            IC101.DeviceStatusIn += IC101_StatusIn;
+            IC101.CalibrateIn += IC101_CalibrateIn;
+            IC101.GetExternalBiasIn += UpdateExternalBias;
+            IC101.SetRangeIn += new PSIElement.CommandReceived(IC101_SetRangeIn);
+            IC101.SetPeriodIn += new PSIElement.CommandReceived(IC101_SetPeriodIn);
+            IC101.DeviceCalibrationIn += IC101_DeviceCalibrationIn;
+            IC101.DeviceConfigurationIn += IC101_DeviceConfigurationIn;
+            IC101.DeviceOutputIn += IC101_DeviceOutputIn;
+            IC101.DeviceValueIn += IC101_DeviceValueIn;
+            IC101.CalibrationRclIn += IC101_CalibrateIn;
+            IC101.ExternalCalibrateIn += IC101_CalibrateIn;
+            base.HookUpEvents();
+        }
+
+
+
+        protected override void UnhookEvents()
+        {
+            PrivoVan.PSI.PSIApp.SetExpertModeIn -= PSILib_SetExpertModeIn;
+            IC101.DeviceStatusIn -= IC101_StatusIn;
+            IC101.CalibrateIn -= IC101_CalibrateIn;
+            IC101.GetExternalBiasIn -= UpdateExternalBias;
+            IC101.SetRangeIn -= new PSIElement.CommandReceived(IC101_SetRangeIn);
+            IC101.SetPeriodIn -= new PSIElement.CommandReceived(IC101_SetPeriodIn);
+            IC101.DeviceCalibrationIn -= IC101_DeviceCalibrationIn;
+            IC101.DeviceConfigurationIn -= IC101_DeviceConfigurationIn;
+            IC101.DeviceOutputIn -= IC101_DeviceOutputIn;
+            IC101.DeviceValueIn -= IC101_DeviceValueIn;
+            IC101.CalibrationRclIn -= IC101_CalibrateIn;
+            IC101.ExternalCalibrateIn -= IC101_CalibrateIn;
+            base.UnhookEvents();
+        }
+
+        private void IC101_SetPeriodIn(VALBEZABoard.ErrorCodes errorCode)
+        {
+            if (errorCode != VALBEZABoard.ErrorCodes.NO_ERROR) IC101.GetOutput(PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.NORMAL);
+        }
+
+        private void IC101_SetRangeIn(VALBEZABoard.ErrorCodes errorCode)
+        {
+            if (errorCode != VALBEZABoard.ErrorCodes.NO_ERROR) IC101.GetOutput(PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.NORMAL);
+        }
+
+        private void IC101_DeviceValueIn(VALBEZA_IC101Board.DeviceValue value)
+        {
+            BeginInvokeSafe(() =>
             {
-                // The container stays null when the form holds no components that need one, so the
-                // null check keeps disposal from throwing.
-                if (components != null)
+                // The board's two capacitors (pF) name the capacitor choices.
+                SettingValues = true;
+                CapacitorCombo.Items.Clear();
+                foreach (ushort capacitor in value.capacitor)
+                    CapacitorCombo.Items.Add(capacitor.ToString());
+                if (IC101.output.capacitor < CapacitorCombo.Items.Count)
+                    CapacitorCombo.SelectedIndex = IC101.output.capacitor;
+                SmallCapGainLabel.Text = SmallCapGainLabel2.Text = value.capacitor[0] + " pF";
+                BigCapGainLabel.Text = BigCapGainLabel2.Text = value.capacitor[1] + " pF";
+                ExternalBiasGroup.Visible = value.maxExternalHV != 0;
+                SettingValues = false;
+            });
+        }
+
+        private void IC101_DeviceOutputIn(VALBEZA_IC101Board.DeviceOutput output)
+        {
+            BeginInvokeSafe(() =>
+            {
+                // Shown with SettingValues raised, so the change handlers do not send it back.
+                SettingValues = true;
+                integrationPeriodOut.Value = output.period;
+                rangeOut.Value = output.range;
+                biasOut.Value = output.externalBias;
+                if (output.calibrationSource == 0) CalCurrentLED.Value = true; else CalCurrentLED.Value = false;
+                ResetTimeReadback0.Value = output.resetTime[0];
+                ResetTimeReadback1.Value = output.resetTime[1];
+                SettleTimeReadback0.Value = output.settleTime[0];
+                SettleTimeReadback1.Value = output.settleTime[1];
+                SetupTime.Value = output.setupTime;
+                Sw1TimeFrontReadback.Value = output.sw1Time[0];
+                Sw1TimeBackReadback.Value = output.sw1Time[1];
+                if (output.capacitor < CapacitorCombo.Items.Count)
+                    CapacitorCombo.SelectedIndex = output.capacitor;
+                RangeCombo.Text = output.range.ToString();
+                IntegrationPeriodCombo.Text = output.period.ToString();
+                ExternalBias.Value = output.externalBias;
+                TriggerPointsInput.Value = output.triggerPoints;
+                RisingEdgeRadioButton.Checked = output.triggerPolarity;
+                FallingEdgeRadioButton.Checked = !output.triggerPolarity;
+                IntegrationAverage.Value = output.integrationAvg;
+                ReadAverage.Value = output.readAvg;
+                // The expert settings, coded as their handlers send them.
+                if (output.resolution >= 16 && output.resolution - 16 < Resolution.Items.Count) Resolution.SelectedIndex = output.resolution - 16;
+                if (output.frequencyInputRange >= 1 && output.frequencyInputRange <= FrequencyInputRange.Items.Count) FrequencyInputRange.SelectedIndex = output.frequencyInputRange - 1;
+                if (output.monitor < MonitorFrequency.Items.Count) MonitorFrequency.SelectedIndex = output.monitor;
+                MonitorGain.Value = output.monitorGain;
+                LogOutputMode.Checked = output.logOutputMode != 0;
+                SettingValues = false;
+            });
+            // Runs on the calling thread after the UI update is queued, so it reads board fields
+            // rather than the controls just set.
+            GenerateSelectableRanges();
+        }
+
+        private void IC101_DeviceConfigurationIn(VALBEZA_IC101Board.DeviceConfiguration configuration)
+        {
+            BeginInvokeSafe(() =>
+            {
+                SettingValues = true;
+                ExternalBiasMax.Value = configuration.externalBiasMax;
+                SettingValues = false;
+            });
+        }
+
+        private void IC101_DeviceCalibrationIn(VALBEZA_IC101Board.DeviceCalibration calibration)
+        {
+            BeginInvokeSafe(() =>
+            {
+                // gain[capacitor, channel] of the single channel
+                CalGainCap0_0.Value = calibration.gain[0, 0];
+                CalGainCap1_0.Value = calibration.gain[1, 0];
+                Calibrated0LED.Value = calibration.valid[0];
+                if (userCalibration)
                 {
-                    // Disposing the container disposes every component added to it, so none of
-                    // them needs its own call here.
-                    components.Dispose();
+                    CalCurrentLED.Value = ((VALBEZA_IC101Board.DeviceOutput)IC101.output).calibrationSource == 0;
+                    // Applying user calibration also re-zeroes the display through the zero button
+                    // handler.
+                    ZeroButton_Click(null, null);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Shared by the calibrate, recall and external-calibrate replies; each one requests the
+        /// calibration again so the coefficient fields refresh, whatever the error code.
+        /// </summary>
+        private void IC101_CalibrateIn(VALBEZABoard.ErrorCodes errorCode)
+        {
+            IC101.GetCalibration(0, PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.NORMAL);
+        }
+
+        /// <summary>
+        /// Background loop: requests a full state readout once, then polls the external bias about
+        /// once a second while update stays true. Polling is skipped while IO is off, the board is
+        /// disconnected or a message is pending.
+        /// </summary>
+        private void UpdateLoop()
+        {
+            IC101.GetValue(PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.NORMAL);
+            IC101.GetOutput(PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.NORMAL);
+            IC101.GetConfiguration(PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.NORMAL);
+            IC101.GetCalibration(0, PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.NORMAL);
+
+            while (update)
+            {
+                Thread.Sleep(1000);
+                if (IC101.sendIO && IC101.Connected && !IC101.Pending) IC101.GetExternalBias(PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.LOWEST);
+            }
+        }
+
+        public override void InitializeThreads()
+        {
+            base.InitializeThreads();
+
+            UpdateThread = new Thread(new ThreadStart(UpdateLoop));
+            // The flag must be true before the thread starts, or the loop would exit at once.
+            update = true;
+            UpdateThread.Start();
+            if (PSIApp.TesterMode)
+            {
+                valbeZa_IC101BoardTester1.SetIC101(IC101);
+                // GetAllBoards gives null when the system has none of a type.
+                var M10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_M10) ?? new VALBEZABoard[0];
+                var B10s = PSIApp.SelectedSystem.GetAllBoards(VALBEZABoard.PSIDeviceTypes.DEVICE_TYPE_B10) ?? new VALBEZABoard[0];
+                BeginInvokeSafe(() =>
+                {
+                    // The M10s and B10s the tester can use, as the lists' handlers read them.
+                    AvailableM10Combo.Items.Clear();
+                    AvailableB10Combo.Items.Clear();
+                    foreach (var board in M10s)
+                        AvailableM10Combo.Items.Add(new ComboObject(board.Name, board));
+                    foreach (var board in B10s)
+                        AvailableB10Combo.Items.Add(new ComboObject(board.Name, board));
+                    foreach (var board in M10s)
+                        valbeZa_IC101BoardTester1.AddDeviceIfNecessary((VALBEZA_M10Board)board);
+                    foreach (var board in B10s)
+                        valbeZa_IC101BoardTester1.AddDeviceIfNecessary((VALBEZA_B10Board)board);
+                });
+            }
+        }
+
+        public override void Shutdown()
+        {
+            // Clearing the flag ends the update loop within about one sleep interval.
+            update = false;
+        }
+
+        public void Overrange(bool[] underrange, bool[] overrange)
+        {
+            for (int i = 0; i < 1; i++)
+            {
+                if (overrange[i])
+                    Current1.ForeColor = Color.Red;
+                else if (underrange[i])
+                    Current1.ForeColor = Color.Yellow;
+                else
+                    Current1.ForeColor = Color.Lime;
+            }
+        }
+
+        public void IC101_StatusIn(uint triggerCount, VALBEZA_IC101Board.DeviceDigital digital)
+        {
+            BeginInvokeSafe(() =>
+            {
+                MeasuringLED.Value = digital.measuring;
+                TriggeringLED.Value = digital.triggering;
+                GatedLED.Value = digital.gate;
+            });
+        }
+
+        protected override void ChannelReadback(IIDeviceDataOut IOData)
+        {
+            //Only use the readback if it is a result of a trigger.
+            VALBEZA_IC101Board.DeviceDataOut data = (VALBEZA_IC101Board.DeviceDataOut)IOData;
+            // Readbacks with a trigger count of zero are not the result of a trigger and are
+            // dropped, so they never reach the average, the zero or the plot.
+            if (data.triggerCount == 0) return;
+
+            // The running average is an exponential filter with weight 1/_averaging on the newest
+            // sample. With _averaging = 1, alpha is 0 and each reading replaces the average
+            // outright; with _averaging = 100, alpha is 0.99 and a new reading moves the average
+            // by one percent of its difference.
+            double alpha = 1.0 - 1.0 / _averaging;
+            double scale = 1;
+
+            if (Mode == ElectrometerMode.Current)
+            {
+                // In current mode the raw reading is divided by the output period taken from the
+                // board; a period of zero is replaced by 1 so the division cannot produce infinity
+                // or NaN.
+                scale = ((VALBEZA_IBoard)IC101).output.period;
+                if (scale == 0) scale = 1;                
+
+            }
+
+            // do average and zero calculation.
+            for (int i = 0; i < 1; i++)
+            {
+                double current = data.data[i] / scale;
+                // A pending average reset seeds the filter with the current reading instead of
+                // blending it with the old value.
+                if (ResetAverage)
+                {
+                    AvgVal[i] = current;
+                }
+                else AvgVal[i] = (1.0 - alpha) * current + alpha * AvgVal[i];
+                // A NaN in the average would persist through every later blend, so it is forced
+                // back to zero here.
+                if (Double.IsNaN(AvgVal[i])) AvgVal[i] = 0;
+                // Zeroing captures the current averaged value as the offset, which DisplayValues
+                // then subtracts from the average.
+                if (Zeroing) Zeroes[i] = AvgVal[i];
+            }
+            if (Zeroing) BeginInvokeSafe(() => ZeroedLED.Value = true);
+            // Zeroing is a one-shot request: it is cleared after a single readback whether or not
+            // it was set.
+            Zeroing = false;
+            if (ResetAverage) ResetAverage = false;
+
+            DisplayValues(data);
+            // Do updates
+            BeginInvokeSafe(() =>
+            {
+                TriggerCount.Value = data.triggerCount;
+                // The IO data flags overrange; it carries no underrange.
+                Overrange(new bool[1], data.overrangeFlags);
+            });
+            LastTriggerCount = data.triggerCount;
+        }
+
+        public void DisplayValues(VALBEZA_IC101Board.DeviceDataOut data)
+        {
+            long newTicks = HighResClock.TicksToMs(HighResClock.NowTicks);
+            // Display updates are throttled to at most one every 200 ms; readbacks arriving in
+            // between still update the average but are not plotted.
+            if (newTicks - updateTime < 200) return;
+            updateTime = newTicks;
+            BeginInvokeSafe(() =>
+            {
+                Scope.PlotArray(data.data);
+                Scope.RefreshPlot();
+                // Shown value is the zero-corrected average times the unit scale; for example an
+                // average of 2.5e-9 with a zero of 0.5e-9 on the nA scale (1e9) shows 2.000E+000.
+                Current1.Value = (AvgVal[0] - Zeroes[0]) * scaleFactor;
+                Time1.Value = data.time;
+            });
+        }
+
+        private void ZeroButton_Click(object sender, System.EventArgs e)
+        {
+            ClearZeroes();
+            // Zeroing is only requested when at least one zero sample is configured.
+            if (numZeroSamples > 0) this.Zeroing = true;
+            else Zeroing = false;
+        }
+
+        private void ClearZeroButton_Click(object sender, System.EventArgs e)
+        {
+            ClearZeroes();
+        }
+
+        private void ClearZeroes()
+        {
+            for (int i = 0; i < 1; i++)
+                Zeroes[i] = 0.0;
+            ZeroedLED.Value = false;
+        }
+
+        /// <summary>
+        /// Accumulates raw samples into Zeroes until numZeroSamples have been counted, then divides
+        /// the sums into a mean on the next call. A batch may overshoot the count, because a whole
+        /// batch is added once the check passes.
+        /// </summary>
+        private void CalculateZero(DataStreamPacket[] data)
+        {
+            if (numZeroSamplesTaken < numZeroSamples)
+            {
+                for (int sample = 0; sample < data.Length; sample++)
+                {
+                    for (int i = 0; i < 1; i++)
+                        Zeroes[i] += data[sample].data[i];
+                    numZeroSamplesTaken++;
                 }
             }
-            // This runs on both paths and after this class's own cleanup, so the base form can
-            // release its controls and handle last. Skipping it would leave the base class's
-            // resources undisposed.
-            base.Dispose(disposing);
+            else
+            {
+                for (int i = 0; i < 1; i++)
+                    Zeroes[i] = Zeroes[i] / numZeroSamplesTaken;
+                Zeroing = false;
+                numZeroSamplesTaken = 0;
+            }
         }
+
+        /// <summary>
+        /// Ranges and times are kept in ascending order, which GetRangeTimeList relies on.
+        /// </summary>
+        void InitializeCurrentRanges()
+        {
+            CurrentRanges = new List<AddValue>();
+            CurrentRanges.Add(new AddValue("1 nA", 1e-9));
+            CurrentRanges.Add(new AddValue("8 nA", 8e-9));
+            CurrentRanges.Add(new AddValue("10 nA", 1e-8));
+            CurrentRanges.Add(new AddValue("100 nA", 1e-7));
+            CurrentRanges.Add(new AddValue("1 uA", 1e-6));
+            CurrentRanges.Add(new AddValue("10 uA", 1e-5));
+            CurrentRanges.Add(new AddValue("100 uA", 1e-4));
+            CurrentRanges.Add(new AddValue("200 uA", 2e-4));
+        }
+
+        void InitializeCurrentTimes()
+        {
+            CurrentTimes = new List<AddValue>();
+            CurrentTimes.Add(new AddValue("1 ps", 1e-12));
+            CurrentTimes.Add(new AddValue("10 ps", 1e-11));
+            CurrentTimes.Add(new AddValue("100 ps", 1e-10));
+            CurrentTimes.Add(new AddValue("1 ns", 1e-9));
+            CurrentTimes.Add(new AddValue("10 ns", 1e-8));
+            CurrentTimes.Add(new AddValue("100 ns", 1e-7));
+            CurrentTimes.Add(new AddValue("1 us", 1e-6));
+            CurrentTimes.Add(new AddValue("10 us", 1e-5));
+            CurrentTimes.Add(new AddValue("100 us", 1e-4));
+            CurrentTimes.Add(new AddValue("1 ms", 1e-3));
+            CurrentTimes.Add(new AddValue("10 ms", 1e-2));
+            CurrentTimes.Add(new AddValue("100 ms", 1e-1));
+            CurrentTimes.Add(new AddValue("1 s", 1));
+            CurrentTimes.Add(new AddValue("10 s", 10));
+            CurrentTimes.Add(new AddValue("100 s", 100));
+        }
+
+        /// <summary>
+        /// Returns the contiguous slice of List from the entry nearest min to the entry nearest
+        /// max, both inclusive. The list must be in ascending order: if the entry nearest max comes
+        /// before the one nearest min, the array length is zero or negative. On ties the first
+        /// nearest entry wins because the comparison is strict.
+        /// </summary>
+        AddValue[] GetRangeTimeList(List<AddValue> List, double min, double max)
+        {
+            int best = 0;
+            int end = 0;
+            double minDif = Double.MaxValue;
+            double maxDif = Double.MaxValue;
+            for (int i = 0; i < List.Count; i++)
+            {
+                if (Math.Abs(List[i].Value - min) < minDif)
+                {
+                    minDif = Math.Abs(List[i].Value - min);
+                    best = i;
+                }
+                if (Math.Abs(List[i].Value - max) < maxDif)
+                {
+                    maxDif = Math.Abs(List[i].Value - max);
+                    end = i;
+                }
+            }
+            AddValue[] temp = List.ToArray();
+            // For example, with min 1e-5 and max 1 over CurrentTimes, the slice runs from "10 us"
+            // to "1 s", which is 6 entries.
+            AddValue[] list = new AddValue[end - best + 1];
+            Array.Copy(temp, best, list, 0, list.Length);
+            return list;
+        }
+
+
+        void GenerateSelectableRanges()
+        {
+            // With no capacitor table yet, value and output are requested instead; the output
+            // reply calls this method again.
+            if (IC101.value.capacitor == null)
+            {
+                IC101.GetValue(PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.NORMAL);
+                IC101.GetOutput(PSIMessageConcurrency.NO_WAIT, PSIMessagePriority.NORMAL);
+            }
+            else
+            {
+                int capValue = IC101.value.capacitor[(int)((VALBEZA_IBoard)IC101).output.capacitor];
+                // Integer division drops the remainder, so periods are derived from one tenth of
+                // the capacitor table value.
+                capValue = capValue / 10;
+                double minRange = 1e-12;
+                double maxRange = 200e-6;
+
+                // set all appropriate ranges
+                BeginInvokeSafe(() =>
+                {
+                    List<double> newRanges = new List<double>();
+                    AddValue[] newRangesList = GetRangeTimeList(CurrentRanges, minRange, maxRange);
+                    foreach (var val in newRangesList) newRanges.Add(val.Value);
+                    RangeCombo.AddList = newRanges.ToArray();
+                });
+                // For example, a capValue of 10 gives periods from 1e-4 ("100 us") to 10 ("10 s").
+                double minPeriod = capValue * 1e-5;
+                double maxPeriod = capValue;
+                AddValue[] Periods = GetRangeTimeList(CurrentTimes, minPeriod, maxPeriod);
+                BeginInvokeSafe(() =>
+                {
+                    List<double> newTimes = new List<double>();
+                    foreach (var val in Periods) newTimes.Add(val.Value);
+                    IntegrationPeriodCombo.AddList = newTimes.ToArray();
+                });
+            }
+        }
+
+        public override void ConnectIn(VALBEZABoard.PSI_CONNECT connection)
+        {
+            base.ConnectIn(connection);
+        }
+
+        public void UpdateExternalBias(VALBEZABoard.ErrorCodes errorCode, float bias)
+        {
+            BeginInvokeSafe(() =>
+            {
+                ExternalBiasReadback.Value = ExternalBiasReadbackFront.Value = (double)bias;
+            });
+
+        }
+
+        private void IOButton_Click(object sender, System.EventArgs e)
+        {
+            IC101.sendIO = !IC101.sendIO;
+        }
+
+        private void CalibrateButton_Click(object sender, System.EventArgs e)
+        {
+            if (DialogResult.Yes == MessageBox.Show("The automatic internal calibration routine will replace the existing calibration factors. Continue?", "WARNING", MessageBoxButtons.YesNo, MessageBoxIcon.Warning))
+            {
+                IC101.Calibrate(true, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+                userCalibration = true;
+            }
+        }
+
+        private void ExternalBias_AfterChangeValue(object sender, AfterChangeNumericValueEventArgs e)
+        {
+            if (!SettingValues) IC101.SetBias(VALBEZA_IC101Board.StandardBSMessageCodes.SET_EXTERNAL_BIAS, (short)ExternalBias.Value, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+        }
+
+        private void CalibrateButton_Click_1(object sender, System.EventArgs e)
+        {
+            if (!SettingValues)
+            {
+                IC101.Calibrate(true, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+            }
+        }
+
+        protected override void InitiateButton_Click(object sender, System.EventArgs e)
+        {
+            IC101.Initiate(PSIMessagePriority.HIGH);
+        }
+
+        private void ModeSelectCombo_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            // The combo index is cast directly to ElectrometerMode, so the item order must match
+            // the enum order.
+            Mode = (ElectrometerMode)ModeSelectCombo.SelectedIndex;
+            switch (Mode)
+            {
+                case ElectrometerMode.Current:
+                    ScalingSelectCombo.Items[0] = "pA";
+                    ScalingSelectCombo.Items[1] = "nA";
+                    ScalingSelectCombo.Items[2] = "uA";
+                    ScalingSelectCombo.Items[3] = "mA";
+                    ScalingSelectCombo.Items[4] = "A";
+                    break;
+                case ElectrometerMode.Charge:
+                    ScalingSelectCombo.Items[0] = "pC";
+                    ScalingSelectCombo.Items[1] = "nC";
+                    ScalingSelectCombo.Items[2] = "uC";
+                    ScalingSelectCombo.Items[3] = "mC";
+                    ScalingSelectCombo.Items[4] = "C";
+                    break;
+            }
+            UpdateScaling();
+        }
+        private void CalibrationSaveButton_Click(object sender, System.EventArgs e)
+        {
+            IC101.SaveCalibration(PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+        }
+
+        private void ExternalBiasMax_AfterChangeValue(object sender, NationalInstruments.UI.AfterChangeNumericValueEventArgs e)
+        {
+            if (!SettingValues) IC101.SetBias(VALBEZA_IC101Board.StandardBSMessageCodes.SET_EXTERNAL_MAX, (short)ExternalBiasMax.Value, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+        }
+
+        private void CalCurrentSwitch_StateChanged(object sender, NationalInstruments.UI.ActionEventArgs e)
+        {
+            if (!SettingValues)
+            {
+                if (CalCurrentLED.Value)
+                    IC101.SetCalibrationCurrentChannel(0, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+                else
+                    IC101.SetCalibrationCurrentChannel(1, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+            }
+        }
+
+        void UpdateScaling()
+        {
+            Current1.FormatMode = NumericFormatMode.CreateSimpleDoubleMode(3);
+            //Set value to display
+            switch (ScalingSelectCombo.SelectedIndex)
+            {
+                case 0:
+                    // Scale factors convert SI units to the selected prefix; the combo order pico
+                    // to base unit must match ScalingSelectCombo's items.
+                    scaleFactor = 1e12;
+                    break;
+                case 1:
+                    scaleFactor = 1e9;
+                    break;
+                case 2:
+                    scaleFactor = 1e6;
+                    break;
+                case 3:
+                    scaleFactor = 1e3;
+                    break;
+                case 4:
+                    scaleFactor = 1;
+                    break;
+            }
+            Scope.DataScaleFactor = scaleFactor;
+        }
+
+        private void ScalingSelectCombo_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            UpdateScaling();
+        }
+
+        private void groupBox7_Enter(object sender, EventArgs e)
+        {
+
+        }
+
+        private void DiagnosticTabPage_Click(object sender, EventArgs e)
+        {
+
+        }
+
+        #region BUTTON_PRESSES
+
+        private void IntegrationPeriodCombo_UserChangeEvent()
+        {
+
+            SetIntegrationPeriod();
+        }
+
+        private void SetIntegrationPeriod()
+        {
+            if (!SettingValues)
+            {
+                float newPeriod = 0;
+                try
+                {
+                    // Text containing "s" is a unit-labelled list entry, so its value comes from
+                    // the selected item; anything else is parsed as a number. The same rule
+                    // applies with "A" for ranges.
+                    if (IntegrationPeriodCombo.Text.IndexOf("s") >= 0)
+                    {
+                        newPeriod = (float)((AddValue)IntegrationPeriodCombo.SelectedItem).Value;
+                    }
+                    else
+                    {
+                        newPeriod = Convert.ToSingle(IntegrationPeriodCombo.Text);
+                    }
+                    // SettingValues is held while the text is rewritten, so the combo's own change
+                    // event does not send the period a second time.
+                    SettingValues = true;
+                    IntegrationPeriodCombo.Text = String.Format("{0:E3}", newPeriod);
+                    SettingValues = false;
+                }
+                catch (Exception ex)
+                {
+                    valbezaForm.displayException(new valbezaException("Error formatting number", ex));
+                    SettingValues = false;
+                    return;
+                }
+                // The period is sent as a float, so values carry single precision.
+                IC101.SetIntegrationPeriod(newPeriod, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+            }
+        }
+
+        private void RangeCombo_UserChangeEvent()
+        {
+            SetRange();
+        }
+
+        private void SetRange()
+        {
+            if (!SettingValues)
+            {
+                float newRange = 0;
+                try
+                {
+                    if (RangeCombo.Text.IndexOf("A") >= 0)
+                    {
+                        newRange = (float)((AddValue)RangeCombo.SelectedItem).Value;
+                    }
+                    else
+                    {
+                        newRange = Convert.ToSingle(RangeCombo.Text);
+                    }
+                    SettingValues = true;
+                    RangeCombo.Text = String.Format("{0:E3}", newRange);
+                    SettingValues = false;
+                }
+                catch (Exception ex)
+                {
+                    valbezaForm.displayException(new valbezaException("Error formatting number", ex));
+                    SettingValues = true;
+
+                    SettingValues = false;
+                    return;
+                }
+                IC101.SetRange(newRange, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+            }
+        }
+
+        private void TriggerPointsInput_UserChangeEvent(bool valid)
+        {
+            if (!SettingValues)
+            {
+                if (valid)
+                    IC101.SetTriggerPoints(TriggerPointsInput.Value, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+                else
+                    valbezaForm.displayException(new valbezaException("Error formatting number"));
+            }
+        }
+
+        private void TriggerPointsInfiniteButton_Click(object sender, System.EventArgs e)
+        {
+            if (!SettingValues)
+            {
+                TriggerPointsInput.SetInfinite();
+            }
+        }
+
+        private void TriggerSourceCombo_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            if (!SettingValues)
+            {
+                // Unknown trigger source text falls back to source 1, the same as Internal.
+                byte source = 1;
+                switch (TriggerSourceCombo.Text)
+                {
+                    case "Internal":
+                        source = 1;
+                        break;
+                    case "External Start":
+                        source = 2;
+                        break;
+                    case "External Start Stop":
+                        source = 5;
+                        break;
+                    case "External Start Hold":
+                        source = 6;
+                        break;
+                }
+                IC101.SetTriggerSource(source, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+            }
+        }
+
+        private void CapacitorCombo_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            if (!SettingValues)
+            {
+                IC101.SetCapacitor((byte)CapacitorCombo.SelectedIndex, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+            }
+        }
+
+        private void DataClearButton_Click(object sender, System.EventArgs e)
+        {
+            IC101.SetDataClear(true, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+        }
+
+        void SetupPlot(bool reset)
+        {
+            Scope.Initialize( 1, PrivoVan.UI.PlotMode.Y);
+            // Plot range is symmetric around zero at the board's current output range.
+            Scope.SetRange(-((VALBEZA_IBoard)IC101).output.range, ((VALBEZA_IBoard)IC101).output.range);
+            if (reset) Scope.ClearData( true );
+        }
+
+        void SetResetTime()
+        {
+            // The setup-time control also triggers this call, but the values sent come from the
+            // reset, settle and two switch-time inputs.
+            IC101.SetResetTime((UInt16)ResetTimeInput.Value, (UInt16)SettleTimeInput.Value,
+                               (byte)Sw1TimeFrontInput.Value, (byte)Sw1TimeBackInput.Value,
+                               PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+        }
+
+        private void ResetTimeInput_AfterChangeValue(object sender, NationalInstruments.UI.AfterChangeNumericValueEventArgs e)
+        {
+            if (!SettingValues)
+            {
+                SetResetTime();
+            }
+        }
+
+        private void SettleTimeInput_AfterChangeValue(object sender, NationalInstruments.UI.AfterChangeNumericValueEventArgs e)
+        {
+            if (!SettingValues)
+            {
+                SetResetTime();
+            }
+        }
+
+        private void SetupTimeInput_AfterChangeValue(object sender, NationalInstruments.UI.AfterChangeNumericValueEventArgs e)
+        {
+            if (!SettingValues)
+            {
+                SetResetTime();
+            }
+        }
+
+        private void RisingEdgeRadioButton_CheckedChanged(object sender, System.EventArgs e)
+        {
+            // Only the newly checked button sends, so one polarity change gives one message even
+            // though both buttons raise CheckedChanged.
+            if (SettingValues || !RisingEdgeRadioButton.Checked) return;
+            IC101.SetGatePolarity(true, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+        }
+
+        private void FallingEdgeRadioButton_CheckedChanged(object sender, System.EventArgs e)
+        {
+            if (SettingValues || !FallingEdgeRadioButton.Checked) return;
+            IC101.SetGatePolarity(false, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+        }
+
+        private void ResetAverageButton_Click(object sender, System.EventArgs e)
+        {
+            ResetAverage = true;
+        }
+
+        private void AveragingSelectCombo_SelectedIndexChanged(object sender, System.EventArgs e)
+        {
+            // Averaging steps in powers of ten of the combo index: 1, 10, 100 and so on. Index 0
+            // means no averaging, so the reset button is disabled there.
+            _averaging = (int)Math.Pow(10, AveragingSelectCombo.SelectedIndex);
+            ResetAverageButton.Enabled = (AveragingSelectCombo.SelectedIndex != 0);
+        }
+
+        private void EchoOffButton_Click(object sender, System.EventArgs e)
+        {
+            IC101.Loop.GetDeviceIDs();
+        }
+
+        protected override void SelectText(object sender, System.Windows.Forms.MouseEventArgs e)
+        {
+            base.SelectText(sender, e);
+        }
+
+        private void TriggerMessageButton_Click(object sender, EventArgs e)
+        {
+            IC101.Loop.TriggerMessage(PSIMessagePriority.HIGH);
+        }
+
+        private void ClearCalibrationButton_Click(object sender, EventArgs e)
+        {
+            userCalibration = true;
+            IC101.Calibrate(false, PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
+        }
+
+        private void MessageTrigger_Click(object sender, EventArgs e)
+        {
+            IC101.Loop.TriggerMessage(PSIMessagePriority.HIGH);
+        }
+
         #endregion
 
+        protected override void board_InitiateIn(VALBEZABoard.ErrorCodes errorCode)
+        {
+            Scope.ClearData( true );
+            // Resetting the board's last trigger count on initiate lets counts start again from
+            // zero after a new run.
+            IC101._triggerCountLast = 0;
+        }
     }
 }

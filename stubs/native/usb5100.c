@@ -1,4 +1,4 @@
-/* Stand-in for usb5100.dll, the USB gaussmeter driver that 001_lib5100 (MeterComm) calls: one meter whose Hall
+/* Stand-in for usb5100.dll, the USB gaussmeter driver that lib5100 (MeterComm) calls: one meter whose Hall
    probe sits in a steady field (USB5100_FIELD_DC / USB5100_FIELD_AC, gauss), read through the range, units, AC/DC,
    zero, relative, hold and analog-out state the calls set. */
 #include <math.h>

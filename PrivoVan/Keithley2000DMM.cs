@@ -297,12 +297,12 @@ namespace PrivoVan
                             {
                                 // A reply that fails to parse is dropped, and state stays
                                 // expecting_reading.
-                                double thing = double.Parse(tmp, System.Globalization.CultureInfo.InvariantCulture);
+                                double reading = double.Parse(tmp, System.Globalization.CultureInfo.InvariantCulture);
                                 if (softZero)
                                 {
                                     if (ZeroCounter < ZeroSamples)
                                     {
-                                        ZeroSum += thing;
+                                        ZeroSum += reading;
                                         ZeroCounter++;
                                     }
                                     else
@@ -325,15 +325,15 @@ namespace PrivoVan
                                     // The offset is removed in the instrument's units before
                                     // scaling to micro-units. For example, (0.0000223 - 0.0000100)
                                     // * 1e6 = 12.3.
-                                    thing -= Zero;
-                                    thing *= 1e6;
-                                    _readValue.updateChannel(new AnalogData(thing));
+                                    reading -= Zero;
+                                    reading *= 1e6;
+                                    _readValue.updateChannel(new AnalogData(reading));
                                     if (_integratedValue != null && integrate)
                                     {
                                         // Charge adds micro-units times seconds per poll. At 10
                                         // updates per second, interval is 0.1, so a reading of
                                         // 12.3 adds 1.23.
-                                        charge += thing * interval;
+                                        charge += reading * interval;
                                         _integratedValue.updateChannel(new AnalogData(charge));
                                         if (_avgValue != null && integrationTime > 0)
                                         {

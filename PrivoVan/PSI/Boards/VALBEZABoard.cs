@@ -1387,13 +1387,13 @@ namespace PrivoVan.PSI.Boards
 
         public void SetSerialNumber(byte[] serial, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
-            List<byte> blah = new List<byte>();
-            blah.AddRange(serial);
+            List<byte> payload = new List<byte>();
+            payload.AddRange(serial);
             // A zero byte is appended after the serial number, so the payload is one byte longer
             // than the serial passed in.
-            blah.Add(0);
+            payload.Add(0);
           
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMSERIALNUMBER, blah.ToArray(), ((StandardBLMessageCodes)StandardBLMessageCodes.SYSTEMSERIALNUMBER).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMSERIALNUMBER, payload.ToArray(), ((StandardBLMessageCodes)StandardBLMessageCodes.SYSTEMSERIALNUMBER).ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }

@@ -236,7 +236,7 @@ namespace PrivoVan.PSI.Boards
             // four-byte floats (12+4+1+1+4+128).
             if (!IOmessage.Error && IOmessage.Data.Length == 150)
             {
-                int i = (int)0;
+                int i = 0;
                 DeviceDataOut dataOut = new DeviceDataOut();
                 dataOut.header = GetMessageHeader(IOmessage.Data);
                 // The header is parsed by GetMessageHeader, but the offset is moved forward here
@@ -309,7 +309,7 @@ namespace PrivoVan.PSI.Boards
             // range floats (2+2+64).
             if (!value.Error && value.Data.Length == 68)
             {
-                int i = (int)0;
+                int i = 0;
 
                 UInt16 jumper = BitConverter.ToUInt16(value.Data, i);
                 i += 2;
@@ -354,7 +354,7 @@ namespace PrivoVan.PSI.Boards
             // check.
             if (!output.Error && output.Data.Length == 29)
             {
-                int i = (int)0;
+                int i = 0;
 
                 _output.period = BitConverter.ToSingle(output.Data, i);
                 i += 4;
@@ -410,7 +410,7 @@ namespace PrivoVan.PSI.Boards
             // checksum is not assigned here.
             if (!calibration.Error && calibration.Data.Length == 199)
             {
-                int i = (int)0;
+                int i = 0;
                 _calibration.rangeIndex = calibration.Data[i++];
 
                 _calibration.valid = new bool[CHANNEL_COUNT];

@@ -686,7 +686,7 @@ namespace PrivoVan.PSI.Boards
                     // but get no flag.
                     iomessage.overrangeMask = IOmessage.Data[z++];
 
-                    byte z2 = (byte)0x01;
+                    byte z2 = 0x01;
 
                     // Output formatting 
                     for (byte count = 0; count < CHANNEL_COUNT; count++)

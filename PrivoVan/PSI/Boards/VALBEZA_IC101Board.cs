@@ -452,7 +452,7 @@ namespace PrivoVan.PSI.Boards
 					output.overrangeFlags = new bool[1];
 					// deserialize the voltage mask
 					output.overrangeMask = (uint)IOmessage.Data[c++];
-					byte _loopoutmask = (byte)1;
+					byte _loopoutmask = 1;
 					// This board has a single channel, so only bit 0 of the overrange mask is
 					// used.
 					for(int i=0; i<1; i++)
@@ -622,7 +622,7 @@ namespace PrivoVan.PSI.Boards
                 _calibration.gain = new float[CAPACITOR_COUNT, CHANNEL_COUNT];
                 _calibration.offset = new int[CAPACITOR_COUNT, CHANNEL_COUNT];
                 byte _calibrationValid = calibration.Data[c++];
-                byte _loopoutmask = (byte)1;
+                byte _loopoutmask = 1;
                 for (int i = 0; i < CHANNEL_COUNT; i++)
                 {
                     _calibration.valid[i] = ((_loopoutmask & _calibrationValid) == 0) ? false : true;
@@ -686,7 +686,7 @@ namespace PrivoVan.PSI.Boards
 		{
 			int l_messageId=	(int)StandardBSMessageCodes.CONFIGUREMONITOR;
 			// Single-byte settings are sent in a 2-byte payload; the second byte is left at zero.
-			byte[] dataSend = new byte[(int)2];
+			byte[] dataSend = new byte[2];
 			dataSend[0] = monitor;
 			SendExplicitMessageBS((byte)l_messageId,dataSend,background,
                 ((StandardBSMessageCodes)l_messageId).ToString(), priority );
@@ -708,7 +708,7 @@ namespace PrivoVan.PSI.Boards
 		public void SetResolution(byte resolution,PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			int l_messageId=	(int)StandardBSMessageCodes.CONFIGURERESOLUTION;
-			byte[] dataSend = new byte[(int)2];
+			byte[] dataSend = new byte[2];
 			dataSend[0] = resolution;
 			SendExplicitMessageBS((byte)l_messageId,dataSend,background,
                 ((StandardBSMessageCodes)l_messageId).ToString(), priority );
@@ -716,7 +716,7 @@ namespace PrivoVan.PSI.Boards
 		public void SetFrequencyInputRange(byte range,PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			int l_messageId=	(int)StandardBSMessageCodes.CONFIGUREFREQUENCY;
-			byte[] dataSend = new byte[(int)2];
+			byte[] dataSend = new byte[2];
 			dataSend[0] = range;
 			SendExplicitMessageBS((byte)l_messageId,dataSend,background,
                 ((StandardBSMessageCodes)l_messageId).ToString(), priority );
@@ -725,7 +725,7 @@ namespace PrivoVan.PSI.Boards
 		public void SetMonitorGain(float gain,PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			int l_messageId=	(int)StandardBSMessageCodes.CONFIGUREMONITORGAIN;
-			byte[] dataSend = new byte[(int)4];
+			byte[] dataSend = new byte[4];
 			BitConverter.GetBytes(gain).CopyTo(dataSend,0);
 			SendExplicitMessageBS((byte)l_messageId,dataSend,background,
                 ((StandardBSMessageCodes)l_messageId).ToString(), priority );
@@ -734,7 +734,7 @@ namespace PrivoVan.PSI.Boards
 		public void SetLogOutputMode(byte enabled,PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
 		{
 			int l_messageId=	(int)StandardBSMessageCodes.CONFIGURELOGOUTPUTMODE;
-			byte[] dataSend = new byte[(int)2];
+			byte[] dataSend = new byte[2];
 			dataSend[0] = enabled;
 			SendExplicitMessageBS((byte)l_messageId,dataSend,background,
                 ((StandardBSMessageCodes)l_messageId).ToString(), priority );
@@ -742,7 +742,7 @@ namespace PrivoVan.PSI.Boards
 
 		public void SetRange(float amps,PSIMessageConcurrency background, PSIMessagePriority priority)
 		{
-			int length = (int)4*(int)0x1;
+			int length = 4*0x1;
 			byte[] range = new byte[length];
 			BitConverter.GetBytes(amps).CopyTo(range,0);
 			SendExplicitMessageBS((byte)StandardBSMessageCodes.CONFIGUREGATEINTERNALRANGE,range,background,
@@ -762,7 +762,7 @@ namespace PrivoVan.PSI.Boards
 		{
 			byte[] temp = BitConverter.GetBytes(resetTime);
 			byte[] temp2 = BitConverter.GetBytes(settleTime);
-			byte[] data = new byte[temp.Length+temp2.Length+(int)0x2];
+			byte[] data = new byte[temp.Length+temp2.Length+0x2];
 			int x=0;
 			temp.CopyTo(data,x);
 			x += 2;
@@ -776,7 +776,7 @@ namespace PrivoVan.PSI.Boards
 
 		public void Calibrate(bool runRoutine, PSIMessageConcurrency background, PSIMessagePriority priority)
 		{
-			int length = (int)0x1*(int)0x1 +(int)0x1;
+			int length = 0x1*0x1 +0x1;
 			byte[] cal = new byte[length];
 			// The flag is inverted on the wire: running the routine sends 0, not running it sends
 			// 1, in a 2-byte payload.

@@ -738,7 +738,7 @@ namespace PrivoVan.PSI.Boards
                     deviceDataOut.overrangeFlags = new bool[CAPACITOR_COUNT];
                     // Byte 17 is the overrange mask. Bit n flags capacitor n, so a mask of 0x02
                     // sets only overrangeFlags[1].
-                    deviceDataOut.overrangeMask = (byte)IOmessage.Data[dataIndex++];
+                    deviceDataOut.overrangeMask = IOmessage.Data[dataIndex++];
                     for (int capIndex = 0; capIndex < CAPACITOR_COUNT; capIndex++)
                     {
                         deviceDataOut.overrangeFlags[capIndex] = ((deviceDataOut.overrangeMask & flagMask) == flagMask);

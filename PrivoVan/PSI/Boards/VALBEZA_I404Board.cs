@@ -1136,8 +1136,8 @@ namespace PrivoVan.PSI.Boards
             eBuff2.CopyTo(sendData, z);
             z += eBuff2.Length;
 
-            sendData[z++] = (byte)sw1TimeFront;
-            sendData[z++] = (byte)sw1TimeBack;
+            sendData[z++] = sw1TimeFront;
+            sendData[z++] = sw1TimeBack;
 
             this.SendExplicitMessageBS((byte)StandardBSMessageCodes.CONFIGUREGATEINTERNALRESET, sendData,
                 background, StandardBSMessageCodes.CONFIGUREGATEINTERNALRESET.ToString(), priority);

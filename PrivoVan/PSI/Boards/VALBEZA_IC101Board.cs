@@ -463,7 +463,7 @@ namespace PrivoVan.PSI.Boards
 					for(int i=0; i<1; i++)
 					{
 						// The float is read in machine byte order, as BitConverter always does.
-						output.data[i] = (float)BitConverter.ToSingle(IOmessage.Data,c);
+						output.data[i] = BitConverter.ToSingle(IOmessage.Data,c);
 						c += 4;
 					}
 
@@ -600,7 +600,7 @@ namespace PrivoVan.PSI.Boards
                 _value.capacitor = new ushort[CAPACITOR_COUNT];
                 for (int i = 0; i < CAPACITOR_COUNT; i++)
                 {
-                    _value.capacitor[i] = (ushort)BitConverter.ToUInt16(value.Data, c); c += 2;
+                    _value.capacitor[i] = BitConverter.ToUInt16(value.Data, c); c += 2;
                 }
 
                 _value.maxExternalHV = BitConverter.ToInt16(value.Data, c); c += 2;

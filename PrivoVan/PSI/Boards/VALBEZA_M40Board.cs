@@ -183,7 +183,7 @@ namespace PrivoVan.PSI.Boards
 					ioData.triggerCount = BitConverter.ToUInt32(IOmessage.Data, index);
 					index += 4;
 
-					byte digBits = (byte)IOmessage.Data[index];
+					byte digBits = IOmessage.Data[index];
 					// Bit 0 is measuring, bit 1 is triggering and bit 7 is fast mode; the other
 					// bits are ignored.
 					ioData.digital.measuring = (digBits & 0x01) == 0x01;

@@ -205,7 +205,7 @@ namespace PrivoVan.PSI.Boards
                 
                 // BitConverter reads the words in host byte order, which on x86 is little-endian,
                 // so byte 12 holds the bits for channels 0 to 7.
-                uint modeSwitch = (uint)BitConverter.ToUInt32( IOmessage.Data, position);
+                uint modeSwitch = BitConverter.ToUInt32( IOmessage.Data, position);
                 position += 4;
                 uint relaySwitch = BitConverter.ToUInt32( IOmessage.Data, position);
                 position += 4;

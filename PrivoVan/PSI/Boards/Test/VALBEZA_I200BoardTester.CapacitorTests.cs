@@ -56,7 +56,7 @@ namespace PrivoVan.PSI.Boards.Test
 
             // -1 is passed to the test mux before the zero-current passes, while the calibration
             // passes select the mux per channel; any mux error is reported as a comms error.
-            if (SetTestMux((int)-1) != TestErrors.None)
+            if (SetTestMux(-1) != TestErrors.None)
             {
                 return TestErrors.CommsError;
             }

@@ -721,7 +721,7 @@ namespace PrivoVan.PSI.Boards.Test
                         calSmall[i] = i3200.calibration.gain[i];
                         // The channel labels repeat for the second set. The header therefore ends
                         // up with 64 channel columns plus the result column.
-                        CalibrationCheckHeaderString += "CalibrationCheck_Channel" + ((int)(i + 1)).ToString() + ",";
+                        CalibrationCheckHeaderString += "CalibrationCheck_Channel" + (i + 1).ToString() + ",";
                         CalibrationCheckDataString += String.Format("{0:F3}", calSmall[i]) + ",";
 
                         // The limits are inclusive: a gain exactly at either tolerance passes.
@@ -735,7 +735,7 @@ namespace PrivoVan.PSI.Boards.Test
                     {
                         calLarge[i] = i3200.calibration.gain[i];
 
-                        CalibrationCheckHeaderString += "CalibrationCheck_Channel" + ((int)(i + 1)).ToString() + ",";
+                        CalibrationCheckHeaderString += "CalibrationCheck_Channel" + (i + 1).ToString() + ",";
                         CalibrationCheckDataString += String.Format("{0:F3}", calLarge[i]) + ",";
 
                         if ((calLarge[i] < CalibrationCheck_LowTolerance) ||

@@ -14,7 +14,7 @@ namespace PrivoVan.PSI.Boards.UI
 				if (((NationalInstruments.UI.WindowsForms.Boolean)CalCurrentSwitch).Value) {
 					// checked cast throws OverflowException if the numeric control holds a value
 					// outside 0..255 instead of wrapping it.
-					I200.SetCalibrationCurrentChannel((byte)checked((byte)CalCurrentChannel.Value), PrivoVan.PSI.PSIMessageConcurrency.SendOnly, PrivoVan.PSI.Loops.PSIMessagePriority.Normal);
+					I200.SetCalibrationCurrentChannel(checked((byte)CalCurrentChannel.Value), PrivoVan.PSI.PSIMessageConcurrency.SendOnly, PrivoVan.PSI.Loops.PSIMessagePriority.Normal);
 				} else {
 					// Channel 0 is what is sent when the switch is off; any nonzero value selects
 					// a calibration channel.
@@ -32,7 +32,7 @@ namespace PrivoVan.PSI.Boards.UI
 				// A channel change is only sent while calibration current is on; otherwise it is
 				// held until the switch turns on.
 				if (((NationalInstruments.UI.WindowsForms.Boolean)CalCurrentSwitch).Value) {
-					I200.SetCalibrationCurrentChannel((byte)checked((byte)CalCurrentChannel.Value), PrivoVan.PSI.PSIMessageConcurrency.SendOnly, PrivoVan.PSI.Loops.PSIMessagePriority.Normal);
+					I200.SetCalibrationCurrentChannel(checked((byte)CalCurrentChannel.Value), PrivoVan.PSI.PSIMessageConcurrency.SendOnly, PrivoVan.PSI.Loops.PSIMessagePriority.Normal);
 					I200.GetSetup(PrivoVan.PSI.PSIMessageConcurrency.SendAndWait);
 				}
 			}

@@ -200,7 +200,7 @@ namespace PrivoVan.PSI.Boards.UI
 
 			// Each output control carries its channel index in AccessibleDescription; it must
 			// parse as a byte or this throws.
-			byte channel = System.Convert.ToByte(((Control)((NumericEdit)sender)).AccessibleDescription);
+			byte channel = System.Convert.ToByte(((NumericEdit)sender).AccessibleDescription);
 			float volts;
 			if (UseTemporaryScaling.Checked)
 			{
@@ -213,7 +213,7 @@ namespace PrivoVan.PSI.Boards.UI
 			else
 			{
 
-				volts = (float)((NumericEdit)((NumericEdit)sender)).Value;
+				volts = (float)((NumericEdit)sender).Value;
 			}
 
 
@@ -273,7 +273,7 @@ namespace PrivoVan.PSI.Boards.UI
 
 
 			NumericEdit n = (NumericEdit)sender;
-			byte channel = Convert.ToByte(((Control)n).AccessibleDescription);
+			byte channel = Convert.ToByte(n.AccessibleDescription);
 			float value = (float)n.Value;
 
 			// Only this channel's field changes, but the complete calibration is resent.
@@ -298,7 +298,7 @@ namespace PrivoVan.PSI.Boards.UI
 			}
 
 			NumericEdit n = (NumericEdit)sender;
-			byte channel = Convert.ToByte(((Control)n).AccessibleDescription);
+			byte channel = Convert.ToByte(n.AccessibleDescription);
 			float value = (float)n.Value;
 
 			_calibration.gainInput[channel] = value;
@@ -325,7 +325,7 @@ namespace PrivoVan.PSI.Boards.UI
 
 
 			NumericEdit n = (NumericEdit)sender;
-			byte channel = Convert.ToByte(((Control)n).AccessibleDescription);
+			byte channel = Convert.ToByte(n.AccessibleDescription);
 			float value = (float)n.Value;
 
 			_calibration.zeroOutput[channel] = value;
@@ -350,7 +350,7 @@ namespace PrivoVan.PSI.Boards.UI
 
 
 			NumericEdit n = (NumericEdit)sender;
-			byte channel = Convert.ToByte(((Control)n).AccessibleDescription);
+			byte channel = Convert.ToByte(n.AccessibleDescription);
 			float value = (float)n.Value;
 
 			_calibration.zeroInput[channel] = value;

@@ -684,11 +684,11 @@ namespace PrivoVan.PSI.Boards
             switch (IOMode)
             {
                 case IOModes.SINGLE:
-                    message = Loop.GetLoopOutMessage(this, PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.SENDIO, (byte)StandardBLMessageCodes.SENDIO, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.SENDIO).ToString());
+                    message = Loop.GetLoopOutMessage(this, PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.SENDIO, (byte)StandardBLMessageCodes.SENDIO, new byte[2], StandardBLMessageCodes.SENDIO.ToString());
                     break;
                 default:
                     // Any mode other than SINGLE polls with DATASTREAM instead of SENDIO.
-                    message = Loop.GetLoopOutMessage(this, PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.SENDIO, (byte)StandardBLMessageCodes.DATASTREAM, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.DATASTREAM).ToString());
+                    message = Loop.GetLoopOutMessage(this, PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.SENDIO, (byte)StandardBLMessageCodes.DATASTREAM, new byte[2], StandardBLMessageCodes.DATASTREAM.ToString());
                     break;
             }
             message.BackgroundMessage = true;
@@ -893,7 +893,7 @@ namespace PrivoVan.PSI.Boards
 
         public void DeviceConnect(PSIMessageConcurrency background, PSIMessagePriority priority)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.CONNECT, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.CONNECT).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.CONNECT, new byte[2], StandardBLMessageCodes.CONNECT.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1218,28 +1218,28 @@ namespace PrivoVan.PSI.Boards
 
         public void GetCalibration(byte bank, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETCALIBRATION, new byte[2] { bank, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.GETCALIBRATION).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETCALIBRATION, new byte[2] { bank, 0x00 }, StandardBLMessageCodes.GETCALIBRATION.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
         public void GetConfigurationSystem(PSIMessageConcurrency background, PSIMessagePriority priority)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETCONFIGURATIONSYSTEM, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.GETCONFIGURATIONSYSTEM).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETCONFIGURATIONSYSTEM, new byte[2], StandardBLMessageCodes.GETCONFIGURATIONSYSTEM.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
         public void GetConfiguration(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETCONFIGURATION, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.GETCONFIGURATION).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETCONFIGURATION, new byte[2], StandardBLMessageCodes.GETCONFIGURATION.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
         public void GetOutput(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETOUTPUT, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.GETOUTPUT).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETOUTPUT, new byte[2], StandardBLMessageCodes.GETOUTPUT.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
             OutputPending = true;
@@ -1250,7 +1250,7 @@ namespace PrivoVan.PSI.Boards
         /// </summary>
         public void GetValue(PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETVALUE, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.GETVALUE).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETVALUE, new byte[2], StandardBLMessageCodes.GETVALUE.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1258,7 +1258,7 @@ namespace PrivoVan.PSI.Boards
         public void SetDataClear(bool clear, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] data = new byte[2] { Convert.ToByte(clear), 0x00 };
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DATACLEAR, data, ((StandardBLMessageCodes)StandardBLMessageCodes.DATACLEAR).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DATACLEAR, data, StandardBLMessageCodes.DATACLEAR.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1266,7 +1266,7 @@ namespace PrivoVan.PSI.Boards
         public void Echo(bool echo, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
             byte[] data = new byte[2] { Convert.ToByte(echo), 0x00 };
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMCOMMECHO, data, ((StandardBLMessageCodes)StandardBLMessageCodes.SYSTEMCOMMECHO).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMCOMMECHO, data, StandardBLMessageCodes.SYSTEMCOMMECHO.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1274,7 +1274,7 @@ namespace PrivoVan.PSI.Boards
         public void SetDataPoints(byte points, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] data = new byte[2] { points, 0x00 };
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DATAPOINTS, data, ((StandardBLMessageCodes)StandardBLMessageCodes.DATAPOINTS).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DATAPOINTS, data, StandardBLMessageCodes.DATAPOINTS.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1289,7 +1289,7 @@ namespace PrivoVan.PSI.Boards
             val |= (byte)(Convert.ToByte(feed[2]) << 2);
             val |= (byte)(Convert.ToByte(feed[3]) << 3);
             byte[] data = new byte[2] { val, 0x00 };
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DATAFEED, data, ((StandardBLMessageCodes)StandardBLMessageCodes.DATAFEED).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DATAFEED, data, StandardBLMessageCodes.DATAFEED.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1297,14 +1297,14 @@ namespace PrivoVan.PSI.Boards
         public void SetPassword(ushort pw, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] data = BitConverter.GetBytes(pw);
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMPASSWORD, data, ((StandardBLMessageCodes)StandardBLMessageCodes.SYSTEMPASSWORD).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMPASSWORD, data, StandardBLMessageCodes.SYSTEMPASSWORD.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
         public void GetStatus(PSIMessageConcurrency background, PSIMessagePriority priority)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETSTATUS, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.GETSTATUS).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.GETSTATUS, new byte[2], StandardBLMessageCodes.GETSTATUS.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1314,7 +1314,7 @@ namespace PrivoVan.PSI.Boards
             byte clearVal = clear ? (byte)0x01 : (byte)0x00;
 
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, 
-                (byte)StandardBLMessageCodes.GETERRORREASON, new byte[2] { clearVal, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.GETERRORREASON).ToString());
+                (byte)StandardBLMessageCodes.GETERRORREASON, new byte[2] { clearVal, 0x00 }, StandardBLMessageCodes.GETERRORREASON.ToString());
 
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
@@ -1338,21 +1338,21 @@ namespace PrivoVan.PSI.Boards
         public void SetTriggerPoints(uint points, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage, PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
             byte[] data = BitConverter.GetBytes(points);
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.TRIGGERPOINTS, data, ((StandardBLMessageCodes)StandardBLMessageCodes.TRIGGERPOINTS).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.TRIGGERPOINTS, data, StandardBLMessageCodes.TRIGGERPOINTS.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
         public void SetTriggerSource(byte arg, PSIMessageConcurrency background = PSIMessageConcurrency.BackgroundMessage,PSIMessagePriority priority = PSIMessagePriority.MEDIUM)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.TRIGGERSOURCE, new byte[2] { arg, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.TRIGGERSOURCE).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.TRIGGERSOURCE, new byte[2] { arg, 0x00 }, StandardBLMessageCodes.TRIGGERSOURCE.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
         public void ResetDevice(PSIMessageConcurrency background, PSIMessagePriority priority)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.RST, new byte[2], ((StandardBLMessageCodes)StandardBLMessageCodes.RST).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.RST, new byte[2], StandardBLMessageCodes.RST.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1393,7 +1393,7 @@ namespace PrivoVan.PSI.Boards
             // than the serial passed in.
             payload.Add(0);
           
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMSERIALNUMBER, payload.ToArray(), ((StandardBLMessageCodes)StandardBLMessageCodes.SYSTEMSERIALNUMBER).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMSERIALNUMBER, payload.ToArray(), StandardBLMessageCodes.SYSTEMSERIALNUMBER.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1401,7 +1401,7 @@ namespace PrivoVan.PSI.Boards
         public void SetSafeOnTimeout(byte state, PSIMessageConcurrency background,
             PSIMessagePriority priority)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMSAFESTATE, new byte[2] { state, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.SYSTEMSAFESTATE).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMSAFESTATE, new byte[2] { state, 0x00 }, StandardBLMessageCodes.SYSTEMSAFESTATE.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1410,7 +1410,7 @@ namespace PrivoVan.PSI.Boards
         {
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority,
                 VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.FPGA_READ_REGISTER, 
-                new byte[2] { address, type }, ((StandardBLMessageCodes)StandardBLMessageCodes.FPGA_READ_REGISTER).ToString());
+                new byte[2] { address, type }, StandardBLMessageCodes.FPGA_READ_REGISTER.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1422,7 +1422,7 @@ namespace PrivoVan.PSI.Boards
             dataArr[1] = type;
             BitConverter.GetBytes(data).CopyTo(dataArr, 2);
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, 
-                VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.FPGA_WRITE_REGISTER, dataArr, ((StandardBLMessageCodes)StandardBLMessageCodes.FPGA_WRITE_REGISTER).ToString());
+                VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.FPGA_WRITE_REGISTER, dataArr, StandardBLMessageCodes.FPGA_WRITE_REGISTER.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1438,35 +1438,35 @@ namespace PrivoVan.PSI.Boards
             BitConverter.GetBytes(data).CopyTo(dataArr, 2);
             VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority,
                 VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.FPGA_WRITE_REGISTER, dataArr,
-                ((StandardBLMessageCodes)StandardBLMessageCodes.FPGA_WRITE_REGISTER).ToString());
+                StandardBLMessageCodes.FPGA_WRITE_REGISTER.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
         public void SetTerminalMode(bool mode, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMCOMMTERMINAL, new byte[2] { Convert.ToByte(mode), 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.SYSTEMCOMMTERMINAL).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMCOMMTERMINAL, new byte[2] { Convert.ToByte(mode), 0x00 }, StandardBLMessageCodes.SYSTEMCOMMTERMINAL.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
         public void ChecksumASCII(bool checksum, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMCOMMCHECKSUM, new byte[2] { Convert.ToByte(checksum), 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.SYSTEMCOMMCHECKSUM).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMCOMMCHECKSUM, new byte[2] { Convert.ToByte(checksum), 0x00 }, StandardBLMessageCodes.SYSTEMCOMMCHECKSUM.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
         public void SetTimeout(byte sec, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMCOMMTIMEOUT, new byte[2] { sec, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.SYSTEMCOMMTIMEOUT).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMCOMMTIMEOUT, new byte[2] { sec, 0x00 }, StandardBLMessageCodes.SYSTEMCOMMTIMEOUT.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
 
         public void SetFrequency(byte frequency, PSIMessageConcurrency background, PSIMessagePriority priority)
         {
-            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMFREQUENCY, new byte[2] { frequency, 0x00}, ((StandardBLMessageCodes)StandardBLMessageCodes.SYSTEMFREQUENCY).ToString());
+            VALBEZALoopOutMessage outMessage = Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.SYSTEMFREQUENCY, new byte[2] { frequency, 0x00}, StandardBLMessageCodes.SYSTEMFREQUENCY.ToString());
             outMessage.BackgroundMessage = (background == PSIMessageConcurrency.BackgroundMessage);
             ExplicitBLMessageOut(outMessage);
         }
@@ -1642,7 +1642,7 @@ namespace PrivoVan.PSI.Boards
             this.explicitError = false;
             this.explicitTimeout = false;
             sendIO = false;
-            VALBEZALoopOutMessage message = Loop.GetLoopOutMessage(this,PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.RESETNOBOOT, new byte[2] { 0x00, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.RESETNOBOOT).ToString());
+            VALBEZALoopOutMessage message = Loop.GetLoopOutMessage(this,PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.RESETNOBOOT, new byte[2] { 0x00, 0x00 }, StandardBLMessageCodes.RESETNOBOOT.ToString());
             message.Critical = true;
             ResetNoBootIn = false;
             ExplicitBLMessageOut(message);
@@ -1665,7 +1665,7 @@ namespace PrivoVan.PSI.Boards
 
             // DLSTART carries the firmware version parsed from the hex file header, with the minor
             // byte first.
-            message = Loop.GetLoopOutMessage(this, PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DLSTART, new byte[2] { uploadVersionMinor, uploadVersionMajor }, ((StandardBLMessageCodes)StandardBLMessageCodes.DLSTART).ToString());
+            message = Loop.GetLoopOutMessage(this, PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DLSTART, new byte[2] { uploadVersionMinor, uploadVersionMajor }, StandardBLMessageCodes.DLSTART.ToString());
             message.Critical = true;
             DLStartIn = false;
             ExplicitBLMessageOut(message);
@@ -1684,7 +1684,7 @@ namespace PrivoVan.PSI.Boards
             double progress;
             for (int i = 0; i < hexProgram.Count; i++)
             {
-                message = Loop.GetLoopOutMessage(this, PSIMessagePriority.HIGH, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DLDATA, (byte[])hexProgram[i], ((StandardBLMessageCodes)StandardBLMessageCodes.DLDATA).ToString());
+                message = Loop.GetLoopOutMessage(this, PSIMessagePriority.HIGH, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DLDATA, (byte[])hexProgram[i], StandardBLMessageCodes.DLDATA.ToString());
                 message.Critical = true;
                 message.BackgroundMessage = true; //Don't want to flood the error log with failed attempts.
                 DLDataIn = false;
@@ -1721,7 +1721,7 @@ namespace PrivoVan.PSI.Boards
                     OnProgramUploadProgressChanged((int)progress);
                 }          
             }
-            message = Loop.GetLoopOutMessage(this, PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DLEND, new byte[2] { 0x00, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.DLEND).ToString());
+            message = Loop.GetLoopOutMessage(this, PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DLEND, new byte[2] { 0x00, 0x00 }, StandardBLMessageCodes.DLEND.ToString());
             message.Critical = true;
             // DLEND expects no reply, so the upload is declared finished without waiting for
             // DLEndIn.
@@ -1828,7 +1828,7 @@ namespace PrivoVan.PSI.Boards
             this.sendIO = false;
 
             //Erase.
-            VALBEZALoopOutMessage message = Loop.GetLoopOutMessage(this, PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.FPGAERASE, new byte[2] { 0x00, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.FPGAERASE).ToString());
+            VALBEZALoopOutMessage message = Loop.GetLoopOutMessage(this, PSIMessagePriority.CRITICAL, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.FPGAERASE, new byte[2] { 0x00, 0x00 }, StandardBLMessageCodes.FPGAERASE.ToString());
             message.Critical = true;
             DLDataIn = false;
             ExplicitBLMessageOut(message);
@@ -1879,7 +1879,7 @@ namespace PrivoVan.PSI.Boards
             int count = 0;
             for (int i = 0; i < hexProgram.Count; i++)
             {
-                message = Loop.GetLoopOutMessage(this, PSIMessagePriority.HIGH, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DLFPGADATA, (byte[])hexProgram[i], ((StandardBLMessageCodes)StandardBLMessageCodes.DLFPGADATA).ToString());
+                message = Loop.GetLoopOutMessage(this, PSIMessagePriority.HIGH, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.DLFPGADATA, (byte[])hexProgram[i], StandardBLMessageCodes.DLFPGADATA.ToString());
                 message.Critical = true;
                 message.BackgroundMessage = true; //Don't want to flood the error log with failed attempts.
                 DLDataIn = false;
@@ -1940,7 +1940,7 @@ namespace PrivoVan.PSI.Boards
             }
             VALBEZALoopOutMessage message2 = Loop.GetLoopOutMessage(this, PSIMessagePriority.HIGH,
                 VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.ULFPGADATA,
-                message, ((StandardBLMessageCodes)StandardBLMessageCodes.ULFPGADATA).ToString());
+                message, StandardBLMessageCodes.ULFPGADATA.ToString());
             message2.Critical = true;
             long start;
             int i = 0;
@@ -2045,7 +2045,7 @@ namespace PrivoVan.PSI.Boards
                 byte[] message = new byte[5];
                 BitConverter.GetBytes(i * 128).CopyTo(message, 0);
                 message[4] = 0x80;
-                VALBEZALoopOutMessage message2 = Loop.GetLoopOutMessage(this, PSIMessagePriority.HIGH, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.ULFPGADATA, message, ((StandardBLMessageCodes)StandardBLMessageCodes.ULFPGADATA).ToString());
+                VALBEZALoopOutMessage message2 = Loop.GetLoopOutMessage(this, PSIMessagePriority.HIGH, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.ULFPGADATA, message, StandardBLMessageCodes.ULFPGADATA.ToString());
                 message2.Critical = true;
                 this.DLDataIn = false;
                 this.ExplicitBLMessageOut(message2);
@@ -2124,7 +2124,7 @@ namespace PrivoVan.PSI.Boards
         {
             VALBEZALoopOutMessage message = 
                 Loop.GetLoopOutMessage(this, priority, VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, 
-                (byte)StandardBLMessageCodes.ABORT, new byte[2] { 0x00, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.ABORT).ToString());
+                (byte)StandardBLMessageCodes.ABORT, new byte[2] { 0x00, 0x00 }, StandardBLMessageCodes.ABORT.ToString());
             ExplicitBLMessageOut(message);
         }
 
@@ -2135,7 +2135,7 @@ namespace PrivoVan.PSI.Boards
         {
             VALBEZALoopOutMessage message = Loop.GetLoopOutMessage(this, priority,
                 VALBEZALoopOutMessage.MessageType.EXPLICITBOARDLEVEL, (byte)StandardBLMessageCodes.INITIATE,
-                new byte[2] { 0x00, 0x00 }, ((StandardBLMessageCodes)StandardBLMessageCodes.INITIATE).ToString());
+                new byte[2] { 0x00, 0x00 }, StandardBLMessageCodes.INITIATE.ToString());
             ExplicitBLMessageOut(message);
         }
 

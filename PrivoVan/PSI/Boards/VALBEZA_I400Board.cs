@@ -684,7 +684,7 @@ namespace PrivoVan.PSI.Boards
 			byte[] explicitdata = new byte[size];
 			explicitdata[0] = Convert.ToByte(user);
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.CALIBRATIONSAVE, explicitdata, background, ((StandardBSMessageCodes)StandardBSMessageCodes.CALIBRATIONSAVE).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.CALIBRATIONSAVE, explicitdata, background, StandardBSMessageCodes.CALIBRATIONSAVE.ToString(), priority);
 		}
 
 		/// <summary>Configure the timing of the settle and reset delay.</summary>
@@ -706,7 +706,7 @@ namespace PrivoVan.PSI.Boards
 			settledata.CopyTo(explicitdata, resetdata.Length);
 			setupdata.CopyTo(explicitdata, resetdata.Length + settledata.Length);
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.CONFIGUREGATEINTERNALRESET, explicitdata, background, ((StandardBSMessageCodes)StandardBSMessageCodes.CONFIGUREGATEINTERNALRESET).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.CONFIGUREGATEINTERNALRESET, explicitdata, background, StandardBSMessageCodes.CONFIGUREGATEINTERNALRESET.ToString(), priority);
 		}
 
 		/// <summary>Runs the calibration routine.</summary>
@@ -721,7 +721,7 @@ namespace PrivoVan.PSI.Boards
 			byte[] explicitdata = new byte[size];
 			explicitdata[0] = Convert.ToByte(!runRoutine);
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.CALIBRATIONCHARGEGAIN, explicitdata, background, ((StandardBSMessageCodes)StandardBSMessageCodes.CALIBRATIONCHARGEGAIN).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.CALIBRATIONCHARGEGAIN, explicitdata, background, StandardBSMessageCodes.CALIBRATIONCHARGEGAIN.ToString(), priority);
 
 		}
 
@@ -747,7 +747,7 @@ namespace PrivoVan.PSI.Boards
 			setupdata.CopyTo(explicitdata, resetdata.Length + settledata.Length);
 			externaldata.CopyTo(explicitdata, resetdata.Length + settledata.Length + setupdata.Length);
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.CALIBRATIONHV, explicitdata, background, ((StandardBSMessageCodes)StandardBSMessageCodes.CALIBRATIONHV).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.CALIBRATIONHV, explicitdata, background, StandardBSMessageCodes.CALIBRATIONHV.ToString(), priority);
 		}
 
 		/// <summary>Calibrate the device using an external current source.</summary>
@@ -763,7 +763,7 @@ namespace PrivoVan.PSI.Boards
 			explicitdata[0] = channel;
 			BitConverter.GetBytes(current).CopyTo(explicitdata, 1);
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.CALIBRATIONCHARGEGAINEXTERNAL, explicitdata, background, ((StandardBSMessageCodes)StandardBSMessageCodes.CALIBRATIONCHARGEGAINEXTERNAL).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.CALIBRATIONCHARGEGAINEXTERNAL, explicitdata, background, StandardBSMessageCodes.CALIBRATIONCHARGEGAINEXTERNAL.ToString(), priority);
 		}
 
 		/// <summary>Calibrate the device using a factory setting.</summary>
@@ -776,7 +776,7 @@ namespace PrivoVan.PSI.Boards
 			// create explicit info
 			byte[] explicitdata = new byte[size];
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.CALIBRATIONCHARGEGAINFACTORY, explicitdata, background, ((StandardBSMessageCodes)StandardBSMessageCodes.CALIBRATIONCHARGEGAINFACTORY).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.CALIBRATIONCHARGEGAINFACTORY, explicitdata, background, StandardBSMessageCodes.CALIBRATIONCHARGEGAINFACTORY.ToString(), priority);
 		}
 
 		/// <summary>Gets the board signal bias.</summary>
@@ -789,7 +789,7 @@ namespace PrivoVan.PSI.Boards
 			// create explicit info
 			byte[] explicitdata = new byte[size];
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.FETCHSIGNAL, explicitdata, background, ((StandardBSMessageCodes)StandardBSMessageCodes.FETCHSIGNAL).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.FETCHSIGNAL, explicitdata, background, StandardBSMessageCodes.FETCHSIGNAL.ToString(), priority);
 		}
 
 		/// <summary>Gets the board temperature.</summary>
@@ -802,7 +802,7 @@ namespace PrivoVan.PSI.Boards
 			// create explicit info
 			byte[] explicitdata = new byte[size];
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.FETCHTEMPERATURE, explicitdata, background, ((StandardBSMessageCodes)StandardBSMessageCodes.FETCHTEMPERATURE).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.FETCHTEMPERATURE, explicitdata, background, StandardBSMessageCodes.FETCHTEMPERATURE.ToString(), priority);
 		}
 
 		/// <summary>Gets the extra HV calibration data.</summary>
@@ -815,7 +815,7 @@ namespace PrivoVan.PSI.Boards
 			// create explicit info
 			byte[] explicitdata = new byte[size];
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.GETEXTRA, explicitdata, background, ((StandardBSMessageCodes)StandardBSMessageCodes.GETEXTRA).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.GETEXTRA, explicitdata, background, StandardBSMessageCodes.GETEXTRA.ToString(), priority);
 		}
 
 		/// <summary>Fetches the board temperature and waits for the answer.</summary>
@@ -828,7 +828,7 @@ namespace PrivoVan.PSI.Boards
 			// create explicit info
 			byte[] explicitdata = new byte[size];
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.FETCHTEMPERATURE, explicitdata, PSIMessageConcurrency.BlockingMessage, ((StandardBSMessageCodes)StandardBSMessageCodes.FETCHTEMPERATURE).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.FETCHTEMPERATURE, explicitdata, PSIMessageConcurrency.BlockingMessage, StandardBSMessageCodes.FETCHTEMPERATURE.ToString(), priority);
 
 			while (TempIn == null)
 			{
@@ -848,7 +848,7 @@ namespace PrivoVan.PSI.Boards
 			// create explicit info
 			byte[] explicitdata = new byte[size];
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.FETCHMONITOR, explicitdata, background, ((StandardBSMessageCodes)StandardBSMessageCodes.FETCHMONITOR).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.FETCHMONITOR, explicitdata, background, StandardBSMessageCodes.FETCHMONITOR.ToString(), priority);
 		}
 
 		/// <summary>Gets the board pressure.</summary>
@@ -861,7 +861,7 @@ namespace PrivoVan.PSI.Boards
 			// create explicit info
 			byte[] explicitdata = new byte[size];
 
-			SendExplicitMessageBS((byte)StandardBSMessageCodes.FETCHPRESSURE, explicitdata, background, ((StandardBSMessageCodes)StandardBSMessageCodes.FETCHPRESSURE).ToString(), priority);
+			SendExplicitMessageBS((byte)StandardBSMessageCodes.FETCHPRESSURE, explicitdata, background, StandardBSMessageCodes.FETCHPRESSURE.ToString(), priority);
 		}
 		#endregion public methods
 		#region protected methods

@@ -697,7 +697,7 @@ namespace PrivoVan.PSI.Boards
 			byte[] period = new byte[4];
 			BitConverter.GetBytes(integrationTime).CopyTo(period,0);
 			SendExplicitMessageBS((byte)StandardBSMessageCodes.CONFIGUREGATEINTERNALPERIOD,period,background,
-				((StandardBSMessageCodes)StandardBSMessageCodes.CONFIGUREGATEINTERNALPERIOD).ToString(), priority );
+				StandardBSMessageCodes.CONFIGUREGATEINTERNALPERIOD.ToString(), priority );
 		}
         /// <summary>
         /// The base signature carries subSamples, which this board does not use and ignores.
@@ -746,7 +746,7 @@ namespace PrivoVan.PSI.Boards
 			byte[] range = new byte[length];
 			BitConverter.GetBytes(amps).CopyTo(range,0);
 			SendExplicitMessageBS((byte)StandardBSMessageCodes.CONFIGUREGATEINTERNALRANGE,range,background,
-				((StandardBSMessageCodes)StandardBSMessageCodes.CONFIGUREGATEINTERNALRANGE).ToString(), priority );
+				StandardBSMessageCodes.CONFIGUREGATEINTERNALRANGE.ToString(), priority );
 		}
         /// <summary>
         /// subSamples is ignored here for the same reason as in SetIntegrationPeriod.
@@ -771,7 +771,7 @@ namespace PrivoVan.PSI.Boards
 			data[x++] = sw1TimeFront;
 			data[x++] = sw1TimeBack;
 			SendExplicitMessageBS((byte)StandardBSMessageCodes.CONFIGUREGATEINTERNALRESET,data,background,
-				((StandardBSMessageCodes)StandardBSMessageCodes.CONFIGUREGATEINTERNALRESET).ToString(), priority );
+				StandardBSMessageCodes.CONFIGUREGATEINTERNALRESET.ToString(), priority );
 		}
 
 		public void Calibrate(bool runRoutine, PSIMessageConcurrency background, PSIMessagePriority priority)
@@ -782,7 +782,7 @@ namespace PrivoVan.PSI.Boards
 			// 1, in a 2-byte payload.
 			cal[0] = Convert.ToByte(!runRoutine);
 			SendExplicitMessageBS((byte)StandardBSMessageCodes.CALIBRATIONCHARGEGAIN,cal,background,
-				((StandardBSMessageCodes)StandardBSMessageCodes.CALIBRATIONCHARGEGAIN).ToString(), priority );
+				StandardBSMessageCodes.CALIBRATIONCHARGEGAIN.ToString(), priority );
 		}
 
         #endregion

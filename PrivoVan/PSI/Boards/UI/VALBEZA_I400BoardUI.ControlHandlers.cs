@@ -1155,7 +1155,6 @@ namespace PrivoVan.PSI.Boards.UI
             // The sender's AccessibleDescription must hold an integer, or Convert.ToInt32 throws
             // before the channels are refreshed.
             int channelID = Convert.ToInt32(((CheckBox)sender).AccessibleDescription);
-            CheckBox cb = (CheckBox)sender;
             SetChannelsToDisplay();
         }
 

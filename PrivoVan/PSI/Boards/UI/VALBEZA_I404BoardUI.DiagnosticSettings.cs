@@ -298,7 +298,6 @@ namespace PrivoVan.PSI.Boards.UI
             CheckBox temp = (CheckBox)sender;
             // AccessibleDescription must hold an integer, or Convert.ToInt32 throws.
             nSpanID = Convert.ToInt32(temp.AccessibleDescription);
-            CheckBox checkBox = (CheckBox)sender;
 
             this.SetChannelsToDisplay();
         }

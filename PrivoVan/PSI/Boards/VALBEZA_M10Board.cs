@@ -224,9 +224,7 @@ namespace PrivoVan.PSI.Boards
 
 
                 mask = 0x01;
-                io.pulsing = new Boolean[4];
-                // The loop bound is DIGIN_COUNT while the array has a literal length of 4; both
-                // must stay equal or the loop overruns the array.
+                io.pulsing = new Boolean[DIGIN_COUNT];
                 for (i = 0; i < DIGIN_COUNT; i++)
                 {
                     io.pulsing[i] = ((byte)(IOmessage.Data[idx] & mask) == (byte)(mask));

@@ -15,7 +15,7 @@ namespace PrivoVan
     public abstract class Hardware : IComponent, IDisposable
     {
         protected Channel[] wires;
-        protected ISite _curISBNSite = null;
+        protected ISite _site = null;
         protected string _uniqueID;
 
         public Hardware(int numWires)
@@ -39,11 +39,11 @@ namespace PrivoVan
         {
             get
             {
-                return _curISBNSite;
+                return _site;
             }
             set
             {
-                _curISBNSite = value;
+                _site = value;
             }
         }
         #endregion

@@ -152,7 +152,7 @@ namespace PrivoVan
             updateThread.Suspend();
             // This makes the next good reading light the LED again.
             stateChanged = true;
-            if (_ConnectedLED != null) _ConnectedLED.Value = false;
+            showConnected(false);
             valbezaForm.displayException(new valbezaException("Keithley 2000 DMM Timeout"));
         }
 
@@ -170,6 +170,20 @@ namespace PrivoVan
             updateControls = true;  //turn on the update thread again
             updateThread = new System.Threading.Thread(updateValueChannel); //set up the thread
             updateThread.Start();
+        }
+
+        /// <summary>
+        /// Replies come in on the port's thread and time-outs on the timer's, so the LED is set
+        /// on its own thread; before its handle exists, or once it is gone, nothing is shown.
+        /// </summary>
+        private void showConnected(bool connected)
+        {
+            try
+            {
+                if (_ConnectedLED != null)
+                    _ConnectedLED.BeginInvoke(new System.Windows.Forms.MethodInvoker(delegate { _ConnectedLED.Value = connected; }));
+            }
+            catch (InvalidOperationException) { }
         }
 
         public void currentMode(bool DC)
@@ -352,7 +366,7 @@ namespace PrivoVan
                         //update the connected to hardware light
                         if (_ConnectedLED != null && stateChanged)
                         {
-                            _ConnectedLED.Value = true;
+                            showConnected(true);
                             stateChanged = false;
                         }
 

@@ -14,7 +14,7 @@ namespace PrivoVan
     /// </summary>
     [ToolboxItem(true)]
     [System.Runtime.InteropServices.ComVisible(false)]
-    public partial class PowerSupply : UserControl 
+    public partial class PowerSupply : PrivoVan.UI.WindowsForms.valbezaUserControl 
     {
         /// <summary>
         /// Initializes the control.
@@ -78,6 +78,8 @@ namespace PrivoVan
 
         #endregion
         #region Receivers
+        // The channels call these on the hardware's thread; each display is set on the control's
+        // own thread, and readings that come before the control has loaded are dropped.
         /// <summary>
         /// Displays the status of the power supply.
         /// </summary>
@@ -86,7 +88,7 @@ namespace PrivoVan
         {
             // The readback must carry a boxed bool; any other payload type throws
             // InvalidCastException here.
-            EnabledLED.Value = (bool)data.data;
+            base.BeginInvokeSafe(delegate { EnabledLED.Value = (bool)data.data; });
         }
 
         /// <summary>
@@ -97,7 +99,7 @@ namespace PrivoVan
         {
             // The readback must carry a boxed double. A boxed float or int does not unbox to
             // double and throws.
-            VoltageIn.Value = (double)data.data;
+            base.BeginInvokeSafe(delegate { VoltageIn.Value = (double)data.data; });
         }
 
         /// <summary>
@@ -107,7 +109,7 @@ namespace PrivoVan
         private void GetCurrentIn(DataType data)
         {
             // Same rule as the voltage readback: the payload must be a boxed double.
-            CurrentIn.Value = (double)data.data;
+            base.BeginInvokeSafe(delegate { CurrentIn.Value = (double)data.data; });
         }
 
         /// <summary>
@@ -117,7 +119,7 @@ namespace PrivoVan
         private void GetFault(DataType data)
         {
             // A true payload lights the lamp in its yellow OnColor.
-            FaultLED.Value = (bool)data.data;
+            base.BeginInvokeSafe(delegate { FaultLED.Value = (bool)data.data; });
         }
         #endregion
     }

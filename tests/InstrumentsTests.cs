@@ -116,9 +116,13 @@ namespace PrivoVan.Tests
             WithDevice("Power supply", delegate(PassiveDevices window, Control page)
             {
                 NationalInstruments.UI.WindowsForms.NumericEdit voltageIn = Find<NationalInstruments.UI.WindowsForms.NumericEdit>(page, "VoltageIn");
+                // The supply's readings are shown on the window's thread, not on the supply's.
+                string shownOn = null;
+                voltageIn.ValueChanged += delegate { shownOn = System.Threading.Thread.CurrentThread.Name; };
                 WaitFor(() => voltageIn.Value == 15);
                 Find<NationalInstruments.UI.WindowsForms.NumericEdit>(page, "VoltageOut").Value = 12.5;
                 WaitFor(() => voltageIn.Value == 12.5, 3000);
+                Assert.Equal("GUI", shownOn);
                 // Its 100 ohm load draws 125 mA; at 60 V, 600 mA is over the 500 mA limit and the fault lights.
                 NationalInstruments.UI.WindowsForms.NumericEdit current = Find<NationalInstruments.UI.WindowsForms.NumericEdit>(page, "CurrentIn");
                 NationalInstruments.UI.WindowsForms.Led fault = Find<NationalInstruments.UI.WindowsForms.Led>(page, "FaultLED");
@@ -183,7 +187,10 @@ namespace PrivoVan.Tests
                     ((RS232SerialPort)Settings(page)).ComPort = meter.SlavePath;
                     Click(page, "Start");
                     NationalInstruments.UI.WindowsForms.Led led = Find<NationalInstruments.UI.WindowsForms.Led>(page, "Connected");
+                    string litOn = null;
+                    led.StateChanged += delegate { litOn = System.Threading.Thread.CurrentThread.Name; };
                     WaitFor(() => Text(page, "Current (uA)") == "Current (uA): 12.5" && led.Value);
+                    Assert.Equal("GUI", litOn);
                     Assert.Equal("Range: rangeAuto", Text(page, "Range reading"));
                     Find<ComboBox>(page, "Range").SelectedIndex = 2;
                     WaitFor(() => Text(page, "Range reading") == "Range: range100mA");

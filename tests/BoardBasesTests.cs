@@ -16,7 +16,7 @@ using Xunit;
 namespace PrivoVan.Tests
 {
     /// <summary>
-    /// The two bases (board window and board tester) through windows built on them: a board window (the D100's) and a board tester (the
+    /// The board window and board tester bases, through windows built on them: a board window (the D100's) and a board tester (the
     /// S100's). The boards sit on a loop that is not started, so what they send stays in the loop's queue.
     /// </summary>
     public class BoardBasesTests

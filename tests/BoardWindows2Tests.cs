@@ -237,14 +237,10 @@ namespace PrivoVan.Tests
             PSIApp.TestParametersIniFile = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "TestParameters.ini");   // as shipped
             try
             {
-                Gui.Run(delegate
+                WithA500(5726, new[] { LoopBoard.Parse("F100:1") }, loop => Gui.Run(delegate
                 {
-                    VALBEZALoop9Bit loop = new VALBEZALoop9Bit();
-                    VALBEZA_F100Board f100 = new VALBEZA_F100Board();
-                    f100.Address = 1;
-                    loop.AddNewBoard(f100);
                     VALBEZA_F100BoardTester tester = new VALBEZA_F100BoardTester();
-                    tester.SetF100(f100);
+                    tester.SetF100((VALBEZA_F100Board)loop.VALBEZABoardCollection[0]);
                     Form host = Parts.Host(tester, 800, 470);
                     Assert.Contains("M10 object not initialized.", Gui.Message(() => Get<Button>(tester, "StartButton").PerformClick()));
                     foreach (string run in new[] { "RunIOButton", "RunInternalCalibrationButton", "RunExternalCalibrationButton", "RunZeroNoiseButton" })
@@ -255,7 +251,7 @@ namespace PrivoVan.Tests
                     }
                     Assert.False(Get<bool>(tester, "testRunning"));
                     host.Close();
-                });
+                }));
             }
             finally
             {

@@ -205,7 +205,8 @@ namespace PrivoVan.PSI.Boards.Test {
                     m10IOState.digital.large_small = false;
                     ts404TestComplete.Set();
                     ts404GoForNext.WaitOne();
-                    success &= TS_I404.ReadSlotAsync(1).Wait(1000);
+                    var task_mid = TS_I404.ReadSlotAsync(1);
+                    success &= task_mid.Wait(1000) && task_mid.Result;
                 }
                 else {
                     success = false;

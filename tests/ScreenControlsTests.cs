@@ -567,7 +567,7 @@ namespace PrivoVan.Tests
 
                 foreach (char c in "ATX\bZ\r")
                     Parts.Call(box, "OnKeyPress", new KeyPressEventArgs(c));
-                Assert.Equal("ATZ\r\n", Encoding.ASCII.GetString((byte[])port.Sent.Single().Value.data));
+                Assert.Equal("ATZ\r", Encoding.ASCII.GetString((byte[])port.Sent.Single().Value.data));
 
                 input.updateChannel(new ByteArrayData(Encoding.ASCII.GetBytes("OK")));
                 input.updateChannel(new ByteArrayData(Encoding.ASCII.GetBytes("READY")));

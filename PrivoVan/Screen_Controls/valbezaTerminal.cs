@@ -380,12 +380,11 @@ namespace PrivoVan.Screen_Controls
             if (e.KeyChar == '\r')
             {
                try { 
-                  // Any termination setting other than none sends "\r\n" on Enter; the chosen
-                  // Terminators value itself is never used to pick the ending.
-                  currentUserInput += "\r\n";
+                  // The CR terminator (the only one besides none) ends the line with "\r" on Enter.
+                  currentUserInput += "\r";
                   // The buffer is cleared only after setValue returns, so if it throws a
-                  // valbezaException the typed text, now ending in "\r\n", stays buffered and the
-                  // next Enter sends it again with another "\r\n" appended.
+                  // valbezaException the typed text, now ending in "\r", stays buffered and the
+                  // next Enter sends it again with another "\r" appended.
                   _commandChannel.setValue(new ByteArrayData(new ASCIIEncoding().GetBytes(currentUserInput)));
                   currentUserInput = "";
                } catch (valbezaException ex) { 

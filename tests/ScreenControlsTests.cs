@@ -607,6 +607,11 @@ namespace PrivoVan.Tests
                 Parts.Call(map, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 30 + 200, 30 + 0, 0));
                 Parts.Call(map, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 30 + 400, 30 + 200, 0));
                 Assert.Equal(3, map.GetSelectedCells());
+
+                // A click inside the first cell, without a drag, toggles it off.
+                Parts.Call(map, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 30 + 100, 30 + 100, 0));
+                Parts.Call(map, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 30 + 100, 30 + 100, 0));
+                Assert.Equal(2, map.GetSelectedCells());
                 form.Close();
             });
         }

@@ -476,10 +476,9 @@ namespace PrivoVan.UI.WindowsForms
                         bool exclusiveIntersectionXAxis = false;
                         bool exclusiveIntersectionYAxis = false;
 
-                        // A cell counts as hit when one of its edges falls inside the dragged span
-                        // on both axes. Each hit toggles that cell.
-                        if (_rectangles[i].Left >= left && _rectangles[i].Left < left + width ||
-                            _rectangles[i].Right >= left && _rectangles[i].Right < left + width)
+                        // A cell counts as hit when it overlaps the dragged span on both axes, so a
+                        // click inside a cell hits it too. Each hit toggles that cell.
+                        if (_rectangles[i].Left < left + width && _rectangles[i].Right >= left)
                         {
                         }
                         else
@@ -487,8 +486,7 @@ namespace PrivoVan.UI.WindowsForms
                             exclusiveIntersectionXAxis = true;
                         }
 
-                        if (_rectangles[i].Top >= top && _rectangles[i].Top < top + height ||
-                            _rectangles[i].Bottom >= top && _rectangles[i].Bottom < top + height)
+                        if (_rectangles[i].Top < top + height && _rectangles[i].Bottom >= top)
                         {
                         }
                         else

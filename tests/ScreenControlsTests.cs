@@ -173,6 +173,13 @@ namespace PrivoVan.Tests
                 foreach (double t in new double[] { 1, 1.5, 2, 2.2, 3.1 })
                     scope.Add(t, new double[] { t });
                 Assert.Equal(new double[] { 1, 2, 3.1 }, Enumerable.Range(0, scope.Data[0].Count).Select(i => scope.Data[0][i]));
+
+                // An indexed sample that the interval drops leaves no index behind.
+                scope.Add(5f, new double[] { 5 }, 5u, 0u);
+                scope.Add(5.5f, new double[] { 5.5 }, 6u, 0u);
+                scope.Add(6f, new double[] { 6 }, 7u, 0u);
+                CircularBuffer<uint> index = Parts.Get<CircularBuffer<uint>>(scope, "_index");
+                Assert.Equal(new uint[] { 5, 7 }, Enumerable.Range(0, index.Count).Select(i => index[i]));
                 form.Close();
             });
         }

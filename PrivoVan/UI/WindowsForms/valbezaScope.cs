@@ -1441,35 +1441,32 @@ namespace PrivoVan.UI.WindowsForms {
 		/// To be used when we want to enforce time indexing.
 		/// </summary>
 		public void Add(float time, float divisor, float[] fdata, uint index, uint overrange) {
-			Add(time, divisor, fdata);
-			AddDataEx(index, overrange);
+			Add(time, divisor, Array.ConvertAll(fdata, f => (double)f), index, overrange);
 		}
 		public void Add(float time, float divisor, double[] ddata, uint index, uint overrange) {
 			double[] data = new double[ddata.Length];
 			for (int i = 0; i < ddata.Length; i++) {
 				data[i] = divisor != 0f ? ddata[i] / divisor : 0d;
 			}
-			Add(time, data);
-			AddDataEx(index, overrange);
+			Add((double)time, data, index, overrange);
 		}
 		public void Add(float time, double[] ddata, uint index, uint overrange) {
-			Add(time, ddata);
-			AddDataEx(index, overrange);
+			Add((double)time, ddata, index, overrange);
 		}
 		public void Add(float time, float[] fdata, uint index, uint overrange) {
 			double[] ddata = new double[fdata.Length];
 			for (int i = 0; i < fdata.Length; i++) {
 				ddata[i] = fdata[i];
 			}
-			Add(time, ddata);
-			AddDataEx(index, overrange);
+			Add((double)time, ddata, index, overrange);
 		}
 		/// <summary>
 		/// Every public Add path ends here. The body runs on the UI thread, so when called from
 		/// another thread the sample is queued and stored later. Samples whose channel count
-		/// differs from Initialize's count are dropped without notice.
+		/// differs from Initialize's count are dropped without notice. An index and overrange mask
+		/// are stored along with the sample, and only when the sample itself is kept.
 		/// </summary>
-		public void Add(double time, double[] data) {
+		public void Add(double time, double[] data, uint? index = null, uint overrange = 0) {
 			System.Windows.Forms.MethodInvoker addData = delegate() {
 				if (_data.Length == data.Length) {
 					// A timestamp earlier than the last kept one counts as a time reset. The
@@ -1507,6 +1504,7 @@ namespace PrivoVan.UI.WindowsForms {
 							_averagedData[i].Add(tmp);
 						}
 						this._time.Add(time);
+						if (index.HasValue) AddDataEx(index.Value, overrange);
 						// The reset flag covers a single sample for all channels together, so
 						// every channel restarts its average at the same point.
 						_resetAverage = false;
@@ -1522,8 +1520,8 @@ namespace PrivoVan.UI.WindowsForms {
 		void AddDataEx(uint index, uint overrange) {
 			_index.Add(index);
 			_overrange.Add(overrange);
-			// OverrangeChanged is raised on every call with the full mask, on the caller's thread,
-			// whether or not the mask changed.
+			// OverrangeChanged is raised for every kept indexed sample with the full mask, on the UI
+			// thread, whether or not the mask changed.
 			if (OverrangeChanged != null) OverrangeChanged.Invoke(this, overrange); // Signal a change if present.
 		}
 		public void AddA500TimeStamp(uint a500TimeStamp) {

@@ -74,6 +74,8 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
                 Test24HourBurnIn.Checked = false;
                 FOT_Zero.Checked = false;
                 FOT_Calibrate.Checked = false;
+                // Setting Checked fires no Click, so the last board's result is cleared here too.
+                TestPassed = false;
             }
         }
 

@@ -688,13 +688,10 @@ namespace PrivoVan.Tests
                                 Raise(check, "OnClick");
                             Assert.All(checks, c => Assert.True(c.Checked));
                             AnswerMessageBox(() => Parts.Get<Button>(tester, "FileButton").PerformClick());
-                            if (board == "FOT")
-                            {
-                                // Reset after the passed board: the next board, its checks not ticked, is no pass.
-                                Parts.Get<Button>(tester, "ResetButton").PerformClick();
-                                Parts.Get<TextBox>(tester, "SerialNumberInput").Text = "FOT-8";
-                                AnswerMessageBox(() => Parts.Get<Button>(tester, "FileButton").PerformClick());
-                            }
+                            // Reset after the passed board: the next board, its checks not ticked, is no pass.
+                            Parts.Get<Button>(tester, "ResetButton").PerformClick();
+                            Parts.Get<TextBox>(tester, "SerialNumberInput").Text = board + "-8";
+                            AnswerMessageBox(() => Parts.Get<Button>(tester, "FileButton").PerformClick());
                             main.MdiChildren.Last().Close();
                         }
                     }
@@ -710,8 +707,8 @@ namespace PrivoVan.Tests
                     Assert.Contains("<td>Test Result</td><td>PASSED</td>", html);
                     Assert.Contains(board + " Procedure.doc", html);
                     Assert.DoesNotContain("FAILED", html);
+                    Assert.Contains("<td>Test Result</td><td>FAILED</td>", File.ReadAllText(Assert.Single(Directory.GetFiles(reports, board + "_" + board + "-8_*.html"))));
                 }
-                Assert.Contains("<td>Test Result</td><td>FAILED</td>", File.ReadAllText(Assert.Single(Directory.GetFiles(reports, "FOT_FOT-8_*.html"))));
             }
             finally
             {

@@ -455,6 +455,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             FOC_Channel14.Checked = false;
             FOC_Channel15.Checked = false;
             FOC_Channel16.Checked = false;
+            TestPassed = false;
 
         }
 

@@ -66,6 +66,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 				ILK_TestWatchdogFault.Checked = false;
 				ILK_TestCheckEnableOpen.Checked = false;
 				ILK_CheckILOCKOpen.Checked = false;
+				TestPassed = false;
 			}			
 		}
 
@@ -210,8 +211,8 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
 				reportText = reportText.Replace("PUT_SERIAL", SerialNumberInput.Text);
 				reportText = reportText.Replace("PUT_HARDWARE_REVISION", HardwareRevEdit.Text);
 				reportText = reportText.Replace("PUT_FPGA_VERSION", FPGARevEdit.Text);
-				// The overall result comes from TestPassed, which is only updated when a test box
-				// is clicked.
+				// The overall result comes from TestPassed, which is updated when a test box is
+				// clicked and cleared by Reset.
 				reportText = reportText.Replace("PUT_TEST_RESULT", ReportResult(TestPassed));
 
 				reportText = reportText.Replace("PUT_VISUAL_INSPECTION_RESULT", TestVisualInspection.Checked ? "PASSED" : "FAILED");

@@ -66,6 +66,7 @@ namespace PrivoVan.PSI.UI.WindowsForms.PSI.Boards
             Test24HourBurnIn.Checked = false;
             X14_TestToggle.Checked = false;
             X14_TestLatchup.Checked = false;
+            TestPassed = false;
         }
 
         /// <summary>

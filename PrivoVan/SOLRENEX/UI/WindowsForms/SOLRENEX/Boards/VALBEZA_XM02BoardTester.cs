@@ -60,6 +60,7 @@ namespace PrivoVan.SOLRENEX.UI.WindowsForms.SOLRENEX.Boards
 			Test24HourBurnIn.Checked = false;
 			XM02_TestAnalog.Checked = false;
 			XM02_TestDigital.Checked = false;
+			TestPassed = false;
 		}
 
         /// <summary>

@@ -251,6 +251,24 @@ namespace PrivoVan.Tests
                     Assert.Equal(settled, outputs);
                     Assert.Equal(4, range.SelectedIndex);
                     Assert.Equal(16e-9, Parts.Get<NumericEdit>(ui, "RangeReadback").Value, 12);
+
+                    // A calibrate reply restarts the average once; the readings after it are averaged again (100x: a 10 nA
+                    // step moves the zeroed average 0.1 nA).
+                    int calibrated = 0, readbacks = 0, seen = -1;
+                    e1223.CalibrateIn += delegate { Interlocked.Increment(ref calibrated); };
+                    e1223.DeviceIOIn += delegate { Interlocked.Increment(ref readbacks); };
+                    pages.SelectedTab = Parts.Get<TabPage>(ui, "DiagnosticTabPage");
+                    Parts.Get<Button>(ui, "CalibrateButton").PerformClick();
+                    Assert.True(Gui.Pump(() => calibrated > 0));
+                    Gui.Pump(() => false, 500);
+                    e1223.sendIO = false;
+                    while (seen != readbacks)
+                    {
+                        seen = readbacks;
+                        Gui.Pump(() => false, 300);
+                    }
+                    ui.ChannelReadback(new VALBEZA_E1223Board.DeviceDataOut { overRange = new bool[1], data = new[] { 12.5e-9f } });
+                    Assert.Equal(100, current.Value, 0);
                 });
             });
             string[] lines = File.ReadAllLines(file);

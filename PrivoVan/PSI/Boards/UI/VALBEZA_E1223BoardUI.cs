@@ -617,9 +617,12 @@ namespace PrivoVan.PSI.Boards.UI
 			if(E1223.Pending)
 				return;
 
-			// if this option has been enabled, then clear the average when a new range is received
+			// if a calibrate reply asked for it, clear the average once, on this readback
 			if(userCalibration)
+			{
 				ResetAverage = true;
+				userCalibration = false;
+			}
 
 			// get the state of the data Buffering, waiting for the UI thread to read it
 			bool buffering = false;

@@ -2168,6 +2168,14 @@ namespace PrivoVan.PSI.Boards.UI
                 ZeroProgress.Value = 0;
                 ZeroProgress.ForeColor = System.Drawing.Color.Magenta;
 
+                // Three replies are awaited: the CalibrateClear reply (H10_DeviceCalibrationIn,
+                // through H10_CalibrateIn) plus the two SetRange replies (H10_SetRangeIn). All of
+                // them increment _rangeCount.
+                _rangeCount = 0;
+                // The counter is reset before the calls are sent, so no reply that arrives before
+                // this method ends is lost.
+                _rangeCountRequired = 3;
+
                 // Zero out calibration gain since we will need at least 2 range calls for the zero protection
                 // hardware to stabilize.
                 H10.CalibrateClear(PSIMessageConcurrency.ASYNCHRONOUS, PSIMessagePriority.HIGH);
@@ -2175,13 +2183,6 @@ namespace PrivoVan.PSI.Boards.UI
                 // Set ranges
                 H10.SetRange(0, 0, PSIMessageConcurrency.SYNCHRONOUS, PSIMessagePriority.HIGH);
                 H10.SetRange(1, 0, PSIMessageConcurrency.SYNCHRONOUS, PSIMessagePriority.HIGH);
-                // Three replies are awaited: the CalibrateClear reply (H10_DeviceCalibrationIn,
-                // through H10_CalibrateIn) plus the two SetRange replies (H10_SetRangeIn). All of
-                // them increment _rangeCount.
-                _rangeCount = 0;
-                // The counter is reset after the synchronous range calls. Any reply counted before
-                // this point would be lost, and sampling would then wait for it.
-                _rangeCountRequired = 3;
 
                 // Wait for I/O packet cycles
                 _calibrationZero = _calibrationZeroCount;

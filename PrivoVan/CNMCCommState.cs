@@ -63,7 +63,7 @@ namespace PrivoVan
 	{
 		private Thread sendThread;
 		
-		private bool sending;
+		private volatile bool sending;
 		
 		private bool error = false;
 		private bool errorEchoed = false;
@@ -71,6 +71,10 @@ namespace PrivoVan
 		public CNMCCommSending(CNMCState cnmcState, CNMC_PWS cnmc) : base(cnmcState, cnmc)
 		{
 			sendNext = true;
+			// One sender at a time: the one this replaces stops polling.
+			if (activeSender != null)
+				activeSender.sending = false;
+			activeSender = this;
 			
 			sendThread = new Thread(send);
 			sendThread.Priority = ThreadPriority.AboveNormal;
@@ -156,8 +160,8 @@ namespace PrivoVan
 		}
 		
 		/// <summary>
-		/// Each state and each finished reply starts a sender, and the earlier ones keep running, so
-		/// only the sender that clears the flag sends the next character.
+		/// Each state and each finished reply starts a sender, which stops the one before it; only the
+		/// sender that clears the flag sends the next character.
 		/// </summary>
 		private static bool TakeSendNext()
 		{
@@ -170,6 +174,8 @@ namespace PrivoVan
 		}
 
 		private static readonly object sendLock = new object();
+
+		private static CNMCCommSending activeSender;
 
 		private void resetOutBuffers()
 		{

@@ -634,7 +634,7 @@ namespace PrivoVan.PSI.Boards
 		private bool _Calibrated = false;
 
 		/// <summary>temporary space holder</summary>
-		private object TempIn = null;
+		private volatile object TempIn = null;
 
 		#endregion members
 
@@ -818,7 +818,8 @@ namespace PrivoVan.PSI.Boards
 			SendExplicitMessageBS((byte)StandardBSMessageCodes.GETEXTRA, explicitdata, background, StandardBSMessageCodes.GETEXTRA.ToString(), priority);
 		}
 
-		/// <summary>Fetches the board temperature and waits for the answer.</summary>
+		/// <summary>Fetches the board temperature and waits for the answer; NaN when none comes in three
+		/// loop timeouts (a reply the loop drops, or an error reply, sets nothing).</summary>
 		public float FetchTemperature(PrivoVan.PSI.Loops.PSIMessagePriority priority)
 		{
 			TempIn = null;
@@ -830,12 +831,13 @@ namespace PrivoVan.PSI.Boards
 
 			SendExplicitMessageBS((byte)StandardBSMessageCodes.FETCHTEMPERATURE, explicitdata, PSIMessageConcurrency.BlockingMessage, StandardBSMessageCodes.FETCHTEMPERATURE.ToString(), priority);
 
-			while (TempIn == null)
+			long start = HighResClock.TicksToMs(HighResClock.NowTicks);
+			while (TempIn == null && (HighResClock.TicksToMs(HighResClock.NowTicks) - start) < VALBEZALoop.MasterTimeout * 3)
 			{
 				System.Threading.Thread.Sleep(1);
 			}
 
-			return (float)TempIn;
+			return TempIn == null ? float.NaN : (float)TempIn;
 		}
 
 		/// <summary>Gets the board monitor voltage.</summary>

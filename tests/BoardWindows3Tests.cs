@@ -355,6 +355,18 @@ namespace PrivoVan.Tests
                 Assert.Contains("M10 or B10 object not initialized.", Gui.Message(() => Parts.Get<Button>(tester, "StartButton").PerformClick()));
                 b10s.SelectedIndex = 0;
 
+                // The ADC/DAC test shows its readings on the GUI thread; it is cancelled after its first point.
+                DataGridView adcDac = Parts.Get<DataGridView>(tester, "AdcDacDataGrid");
+                int readings = 0;
+                bool offGui = false;
+                adcDac.CellValueChanged += (sender, e) => { readings++; offGui |= adcDac.InvokeRequired; };
+                Parts.Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 1;
+                Parts.Get<Button>(tester, "RunAdcDacButton").PerformClick();
+                Assert.True(Gui.Pump(() => readings > 0, 30000), "ADC/DAC reading");
+                Parts.Get<Button>(tester, "CancelButton").PerformClick();
+                Assert.True(Gui.Pump(() => Parts.Get<Button>(tester, "StartButton").Enabled, 30000), "ADC/DAC cancelled");
+                Assert.False(offGui, "ADC/DAC reading shown off the GUI thread");
+
                 // The external calibration sources 83.3 nA with the Keithley; the stand-in I200 reads 2.5 nA: failed.
                 TabControl tabs = Parts.Get<TabControl>(tester, "TesterTabControl");
                 tabs.SelectedIndex = 7;

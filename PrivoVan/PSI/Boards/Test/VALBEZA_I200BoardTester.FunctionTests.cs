@@ -161,7 +161,9 @@ namespace PrivoVan.PSI.Boards.Test {
 					voltageSum = voltageSum / 50F;
 					
 					// Update the data grid
-					AdcDacDataGrid.Rows[i].Cells[1].Value = string.Format("{0:F2}", voltageSum);
+					InvokeSafe(new MethodInvoker(delegate() {
+						AdcDacDataGrid.Rows[i].Cells[1].Value = string.Format("{0:F2}", voltageSum);
+					}));
 					// Do the comparison
 					bool successThisOne = Math.Abs(voltageSum - cmd[i]) <= DAC_ADC_Tolerance_V;
 					// Pass means the averaged readback is within DAC_ADC_Tolerance_V volts of the

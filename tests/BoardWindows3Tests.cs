@@ -81,8 +81,12 @@ namespace PrivoVan.Tests
                 Parts.Get<NumericEdit>(ui, "PIDPoints").Value = 20;
                 Assert.True(Gui.Pump(() => i200.pidSetup.profilePoints == 20));
                 Assert.Equal(0, board.Outputs[44]);
+                ScatterGraph profile = Parts.Get<ScatterGraph>(ui, "ProfilePlot");
+                bool offGui = false;
+                profile.Plots[0].DataChanged += delegate { offGui |= profile.InvokeRequired; };
                 Parts.Get<Button>(ui, "PIDServo").PerformClick();
-                Assert.True(Gui.Pump(() => Parts.Get<Led>(ui, "PIDServoLED").Value && Parts.Get<ScatterGraph>(ui, "ProfilePlot").Plots[0].HistoryCount > 0));
+                Assert.True(Gui.Pump(() => Parts.Get<Led>(ui, "PIDServoLED").Value && profile.Plots[0].HistoryCount > 0));
+                Assert.False(offGui, "PID data plotted off the GUI thread");
                 Parts.Get<Button>(ui, "PIDProfile").PerformClick();
                 Assert.True(Gui.Pump(() => Parts.Get<Led>(ui, "PIDProilfeLED").Value));
                 ui.Close();

@@ -379,11 +379,9 @@ namespace PrivoVan.PSI.Boards.UI
                 PIDTargetCurrent.Value = pidData.currentTarget;
                 PIDErrorSum.Value = pidData.errorSum;
                 PIDFollowError.Value = pidData.followingError;
+                ProfilePlot.Plots[0].PlotXY(x, y);
+                ProfilePlot.Plots[1].PlotXY(x, dac);
             });
-            // These plot calls run on the caller's thread rather than through BeginInvokeSafe,
-            // unlike the numeric displays above.
-            ProfilePlot.Plots[0].PlotXY(x, y);
-            ProfilePlot.Plots[1].PlotXY(x, dac);
         }
 
         private void I200_GetPidSetupIn(VALBEZA_I200Board.DevicePidSetup pidSetup)

@@ -585,10 +585,11 @@ namespace PrivoVan.PSI.Boards.Test
             // Setup
 
             ArrayList expected = new ArrayList();
-            // Index 0 holds the Output1 limits and index 1 the Output0 limits. Since the loop
-            // indexes with x, the x = 1 pass checks against the Output0 limits.
-            expected.Add(new double[2] { parameters.TemperatureOutput1Low, parameters.TemperatureOutput1High });
+            // Index 0 holds the Output0 limits and index 1 the Output1 limits, in the order of the
+            // grid's rows. Since the loop indexes with x, the x = 1 pass (outputs high) checks
+            // against the Output1 limits and shows its mean in the Output1 row.
             expected.Add(new double[2] { parameters.TemperatureOutput0Low, parameters.TemperatureOutput0High });
+            expected.Add(new double[2] { parameters.TemperatureOutput1Low, parameters.TemperatureOutput1High });
 
             // Setup
 
@@ -740,7 +741,7 @@ namespace PrivoVan.PSI.Boards.Test
                     if (FailMeanDevInvoker == null)
                         FailMeanDevInvoker = new MethodInvoker(() =>
                         {
-                            TemperatureDataGrid.Rows[1 - x].Cells[1].Style.BackColor = Color.Red;
+                            TemperatureDataGrid.Rows[x].Cells[1].Style.BackColor = Color.Red;
                         });
 
                     InvokeSafe(FailMeanDevInvoker);
@@ -750,7 +751,7 @@ namespace PrivoVan.PSI.Boards.Test
 
                 Pass0SetupInvoker = new System.Windows.Forms.MethodInvoker(() =>
                 {
-                    TemperatureDataGrid.Rows[1 - x].Cells[1].Value = mean.ToString();
+                    TemperatureDataGrid.Rows[x].Cells[1].Value = mean.ToString();
                 });
 
                 InvokeSafe(Pass0SetupInvoker);

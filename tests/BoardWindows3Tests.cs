@@ -201,21 +201,6 @@ namespace PrivoVan.Tests
                 Parts.Get<SaveFileDialog>(tester, "ReportSave").InitialDirectory = dir;
                 Parts.WithModal<Form>(() => Parts.Get<Button>(tester, "FileButton").PerformClick(), f => f.AcceptButton.PerformClick());
 
-                // The temperature read with the M400's outputs 12 and 13 high goes to the row of the Output1 limits (row 1) and is
-                // checked against them; the one read with them low goes to the Output0 row.
-                DataGridView temperature = Parts.Get<DataGridView>(tester, "TemperatureDataGrid");
-                List<string> readings = new List<string>();
-                temperature.CellValueChanged += (sender, e) =>
-                {
-                    if (e.ColumnIndex == 1 && (string)temperature[1, e.RowIndex].Value != "---")
-                        readings.Add(e.RowIndex + ":" + (serial.Boards[1].Outputs[1] >> 4 & 3));
-                };
-                Parts.Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 7;
-                Button runTemperature = Parts.Get<Button>(tester, "RunTemperatureButton");
-                runTemperature.PerformClick();
-                Assert.True(Gui.Pump(() => readings.Count == 2 && runTemperature.Enabled, 30000), "temperature");
-                Assert.Equal(new[] { "1:3", "0:0" }, readings);
-
                 // A board with a 1000 V external supply: its test cancelled at the 100 V step drives the supply back to 0 V.
                 BitConverter.GetBytes((short)1000).CopyTo(Parts.Get<byte[][]>(board, "blocks")[2], 8);
                 i400.GetValue();
@@ -237,6 +222,20 @@ namespace PrivoVan.Tests
                 Parts.Get<Button>(tester, "CancelButton").PerformClick();
                 Assert.True(Gui.Pump(() => runExternal.Enabled, 10000), "cancelled");
                 Assert.Equal(0, BitConverter.ToInt16(board.Outputs, 24));
+                // Run after that cancel, the temperature test runs: the reading with the M400's outputs 12 and 13 high goes to the
+                // row of the Output1 limits (row 1) and is checked against them; the one with them low goes to the Output0 row.
+                DataGridView temperature = Parts.Get<DataGridView>(tester, "TemperatureDataGrid");
+                List<string> readings = new List<string>();
+                temperature.CellValueChanged += (sender, e) =>
+                {
+                    if (e.ColumnIndex == 1 && (string)temperature[1, e.RowIndex].Value != "---")
+                        readings.Add(e.RowIndex + ":" + (serial.Boards[1].Outputs[1] >> 4 & 3));
+                };
+                Parts.Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 7;
+                Button runTemperature = Parts.Get<Button>(tester, "RunTemperatureButton");
+                runTemperature.PerformClick();
+                Assert.True(Gui.Pump(() => readings.Count == 2 && runTemperature.Enabled, 30000), "temperature");
+                Assert.Equal(new[] { "1:3", "0:0" }, readings);
                 m400ui.Close();
                 ui.Close();
             }), m400);

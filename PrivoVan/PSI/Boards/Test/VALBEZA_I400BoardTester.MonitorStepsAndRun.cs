@@ -1304,6 +1304,7 @@ namespace PrivoVan.PSI.Boards.Test
 
         private void RunZeroCurrentButton_Click(object sender, EventArgs e)
         {
+            _Cancel = false;
             new Thread(new ThreadStart(RunZeroCurrent)).Start();
         }
 
@@ -1327,6 +1328,7 @@ namespace PrivoVan.PSI.Boards.Test
 
         private void RunCurrentButton_Click(object sender, EventArgs e)
         {
+            _Cancel = false;
             new Thread(new ThreadStart(RunCurrent)).Start();
         }
 
@@ -1348,6 +1350,7 @@ namespace PrivoVan.PSI.Boards.Test
 
         private void RunExternalHVPSButton_Click(object sender, EventArgs e)
         {
+            _Cancel = false;
             new Thread(new ThreadStart(RunExternalHVPS)).Start();
         }
 
@@ -1369,6 +1372,7 @@ namespace PrivoVan.PSI.Boards.Test
 
         private void RunInternalHVPSButton_Click(object sender, EventArgs e)
         {
+            _Cancel = false;
             new Thread(new ThreadStart(RunInternalHVPS)).Start();
         }
 
@@ -1390,6 +1394,7 @@ namespace PrivoVan.PSI.Boards.Test
 
         private void RunHVZeroCurrentButton_Click(object sender, EventArgs e)
         {
+            _Cancel = false;
             new Thread(new ThreadStart(RunHVZeroCurrent)).Start();
         }
 
@@ -1411,6 +1416,7 @@ namespace PrivoVan.PSI.Boards.Test
 
         private void RunMonitorButton_Click(object sender, EventArgs e)
         {
+            _Cancel = false;
             new Thread(new ThreadStart(RunMonitor)).Start();
         }
 
@@ -1432,6 +1438,7 @@ namespace PrivoVan.PSI.Boards.Test
 
         private void RunTemperatureButton_Click(object sender, EventArgs e)
         {
+            _Cancel = false;
             new Thread(new ThreadStart(RunTemperature)).Start();
         }
 
@@ -1453,6 +1460,7 @@ namespace PrivoVan.PSI.Boards.Test
 
         private void RunCalibrationButton_Click(object sender, EventArgs e)
         {
+            _Cancel = false;
             new Thread(new ThreadStart(RunCalibration)).Start();
         }
 

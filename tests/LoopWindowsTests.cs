@@ -161,10 +161,17 @@ namespace PrivoVan.Tests
                 Parts.Get<NumericEdit>(editor, "AmplitudeEdit").Value = 1000;
                 Parts.Get<Button>(editor, "AddButton").PerformClick();
                 editor.Hide();
+                // The input is assigned while the output still uploads (held after its first segment): the upload stays on its slot.
+                ManualResetEvent held = new ManualResetEvent(false), go = new ManualResetEvent(false);
+                PSIElement.CommandReceived hold = delegate { held.Set(); go.WaitOne(); };
+                a500.ScopeUploadWaveformIn += hold;
                 AssignScopeChannel(ui, 0, ScopeChannel.ChannelType.Output);
+                Assert.True(held.WaitOne(10000), "no segment uploaded");
+                a500.ScopeUploadWaveformIn -= hold;
+                AssignScopeChannel(ui, 1, ScopeChannel.ChannelType.Input);
+                go.Set();
                 RichTextBox label0 = Parts.Get<RichTextBox>(ui, "Switch0Label");
                 Assert.True(Gui.Pump(() => label0.Text == "M10(1:1)-Output", 10000), label0.Text);
-                AssignScopeChannel(ui, 1, ScopeChannel.ChannelType.Input);
                 RichTextBox label1 = Parts.Get<RichTextBox>(ui, "Switch1Label");
                 Assert.True(Gui.Pump(() => label1.Text == "M10(1:1)-Input"), label1.Text);
                 // A trigger on the board's digital input: it carries no trace.

@@ -20,9 +20,10 @@ namespace PrivoVan.PSI.Loops.UI
         /// Uploads the selected output waveform to the controller from a worker thread: assign the
         /// scope slot, then send the samples in segments of at most 50, each one confirmed by the
         /// coordinator. On timeout or too many rejected segments, the channel is unassigned and
-        /// shown as UNASSIGNED.
+        /// shown as UNASSIGNED. The slot and samples are the ones selected when the thread was
+        /// started, so another channel changed meanwhile does not redirect the upload.
         /// </summary>
-        private void UploadWaveform()
+        private void UploadWaveform(byte selectedWaveformNumber, float[] selectedWaveform)
         {
             // Re-entry guard: a second call while an upload is running returns at once. Every exit
             // path below must clear inUploadWaveform, or later uploads are blocked for good.
@@ -297,7 +298,8 @@ namespace PrivoVan.PSI.Loops.UI
                             return;
                         }
                         //Upload waveform
-                        UploadWaveformThread = new Thread(UploadWaveform);
+                        float[] waveform = selectedWaveform;
+                        UploadWaveformThread = new Thread(delegate() { UploadWaveform((byte)index, waveform); });
                         UploadWaveformThread.Start();
                     }
                 }

@@ -216,10 +216,15 @@ namespace PrivoVan.Tests
                 foreach (string name in new[] { "CalibrateSave", "CalibrateLoad", "CalibrateClear" })
                     Assert.True(onPage(Get<Control>(ui, "flowLayoutPanel3")).Contains(onPage(Get<Button>(ui, name))) && diagnostic.ClientRectangle.Contains(onPage(Get<Button>(ui, name))), name);
                 Get<NumericEdit>(ui, "InputScaleGain3").Value = 4;
+                Get<TextBox>(ui, "OutputScaleUnits0").Text = "mA";
                 Get<Button>(ui, "CalibrateSave").PerformClick();
                 Get<NumericEdit>(ui, "InputScaleGain3").Value = 1;
+                Get<CheckBox>(ui, "UseTemporaryScaling").Checked = false;
                 Get<Button>(ui, "CalibrateLoad").PerformClick();
                 Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "InputScaleGain3").Value == 4));
+                // Loaded with its scaling on, the window shows the scaled units and range.
+                Assert.Equal("mA", Get<Label>(ui, "Output0Units").Text);
+                Assert.Equal(40, Get<double>(Get<object>(ui, "Scope"), "_rangeHigh"));
                 File.Delete(ini);
             }));
         }

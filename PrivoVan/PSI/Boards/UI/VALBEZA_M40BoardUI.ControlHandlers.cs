@@ -594,6 +594,9 @@ namespace PrivoVan.PSI.Boards.UI
 
 					}
 					SetScalingFormats();
+					// Setting UseTemporaryScaling.Checked in code does not raise its Click handler, so
+					// the unit labels, plot range and scope units are set to match it here.
+					UseTemporaryScaling_Click(UseTemporaryScaling, EventArgs.Empty);
 					M40.GetOutput(PSIMessageConcurrency.WAIT, PSIMessagePriority.HIGH);
 
 					SettingValues = false;

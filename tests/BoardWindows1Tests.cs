@@ -491,6 +491,11 @@ namespace PrivoVan.Tests
                 Parts.Get<TabControl>(ui, "PagesTabControl").SelectedTab = Parts.Get<TabPage>(ui, "FactoryTab");
                 Parts.Get<Button>(ui, "button2").PerformClick();
                 Assert.Equal((byte)VALBEZABoard.StandardBLMessageCodes.DATACLEAR, Assert.Single(sent()).Command);
+
+                // Factory debug: the Width and histogrammed Raw views open before any spectrum has come.
+                Parts.Get<CheckBox>(ui, "OptionAllowWidthRaw").Checked = true;
+                Parts.Get<RadioButton>(ui, "WidthModeRadio").Checked = true;
+                Parts.Get<RadioButton>(ui, "RawModeHRadio").Checked = true;
                 ui.Close();
             });
             File.Delete(roi);

@@ -2252,15 +2252,19 @@ namespace PrivoVan.PSI.Boards.UI
                         this.yAxis1.Mode = NationalInstruments.UI.AxisMode.AutoScaleEveryUpdate;
                     }
                     // Width mode always shows the first 50 spectrum entries. It needs SpectrumData
-                    // to hold at least 50 values.
-                    double[] data50x = new double[50];
-                    double[] data50y = new double[50];
-                    for (int i = 0; i < 50; i++)
+                    // to hold at least 50 values; before a spectrum has come or been loaded nothing
+                    // is plotted.
+                    if (this.SpectrumData != null)
                     {
-                        data50x[i] = i;
-                        data50y[i] = SpectrumData[i];
+                        double[] data50x = new double[50];
+                        double[] data50y = new double[50];
+                        for (int i = 0; i < 50; i++)
+                        {
+                            data50x[i] = i;
+                            data50y[i] = SpectrumData[i];
+                        }
+                        this.SpectrumGraph.Plots[0].PlotXY(data50x, data50y);
                     }
-                    this.SpectrumGraph.Plots[0].PlotXY(data50x, data50y);
                 }
                 if (this.RawModeRadio.Checked)
                 {
@@ -2289,7 +2293,10 @@ namespace PrivoVan.PSI.Boards.UI
                         this.xAxis1.Range = new NationalInstruments.UI.Range(0, 50);
                         this.yAxis1.Mode = NationalInstruments.UI.AxisMode.AutoScaleEveryUpdate;
                     }
-                    this.SpectrumGraph.Plots[0].PlotXY(this.XAxisValues, this.SpectrumData);
+                    if (this.SpectrumData != null)
+                    {
+                        this.SpectrumGraph.Plots[0].PlotXY(this.XAxisValues, this.SpectrumData);
+                    }
                 }
                 this.SpectrumChanged = false;
             }

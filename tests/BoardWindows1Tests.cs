@@ -496,6 +496,15 @@ namespace PrivoVan.Tests
                 Parts.Get<CheckBox>(ui, "OptionAllowWidthRaw").Checked = true;
                 Parts.Get<RadioButton>(ui, "WidthModeRadio").Checked = true;
                 Parts.Get<RadioButton>(ui, "RawModeHRadio").Checked = true;
+
+                // Setups in binary: the offset average goes as the board's 16-bit count, within 0..65535.
+                Parts.Get<CheckBox>(ui, "OptionSetupsInBinary").Checked = true;
+                sent();
+                NumericEdit koa = Parts.Get<NumericEdit>(ui, "KOAEdit");
+                koa.Value = 300;
+                Assert.Equal(new byte[] { 44, 1 }, Assert.Single(sent()).Data);
+                koa.Value = -5;
+                Assert.Equal(new byte[] { 0, 0 }, Assert.Single(sent()).Data);
                 ui.Close();
             });
             File.Delete(roi);

@@ -669,7 +669,7 @@ namespace PrivoVan.PSI.Boards.UI
             this.KOAEdit.Location = new System.Drawing.Point(19, 25);
             this.KOAEdit.Name = "KOAEdit";
             this.KOAEdit.OutOfRangeMode = NationalInstruments.UI.NumericOutOfRangeMode.Coerce;
-            this.KOAEdit.Range = new NationalInstruments.UI.Range(-131072D, 131071D);
+            this.KOAEdit.Range = new NationalInstruments.UI.Range(0D, 65535D);
             this.KOAEdit.Size = new System.Drawing.Size(88, 26);
             this.KOAEdit.TabIndex = 37;
             this.KOAEdit.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
@@ -3292,9 +3292,9 @@ namespace PrivoVan.PSI.Boards.UI
             {
                 if (!this.SettingValues)
                 {
-                    // In non-binary mode the 16-bit conversion is used, because this edit allows
-                    // values beyond a byte.
-                    this.D100.SetKOA(this.OptionSetupsInBinary.Checked ? (byte)this.KOAEdit.Value : VALBEZA_D100Board.ConvertTimeToBinary16(this.KOAEdit.Value), PSIMessageConcurrency.None, PSIMessagePriority.High);
+                    // The board takes a 16-bit count: in binary mode the edit's value, else the us
+                    // value through the 16-bit conversion.
+                    this.D100.SetKOA(this.OptionSetupsInBinary.Checked ? (ushort)this.KOAEdit.Value : VALBEZA_D100Board.ConvertTimeToBinary16(this.KOAEdit.Value), PSIMessageConcurrency.None, PSIMessagePriority.High);
                 }
             }
 

@@ -167,11 +167,14 @@ namespace PrivoVan.Tests
                 string ini = Path.Combine(Path.GetDirectoryName(Application.ExecutablePath), "M10_SIM008-001.ini");
                 Get<NumericEdit>(ui, "Output_ScaleGain1").Value = 2;
                 Get<TextBox>(ui, "Output_Units1").Text = "mA";
+                Get<CheckBox>(ui, "UseTemporaryScaling").Checked = true;
                 Get<Button>(ui, "CalibrateSave").PerformClick();
                 Get<NumericEdit>(ui, "Output_ScaleGain1").Value = 1;
                 Get<TextBox>(ui, "Output_Units1").Text = "";
                 Get<Button>(ui, "CalibrateLoad").PerformClick();
                 Assert.True(Gui.Pump(() => Get<NumericEdit>(ui, "Output_ScaleGain1").Value == 2 && Get<TextBox>(ui, "Output_Units1").Text == "mA"));
+                // Loaded with its scaling on, the window shows the scaled units.
+                Assert.Equal("mA", Get<Label>(ui, "Output1Units").Text);
                 File.Delete(ini);
                 // Where the file cannot be written, the user is told.
                 Directory.CreateDirectory(ini);

@@ -107,6 +107,8 @@ namespace PrivoVan.PSI.Boards.UI
                     // Setting ScaleScientific.Checked in code does not raise its Click handler, so
                     // the formats are reapplied here.
                     SetScalingFormats();
+                    // Nor does UseTemporaryScaling.Checked: the unit labels and plot range are set to match it here.
+                    UseTemporaryScaling_Click(UseTemporaryScaling, EventArgs.Empty);
 
                     SettingValues = false;
                 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using System.IO;
+using System.Security;
 using System.Xml;
 using NationalInstruments.Analysis.SignalGeneration;
 using PrivoVan.PSI;
@@ -147,9 +148,8 @@ namespace PrivoVan
 						customWaveforms.Add((CustomOutputWaveform)waveforms[i]);
 				}
 
-				// Names and file paths are written without escaping, so a quote or ampersand in
-				// either makes the file unreadable on the next load and everything after it is
-				// lost.
+				// Names and file paths are escaped, so a quote or ampersand in either loads back
+				// unchanged.
 				string xml = "<?xml version=\"1.0\" encoding=\"ISO8859-1\" ?>\r\n";
 				xml += "<Waveforms>\r\n";
 				xml += "\t<StandardWaveforms>\r\n";
@@ -157,7 +157,7 @@ namespace PrivoVan
 				for (int i = 0; i < standardWaveforms.Count; ++i)
 				{
 					xml +=
-						"\t\t<stdwaveform name=\"" + standardWaveforms[i].Name +
+						"\t\t<stdwaveform name=\"" + SecurityElement.Escape(standardWaveforms[i].Name) +
 						"\" type=\"" + standardWaveforms[i].Type.ToString() +
 						"\" amplitude=\"" + standardWaveforms[i].Amplitude.ToString() +
 						"\" offset=\"" + standardWaveforms[i].Offset.ToString() +
@@ -170,8 +170,8 @@ namespace PrivoVan
 				for (int i = 0; i < customWaveforms.Count; ++i)
 				{
 					xml +=
-						"\t\t<customwaveform name=\"" + customWaveforms[i].Name +
-						"\" filesource=\"" + customWaveforms[i].Filename +
+						"\t\t<customwaveform name=\"" + SecurityElement.Escape(customWaveforms[i].Name) +
+						"\" filesource=\"" + SecurityElement.Escape(customWaveforms[i].Filename) +
 						"\" />\r\n";
 				}
 

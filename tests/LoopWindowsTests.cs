@@ -494,7 +494,7 @@ namespace PrivoVan.Tests
             string xml = Path.Combine(Application.StartupPath, "waveforms.xml");
             string shipped = File.ReadAllText(xml);
             string dir = TempDir();
-            string custom = Path.Combine(dir, "ramp.csv");
+            string custom = Path.Combine(dir, "r&d ramp.csv");
             File.WriteAllText(custom, "0\r\n0.5\r\n1\r\n");
             VALBEZA_A500LoopController a500 = new VALBEZA_A500LoopController(new EthernetSocket());
             try
@@ -534,6 +534,10 @@ namespace PrivoVan.Tests
                     AnswerMessageBox(() => Parts.Get<Button>(editor, "DeleteButton").PerformClick(), "Yes");
                     Assert.Equal(new[] { "Ramp" }, editor.GetWaveformList().Select(w => w.Name));
                     Assert.Equal(new[] { "Ramp" }, Parts.Get<ComboBox>(channel, "WaveformCombo").Items.Cast<string>());
+                    // A name or file path with an ampersand or quote is saved so that it loads again.
+                    name.Text = "Sine \"A&B\"";
+                    Parts.Get<RadioButton>(editor, "SineCheck").Checked = true;
+                    add.PerformClick();
                     Parts.Get<Button>(editor, "ExitButton").PerformClick();
                     Assert.False(editor.Visible);
                     editor.Close();
@@ -541,10 +545,10 @@ namespace PrivoVan.Tests
 
                     // What was saved comes back in the next editor.
                     WaveformEditor again = new WaveformEditor(a500);
-                    Assert.Equal(new[] { "Ramp" }, again.GetWaveformList().Select(w => w.Name));
+                    Assert.Equal(new[] { "Sine \"A&B\"", "Ramp" }, again.GetWaveformList().Select(w => w.Name));
                     again.Close();
                 });
-                Assert.Contains("<customwaveform name=\"Ramp\" filesource=\"" + custom + "\" />", File.ReadAllText(xml));
+                Assert.Contains("<customwaveform name=\"Ramp\" filesource=\"" + custom.Replace("&", "&amp;") + "\" />", File.ReadAllText(xml));
             }
             finally
             {

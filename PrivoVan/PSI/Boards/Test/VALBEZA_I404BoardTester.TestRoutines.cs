@@ -199,8 +199,7 @@ namespace PrivoVan.PSI.Boards.Test {
                 ts404GoForNext.WaitOne();
 
                 var task_pre = TS_I404.ReadSlotAsync(1);
-                task_pre.Wait(1000);
-                if (task_pre.Result) {
+                if (task_pre.Wait(1000) && task_pre.Result) {
                     countRate = m10IOState.digital.countrate_pre;
                     m10IOState.digital.large_small = false;
                     ts404TestComplete.Set();
@@ -226,8 +225,7 @@ namespace PrivoVan.PSI.Boards.Test {
                     break;
 
                 var task_post = TS_I404.ReadSlotAsync(1);
-                task_post.Wait(1000);
-                if (task_post.Result) {
+                if (task_post.Wait(1000) && task_post.Result) {
                     countRate = m10IOState.digital.countrate_post;
                     success &= countRate < 50000;
                 }

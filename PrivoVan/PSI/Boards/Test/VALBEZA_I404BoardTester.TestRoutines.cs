@@ -366,9 +366,10 @@ namespace PrivoVan.PSI.Boards.Test {
                     double monitorMax = Double.MinValue;
 
                     // Each sample waits until the channel's average rate is non-zero. At least 10
-                    // samples are taken, and each one waits for a further acquisition cycle.
-                    for (int k = 0; k < 10; ++k) {
-                        while (m10IOState.averageCountRateSmallCap[(i * 4) + j] == 0.0) {
+                    // samples are taken, and each one waits for a further acquisition cycle. A
+                    // cancel ends the waits and the test.
+                    for (int k = 0; k < 10 && !CancellationPending; ++k) {
+                        while (!CancellationPending && m10IOState.averageCountRateSmallCap[(i * 4) + j] == 0.0) {
                             Thread.Sleep(10);
                         }
                         channelStats.newValue(m10IOState.averageCountRateSmallCap[(i * 4) + j]);
@@ -382,10 +383,10 @@ namespace PrivoVan.PSI.Boards.Test {
                     }
 
                     // Sampling continues until the relative standard deviation is at most 0.1% for
-                    // the count rate and 0.2% for the monitor voltage. There is no upper limit on
-                    // the number of samples.
-                    while ((channelStats.standardDeviation() / channelStats.mean()) > 0.001 || (monitorStats.standardDeviation() / monitorStats.mean()) > 0.002) {
-                        while (m10IOState.averageCountRateSmallCap[(i * 4) + j] == 0.0) {
+                    // the count rate and 0.2% for the monitor voltage, or until the test is
+                    // cancelled. There is no upper limit on the number of samples.
+                    while (!CancellationPending && ((channelStats.standardDeviation() / channelStats.mean()) > 0.001 || (monitorStats.standardDeviation() / monitorStats.mean()) > 0.002)) {
+                        while (!CancellationPending && m10IOState.averageCountRateSmallCap[(i * 4) + j] == 0.0) {
                             Thread.Sleep(10);
                         }
                         channelStats.newValue(m10IOState.averageCountRateSmallCap[(i * 4) + j]);
@@ -397,6 +398,8 @@ namespace PrivoVan.PSI.Boards.Test {
                         Thread.Sleep(10);
                         ts404GoForNext.WaitOne();
                     }
+                    if (CancellationPending)
+                        return;
 
                     // This exits without setting the LED or filling the remaining rows.
                     if (success && channelMin == 0.0) // try again to make sure we measured countrate > 0
@@ -455,8 +458,8 @@ namespace PrivoVan.PSI.Boards.Test {
                     double monitorMin = Double.MaxValue;
                     double monitorMax = Double.MinValue;
 
-                    for (int k = 0; k < 10; ++k) {
-                        while (m10IOState.averageCountRateLargeCap[(i * 4) + j] == 0.0) {
+                    for (int k = 0; k < 10 && !CancellationPending; ++k) {
+                        while (!CancellationPending && m10IOState.averageCountRateLargeCap[(i * 4) + j] == 0.0) {
                             Thread.Sleep(10);
                         }
                         channelStats.newValue(m10IOState.averageCountRateLargeCap[(i * 4) + j]);
@@ -469,8 +472,8 @@ namespace PrivoVan.PSI.Boards.Test {
                         ts404GoForNext.WaitOne();
                     }
 
-                    while ((channelStats.standardDeviation() / channelStats.mean()) > 0.001 || (monitorStats.standardDeviation() / monitorStats.mean()) > 0.002) {
-                        while (m10IOState.averageCountRateLargeCap[(i * 4) + j] == 0.0) {
+                    while (!CancellationPending && ((channelStats.standardDeviation() / channelStats.mean()) > 0.001 || (monitorStats.standardDeviation() / monitorStats.mean()) > 0.002)) {
+                        while (!CancellationPending && m10IOState.averageCountRateLargeCap[(i * 4) + j] == 0.0) {
                             Thread.Sleep(10);
                         }
                         channelStats.newValue(m10IOState.averageCountRateLargeCap[(i * 4) + j]);
@@ -482,6 +485,8 @@ namespace PrivoVan.PSI.Boards.Test {
                         Thread.Sleep(10);
                         ts404GoForNext.WaitOne();
                     }
+                    if (CancellationPending)
+                        return;
 
                     if (success && channelMin == 0.0) // try again to make sure we measured countrate > 0
                     {

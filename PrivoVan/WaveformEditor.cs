@@ -178,9 +178,9 @@ namespace PrivoVan
 				xml += "\t</CustomWaveforms>\r\n";
 				xml += "</Waveforms>\r\n";
 
-				// The file is overwritten next to the executable; write failures are swallowed and
-				// the in-memory list stays unchanged.
-				StreamWriter writer = new StreamWriter(Path.Combine(Application.StartupPath, waveformXMLFile));
+				// The file is overwritten next to the executable, in the encoding its first line
+				// names; write failures are swallowed and the in-memory list stays unchanged.
+				StreamWriter writer = new StreamWriter(Path.Combine(Application.StartupPath, waveformXMLFile), false, System.Text.Encoding.GetEncoding("ISO-8859-1"));
 				writer.Write(xml);
 				writer.Close();
 			}

@@ -534,8 +534,8 @@ namespace PrivoVan.Tests
                     AnswerMessageBox(() => Parts.Get<Button>(editor, "DeleteButton").PerformClick(), "Yes");
                     Assert.Equal(new[] { "Ramp" }, editor.GetWaveformList().Select(w => w.Name));
                     Assert.Equal(new[] { "Ramp" }, Parts.Get<ComboBox>(channel, "WaveformCombo").Items.Cast<string>());
-                    // A name or file path with an ampersand or quote is saved so that it loads again.
-                    name.Text = "Sine \"A&B\"";
+                    // A name or file path with an ampersand, a quote or a µ is saved so that it loads again.
+                    name.Text = "Sine \"A&B\" µ";
                     Parts.Get<RadioButton>(editor, "SineCheck").Checked = true;
                     add.PerformClick();
                     Parts.Get<Button>(editor, "ExitButton").PerformClick();
@@ -545,7 +545,7 @@ namespace PrivoVan.Tests
 
                     // What was saved comes back in the next editor.
                     WaveformEditor again = new WaveformEditor(a500);
-                    Assert.Equal(new[] { "Sine \"A&B\"", "Ramp" }, again.GetWaveformList().Select(w => w.Name));
+                    Assert.Equal(new[] { "Sine \"A&B\" µ", "Ramp" }, again.GetWaveformList().Select(w => w.Name));
                     again.Close();
                 });
                 Assert.Contains("<customwaveform name=\"Ramp\" filesource=\"" + custom.Replace("&", "&amp;") + "\" />", File.ReadAllText(xml));

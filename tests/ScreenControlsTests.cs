@@ -307,6 +307,11 @@ namespace PrivoVan.Tests
                 // A region of 15 pixels or less is not fitted.
                 Drag(graph, 290, 290 + 10 * 1024.0 / graph.PlotAreaBounds.Width);
                 Assert.False(Parts.Get<valbezaScatterGraph.RoiStruct>(graph, "_roiCursor").valid);
+
+                // Nor is a wide one over a plot that holds no points there.
+                graph.Plots[0].ClearData();
+                Drag(graph, 250, 350);
+                Assert.False(Parts.Get<valbezaScatterGraph.RoiStruct>(graph, "_roiCursor").valid);
                 form.Close();
             });
         }

@@ -379,9 +379,9 @@ namespace PrivoVan.Screen_Controls
         //---------------------------------------------------------------------
         private void ComputeROI(ref RoiStruct roi, float[] x, float[] y)
         {
-            // Spans of 15 pixels or less are not fitted. The cursor stays invalid, so no fit or
-            // readout is drawn and Set ROI stays disabled.
-            roi.valid = ((roi.x1 - roi.x0) > 15);
+            // Spans of 15 pixels or less, or with no samples, are not fitted. The cursor stays
+            // invalid, so no fit or readout is drawn and Set ROI stays disabled.
+            roi.valid = ((roi.x1 - roi.x0) > 15) && (y.Length > 0);
             if (roi.valid)
             {
                 roi.xData = x;

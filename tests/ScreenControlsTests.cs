@@ -304,6 +304,12 @@ namespace PrivoVan.Tests
                 Assert.InRange(graph.Plots[2].GetYData().Average(), 3, 7);
                 Assert.InRange(graph.Plots[1].GetYData().Max(), 100, 110);
 
+                // A stored ROI counts the bins it covers: 250 to 350 of a spectrum of ones.
+                MenuItem(graph, "Set ROI").PerformClick();
+                using (Graphics g = graph.CreateGraphics())
+                    graph.DrawROICountsAll(g, Enumerable.Repeat(1.0, 1024).ToArray());
+                Assert.InRange(Parts.Get<List<valbezaScatterGraph.RoiStruct>>(graph, "_Roi")[0].counts, 99u, 103u);
+
                 // A region of 15 pixels or less is not fitted.
                 Drag(graph, 290, 290 + 10 * 1024.0 / graph.PlotAreaBounds.Width);
                 Assert.False(Parts.Get<valbezaScatterGraph.RoiStruct>(graph, "_roiCursor").valid);

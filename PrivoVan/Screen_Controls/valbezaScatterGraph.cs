@@ -558,11 +558,11 @@ namespace PrivoVan.Screen_Controls
                 if (_Roi[i].valid)
                 {
                     // Reset before summing so that repeated redraws do not accumulate. Array index
-                    // j is compared directly with the ROI's bounds, both inclusive.
+                    // j is compared with the bins at the ROI's bounds, both inclusive.
                     _Roi[i].counts = 0;
                     for (int j = 0; j < data.Length; j++)
                     {
-                        if ((j >= _Roi[i].x0) && (j <= _Roi[i].x1))
+                        if ((j >= GetX_Bin(_Roi[i].x0)) && (j <= GetX_Bin(_Roi[i].x1)))
                         {
                             // The cast to UInt32 drops each value's fractional part.
                             _Roi[i].counts += (UInt32)data[j];

@@ -455,6 +455,9 @@ namespace PrivoVan.Tests
                 Assert.Equal(2, board.Sent.Single().Key);
                 Assert.Equal(false, board.Sent.Single().Value.data);
                 Assert.True(bit.Value);
+                // A readback of the old value (the command failed) puts its picture back.
+                bitIn.updateChannel(new DigitalData(true));
+                Assert.Same(on, button.Image);
                 bitIn.updateChannel(new DigitalData(false));
                 Assert.Same(off, button.Image);
                 form.Close();

@@ -190,19 +190,19 @@ namespace PrivoVan.Screen_Controls
 		
 		#region UpdateInterface
 		/// <summary>
-		/// data.data must hold a bool or the cast throws. An equal value does nothing, so a
-		/// repeated readback leaves a Try picture showing.
+		/// data.data must hold a bool or the cast throws. An equal value still puts back its
+		/// picture, so a readback after a failed command ends a Try picture.
 		/// </summary>
 		public override void updateField(DataType data)
 		{
 			if(digitalValue != (bool)data.data)
 			{
 				digitalValue = (bool)data.data;
-				if(containsImages == true)
-				{
-					if(digitalValue == true) changeImage(ImageState.On);
-					else changeImage(ImageState.Off);
-				}
+			}
+			if(containsImages == true)
+			{
+				if(digitalValue == true) changeImage(ImageState.On);
+				else changeImage(ImageState.Off);
 			}
 		}
 

@@ -633,6 +633,12 @@ namespace PrivoVan.Tests
                 Parts.Call(map, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 30 + 100, 30 + 100, 0));
                 Parts.Call(map, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 30 + 100, 30 + 100, 0));
                 Assert.Equal(2, map.GetSelectedCells());
+
+                // With the axes hidden the image fills the control, and (60, 60) is in the first cell.
+                map.XAxis.Visible = map.YAxis.Visible = false;
+                Parts.Call(map, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 60, 60, 0));
+                Parts.Call(map, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 60, 60, 0));
+                Assert.Equal(3, map.GetSelectedCells());
                 form.Close();
             });
         }

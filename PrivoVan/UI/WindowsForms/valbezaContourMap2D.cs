@@ -458,13 +458,15 @@ namespace PrivoVan.UI.WindowsForms
                 if (_rectangles != null)
                 {
                     // Maps client pixels into bitmap pixels, assuming the image area is the client
-                    // area minus one axis width in each direction.
-                    double xRatio = 1.0 * _bitmap.Width / (this.ClientRectangle.Width - _axisWidth);
-                    double yRatio = 1.0 * _bitmap.Height / (this.ClientRectangle.Height - _axisWidth);
-                    double x1 = ((_ptOriginal.X - _axisWidth) * xRatio);
-                    double y1 = ((_ptOriginal.Y - _axisWidth) * yRatio);
-                    double x2 = ((e.X - _axisWidth) * xRatio);
-                    double y2 = ((e.Y - _axisWidth) * yRatio);
+                    // area minus the strip of each visible axis: Y axis on the left, X axis on top.
+                    int imageLeft = YAxis.Visible ? _axisWidth : 0;
+                    int imageTop = XAxis.Visible ? _axisWidth : 0;
+                    double xRatio = 1.0 * _bitmap.Width / (this.ClientRectangle.Width - imageLeft);
+                    double yRatio = 1.0 * _bitmap.Height / (this.ClientRectangle.Height - imageTop);
+                    double x1 = ((_ptOriginal.X - imageLeft) * xRatio);
+                    double y1 = ((_ptOriginal.Y - imageTop) * yRatio);
+                    double x2 = ((e.X - imageLeft) * xRatio);
+                    double y2 = ((e.Y - imageTop) * yRatio);
                     double left = x1 < x2 ? x1 : x2;
                     double top = y1 < y2 ? y1 : y2;
                     // Width and height are at least 1, so a plain click without a drag still hits

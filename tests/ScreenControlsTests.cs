@@ -614,6 +614,14 @@ namespace PrivoVan.Tests
                 List<float[]> data = new List<float[]> { new float[] { 0, 1 }, new float[] { 2, 3 }, new float[] { 4, 5 }, new float[] { 6, 8 } };
                 map.SetDataEx(data, 0, 10);
                 Assert.Equal(Color.FromArgb(255, 255, 255).ToArgb(), map.Image.GetPixel(35, 15).ToArgb());   // the largest value is white
+                // The X axis is drawn in the strip above the image.
+                using (Bitmap shot = new Bitmap(map.Width, map.Height))
+                using (Graphics g = Graphics.FromImage(shot))
+                {
+                    g.Clear(Color.White);
+                    Parts.Call(map, "OnPaint", new PaintEventArgs(g, map.ClientRectangle));
+                    Assert.Equal(SystemColors.ControlText.ToArgb(), shot.GetPixel(200, 0).ToArgb());
+                }
 
                 // Cells centred on grid points (1,1) and (3,1): 10 x 10 pixels each.
                 Pen free = new Pen(Color.Lime), chosen = new Pen(Color.Red);

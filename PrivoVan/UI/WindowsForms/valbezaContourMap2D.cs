@@ -402,8 +402,8 @@ namespace PrivoVan.UI.WindowsForms
                 {
                     clientRect.X += _axisWidth;
                     clientRect.Width -= _axisWidth;
-                    // The Y axis takes a strip on the left, and the X axis uses _axisWidth pixels
-                    // of height.
+                    // The Y axis takes a strip on the left, and the X axis a strip of _axisWidth
+                    // pixels on top.
                     YAxis.Draw(new ComponentDrawArgs(g, new Rectangle(0, 0, _axisWidth, clientRect.Height)));
                 }
 
@@ -416,7 +416,7 @@ namespace PrivoVan.UI.WindowsForms
                         xCenter = 10; // Offset to match this spot to that: x .-------.- .
                     else
                         xCenter = 0;
-                    XAxis.Draw(new ComponentDrawArgs(g, new Rectangle(xCenter, clientRect.Height, ClientRectangle.Width - xCenter, _axisWidth)));
+                    XAxis.Draw(new ComponentDrawArgs(g, new Rectangle(xCenter, 0, ClientRectangle.Width - xCenter, _axisWidth)));
                     clientRect.Width -= xCenter;
                 }
 

@@ -647,6 +647,10 @@ namespace PrivoVan.Tests
                 Parts.Call(map, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, 60, 60, 0));
                 Parts.Call(map, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, 60, 60, 0));
                 Assert.Equal(3, map.GetSelectedCells());
+
+                // Another colour mode redraws the same data at the same zoom.
+                map.ContourMapMode = ContourMapMode.Muliticolor;
+                Assert.Equal(40, map.Image.Width);
                 form.Close();
             });
         }

@@ -31,6 +31,8 @@ namespace PrivoVan.UI.WindowsForms
         private Color _negativeColor = _negativeColorGrayscale;
         
         private List<float[]> _data = null;
+        private float _angle = 0;
+        private int _zoom = 1;
         private Bitmap _bitmap = null;
         private List<Rectangle> _rectangles = new List<Rectangle>();
         private List<int> _selectedCells = new List<int>();
@@ -122,7 +124,7 @@ namespace PrivoVan.UI.WindowsForms
                         _overrangeColor = _overrangeColorMulticolor;
                         _negativeColor = _negativeColorMulticolor;
                     }
-                    SetData(_data);
+                    SetDataEx(_data, _angle, _zoom);
                 }
             }
         }
@@ -232,6 +234,8 @@ namespace PrivoVan.UI.WindowsForms
             else
             {
                 _data = data;
+                _angle = angle;
+                _zoom = zoom;
             }
 
             double maxVal = 0.0;

@@ -628,7 +628,9 @@ namespace PrivoVan.Tests
                 map.SetOverlay(new int[,] { { 1, 1 }, { 3, 1 } }, new Pen[] { free, chosen });
                 map.AlwaysShowOverlay = true;
                 map.SetSelectedCells(1);
+                Bitmap first = map.Image;
                 map.SetDataEx(data, 0, 10);
+                Assert.Throws<ArgumentException>(() => first.Width);   // the image an update replaces is released
                 Assert.Equal(Color.Red.ToArgb(), map.Image.GetPixel(5, 14).ToArgb());
                 Assert.Equal(Color.Red.ToArgb(), map.Image.GetPixel(14, 15).ToArgb());
 

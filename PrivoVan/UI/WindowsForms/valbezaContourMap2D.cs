@@ -245,6 +245,7 @@ namespace PrivoVan.UI.WindowsForms
 
             if (_bitmap == null || height != _bitmap.Height || width != _bitmap.Width)
             {
+                if (_bitmap != null) _bitmap.Dispose();
                 _bitmap = new Bitmap(width, height, PixelFormat.Format24bppRgb);
             }
 
@@ -355,6 +356,8 @@ namespace PrivoVan.UI.WindowsForms
 
                 // From here on, _bitmap is the zoomed copy, and its size is what the cell
                 // rectangles below are scaled from.
+                g.Dispose();
+                _bitmap.Dispose();
                 _bitmap = newBitmap;
             }
 
@@ -383,11 +386,14 @@ namespace PrivoVan.UI.WindowsForms
                     // tests compare against these.
                     _rectangles.Add(rect2);
                 }
+                g.Dispose();
             }
 
             if (angle != 0)
             {
+                Bitmap unrotated = _bitmap;
                 _bitmap = RotateImage(_bitmap, angle);
+                unrotated.Dispose();
             }
 
             Invalidate();

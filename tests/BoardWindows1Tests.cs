@@ -238,9 +238,10 @@ namespace PrivoVan.Tests
                     range.SelectedIndex = 4;
                     Assert.True(Gui.Pump(() => outputs > 0 && Parts.Get<Label>(ui, "RangeIndexLabel").Text == "3"));
                     Assert.Equal(3, board.Outputs[8]);
+                    // The board's gate polarity 0 is a rising edge, 1 a falling one.
                     RadioButton rising = Parts.Get<RadioButton>(ui, "RisingEdgeRadioButton");
-                    Assert.False(rising.Checked);
-                    rising.Checked = true;
+                    Assert.True(rising.Checked);
+                    Parts.Get<RadioButton>(ui, "FallingEdgeRadioButton").Checked = true;
                     Parts.Get<NumericEdit>(ui, "ExternalBias").Value = 300;
                     Parts.Get<ComboBox>(ui, "PeriodCombo").SelectedIndex = 5;
                     Assert.True(Gui.Pump(() => BitConverter.ToSingle(board.Outputs, 0) == 0.01f && BitConverter.ToInt16(board.Outputs, 22) == 300));
@@ -250,6 +251,7 @@ namespace PrivoVan.Tests
                     Gui.Pump(() => false, 500);
                     Assert.Equal(settled, outputs);
                     Assert.Equal(4, range.SelectedIndex);
+                    Assert.False(rising.Checked);
                     Assert.Equal(16e-9, Parts.Get<NumericEdit>(ui, "RangeReadback").Value, 12);
 
                     // A calibrate reply restarts the average once; the readings after it are averaged again (100x: a 10 nA

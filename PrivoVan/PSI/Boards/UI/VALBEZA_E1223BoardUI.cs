@@ -373,8 +373,9 @@ namespace PrivoVan.PSI.Boards.UI
 					else
 						this.TriggerMessageButton.Enabled = false;
 
-					this.RisingEdgeRadioButton.Checked = output.triggerPolarity;
-					this.FallingEdgeRadioButton.Checked = !output.triggerPolarity;
+					// The board reads back 0 (false) for a rising edge and 1 for a falling one.
+					this.RisingEdgeRadioButton.Checked = !output.triggerPolarity;
+					this.FallingEdgeRadioButton.Checked = output.triggerPolarity;
 
 					// trigger points nic
 					if(output.triggerPoints == uint.MaxValue)
@@ -2550,7 +2551,7 @@ namespace PrivoVan.PSI.Boards.UI
 			if(this.SettingValues || !this.RisingEdgeRadioButton.Checked)
 				return;
 
-			this.E1223.SetGatePolarity(false, PSIMessageConcurrency.NonConcurrent, PSIMessagePriority.Transparent);
+			this.E1223.SetGatePolarity(true, PSIMessageConcurrency.NonConcurrent, PSIMessagePriority.Transparent);
 		}
 
 		/// <summary>
@@ -2562,7 +2563,7 @@ namespace PrivoVan.PSI.Boards.UI
 			if(this.SettingValues || !this.FallingEdgeRadioButton.Checked)
 				return;
 
-			this.E1223.SetGatePolarity(true, PSIMessageConcurrency.NonConcurrent, PSIMessagePriority.Transparent);
+			this.E1223.SetGatePolarity(false, PSIMessageConcurrency.NonConcurrent, PSIMessagePriority.Transparent);
 		}
 
 		

@@ -74,6 +74,23 @@ namespace PrivoVan.Tests
                 Parts.Get<NumericEdit>(ui, "Sw1TimeFrontInput").Value = 200;
                 Assert.True(Gui.Pump(() => Parts.Get<NumericEdit>(ui, "Sw1TimeFrontReadback").Value == 200));
 
+                // Two subsamples of a 0.5 s period, infinite trigger points, current mode: each subsample's own charge (the
+                // stand-in's steady 2.5 nC less the one before it) over 0.25 s is plotted, 10 nA and then none.
+                Parts.Get<NumericEdit>(ui, "SubsamplesInput").Value = 2;
+                Assert.True(Gui.Pump(() => i200.output.subSamples == 2));
+                Parts.Get<PrivoVan.Screen_Controls.valbezaCombo>(ui, "IntegrationPeriodCombo").Text = "0.5";
+                Parts.Call(ui, "IntegrationPeriodCombo_UserChangeEvent");
+                TabControl pages = Parts.Get<TabControl>(ui, "PagesTabControl");
+                pages.SelectedTab = Parts.Get<TabPage>(ui, "DiagnosticTabPage");
+                Parts.Get<Button>(ui, "TriggerPointsInfiniteButton").PerformClick();
+                pages.SelectedTab = Parts.Get<TabPage>(ui, "MainTabPage");
+                Assert.True(Gui.Pump(() => i200.output.period == 0.5f && i200.output.triggerPoints == uint.MaxValue));
+                CircularBuffer<double> plotted = Parts.Get<PrivoVan.UI.WindowsForms.valbezaScope>(ui, "Scope").Data[0];
+                int from = plotted.Count;
+                Assert.True(Gui.Pump(() => plotted.Count > from + 3));
+                Assert.Contains(plotted.Skip(from + 1), v => Math.Abs(v - 1e-8) < 1e-12);
+                Assert.Contains(0.0, plotted.Skip(from + 1));
+
                 // The PID setup is read back as the board stored it; the servo's PID data is plotted, the profile turns on.
                 // With no profile points yet, the profile is not turned on at the board.
                 Parts.Get<TabControl>(ui, "TabData").SelectedIndex = 1;

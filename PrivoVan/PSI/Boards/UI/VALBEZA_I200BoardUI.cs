@@ -531,6 +531,7 @@ namespace PrivoVan.PSI.Boards.UI
             {
                 // I200 ONLY
                 // skip data
+                bool subSampled = false;
                 if (I200.output.subSamples > 1 && 
 					I200.output.triggerPoints == UInt32.MaxValue && 
 					Mode == ElectrometerMode.Current)
@@ -556,13 +557,15 @@ namespace PrivoVan.PSI.Boards.UI
                     }
 
                     timeMs = I200.output.period / I200.output.subSamples;
+                    subSampled = true;
                 }
 
                 double[] scopeData;
                 scopeData = new double[AvgVal.Length];
                 for (int i = 0; i < AvgVal.Length; i++)
                 {
-                    scopeData[i] = AvgVal[i] - Zeroes[i];
+                    // Subsampled, the plot takes each subsample's own charge over the subsample time.
+                    scopeData[i] = (subSampled ? data.data[i] / timeMs : AvgVal[i]) - Zeroes[i];
                 }
                 BeginInvokeSafe(delegate
                 {

@@ -431,6 +431,21 @@ namespace PrivoVan.Tests
                 system.StopAllLoops();
             }
             Assert.Contains("<type>Sim</type>", Saved(system));
+
+            // Requests written while its monitor takes earlier ones off the queue are each echoed once, none lost.
+            VALBEZABoardSim sim = new VALBEZABoardSim { ReceiveChannel = new SerialReadbackChannel(), TransmitChannel = new SerialCommandChannel() };
+            sim.InitializeHardware();
+            sim.assignChannels();
+            byte[] request = new VALBEZALoopOutMessage8Bit(3, PSIMessagePriority.PSI_MESSAGE_PRIORITY_HIGH, VALBEZALoopOutMessage.MessageType.TEST, 0, new byte[] { 1, 2 }, "NULL").GetByteArray();
+            for (int i = 0; i < 3000; i++)
+            {
+                sim.Write(request);
+                Thread.Sleep(1);
+            }
+            int echoed = 0;
+            WaitFor(() => (echoed += (sim.Read() ?? new byte[0]).Length) == 3000 * request.Length, 20000);
+            sim.shutdownHardware();
+            sim.stopAcquisition();
         }
     }
 }

@@ -82,7 +82,8 @@ namespace PrivoVan.PSI.Boards
                             byte[] tempMessage = GetByteArrayFromArrayList(buildMessage, x + 1, true);
                             VALBEZALoopInMessage8Bit InMessage = new VALBEZALoopInMessage8Bit();
                             if (InMessage.DecodeMessage(tempMessage) == VALBEZALoop.ResponseMessageError.SUCCESS)
-                                InBuffer.Enqueue(InMessage);
+                                lock (InBuffer)
+                                    InBuffer.Enqueue(InMessage);
                             x = -1;
                         }
                     }
@@ -123,7 +124,9 @@ namespace PrivoVan.PSI.Boards
             {
                 if (InBuffer.Count > 0)
                 {
-                    VALBEZALoopInMessage8Bit InMessage = (VALBEZALoopInMessage8Bit)InBuffer.Dequeue();
+                    VALBEZALoopInMessage8Bit InMessage;
+                    lock (InBuffer)
+                        InMessage = (VALBEZALoopInMessage8Bit)InBuffer.Dequeue();
                     // Every decoded message is echoed back, as a real loop would pass it along.
                     if (ReceiveChannel != null)
                         DeviceTransmitChannel.updateChannel(new ByteArrayData(InMessage.RawMessage));

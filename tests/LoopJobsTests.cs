@@ -325,11 +325,15 @@ namespace PrivoVan.Tests
             // A bad record is found while parsing: the upload stops there and polling goes on.
             Assert.False(m10.UploadProgram(HexFile(8, "1.0", 0x1000, Pattern(16), ":10100000ZZ\r\n")));
             Assert.True(m10.sendIO);
-            Assert.Equal(4, errors.Count);
+            // So does an FPGA record past the end of the image (base 0x60000 from a type 04 record).
+            Assert.False(m10.UploadFpga(HexFile(8, "1.0", 0, Pattern(16), ":020000040006F4\r\n")));
+            Assert.True(m10.sendIO);
+            Assert.Equal(5, errors.Count);
             Assert.Contains("incompatible version", errors[0]);
             Assert.Contains("incompatible version", errors[1]);
             Assert.Contains("incorrect device type", errors[2]);
             Assert.Contains("Error parsing HEX file", errors[3]);
+            Assert.Contains("Error parsing HEX file", errors[4]);
         }
 
         /// <summary>The system as the main window's Save writes it.</summary>

@@ -381,6 +381,12 @@ namespace PrivoVan.Tests
                         // gaussmeter's 1.0 kG.
                         tabs.SelectedTab = Get<TabPage>(tester, "SetupTabPage");
                         Get<Button>(tester, "HallProbeInitialize").PerformClick();
+                        // A gain box left empty or holding no number keeps, and shows again, the gain it had.
+                        Get<TextBox>(tester, "kPInput").Text = "";
+                        Get<TextBox>(tester, "kIInput").Text = "x";
+                        Parts.Call(tester, "kPInput_Leave", null, EventArgs.Empty);
+                        Parts.Call(tester, "kIInput_Leave", null, EventArgs.Empty);
+                        Assert.Equal("0.5 0.1", Get<TextBox>(tester, "kPInput").Text + " " + Get<TextBox>(tester, "kIInput").Text);
                         Get<TextBox>(tester, "RequestedField").Text = "1.5";
                         Parts.Call(tester, "RequestedField_Leave", null, EventArgs.Empty);
                         Get<Button>(tester, "RequestedFieldStart").PerformClick();

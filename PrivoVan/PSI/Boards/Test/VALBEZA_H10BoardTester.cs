@@ -2130,13 +2130,21 @@ namespace PrivoVan.PSI.Boards.Test
 
 		private void kPInput_Leave(object sender, EventArgs e)
 		{
-			kP = Convert.ToDouble(kPInput.Text);
+			try
+			{
+				kP = Convert.ToDouble(kPInput.Text);
+			}
+			catch { }
 			kPInput.Text = kP.ToString();
 		}
 
 		private void kIInput_Leave(object sender, EventArgs e)
 		{
-			kI = Convert.ToDouble(kIInput.Text);
+			try
+			{
+				kI = Convert.ToDouble(kIInput.Text);
+			}
+			catch { }
 			kIInput.Text = kI.ToString();
 		}
 

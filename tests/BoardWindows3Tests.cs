@@ -253,6 +253,23 @@ namespace PrivoVan.Tests
                 runTemperature.PerformClick();
                 Assert.True(Gui.Pump(() => readings.Count == 2 && runTemperature.Enabled, 30000), "temperature");
                 Assert.Equal(new[] { "1:3", "0:0" }, readings);
+                // A 1000 V signal supply whose readback stays at 25 V fails its steps: its LED, which the report reads, ends red.
+                BitConverter.GetBytes((short)1000).CopyTo(Parts.Get<byte[][]>(board, "blocks")[2], 6);
+                i400.GetValue();
+                Assert.True(Gui.Pump(() => i400.value.maxSignalHV == 1000), "signal maximum");
+                Parts.Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 5;
+                Button runInternal = Parts.Get<Button>(tester, "RunInternalHVPSButton");
+                runInternal.PerformClick();
+                Assert.True(Gui.Pump(() => !runInternal.Enabled) && Gui.Pump(delegate
+                {
+                    if (DateTime.Now > poll)
+                    {
+                        i400.GetSignalBias(PSIMessageConcurrency.Delayed, PSIMessagePriority.Normal);
+                        poll = DateTime.Now.AddMilliseconds(200);
+                    }
+                    return runInternal.Enabled;
+                }, 120000), "internal HVPS");
+                Assert.Equal(Color.Red, Parts.Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "InternalHVPSLED").OnColor);
                 m400ui.Close();
                 ui.Close();
             }), m400);

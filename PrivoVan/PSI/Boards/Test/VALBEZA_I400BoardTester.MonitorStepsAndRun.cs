@@ -342,9 +342,9 @@ namespace PrivoVan.PSI.Boards.Test
                     {
                         success = false;
                     }
-                    // The LED is lit lime after every run and rows already red keep their colour.
-                    // Only the rows not marked red become lime.
-                    InternalHVPSLED.OnColor = Color.Lime;
+                    // The LED is lit lime after a run whose every step passed and red otherwise;
+                    // rows already red keep their colour. Only the rows not marked red become lime.
+                    InternalHVPSLED.OnColor = success ? Color.Lime : Color.Red;
                     InternalHVPSLED.Value = true;
                     for (int y = 0; y < InternalHVPSDataGrid.Rows.Count; y++)
                     {

@@ -1104,6 +1104,8 @@ namespace PrivoVan.PSI.Boards.Test
                         System.Threading.Thread.Sleep(30000);
                         if (!InitiateI400())
                         {
+                            // The HV is commanded back to zero here too, as after the measurement.
+                            I400SetHighVoltageSignal(0, PSIMessagePriority.Medium, 1000);
                             success = false;
                         }
                         else

@@ -560,9 +560,11 @@ namespace PrivoVan.Screen_Controls
                     // Reset before summing so that repeated redraws do not accumulate. Array index
                     // j is compared with the bins at the ROI's bounds, both inclusive.
                     _Roi[i].counts = 0;
+                    int bin0 = GetX_Bin(_Roi[i].x0);
+                    int bin1 = GetX_Bin(_Roi[i].x1);
                     for (int j = 0; j < data.Length; j++)
                     {
-                        if ((j >= GetX_Bin(_Roi[i].x0)) && (j <= GetX_Bin(_Roi[i].x1)))
+                        if ((j >= bin0) && (j <= bin1))
                         {
                             // The cast to UInt32 drops each value's fractional part.
                             _Roi[i].counts += (UInt32)data[j];

@@ -225,17 +225,19 @@ namespace PrivoVan.Tests
                 Parts.Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 4;
                 Button runExternal = Parts.Get<Button>(tester, "RunExternalHVPSButton");
                 runExternal.PerformClick();
+                // The window's poll of a bias readback, five times a second, so each step gets its ten readings in time.
                 DateTime poll = DateTime.MinValue;
-                Assert.True(Gui.Pump(delegate
+                Func<Action, Func<bool>, int, bool> pumpPolling = (getBias, done, timeout) => Gui.Pump(delegate
                 {
-                    // The window's poll of the bias readback, five times a second, so each step gets its ten readings in time.
                     if (DateTime.Now > poll)
                     {
-                        i400.GetExternalBias(PSIMessageConcurrency.Delayed, PSIMessagePriority.Normal);
+                        getBias();
                         poll = DateTime.Now.AddMilliseconds(200);
                     }
-                    return BitConverter.ToInt16(board.Outputs, 24) == 100;
-                }, 30000), "100 V step");
+                    return done();
+                }, timeout);
+                Assert.True(pumpPolling(() => i400.GetExternalBias(PSIMessageConcurrency.Delayed, PSIMessagePriority.Normal),
+                    () => BitConverter.ToInt16(board.Outputs, 24) == 100, 30000), "100 V step");
                 Parts.Get<Button>(tester, "CancelButton").PerformClick();
                 Assert.True(Gui.Pump(() => runExternal.Enabled, 10000), "cancelled");
                 Assert.Equal(0, BitConverter.ToInt16(board.Outputs, 24));
@@ -260,15 +262,8 @@ namespace PrivoVan.Tests
                 Parts.Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 5;
                 Button runInternal = Parts.Get<Button>(tester, "RunInternalHVPSButton");
                 runInternal.PerformClick();
-                Assert.True(Gui.Pump(() => !runInternal.Enabled) && Gui.Pump(delegate
-                {
-                    if (DateTime.Now > poll)
-                    {
-                        i400.GetSignalBias(PSIMessageConcurrency.Delayed, PSIMessagePriority.Normal);
-                        poll = DateTime.Now.AddMilliseconds(200);
-                    }
-                    return runInternal.Enabled;
-                }, 120000), "internal HVPS");
+                Assert.True(Gui.Pump(() => !runInternal.Enabled) && pumpPolling(() => i400.GetSignalBias(PSIMessageConcurrency.Delayed, PSIMessagePriority.Normal),
+                    () => runInternal.Enabled, 120000), "internal HVPS");
                 Assert.Equal(Color.Red, Parts.Get<PrivoVan.Screen_Controls.valbezaLED>(tester, "InternalHVPSLED").OnColor);
                 m400ui.Close();
                 ui.Close();

@@ -185,6 +185,7 @@ namespace PrivoVan.Tests
                 m400s.SelectedIndex = 0;
                 DataGridView setup = Parts.Get<DataGridView>(tester, "SetupDataGrid");
                 Assert.True(Gui.Pump(() => setup.Rows.Count == 5));
+                Parts.Get<Button>(tester, "ResetButton").PerformClick();    // every result back to untested
                 Parts.Get<TextBox>(tester, "TesterInput").Text = "QA";
                 foreach (string check in new[] { "TestVisualInspection", "Test24HourBurnIn", "TestUSB", "TestRS232" })
                     Parts.Get<CheckBox>(tester, check).Checked = true;
@@ -202,6 +203,13 @@ namespace PrivoVan.Tests
                 Parts.Get<TabControl>(tester, "TesterTabControl").SelectedIndex = 2;
                 Parts.Get<Button>(tester, "RunZeroCurrentButton").PerformClick();
                 Assert.True(Gui.Pump(() => Parts.Get<Color[]>(tester, "TabColors")[2] == Color.Lime, 30000));
+                // Filed now, the report's Board Status line gives the initial state's (calibration) result, not run, not the zero current's.
+                Assert.True(Gui.Pump(() => Parts.Get<Button>(tester, "FileButton").Enabled));
+                Parts.Get<SaveFileDialog>(tester, "ReportSave").InitialDirectory = dir;
+                Parts.WithModal<Form>(() => Parts.Get<Button>(tester, "FileButton").PerformClick(), f => f.AcceptButton.PerformClick());
+                string early = Assert.Single(Directory.GetFiles(dir, "I400_SIM001-001_*.txt"));
+                Assert.Contains("PASSED\tInitial Zero Current\nFAILED\tBoard Status\n", File.ReadAllText(early));
+                File.Delete(early);
                 // A full run asks for the cables off before the HV zero current and ends once that is answered.
                 Button start = Parts.Get<Button>(tester, "StartButton");
                 Assert.True(Gui.Pump(() => start.Enabled));
@@ -215,7 +223,6 @@ namespace PrivoVan.Tests
                 Assert.Equal("10", zero.Rows[0].Cells[0].Value);
 
                 Assert.True(Gui.Pump(() => Parts.Get<Button>(tester, "FileButton").Enabled));
-                Parts.Get<SaveFileDialog>(tester, "ReportSave").InitialDirectory = dir;
                 Parts.WithModal<Form>(() => Parts.Get<Button>(tester, "FileButton").PerformClick(), f => f.AcceptButton.PerformClick());
 
                 // A board with a 1000 V external supply: its test cancelled at the 100 V step drives the supply back to 0 V.

@@ -911,7 +911,7 @@ namespace PrivoVan.PSI.Boards.Test
                     "Prepared By(" + PreparedInput.Text + ")\n" +
                     "\n" +
                     GetPassed(InitialZeroCurrentLED) + "\t" + "Initial Zero Current\n" +
-                    GetPassed(InitialZeroCurrentLED) + "\t" + "Board Status\n" +
+                    GetPassed(CalibrationLED) + "\t" + "Board Status\n" +
                     GetPassed(InternalHVPSLED) + "\t" + "Internal HVPS\n" +
                     GetPassed(MonitorLED) + "\t" + "Monitor\n" +
                     GetPassed(TemperatureLED) + "\t" + "Temperature\n";
